@@ -1,0 +1,28 @@
+namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
+{
+    using System;
+    using System.Threading;
+    using global::CYLATRO.Wawi.Organizer.Ticket.Contracts.Vorgangserkennung;
+
+    internal class AnsprechpartnererkennungScheduler : IAnsprechpartnererkennungScheduler, IDisposable
+    {
+        private Timer _timer;
+
+        public void Start(int period, IAnsprechpartnererkennungWorker ansprechpartnererkennungWorker)
+        {
+            // async void is needed to match the timer callback signature; an exception from the
+            // worker escapes to the thread pool instead of being caught here.
+            async void TimerCallback(object unknown) => await ansprechpartnererkennungWorker.ErkenneAnsprechpartnerFromWorkloadAsync().ConfigureAwait(true);
+
+            // A due time of 0 runs the first job immediately. After that it runs every period
+            // milliseconds even if the previous run has not finished, and calling Start again
+            // replaces the timer without disposing the old one.
+            _timer = new Timer(TimerCallback, null, 0, period);
+        }
+
+        public void Dispose()
+        {
+            this._timer?.Dispose();
+        }
+    }
+}

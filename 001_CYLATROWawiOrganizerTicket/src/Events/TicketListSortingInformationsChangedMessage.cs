@@ -1,0 +1,11 @@
+namespace CYLATRO.Wawi.Organizer.Ticket.Events;
+
+/// <summary>
+/// Payload-free signal that list sorting changed.
+/// </summary>
+public class TicketListSortingInformationsChangedMessage
+{
+    public TicketListSortingInformationsChangedMessage()
+    {
+    }
+}

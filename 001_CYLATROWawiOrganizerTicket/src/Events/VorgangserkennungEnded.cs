@@ -1,0 +1,8 @@
+namespace CYLATRO.Wawi.Organizer.Ticket.Events;
+
+/// <summary>
+/// Payload-free signal that case recognition has finished.
+/// </summary>
+public sealed class VorgangserkennungEnded
+{
+}

@@ -1,0 +1,8 @@
+namespace CYLATRO.Wawi.Organizer.Ticket.Events;
+
+/// <summary>
+/// Payload-free signal that case recognition has begun.
+/// </summary>
+public sealed class VorgangserkennungStarted
+{
+}

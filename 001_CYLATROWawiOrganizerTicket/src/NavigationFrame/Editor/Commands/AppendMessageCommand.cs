@@ -1,0 +1,24 @@
+using CYLATRO.Mvvm.Command;
+using CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelectedView;
+
+namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.Commands
+{
+    /// <summary>
+    /// Opens the message editor for the single ticket owned by the given controller; the parameter
+    /// is ignored.
+    /// </summary>
+    public class AppendMessageCommand : CommandBase
+    {
+        private readonly SingleTicketSelectedViewController _controller;
+
+        public AppendMessageCommand(SingleTicketSelectedViewController controller)
+        {
+            _controller = controller;
+        }
+
+        public override void Execute(object parameter)
+        {
+            _controller.ShowMessageEditor();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using CYLATRO.Data.Contracts.Keys;
+
+namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTicketSelectedView.TicketDetails
+{
+	internal class Benutzer
+	{
+		public Benutzer(BenutzerKey key, string name)
+		{
+			Name = name;
+			Key = key;
+		}
+		public string Name { get; }
+		public BenutzerKey Key { get; }
+	}
+}

@@ -1,0 +1,24 @@
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
+
+// ReSharper disable once CheckNamespace
+namespace CYLATRO.Wawi.Organizer.Ticket.Shared.AttachmentVorgangButton
+{
+    public sealed class AttachInteressanterVorgangButtonViewModel : AttachmentVorgangButtonViewModelBase
+    {
+        /// <summary>
+        /// Internal, so these buttons are only created inside this assembly.
+        /// </summary>
+        internal AttachInteressanterVorgangButtonViewModel(string vorgangsname, AttachVorgangCommand attachCommand, InteressanterVorgang vorgang)
+        {
+            Vorgangsname = vorgangsname;
+            AttachCommand = attachCommand;
+            Vorgang = vorgang;
+        }
+
+        public string Vorgangsname { get; }
+
+        public AttachVorgangCommand AttachCommand { get; }
+
+        public InteressanterVorgang Vorgang { get; }
+    }
+}

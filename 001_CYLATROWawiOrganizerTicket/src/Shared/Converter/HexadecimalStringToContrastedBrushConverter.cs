@@ -1,0 +1,25 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using System.Windows.Media;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Gruppen;
+using CYLATRO.WPF.Extensions;
+
+namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Converter;
+
+public class HexadecimalStringToContrastedBrushConverter : IValueConverter
+{
+	public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+	{
+		// Expects a HexadecimalColor; a null or other value makes the cast null and throws when
+		// ColorString is read.
+		SolidColorBrush solidColorBrush = new SolidColorBrush(((value as HexadecimalColor).ColorString).HexadecimalStringToColor().ContrastColor());
+		solidColorBrush.Freeze();
+		return solidColorBrush;
+	}
+
+	public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+	{
+		throw new NotSupportedException();
+	}
+}

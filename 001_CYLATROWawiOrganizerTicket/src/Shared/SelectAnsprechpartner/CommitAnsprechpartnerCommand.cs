@@ -1,0 +1,20 @@
+namespace CYLATRO.Wawi.Organizer.Ticket.Shared.SelectAnsprechpartner;
+
+using CYLATRO.Mvvm.Command;
+
+public class CommitAnsprechpartnerCommand : CommandBase
+{
+    private readonly SelectAnsprechpartnerDialogController _controller;
+
+    public CommitAnsprechpartnerCommand(SelectAnsprechpartnerDialogController controller)
+    {
+        _controller = controller;
+    }
+    /// <summary>
+    /// Commits the contact selection by setting the dialog result through the controller.
+    /// </summary>
+    public override void Execute(object parameter)
+    {
+        _controller.SetDialogResult();
+    }
+}

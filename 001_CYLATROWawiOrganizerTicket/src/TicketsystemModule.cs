@@ -1,0 +1,152 @@
+namespace CYLATRO.Wawi.Organizer.Ticket
+{
+    using System.Diagnostics.CodeAnalysis;
+    using FilteringContainer;
+    using FilteringContainer.BenutzerdefinierteFilter.BenutzerdefinierteFilterVerwaltung;
+    using FilteringContainer.GruppenTree;
+    using FilteringContainer.GruppenTree.EditGruppeDialog;
+    using GruppenBerechtigungsVerwaltung;
+    using GruppenBerechtigungsVerwaltung.Benutzergruppen;
+    using GruppenBerechtigungsVerwaltung.Sichtbarkeiten;
+    using Contracts;
+    using Contracts.Vorgangserkennung;
+    using CreateTicketDialog;
+    using CreateTicketDialog.UI;
+    using Easy.MessageHub;
+    using Core;
+    using Core.Contracts.Vorgangserkennung;
+    using Contracts.Licence;
+    using PostfachVerwaltung;
+    using Shared.Attachments;
+    using Shared.EmailAusgangskanalSelection;
+    using Shared.PredefinedAnswersButton.EditPredefinedAnswer;
+    using Shared.SelectAnsprechpartner;
+    using SignaturVerwaltung;
+    using StatusVerwaltung;
+    using Ticketdetails.SingleTicketSelected;
+    using Ticketdetails.SingleTicketSelected.CreateMessage.OffeneSendungen;
+    using Ticketdetails.SingleTicketSelected.TicketDetails.RecentMetadata;
+    using Ticketdetails.SingleTicketSelected.TicketDetails.TicketInformations;
+    using Ticketdetails.MultipleTicketsSelected;
+    using Ticketdetails.MultipleTicketsSelected.RespondToMultipleTickets;
+    using TicketList;
+    using Wawi.Contracts.Mvcvm.Controller;
+    using Infrastructure.Ioc;
+    using Infrastructure.Modularity;
+    using Contracts.Retoure;
+    using Services.PasswordMigration;
+    using Services;
+    using Services.EnsureOutputChannelExists;
+    using Services.InboundCommunication;
+    using Services.Retoure;
+    using Services.Vorgangserkennung;
+
+    /// <summary>
+    /// Registers the ticket part of the app's services, controllers and dialogs with the container
+    /// when the module is configured.
+    /// </summary>
+    public class TicketsystemModule : ModuleBase
+    {
+        public static string Name => "TicketsystemModule";
+
+        /// <summary>
+        /// The path of the assembly that holds this module, as reported by the runtime; the
+        /// null-forgiving operator only silences the compiler.
+        /// </summary>
+        public static string FileName => typeof(TicketsystemModule).Assembly.Location!;
+
+        /// <summary>
+        /// Registers the module's own types first and then runs the base configuration, so anything
+        /// the base step resolves can already find them.
+        /// </summary>
+        public override void Configure(ITypeRegistrar typeRegistrar)
+        {
+            RegisterTypes(typeRegistrar);
+            
+            base.Configure(typeRegistrar);
+        }
+
+        [ExcludeFromCodeCoverage]
+        private void RegisterTypes(ITypeRegistrar typeRegistrar)
+        {
+            // Plain type registrations; how many instances are created follows the registrar's
+            // RegisterType rules, which are not fixed here.
+            typeRegistrar.RegisterType<ITicketlisteModel, TicketlisteModel>();
+            typeRegistrar.RegisterType<TicketList.EntityFramework.ITicketsystemEntityContext, TicketList.EntityFramework.TicketsystemEntityContext>();
+
+            // A single hub instance is registered, so every consumer that resolves IMessageHub
+            // shares it and sees the same subscriptions.
+            typeRegistrar.RegisterTypeInstance<IMessageHub>(new MessageHub());
+
+            typeRegistrar.RegisterType<Core.Contracts.Vorgangserkennung.IVorgangserkennungScheduler, Services.Vorgangserkennung.VorgangserkennungScheduler>();
+            // The workers and the runtime manager go through RegisterTypeInstance, unlike their
+            // schedulers, which use RegisterType.
+            typeRegistrar.RegisterTypeInstance<Core.Contracts.Vorgangserkennung.IVorgangserkennungWorker, Services.Vorgangserkennung.VorgangserkennungWorker>();
+
+            typeRegistrar.RegisterTypeInstance<Contracts.Vorgangserkennung.IAnsprechpartnererkennungWorker, Services.Vorgangserkennung.AnsprechpartnererkennungWorker>();
+            typeRegistrar.RegisterType<Contracts.Vorgangserkennung.IAnsprechpartnererkennungScheduler, Services.Vorgangserkennung.AnsprechpartnererkennungScheduler>();
+
+            typeRegistrar.RegisterType<Core.Contracts.Vorgangserkennung.IVorgangsDispatcher, Services.VorgangsDispatcher>();
+
+            typeRegistrar.RegisterTypeInstance<ITicketsystemRuntimeManager, Services.TicketsystemRuntimeManager>();
+            
+            typeRegistrar.RegisterType<ITicketsystemRetoureService, TicketsystemRetoureService>();
+
+            typeRegistrar.RegisterType<MaintenanceService>();
+
+            typeRegistrar.RegisterType<TicketInformationsViewController>();
+            typeRegistrar.RegisterType<MultipleTicketsSelectedViewController>();
+
+            #region Auto generierte Registrierungen !!! Nicht mit der Hand ändern !!!
+            typeRegistrar.RegisterType<FilteringContainerController>();
+            typeRegistrar.RegisterType<SingleTicketSelectedController>();
+            typeRegistrar.RegisterType<EmailAusgangskanalSelectionController>();
+            typeRegistrar.RegisterType<TicketsystemController>();
+            typeRegistrar.RegisterType<ITicketPostfachVerwaltungDialogController, TicketPostfachVerwaltungDialogController>();
+            typeRegistrar.RegisterType<Mvvm.Controller.IControllerBuilder, Wawi.Contracts.Mvcvm.Controller.ControllerBuilder>();
+            // AttachmentsController is registered both behind IAttachmentsController and as its
+            // own concrete type.
+            typeRegistrar.RegisterType<IAttachmentsController, AttachmentsController>();
+            typeRegistrar.RegisterType<CreateTicketDialogController>();
+            typeRegistrar.RegisterType<AttachmentsController>();
+            typeRegistrar.RegisterType<AttachmentViewModelFactory>();
+            typeRegistrar.RegisterType<TicketsystemDialogController>();
+            typeRegistrar.RegisterType<CreateTicketController>();
+            typeRegistrar.RegisterType<EditPredefinedAnswerDialogController>();
+            typeRegistrar.RegisterType<EditPredefinedAnswerController>();
+            typeRegistrar.RegisterType<SelectAnsprechpartnerController>();
+            typeRegistrar.RegisterType<EditGruppeController>();
+            typeRegistrar.RegisterType<EditGruppeDialogController>();
+            typeRegistrar.RegisterType<RespondToMultipleTicketsDialogController>();
+            typeRegistrar.RegisterType<RespondToMultipleTicketsController>();
+            typeRegistrar.RegisterType<TicketPostfachVerwaltungController>();
+            typeRegistrar.RegisterType<FilterVerwaltungDialogController>();
+            typeRegistrar.RegisterType<FilterVerwaltungController>();
+            typeRegistrar.RegisterType<SignaturVerwaltungDialogController>();
+            typeRegistrar.RegisterType<SignaturVerwaltungController>();
+            typeRegistrar.RegisterType<StatusVerwaltungDialogController>();
+            typeRegistrar.RegisterType<StatusVerwaltungController>();
+            typeRegistrar.RegisterType<BenutzergruppenController>();
+            typeRegistrar.RegisterType<SichtbarkeitenController>();
+            typeRegistrar.RegisterType<GruppenBerechtigungenController>();
+            typeRegistrar.RegisterType<GruppenBerechtigungenDialogController>();
+            typeRegistrar.RegisterType<RecentMetadataController>();
+            typeRegistrar.RegisterType<GruppeTreeController>();
+            typeRegistrar.RegisterType<OffeneSendungenSelectionController>();
+            typeRegistrar.RegisterType<IRespondToMultipleTicketsUiService, RespondToMultipleTicketsUiService>();
+            typeRegistrar.RegisterType<EnsureOutputChannelExistsService>();
+            typeRegistrar.RegisterType<CreateOrEditTicketDialogService>();
+            typeRegistrar.RegisterTypeInstance<ITicketsystemApplicationService, TicketsystemApplicationService>();
+            typeRegistrar.RegisterType<InputChannelController>();
+            #endregion Auto generierte Registrierungen !!! Nicht mit der Hand ändern !!!
+        }
+
+        /// <summary>
+        /// Use this method to invoke de-initialization code from modules during the shutdown of the application.
+        /// </summary>
+        public override void Shutdown()
+        {
+            // Do nothing
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace CYLATRO.Database.Commands.Entities
+{
+    public interface IDbCreateCommand
+    {
+        /// <summary>
+        /// Returns the count from execution, usually rows affected.
+        /// </summary>
+        int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default);
+    }
+}

@@ -1,0 +1,10 @@
+namespace CYLATRO.Database.Commands.Entities
+{
+    public interface IDbUpdateCommand
+    {
+        /// <summary>
+        /// Same timeout and logging defaults as the create command.
+        /// </summary>
+        int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Linq.Expressions;
+
+using CYLATRO.Domain.Base;
+
+namespace CYLATRO.Database.Entities.Amazon
+{
+    public partial class VcsSelfInvoicePosMappingEntity : VcsSelfInvoicePosMappingEntityBase
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using CYLATRO.Database.Entities.Attributes;
+
+namespace CYLATRO.Database.Entities.Artikel
+{
+    /// <summary>
+    /// Stored by ordinal, so new members belong only at the end.
+    /// </summary>
+    public enum GutscheinTyp
+    {
+        Digital,
+        Physikalisch
+    }
+}

@@ -1,0 +1,9 @@
+namespace CYLATRO.Database.Entities.Dbo
+{
+    /// <summary>
+    /// Adds nothing to the base mapping of tBroken.
+    /// </summary>
+    public class BrokenEntity : BrokenEntityBase
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace CYLATRO.Database.Entities.Dbo
+{
+    using CYLATRO.Data.Contracts.TransferObjects.Verkauf;
+    using CYLATRO.Database.Entities.Dbo;
+    using CYLATRO.Shared.Logging;
+    using cylatroTools.Attributes;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+    
+    public partial class GutschriftStornogrundEntity : GutschriftStornogrundEntityBase, IStornogrund
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CYLATRO.Database.Entities.Dbo {
+	#region WebshopModuleEntity
+
+	/// <inheritdoc />
+	public partial class WebshopModuleEntity: global::CYLATRO.Database.Entities.Dbo.WebshopModuleEntityBase {
+
+	}
+	#endregion
+}

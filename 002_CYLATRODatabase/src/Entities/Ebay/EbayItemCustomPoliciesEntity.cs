@@ -1,0 +1,14 @@
+namespace CYLATRO.Database.Entities.Ebay;
+
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Objects.DataClasses;
+using CYLATRO.Database.Entities;
+using CYLATRO.Database.Structure;
+using CYLATRO.Domain.Base;
+using CYLATRO.Shared;
+
+public partial class EbayItemCustomPoliciesEntity
+    : EbayItemCustomPoliciesEntityBase
+{
+}

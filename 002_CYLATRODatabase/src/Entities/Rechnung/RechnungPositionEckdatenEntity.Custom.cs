@@ -1,0 +1,36 @@
+using CYLATRO.Data.Contracts.Keys;
+using CYLATRO.Shared.Rechnung.Models;
+
+namespace CYLATRO.Database.Entities.Rechnung
+{
+    /// <summary>
+    /// One row of line totals per invoice line, keyed only by the line id, which the database does
+    /// not generate.
+    /// </summary>
+    public class RechnungPositionEckdatenEntity : RechnungPositionEckdatenEntityBase
+    {
+        private RechnungPositionKey _rechnungPositionKey;
+        public RechnungPositionKey RechnungPositionKey
+        {
+            get { return _rechnungPositionKey; }
+            set
+            {
+                if (Set(ref _rechnungPositionKey, value))
+                {
+                    MarkDirty(nameof(RechnungPositionId));
+                }
+            }
+        }
+
+        public override int RechnungPositionId
+        {
+            // Unlike the delivery note link, there is no null check: reading the id before a key
+            // is assigned throws.
+            get { return RechnungPositionKey.kRechnungPosition; }
+            set
+            {
+                RechnungPositionKey = new RechnungPositionKey(value);
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Data;
+
+namespace CYLATRO.Database.Repositories
+{
+    public static class DatabaseConnectionExtensions
+    {
+        /// <summary>
+        /// The commit is skipped if the callback throws, and disposing then ends the transaction
+        /// without committing.
+        /// </summary>
+        public static void ExecuteTransaction(this IDatabaseConnection connection, System.Action callback, IsolationLevel isolationLevel = IsolationLevel.ReadUncommitted)
+        {
+            using (var transaction = connection.BeginTransaction(isolationLevel))
+            {
+                callback();
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
+        /// This overload never commits; the work is ended by Dispose, whatever the callback
+        /// returns.
+        /// </summary>
+        public static TResult ExecuteTransaction<TResult>(this IDatabaseConnection connection, System.Func<TResult> callback, IsolationLevel isolationLevel = IsolationLevel.ReadUncommitted)
+        {
+            var transaction = connection.BeginTransaction(isolationLevel);
+            try
+            {
+               return callback();
+            }
+            finally
+            {
+                transaction.Dispose();
+            }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+namespace CYLATRO.Database.Repositories.Dbo
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Diagnostics;
+    using System.Linq;
+    using cylatroTools.Linq;
+    using CYLATRO.Database;
+    using CYLATRO.Database.Entities.Dbo;
+    using CYLATRO.Database.ResultSetReaders;
+
+    /// <summary>
+    /// Base class for <see cref="KundenGruppeAttributeRepository"/>.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCode(@"DBOCNG.Program", "1.0.0.0")]
+    [DebuggerNonUserCode]
+    public class KundenGruppeAttributeRepositoryBase : EntityRepository<KundenGruppeAttributeEntity>
+    {
+        #region Constructors
+        public KundenGruppeAttributeRepositoryBase(DbConnectionFactory factory) : base(factory) { }
+        public KundenGruppeAttributeRepositoryBase(IDbConnection connection, bool disposeConnection)
+            : base(connection, disposeConnection) { }
+        public KundenGruppeAttributeRepositoryBase(IDatabaseConnection connection) : base(connection) { }
+        #endregion
+
+        #region Internal methods
+        protected virtual T Get<T>(System.Int32 id) where T : KundenGruppeAttributeEntity, new()
+        {
+            return GetConnection().Query<T>("SELECT TOP(1) * FROM [dbo].[tKundenGruppeAttribute] WHERE [kKundenGruppeAttribute]=@id", MissingPropertiesAction.Ignore, MultipleResultSetsOption.Single, new SqlParameter("@id", SqlDbType.Int, 4) { Value = (object)id }).FirstOrDefault();
+        }
+        #endregion
+
+        #region Select commands
+        /// <summary>
+        /// Retrieves an instance of <see cref="KundenGruppeAttributeEntity"/> with the specified primary key.
+        /// </summary>
+        /// <param name="id">The key value.</param>
+        /// <returns>An instance of <see cref="KundenGruppeAttributeEntity"/>; or <c>null</c></returns>
+        public KundenGruppeAttributeEntity Get(System.Int32 id)
+        {
+            return Get<KundenGruppeAttributeEntity>(id);
+        }
+        /// <summary>
+        /// Retrieves a list of <see cref="KundenGruppeAttributeEntity"/> by their keys.
+        /// </summary>
+        /// <param name="keys">An enumerable of keys to retrieve</param>
+        /// <returns>A list of instance of <see cref="KundenGruppeAttributeEntity"/></returns>
+        public IList<KundenGruppeAttributeEntity> FindByKundenGruppeId(IEnumerable<int> keys)
+        {
+            var list = new List<KundenGruppeAttributeEntity>();
+            foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
+            {
+                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<KundenGruppeAttributeEntity>(@"WHERE tKundenGruppeAttribute.kKundenGruppe IN (" + string.Join(@" ,", chunk) + ")"));
+            }
+            return list;
+        }
+        #endregion
+    }
+}

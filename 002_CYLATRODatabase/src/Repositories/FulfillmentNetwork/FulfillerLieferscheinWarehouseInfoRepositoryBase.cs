@@ -1,0 +1,37 @@
+using System.CodeDom.Compiler;
+using System.Data;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using CYLATRO.Database;
+using CYLATRO.Database.Entities;
+using CYLATRO.Database.Entities.Users;
+using CYLATRO.Database.ResultSetReaders;
+using CYLATRO.Database.Repositories;
+using cylatroTools.Linq;
+using log4net;
+
+namespace CYLATRO.Database.Repositories.FulfillmentNetwork
+{
+    /// <summary>
+    ///    Repository for accessing and updating data for entity FulfillerLieferscheinWarehouseInfo (FulfillmentNetwork.tFulfillerLieferscheinWarehouseInfo).
+    /// </summary>
+    [GeneratedCode("DBOCNG.Program", "1.0.0.0")]
+    [DebuggerNonUserCode]
+    public class FulfillerLieferscheinWarehouseInfoRepositoryBase : EntityRepository<Entities.FulfillmentNetwork.FulfillerLieferscheinWarehouseInfoEntity>
+    {
+        #region Constructors
+        public FulfillerLieferscheinWarehouseInfoRepositoryBase(DbConnectionFactory factory)
+            : base(factory)
+        {
+        }
+
+          public FulfillerLieferscheinWarehouseInfoRepositoryBase(IDbConnection connection, bool disposeConnection) : base(connection, disposeConnection)
+        {
+        }        
+        
+        public FulfillerLieferscheinWarehouseInfoRepositoryBase(IDatabaseConnection connection) : base(connection)
+        {
+        }        
+        #endregion Constructors
+    }
+}

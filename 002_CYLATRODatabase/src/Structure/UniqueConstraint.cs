@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+
+namespace CYLATRO.Database.Structure
+{
+    /// <summary>
+    /// Named unique constraint over the given columns.
+    /// </summary>
+    public class UniqueConstraint : IConstraint
+    {
+        public string Name { get; }
+        public IReadOnlyCollection<string> ColumnNames { get; }
+
+        public UniqueConstraint(string name, IReadOnlyCollection<string> columnNames)
+        {
+            Name = name;
+            ColumnNames = columnNames;
+        }
+    }
+}

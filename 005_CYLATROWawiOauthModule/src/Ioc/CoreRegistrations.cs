@@ -1,0 +1,28 @@
+using CYLATRO.Framework.Core.OAuth;
+using CYLATRO.Infrastructure.Ioc;
+using CYLATRO.Wawi.Oauth.Module.Model.Common.Repo;
+using CYLATRO.Wawi.Oauth.Module.Model.Config.Repo;
+using CYLATRO.Wawi.Oauth.Module.Model.Login;
+using CYLATRO.Wawi.Oauth.Module.Model.Token.Repo;
+
+namespace CYLATRO.Wawi.Oauth.Module.Ioc
+{
+    /// <summary>
+    /// Registers the storage and sign-in types for the module.
+    /// </summary>
+    internal static class CoreRegistrations
+    {
+        internal static void Register(ITypeRegistrar ioc)
+        {
+            // Repos
+            ioc.RegisterTypeInstance<IConnectionProvider, WawiDbConnectionProvider>();
+            // Configs and tokens each get their own repository, registered against the interfaces
+            // other code resolves.
+            ioc.RegisterTypeInstance<IOAuthConfigRepo, WawiOauthConfigRepo>();
+            ioc.RegisterTypeInstance<IOAuthTokenRepo, WawiOauthTokenRepo>();
+            
+            // Services
+            ioc.RegisterTypeInstance<IOauthLoginService, OAuthLoginService>();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace CYLATRO.Wawi.Editors.Adressen.UstId
+{
+	/// <summary>
+	/// Values start at 1, so a default of 0 matches no member.
+	/// </summary>
+	public enum UstidPruefungStatus
+	{
+		// Prüfung noch nicht ausgeführt
+		NotChecked = 1,
+
+		// UTS gültig
+		Valid = 2,
+
+		// UTS ungültig
+		Invalid = 3,
+
+		// Prüfung konnte nicht ausgeführt werden
+		Error = 4
+	}
+}

@@ -1,0 +1,59 @@
+using DevExpress.Xpf.Grid;
+using CYLATRO.Wawi.ListView.Shared;
+using CYLATRO.Data.Contracts.TransferObjects.Authorization;
+using CYLATRO.Shared.Extensions;
+using CYLATRO.Mvvm.Command;
+using CYLATRO.Shared.Threading;
+using CYLATRO.Wawi.ListView.Contracts;
+using CYLATRO.Wawi.Contracts.FileSystem;
+using CYLATRO.Wawi.Contracts.Windows;
+using CYLATRO.Wawi.UserManagement.Contracts;
+
+namespace CYLATRO.Wawi.ListView.Presentation;
+
+/// <summary>
+/// Exports the grid behind the passed view to CSV, using the current user's stored layout for this
+/// list. The command is only available to users who hold the export right.
+/// </summary>
+internal sealed class ExportToCsvCommand : CommandBase<GridDataViewBase>, IExportToCsvCommand
+{
+    private readonly IUserAccountService _userAccountService;
+    private readonly ExportToCsv _exportToCsv;
+    private readonly IListLayoutModel _model;
+    private readonly Func<string> _getDisplayNameFunc;
+
+    public ExportToCsvCommand(
+        IMessageWindowService messageWindowService,
+        IFileSaveDialogService fileSaveDialogService,
+        IUserAccountService userAccountService,
+        IListLayoutModel model,
+        Func<string> getDisplayNameFunc)
+    {
+        messageWindowService.ArgumentNotNull(nameof(messageWindowService));
+        fileSaveDialogService.ArgumentNotNull(nameof(fileSaveDialogService));
+        userAccountService.ArgumentNotNull(nameof(userAccountService));
+        model.ArgumentNotNull(nameof(model));
+        getDisplayNameFunc.ArgumentNotNull(nameof(getDisplayNameFunc));
+
+        _model = model;
+        _getDisplayNameFunc = getDisplayNameFunc;
+        _userAccountService = userAccountService;
+        _exportToCsv = new ExportToCsv(fileSaveDialogService, messageWindowService);
+    }
+
+    public override void Execute(GridDataViewBase gridView)
+    {
+        // Loading the layout for the current user replaces the model's tracked layout, so any
+        // unsaved edits held by the model are dropped.
+        ExecuteAction.OnUIThread(
+            () => _exportToCsv.ShowExportDialog(new ExportDisplayPropertyDescriptor(_model.LoadListLayoutForUser(
+                _userAccountService.CurrentUser.BenutzerKey).LayoutValue, _getDisplayNameFunc()), gridView));
+    }
+
+    /// <summary>
+    /// Re-checked on every CanExecute query, so a change of rights takes effect without rebuilding
+    /// the command.
+    /// </summary>
+    public override bool CanExecute(GridDataViewBase parameter) =>
+        _userAccountService.AuthorizeCurrentUser(BenutzerRecht.ExportDaten);
+}
