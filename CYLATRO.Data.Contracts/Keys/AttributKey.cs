@@ -1,0 +1,15 @@
+namespace CYLATRO.Data.Contracts.Keys
+{
+    public class AttributKey : SimpleIdentityKeyBase<AttributKey>
+    {
+        public AttributKey()
+        {
+        }
+
+        public AttributKey(int key) : base(key)
+        {
+        }
+
+        public int kAttribut => Identifier;
+    }
+}

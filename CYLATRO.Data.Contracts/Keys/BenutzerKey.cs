@@ -1,0 +1,15 @@
+namespace CYLATRO.Data.Contracts.Keys
+{
+    public class BenutzerKey : SimpleIdentityKeyBase<BenutzerKey>
+    {
+        public BenutzerKey()
+        {
+        }
+
+        public BenutzerKey(int key) : base(key)
+        {
+        }
+
+        public int kBenutzer => Identifier;
+    }
+}

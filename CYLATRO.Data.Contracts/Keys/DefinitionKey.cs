@@ -1,0 +1,15 @@
+namespace CYLATRO.Data.Contracts.Keys
+{
+    public class DefinitionKey : SimpleIdentityKeyBase<DefinitionKey>
+    {
+        public DefinitionKey()
+        {
+        }
+
+        public DefinitionKey(int key) : base(key)
+        {
+        }
+
+        public int kDefinition => Identifier;
+    }
+}

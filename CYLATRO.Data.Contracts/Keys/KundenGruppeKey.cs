@@ -1,0 +1,15 @@
+namespace CYLATRO.Data.Contracts.Keys
+{
+    public class KundenGruppeKey : SimpleIdentityKeyBase<KundenGruppeKey>
+    {
+        public KundenGruppeKey()
+        {
+        }
+
+        public KundenGruppeKey(int key) : base(key)
+        {
+        }
+
+        public int kKundenGruppe => Identifier;
+    }
+}

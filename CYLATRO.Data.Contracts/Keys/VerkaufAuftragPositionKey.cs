@@ -1,0 +1,15 @@
+namespace CYLATRO.Data.Contracts.Keys
+{
+    public class VerkaufAuftragPositionKey : SimpleIdentityKeyBase<VerkaufAuftragPositionKey>
+    {
+        public VerkaufAuftragPositionKey()
+        {
+        }
+
+        public VerkaufAuftragPositionKey(int key) : base(key)
+        {
+        }
+
+        public int kAuftragPosition => Identifier;
+    }
+}
