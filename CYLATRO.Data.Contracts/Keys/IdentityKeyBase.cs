@@ -21,6 +21,11 @@ namespace CYLATRO.Data.Contracts.Keys
         /// </summary>
         public abstract bool IsNew();
 
+        /// <summary>
+        /// True for a key that names a stored row.
+        /// </summary>
+        public bool IsExisting => !IsNew();
+
         public bool Equals(TKey other)
         {
             if (ReferenceEquals(other, null)) return false;
