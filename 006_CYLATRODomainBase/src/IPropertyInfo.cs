@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 
 namespace CYLATRO.Domain.Base
 {
@@ -41,6 +42,16 @@ namespace CYLATRO.Domain.Base
         /// Gibt an, ob die Eigenschaft eine Identity ist.
         /// </summary>
         bool IsIdentity { get; }
+
+        /// <summary>
+        /// Art der Datenbankspalte (None ohne <see cref="DatabaseColumnAttribute"/>)
+        /// </summary>
+        DatabaseColumnType ColumnType { get; }
+
+        /// <summary>
+        /// SQL-Datentyp der Spalte
+        /// </summary>
+        SqlDbType ColumnDataType { get; }
 
         /// <summary>
         /// Übergeordnete Eigenschaft

@@ -51,6 +51,10 @@ namespace CYLATRO.Domain.Base
 
         public string ColumnNamePrefix => string.Empty;
 
+        public DatabaseColumnType ColumnType => ColumnTypes.ColumnTypeOf(this);
+
+        public System.Data.SqlDbType ColumnDataType => ColumnTypes.DataTypeOf(this);
+
         public IPropertyInfo Parent { get; }
 
 		public object GetValue(object obj)

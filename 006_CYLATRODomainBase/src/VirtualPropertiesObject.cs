@@ -290,6 +290,10 @@ namespace CYLATRO.Domain.Base
 
         public string ColumnNamePrefix => string.Empty;
 
+        public DatabaseColumnType ColumnType => ColumnTypes.ColumnTypeOf(this);
+
+        public System.Data.SqlDbType ColumnDataType => ColumnTypes.DataTypeOf(this);
+
         public IPropertyInfo Parent => null;
 
         public object GetValue(object obj)

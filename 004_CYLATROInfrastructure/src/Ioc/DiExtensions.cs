@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Extensions.DependencyInjection;
 using CYLATRO.Shared.Extensions;
-using CYLATRO.Shared.MicrosoftDependencyInjection;
 using CYLATRO.Infrastructure.Ioc;
 
 

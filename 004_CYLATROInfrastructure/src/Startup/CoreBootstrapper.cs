@@ -26,7 +26,7 @@ namespace CYLATRO.Infrastructure.Startup
 	/// callback, module start-up, OnModulesInitialized. A bootstrapper can run once; a second Run
 	/// or RunAsync throws.
 	/// </summary>
-	public abstract class CoreBootstrapper : ICoreBootstrapper
+	public abstract partial class CoreBootstrapper : ICoreBootstrapper
 	{
 		private static readonly ILog CoreBootstrapperLogger = LogManager.GetLogger(typeof(CoreBootstrapper));
 		private readonly AsyncLock _lock = new AsyncLock();

@@ -1,3 +1,4 @@
+using CYLATRO.Infrastructure.Modularity;
 using CYLATRO.Infrastructure.Modularity.Dynamic;
 using CYLATRO.Infrastructure.Ioc;
 using System;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 namespace CYLATRO.Domain.Base.Collections
 {
-    public class BindingListDecorator<TList, T> : BindingList<T>, IListDecorator<TList, T>
+    public class BindingListDecorator<TList, T> : BindingList<T>, IListDecorator<TList, T>, IListDecorator<T>, IListDecorator
         where TList : IList<T>
     {
         /// <summary>

@@ -1,0 +1,9 @@
+namespace CYLATRO.Infrastructure.Navigation
+{
+    public interface INavigationJournalEntry
+    {
+        Uri Uri { get; }
+
+        NavigationParameters Parameters { get; }
+    }
+}

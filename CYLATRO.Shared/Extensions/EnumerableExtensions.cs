@@ -1,0 +1,40 @@
+namespace CYLATRO.Shared.Extensions
+{
+    public static class EnumerableExtensions
+    {
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            CodeGuard.ArgumentNotNull(source, nameof(source));
+            CodeGuard.ArgumentNotNull(action, nameof(action));
+            foreach (var item in source)
+                action(item);
+        }
+
+        /// <summary>
+        /// Copies the sequence into a list that callers cannot change.
+        /// </summary>
+        public static IReadOnlyCollection<T> ToReadOnly<T>(this IEnumerable<T> source)
+        {
+            CodeGuard.ArgumentNotNull(source, nameof(source));
+            return source.ToList().AsReadOnly();
+        }
+
+        /// <summary>
+        /// A sequence holding just this one item.
+        /// </summary>
+        public static IEnumerable<T> Yield<T>(this T item)
+        {
+            yield return item;
+        }
+
+        /// <summary>
+        /// Splits the items into sets of at most <paramref name="setSize"/> and joins what <paramref name="factory"/> makes of each set.
+        /// </summary>
+        public static IEnumerable<TResult> FactorizeInSetsOf<T, TResult>(this IEnumerable<T> source, Func<IEnumerable<T>, IEnumerable<TResult>> factory, int setSize = 1000)
+        {
+            CodeGuard.ArgumentNotNull(source, nameof(source));
+            CodeGuard.ArgumentNotNull(factory, nameof(factory));
+            return source.Chunk(setSize).SelectMany(set => factory(set));
+        }
+    }
+}
