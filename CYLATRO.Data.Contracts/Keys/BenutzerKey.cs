@@ -11,5 +11,10 @@ namespace CYLATRO.Data.Contracts.Keys
         }
 
         public int kBenutzer => Identifier;
+
+        /// <summary>
+        /// The pseudo user whose layouts and settings apply to everyone without own ones.
+        /// </summary>
+        public static readonly BenutzerKey GlobalUserBenutzerKey = new BenutzerKey(-1);
     }
 }

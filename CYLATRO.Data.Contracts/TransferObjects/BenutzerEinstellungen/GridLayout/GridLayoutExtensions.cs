@@ -1,0 +1,13 @@
+namespace CYLATRO.Data.Contracts.TransferObjects.BenutzerEinstellungen.GridLayout
+{
+    public static class GridLayoutExtensions
+    {
+        /// <summary>
+        /// A layout is usable when it exists and holds at least one column.
+        /// </summary>
+        public static bool IsValid(this GridLayout layout)
+        {
+            return layout?.Columns != null && layout.Columns.Count > 0;
+        }
+    }
+}
