@@ -1,0 +1,11 @@
+namespace CYLATRO.Wawi.ListView.Contracts.Annotations
+{
+    /// <summary>
+    /// The access a right guards: reading or modifying a column's values.
+    /// </summary>
+    public enum TargetAccess
+    {
+        Read,
+        Modify
+    }
+}

@@ -1,0 +1,7 @@
+namespace CYLATRO.Wawi.ListView.Contracts
+{
+    public interface ISaveListLayoutController
+    {
+        void SaveCurrentListLayout();
+    }
+}
