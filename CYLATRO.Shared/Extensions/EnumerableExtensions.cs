@@ -36,5 +36,19 @@ namespace CYLATRO.Shared.Extensions
             CodeGuard.ArgumentNotNull(factory, nameof(factory));
             return source.Chunk(setSize).SelectMany(set => factory(set));
         }
+
+        /// <summary>
+        /// True when the sequence has no element.
+        /// </summary>
+        public static bool IsEmpty<T>(this IEnumerable<T> source)
+        {
+            CodeGuard.ArgumentNotNull(source, nameof(source));
+            return !source.Any();
+        }
+
+        /// <summary>
+        /// An array holding only the item.
+        /// </summary>
+        public static T[] YieldToArray<T>(this T item) => new[] { item };
     }
 }

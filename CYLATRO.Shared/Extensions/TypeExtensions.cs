@@ -17,5 +17,18 @@ namespace CYLATRO.Shared.Extensions
             return interfaceType.IsGenericTypeDefinition
                    && type.GetInterfaces().Any(i => i.IsGenericType && i.GetGenericTypeDefinition() == interfaceType);
         }
+
+        /// <summary>
+        /// The element type T of the IEnumerable&lt;T&gt; the type is or implements; null when it
+        /// implements none.
+        /// </summary>
+        public static Type GetGenericTypeDefinitionOfIEnumerable(this Type type)
+        {
+            CodeGuard.ArgumentNotNull(type, nameof(type));
+            var enumerable = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IEnumerable<>)
+                                 ? type
+                                 : type.GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>));
+            return enumerable?.GetGenericArguments()[0];
+        }
     }
 }

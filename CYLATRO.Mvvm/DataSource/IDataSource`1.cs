@@ -1,0 +1,5 @@
+namespace CYLATRO.Mvvm.DataSource;
+
+public interface IDataSource<T> : IDataSource, IEnumerable<T>
+{
+}

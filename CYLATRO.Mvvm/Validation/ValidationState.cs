@@ -1,0 +1,7 @@
+namespace CYLATRO.Mvvm.Validation;
+
+public enum ValidationState
+{
+    Successful,
+    Failed,
+}

@@ -1,0 +1,19 @@
+using System.Reflection;
+
+namespace CYLATRO.Shared.Extensions
+{
+    public static class MemberInfoExtensions
+    {
+        /// <summary>
+        /// The value read from the member's attribute of type TAttribute (inherited ones
+        /// included), or default when the member has none.
+        /// </summary>
+        public static TValue GetCustomAttributeValueOrDefault<TAttribute, TValue>(this MemberInfo member, Func<TAttribute, TValue> valueSelector)
+            where TAttribute : Attribute
+        {
+            CodeGuard.ArgumentNotNull(valueSelector, nameof(valueSelector));
+            var attribute = member?.GetCustomAttribute<TAttribute>(true);
+            return attribute == null ? default : valueSelector(attribute);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Windows;
+using DevExpress.Mvvm.UI.Interactivity;
+
+namespace CYLATRO.Framework.UI.WPF.Behaviors;
+
+/// <summary>
+/// Base of the program's behaviours: OnFirstHookUp runs on the first attach, SubscribeForEvents
+/// on every attach and UnsubscribeFromEvents on every detach.
+/// </summary>
+public abstract class BehaviorBase<T> : Behavior<T>
+    where T : DependencyObject
+{
+    private bool _hookedUp;
+
+    protected override void OnAttached()
+    {
+        base.OnAttached();
+        if (!_hookedUp)
+        {
+            _hookedUp = true;
+            OnFirstHookUp();
+        }
+
+        SubscribeForEvents();
+    }
+
+    protected override void OnDetaching()
+    {
+        UnsubscribeFromEvents();
+        base.OnDetaching();
+    }
+
+    protected virtual void OnFirstHookUp()
+    {
+    }
+
+    protected virtual void SubscribeForEvents()
+    {
+    }
+
+    protected virtual void UnsubscribeFromEvents()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CYLATRO.Wawi.Contracts.Mvcvm.Controller;
+
+public interface IContentController<T> : IContentController
+{
+    T ViewModel { get; }
+}

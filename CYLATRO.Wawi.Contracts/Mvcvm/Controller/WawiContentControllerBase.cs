@@ -1,0 +1,127 @@
+using System.Windows.Threading;
+using CYLATRO.Mvvm.Controller;
+using LightInject;
+
+namespace CYLATRO.Wawi.Contracts.Mvcvm.Controller;
+
+/// <summary>
+/// Base of the content controllers. Initialize runs OnInitialize once, InitializeAsync also
+/// OnInitializeAsync; Close runs OnClosing and closes the child controllers; Dispose closes first
+/// and disposes the children. The container fills ControllerBuilder.
+/// </summary>
+public abstract class WawiContentControllerBase : IContentController
+{
+    private readonly List<IController> _childControllers = new();
+    private bool _initializeCalled;
+    private Task _initializeAsyncTask;
+    private bool _closed;
+    private bool _disposed;
+
+    [Inject]
+    public IControllerBuilder ControllerBuilder { get; set; }
+
+    public bool IsInitialized { get; private set; }
+
+    public bool IsClosed => _closed;
+
+    public bool IsDisposed => _disposed;
+
+    /// <summary>
+    /// The dispatcher of the thread the controller was created on (the UI thread in the program).
+    /// </summary>
+    protected Dispatcher Dispatcher { get; } = Dispatcher.CurrentDispatcher;
+
+    public event EventHandler Closed;
+
+    public void Initialize()
+    {
+        if (_initializeCalled)
+        {
+            return;
+        }
+
+        _initializeCalled = true;
+        OnInitialize();
+        IsInitialized = true;
+    }
+
+    /// <summary>
+    /// Runs Initialize (if not yet) and OnInitializeAsync once; later calls await the same run.
+    /// </summary>
+    public Task InitializeAsync()
+    {
+        return _initializeAsyncTask ??= RunInitializeAsync();
+    }
+
+    public void Close()
+    {
+        if (_closed)
+        {
+            return;
+        }
+
+        _closed = true;
+        OnClosing();
+        foreach (var child in _childControllers.OfType<IContentController>())
+        {
+            child.Close();
+        }
+
+        Closed?.Invoke(this, EventArgs.Empty);
+    }
+
+    public virtual void OnDeactivate()
+    {
+    }
+
+    public virtual void Dispose()
+    {
+        if (_disposed)
+        {
+            return;
+        }
+
+        Close();
+        _disposed = true;
+        Dispose(true);
+        foreach (var child in _childControllers)
+        {
+            child.Dispose();
+        }
+
+        GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// Children are closed and disposed together with this controller.
+    /// </summary>
+    protected void AddChildControllers(params IController[] controllers)
+    {
+        foreach (var controller in controllers.Where(c => c != null && !_childControllers.Contains(c)))
+        {
+            _childControllers.Add(controller);
+        }
+    }
+
+    protected IReadOnlyList<IController> ChildControllers => _childControllers;
+
+    protected virtual void OnInitialize()
+    {
+    }
+
+    protected virtual Task OnInitializeAsync() => Task.CompletedTask;
+
+    protected virtual void OnClosing()
+    {
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+    }
+
+    private async Task RunInitializeAsync()
+    {
+        Initialize();
+        await OnInitializeAsync().ConfigureAwait(true);
+    }
+}

@@ -1,0 +1,7 @@
+using CYLATRO.Mvvm.Model;
+
+namespace CYLATRO.Wawi.Contracts.Mvcvm.Model;
+
+public abstract class WawiModelBase : ModelBase
+{
+}
