@@ -1,0 +1,25 @@
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist;
+
+namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository
+{
+    /// <summary>Reads and writes Ticketsystem.tEinstellung (name → value).</summary>
+    public sealed class SettingsRepository : ISettingsRepository
+    {
+        internal const string VorgangserkennungSetting = "Vorgangserkennung.Aktiv";
+        internal const string PasswordMigrationSetting = "Wartung.PasswortMigrationGelaufen";
+
+        public bool IsVorgangserkennungEnabled() => ReadSetting(VorgangserkennungSetting) == "1";
+
+        public bool CommunicationChannelPasswordMigrationHasRun() => ReadSetting(PasswordMigrationSetting) == "1";
+
+        public void MarkCommunicationChannelPasswordMigrationHasRun() => WriteSetting(PasswordMigrationSetting, "1");
+
+        internal static string ReadSetting(string name) =>
+            TicketsystemDatabase.Query("SELECT cWert FROM Ticketsystem.tEinstellung WHERE cName = @cName", r => r.GetString("cWert"), ("@cName", name))
+                .FirstOrDefault();
+
+        internal static void WriteSetting(string name, string value) =>
+            TicketsystemDatabase.Execute(@"UPDATE Ticketsystem.tEinstellung SET cWert = @cWert WHERE cName = @cName;
+IF @@ROWCOUNT = 0 INSERT INTO Ticketsystem.tEinstellung (cName, cWert) VALUES (@cName, @cWert);", ("@cName", name), ("@cWert", value));
+    }
+}
