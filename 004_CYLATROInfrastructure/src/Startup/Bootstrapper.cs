@@ -97,6 +97,10 @@ namespace CYLATRO.Infrastructure.Startup
         .AsParallel()
         .ForAll(x => x.Configure(ServiceContainer));
 
+      // Builds the Microsoft provider over what the modules registered there, so both sides
+      // resolve each other's services from here on.
+      DiContainer.Instance.CreateProvider();
+
       // Starts only after every Configure has returned, so navigation targets may resolve any
       // service a module registered. These also run in parallel.
       modules
@@ -145,6 +149,7 @@ namespace CYLATRO.Infrastructure.Startup
 
 
       serviceContainer.RegisterTypeInstance<Services.IFileSystemService, Services.FileSystemService>();
+      serviceContainer.RegisterTypeInstance<Localization.ILocalizationService, Localization.LocalizationService>();
 
       // One provider serves both as the registry modules fill and as the source for the navigation
       // service.
