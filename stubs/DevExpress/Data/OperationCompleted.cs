@@ -1,0 +1,4 @@
+// Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+namespace DevExpress.Data;
+
+public delegate void OperationCompleted(object arguments);

@@ -1,0 +1,13 @@
+// Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+namespace DevExpress.Data;
+
+public enum SummaryItemType
+{
+    Sum,
+    Min,
+    Max,
+    Count,
+    Average,
+    Custom,
+    None
+}

@@ -1,0 +1,9 @@
+// Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+namespace DevExpress.Xpf.Editors;
+
+public enum EditMode
+{
+    Standalone,
+    InplaceInactive,
+    InplaceActive
+}

@@ -1,0 +1,10 @@
+// Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+namespace DevExpress.Xpf.Grid;
+
+public enum AutoGenerateColumnsMode
+{
+    None,
+    AddNew,
+    KeepOld,
+    RemoveOld
+}

@@ -1,0 +1,12 @@
+// Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+namespace DevExpress.Xpf.Grid.DragDrop;
+
+public enum DropTargetType
+{
+    None,
+    DataArea,
+    InsertRowsBefore,
+    InsertRowsAfter,
+    InsertRowsIntoNode,
+    InsertRowsIntoGroup
+}

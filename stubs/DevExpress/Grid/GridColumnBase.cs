@@ -1,0 +1,6 @@
+// Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+namespace DevExpress.Xpf.Grid;
+
+public abstract class GridColumnBase : ColumnBase
+{
+}

@@ -1,0 +1,13 @@
+// Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+namespace DevExpress.Xpf.Grid;
+
+public enum UnboundColumnType
+{
+    Bound,
+    Integer,
+    Decimal,
+    DateTime,
+    String,
+    Boolean,
+    Object
+}

@@ -1,0 +1,7 @@
+// Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+namespace DevExpress.Xpf.LayoutControl;
+
+public enum LayoutControlThemeKeys
+{
+    GroupBoxStyle
+}
