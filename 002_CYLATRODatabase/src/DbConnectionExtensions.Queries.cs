@@ -1,3 +1,4 @@
+using CYLATRO.Framework.Database.Commands.Factories;
 using CYLATRO.Database.ChangeTracking;
 using CYLATRO.Database.Commands.Factories;
 using CYLATRO.Database.DbResults;
@@ -96,7 +97,7 @@ namespace CYLATRO.Database
 
         public static IList<T> Query<T>(this IDbConnection connection,
             IDbCommand command,
-            DbQueryParameters queryParameters,
+            DbQueryParameters queryParameters = default,
             int timeout = 7200,
             DbLoggingOptions logging = DbLoggingOptions.Default)
             where T : new()
@@ -391,13 +392,10 @@ namespace CYLATRO.Database
             using (var db = connection.GetBatch())
             {
                 // The delete handler also deletes dependent relations, unlike Update and Create,
-                // which ignore relations.
+                // which ignore relations. The count is that of the deleted rows of T's table.
                 var relationHandler = new DbDeleteRelationHandler(db);
-                relationHandler.Delete(items);
+                return relationHandler.Delete(items);
             }
-
-            // Always returns 1, whatever the number of items or deleted rows.
-            return 1;
         }
 
         public static Task DeleteAsync<T>(this IDbConnection connection,

@@ -238,7 +238,7 @@ namespace CYLATRO.Database
 
             return (connection.IsConnectionOpen()
                        ? DbConnectionHelpers.Execute(connection, () => DbCommandHelpers.ExecuteReader(command, cancellationToken, timeout, logging))
-                       : DbConnectionHelpers.Execute(connection, () => new DisposeCommandAfterUsageDataReaderDecorator(DbCommandHelpers.ExecuteReader(command, cancellationToken, timeout, logging), command, true), openConnection: true)
+                       : DbConnectionHelpers.Execute(connection, () => new DisposeCommandAfterUsageDataReaderDecorator(DbCommandHelpers.ExecuteReader(command, cancellationToken, timeout, logging), command, true), keepAlive: true)
                    )!;
         }
 

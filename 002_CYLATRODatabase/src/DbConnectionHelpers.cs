@@ -159,7 +159,7 @@ ORDER BY xed.value('@timestamp', 'datetime') DESC
 ";
             try
             {
-                var report = connection.ExecuteScalar<string>(sqlQuery, timeout: 7200, loggingOptions: DbLoggingOptions.Default);
+                var report = connection.ExecuteScalar<string>(sqlQuery, timeout: 7200, logging: DbLoggingOptions.Default);
 
                 return String.IsNullOrEmpty(report) ? "Kein Deadlock-Report verfügbar" : report;
             }
@@ -249,9 +249,9 @@ ORDER BY xed.value('@timestamp', 'datetime') DESC
                     }
                     catch (Exception e) when (IsConnectionLost(e))
                     {
-                        // The cast relies on e itself being a SqlException. IsConnectionLost also
-                        // matches SQL errors that are only nested inside it.
-                        var args = new ConnectionLostEventArgs(connection, (SqlException) e);
+                        // IsConnectionLost also matches SQL errors nested inside e, so the
+                        // SqlException is looked up there.
+                        var args = new ConnectionLostEventArgs(connection, e.FlattenInnerExceptions().OfType<SqlException>().First());
                         DbConnectionEvents.Instance.OnConnectionLost(args);
 
                         // A handler that sets TryAgain keeps the loop going. Otherwise the error
@@ -364,7 +364,7 @@ ORDER BY xed.value('@timestamp', 'datetime') DESC
                     }
                     catch (Exception e) when (IsConnectionLost(e))
                     {
-                        var args = new ConnectionLostEventArgs(connection, (SqlException) e);
+                        var args = new ConnectionLostEventArgs(connection, e.FlattenInnerExceptions().OfType<SqlException>().First());
                         DbConnectionEvents.Instance.OnConnectionLost(args);
 
                         if (!args.TryAgain)

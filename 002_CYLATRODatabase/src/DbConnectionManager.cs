@@ -161,7 +161,7 @@ namespace CYLATRO.Database
 
                 using (var connection = new SqlConnection(ConnectionString))
                 {
-                    await connection.ExecuteScalarAsync<int>("SELECT 1", cancellationToken: cancellationToken, timeout: 7200);
+                    await connection.ExecuteScalarAsync<int>("SELECT 1", parameters: null, cancellationToken: cancellationToken, timeout: 7200);
                 }
             }
             finally

@@ -122,10 +122,9 @@ namespace CYLATRO.Database
         {
             get
             {
-                // Reports true when the normal 120 s timeout is active, which is the opposite of
-                // what the name suggests. Test mode sets 15 s.
+                // True while test mode (15 s timeout instead of the normal 120 s) is set.
                 return _connectionStringBuilder != null &&
-                       _connectionStringBuilder.ConnectTimeout == DbConnectionParameters.DbConnectTimeout;
+                       _connectionStringBuilder.ConnectTimeout != DbConnectionParameters.DbConnectTimeout;
             }
             set
             {

@@ -80,7 +80,7 @@ public sealed class DatabaseConnection : DbSessionBase, ICloneable
         return new DatabaseConnection((IDbConnection)((ICloneable)Connection).Clone(), true);
     }
 
-    public DatabaseConnection(IDbConnection connection, bool disposeConnection = true) : base(connection, disposeConnection ? DbConnectionDisposalBehavior.Dispose : DbConnectionDisposalBehavior.None)
+    public DatabaseConnection(IDbConnection connection, bool disposeConnection = true) : base(connection, disposeConnection ? DbConnectionDisposalBehavior.Dispose : DbConnectionDisposalBehavior.Nothing)
     {
     }
 

@@ -1,3 +1,4 @@
+using CYLATRO.Data.Contracts.Keys;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,9 +3,10 @@ using System.Data;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using JetBrains.Annotations;
+using CYLATRO.Database.Conversion.Conversion;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using CYLATRO.Database.Annotations;
 using CYLATRO.Database.Mapping;
-using CYLATRO.Domain.Base.Conversion;
 
 namespace CYLATRO.Database
 {
@@ -35,6 +36,8 @@ namespace CYLATRO.Database
 
         [NotNull]
         public string ColumnName { get; }
+
+        public string LastName => ColumnName.Split('.').Last();
 
         public int MaxDepth { get; }
         public string SourceColumn { get; }

@@ -19,6 +19,29 @@ namespace CYLATRO.Shared.Extensions
         }
 
         /// <summary>
+        /// True for the integer types (byte, sbyte, short, ushort, int, uint, long, ulong).
+        /// </summary>
+        public static bool IsNumericInteger(this Type type)
+        {
+            CodeGuard.ArgumentNotNull(type, nameof(type));
+
+            switch (Type.GetTypeCode(type))
+            {
+                case TypeCode.Byte:
+                case TypeCode.SByte:
+                case TypeCode.Int16:
+                case TypeCode.UInt16:
+                case TypeCode.Int32:
+                case TypeCode.UInt32:
+                case TypeCode.Int64:
+                case TypeCode.UInt64:
+                    return !type.IsEnum;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
         /// The element type T of the IEnumerable&lt;T&gt; the type is or implements; null when it
         /// implements none.
         /// </summary>

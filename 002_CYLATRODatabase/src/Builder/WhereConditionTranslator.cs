@@ -715,9 +715,9 @@ namespace CYLATRO.Database.Builder
                 case TypeCode.Single:
                 case TypeCode.Double:
                 case TypeCode.Decimal:
-                    // Rounded to two decimals with invariant culture; e.g. 3.14159 becomes 3.14
-                    // and 1.005m becomes 1.01, so finer precision is lost.
-                    _whereCondition.AppendFormat(CultureInfo.InvariantCulture, "{0:F2}", value);
+                    // Written in full with invariant culture (shortest round-trip form), e.g.
+                    // 1.005m stays 1.005.
+                    _whereCondition.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
                     break;
                 case TypeCode.Empty:
                 case TypeCode.Object:

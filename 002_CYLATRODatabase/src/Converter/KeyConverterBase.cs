@@ -1,3 +1,4 @@
+using CYLATRO.Shared.Converters;
 using CYLATRO.Data.Contracts.Keys;
 using System;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CYLATRO.Database.Interface.DbResult;
 
 namespace CYLATRO.Database.DbResults
 {

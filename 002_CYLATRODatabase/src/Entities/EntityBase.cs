@@ -2,7 +2,7 @@ using CYLATRO.Domain.Base;
 
 namespace CYLATRO.Database.Entities
 {
-    public abstract class EntityBase : ChangeTrackingObject, ICloneableEntity
+    public abstract partial class EntityBase : ChangeTrackingObject, ICloneableEntity
     {
         /// <summary>
         /// Throws InvalidCastException if the target is not an EntityBase.

@@ -27,11 +27,11 @@ namespace CYLATRO.Database.Maintenance
         /// Sizes come back as text such as "128 KB"; this returns bytes, e.g. "128 KB" gives
         /// 131072.
         /// </summary>
-        public static int Parse(string size)
+        public static long Parse(string size)
         {
             // Patterns are tried in insertion order, so unit suffixes are checked before the
             // plain-number fallback.
-            var regExps = new Dictionary<string, int>
+            var regExps = new Dictionary<string, long>
             {
                 { @"(\d+)\s*kb$", 1024 },
                 { @"(\d+)\s*mb", 1048576 },
@@ -44,8 +44,8 @@ namespace CYLATRO.Database.Maintenance
                 var matches = Regex.Matches(size, regExp.Key, RegexOptions.IgnoreCase);
                 if (matches.Count > 0)
                 {
-                    int.TryParse(matches[0].Groups[1].Value, out var numValue);
-                    // The product is int and can overflow for large values, e.g. 2 GB or more.
+                    long.TryParse(matches[0].Groups[1].Value, out var numValue);
+                    // Counted in long, so sizes of 2 GB and more stay positive.
                     return numValue * regExp.Value;
                 }
             }

@@ -9,6 +9,17 @@ namespace CYLATRO.Database.Mapping
     /// </summary>
     internal struct Relation
     {
+        public Relation(MemberInfo member, RelationAttribute attribute)
+        {
+            Member = member;
+            TargetType = (member as PropertyInfo)?.PropertyType ?? (member as FieldInfo)?.FieldType;
+            Name = attribute.Name;
+            SourceColumn = attribute.SourceColumn;
+            TargetColumn = attribute.TargetColumn;
+            IsRequired = attribute.IsRequired;
+            MaxDepth = attribute.MaxDepth;
+        }
+
         public string TargetColumn { get; }
         public string SourceColumn { get; }
         public int MaxDepth { get; }

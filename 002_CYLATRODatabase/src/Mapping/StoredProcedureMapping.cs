@@ -27,7 +27,7 @@ namespace CYLATRO.Database.Mapping
             {
                 switch (ParameterType)
                 {
-                    case StoredProcedureParameterType.StructType:
+                    case StoredProcedureParameterType.TableType:
                         return "MyName";
                     default:
                         return string.Empty;

@@ -86,7 +86,7 @@ namespace CYLATRO.Database.Mapping
                     var propInfo = member.MemberType != MemberTypes.Property
                         ? new FieldPropertyInfo((FieldInfo)member, parent)
                         : (IPropertyInfo)new RealPropertyInfo((PropertyInfo)member, parent);
-                    var columnMapping = ColumnMapping.Create(propInfo);
+                    var columnMapping = ColumnMapping.Create(type, propInfo, null, 0);
                     // Members without a mapping are ignored, and a member already collected is not
                     // added again.
                     if (columnMapping != null && !_propertyMappings.ContainsKey(propInfo))

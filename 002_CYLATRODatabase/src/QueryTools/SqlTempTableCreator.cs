@@ -302,7 +302,7 @@ namespace CYLATRO.Database.QueryTools
                 var propertyColumn = TypeDescriptor.GetProperties(typeof(T))
                                                    .Find(propertyName, true);
 
-                var primaryKeyColumnName = ListExtensions.SelectColumnName(propertyColumn, considerColumnAttributeForColumnNames);
+                var primaryKeyColumnName = SelectColumnName(propertyColumn, considerColumnAttributeForColumnNames);
 
                 // The lookup returns null if the property's type was skipped as unsupported, and
                 // then no primary key is emitted.

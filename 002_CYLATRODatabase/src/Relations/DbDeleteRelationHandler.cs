@@ -62,9 +62,9 @@ namespace CYLATRO.Database.Relations
 		/// </summary>
 		/// <typeparam name="T">Typ der Objekte</typeparam>
 		/// <param name="items">Objekte, deren Abhängigkeiten gelöscht werden sollen</param>
-		public void Delete<T>(IEnumerable<T> items)
+		public int Delete<T>(IEnumerable<T> items)
 		{
-			Delete(typeof(T), items);
+			return Delete(typeof(T), items);
 		}
 
 		/// <summary>
@@ -72,7 +72,7 @@ namespace CYLATRO.Database.Relations
 		/// </summary>
 		/// <param name="type">Typ der Objekte</param>
 		/// <param name="items">Objekte, deren Abhängigkeiten gelöscht werden sollen</param>
-		private void Delete(Type type, IEnumerable items )
+		private int Delete(Type type, IEnumerable items )
 		{
 			_typeMapping = TypeMappingLocator.Instance.GetFor(type);
 			var keyColumns = _typeMapping.KeyColumns
@@ -87,6 +87,7 @@ namespace CYLATRO.Database.Relations
 			// so at most 500 key values per chunk.
 			var chunkSize = Math.Min(250, 500 / keyColumns.Count);
 			var chunk = new ArrayList(chunkSize);
+			var deleted = 0;
 
 			foreach (var item in items)
 			{
@@ -94,7 +95,7 @@ namespace CYLATRO.Database.Relations
 				// belongs to two chunks.
 				if (chunk.Count >= chunkSize)
 				{
-					DeleteChunk(chunk, keyColumns);
+					deleted += DeleteChunk(chunk, keyColumns);
 					chunk.Clear();
 				}
 				chunk.Add(item);
@@ -102,19 +103,21 @@ namespace CYLATRO.Database.Relations
 			// The last, partly filled chunk is deleted here. An empty input runs no statement.
 			if (chunk.Count > 0)
 			{
-				DeleteChunk(chunk, keyColumns);
+				deleted += DeleteChunk(chunk, keyColumns);
 			}
+
+			return deleted;
 		}
 
-		private void DeleteChunk(IList items, IList<ColumnMapping> keyColumns)
+		private int DeleteChunk(IList items, IList<ColumnMapping> keyColumns)
 		{
 			if (items.Count == 0)
-				return;
+				return 0;
 
 			CreateCondition(items, keyColumns);
 			// Each chunk starts again at MaxDepth and reuses _typeMapping, which was set in Delete
 			// for the root type.
-			DeleteRelations(_typeMapping, string.Empty, MaxDepth);
+			return DeleteRelations(_typeMapping, string.Empty, MaxDepth);
 		}
 
 		/// <summary>
@@ -208,7 +211,7 @@ namespace CYLATRO.Database.Relations
 		/// <param name="currentTypeMapping">Das Mapping-Objekt für den aktuell zu bearbeitenden Objekt</param>
 		/// <param name="additionalJoins">Zusätzliche JOIN-Parameter</param>
 		/// <param name="maxDepth">Verbleibende Rekursionstiefe</param>
-		private void DeleteRelations(TypeMapping currentTypeMapping, string additionalJoins, int maxDepth)
+		private int DeleteRelations(TypeMapping currentTypeMapping, string additionalJoins, int maxDepth)
 		{
 			var buffer = new StringBuilder();
 			var joins = new StringBuilder();
@@ -319,7 +322,7 @@ namespace CYLATRO.Database.Relations
 				buffer.AppendLine(Conditions);
 			}
 
-			Connection.ExecuteNonQuery(buffer.ToString(), Parameters);
+			return Connection.ExecuteNonQuery(buffer.ToString(), Parameters);
 		}
 
 		private static string StringJoin(string first, string second, string glue)

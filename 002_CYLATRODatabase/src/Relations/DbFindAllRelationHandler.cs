@@ -298,8 +298,8 @@ namespace CYLATRO.Database.Relations
                     }
 
                     // When InternalId is absent the builder stays empty and the condition is
-                    // skipped; _parameters are added again each time round.
-                    childData = childData.Where(relationWhere.ToString(), _parameters);
+                    // skipped; the ids are inline, and _parameters came with the first Where.
+                    childData = childData.Where(relationWhere.ToString(), null);
 
                     parentTable = relationParentTableAlias;
                     currentRelation = currentRelation.ParentRelation;

@@ -18,15 +18,17 @@ namespace CYLATRO.Database.Repositories
         }
 
         /// <summary>
-        /// This overload never commits; the work is ended by Dispose, whatever the callback
-        /// returns.
+        /// Commits when the callback returns; if it throws, Dispose ends the transaction without
+        /// committing.
         /// </summary>
         public static TResult ExecuteTransaction<TResult>(this IDatabaseConnection connection, System.Func<TResult> callback, IsolationLevel isolationLevel = IsolationLevel.ReadUncommitted)
         {
             var transaction = connection.BeginTransaction(isolationLevel);
             try
             {
-               return callback();
+               var result = callback();
+               transaction.Commit();
+               return result;
             }
             finally
             {

@@ -15,5 +15,10 @@ namespace CYLATRO.Database.Structure
             Name = name;
             ColumnNames = columnNames;
         }
+
+        public UniqueConstraint(string name, params string[] columnNames)
+            : this(name, (IReadOnlyCollection<string>)columnNames)
+        {
+        }
     }
 }

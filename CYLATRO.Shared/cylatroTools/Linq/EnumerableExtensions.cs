@@ -1,16 +1,16 @@
 namespace cylatroTools.Linq
 {
-    public static class LinqExtensions
+    public static class EnumerableExtensions
     {
         /// <summary>
         /// Splits the sequence into consecutive sets of at most <paramref name="setSize"/> items (the last may be smaller).
         /// </summary>
-        public static IEnumerable<IList<T>> InSetsOf<T>(this IEnumerable<T> source, int setSize)
+        public static IEnumerable<List<T>> InSetsOf<T>(this IEnumerable<T> source, int setSize)
         {
             if (source == null) throw new ArgumentNullException(nameof(source));
             if (setSize <= 0) throw new ArgumentOutOfRangeException(nameof(setSize));
 
-            return source.Chunk(setSize);
+            return source.Chunk(setSize).Select(set => set.ToList());
         }
 
         /// <summary>

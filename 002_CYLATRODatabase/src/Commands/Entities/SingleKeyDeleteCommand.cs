@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using CYLATRO.Domain.Base.Persistence;
 using cylatroTools.Serialization.Data;
+using CYLATRO.Database.Mapping;
 
 namespace CYLATRO.Database.Commands.Entities
 {

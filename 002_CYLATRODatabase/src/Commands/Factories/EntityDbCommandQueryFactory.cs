@@ -206,7 +206,7 @@ namespace CYLATRO.Database.Commands.Factories
                 throw new InvalidEnumArgumentException(nameof(missingPropertiesAction), (int)missingPropertiesAction, typeof(MissingPropertiesAction));
             }
 
-            return new DbFillByColumnValuesCommand(new FixedListIgnoreOverflowDbResult(entity), idValues, missingPropertiesAction);
+            return new DbFillByColumnValuesCommand(new FixedListIgnoreOverflowDbResult(new[] { entity }), idValues, missingPropertiesAction);
         }
 
         public IDbFillCommand GetFillPartialFirstCommand(object entity, IEnumerable<IDbValue> idValues, IEnumerable<string> columns, MissingPropertiesAction missingPropertiesAction)
@@ -231,7 +231,7 @@ namespace CYLATRO.Database.Commands.Factories
                 throw new InvalidEnumArgumentException(nameof(missingPropertiesAction), (int)missingPropertiesAction, typeof(MissingPropertiesAction));
             }
 
-            return new DbFillPartialByColumnValuesCommand(new FixedListIgnoreOverflowDbResult(entity), idValues, columns, missingPropertiesAction);
+            return new DbFillPartialByColumnValuesCommand(new FixedListIgnoreOverflowDbResult(new[] { entity }), idValues, columns, missingPropertiesAction);
         }
 
         public IDbFillCommand GetFillFirstCommand(object entity, string query, IEnumerable<IDbDataParameter> parameters, MissingPropertiesAction missingPropertiesAction)
@@ -257,7 +257,7 @@ namespace CYLATRO.Database.Commands.Factories
                 throw new InvalidEnumArgumentException(nameof(missingPropertiesAction), (int)missingPropertiesAction, typeof(MissingPropertiesAction));
             }
 
-            return new DbFillByQueryCommand(new FixedListIgnoreOverflowDbResult(entity), query, parameters, missingPropertiesAction);
+            return new DbFillByQueryCommand(new FixedListIgnoreOverflowDbResult(new[] { entity }), query, parameters, missingPropertiesAction);
         }
 
         public IDbFillCommand GetFillSingleCommand(object entity, IEnumerable<IDbValue> idValues, MissingPropertiesAction missingPropertiesAction)
@@ -277,7 +277,7 @@ namespace CYLATRO.Database.Commands.Factories
                 throw new InvalidEnumArgumentException(nameof(missingPropertiesAction), (int)missingPropertiesAction, typeof(MissingPropertiesAction));
             }
 
-            return new DbFillByColumnValuesCommand(new FixedListDbResult(entity), idValues, missingPropertiesAction);
+            return new DbFillByColumnValuesCommand(new FixedListDbResult(new[] { entity }), idValues, missingPropertiesAction);
         }
 
         public IDbFillCommand GetFillSingleCommand(object entity, string query, IEnumerable<IDbDataParameter> parameters, MissingPropertiesAction missingPropertiesAction)
@@ -302,7 +302,7 @@ namespace CYLATRO.Database.Commands.Factories
                 throw new InvalidEnumArgumentException(nameof(missingPropertiesAction), (int)missingPropertiesAction, typeof(MissingPropertiesAction));
             }
 
-            return new DbFillByQueryCommand(new FixedListDbResult(entity), query, parameters, missingPropertiesAction);
+            return new DbFillByQueryCommand(new FixedListDbResult(new[] { entity }), query, parameters, missingPropertiesAction);
         }
 
         /// <summary>

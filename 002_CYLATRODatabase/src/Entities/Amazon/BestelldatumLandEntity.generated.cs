@@ -2,8 +2,6 @@ namespace CYLATRO.Database.Entities.Amazon
 {
     using CYLATRO.Database;
     using CYLATRO.Domain.Base;
-    using CYLATRO.Domain.Base.Extensions;
-    using CYLATRO.Log;
     using cylatroTools;
     using log4net;
     using System;

@@ -5,7 +5,6 @@ namespace CYLATRO.Database.Entities.Amazon
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
 	using CYLATRO.Database;
-	using CYLATRO.Database.EntityFramework;
 	using CYLATRO.Data.Contracts.Keys;
 
 	/// <summary>

@@ -1,6 +1,3 @@
-using CYLATRO.CYLATRO.Framework.Databinding.EntityBase;
-using CYLATRO.CYLATRO.Framework.Databinding.Interfaces;
-using CYLATRO.Shared.DataAccess.Classes.Entities;
 
 namespace CYLATRO.Database.Entities.Amazon
 {

@@ -4,9 +4,6 @@ namespace CYLATRO.Database.Entities.Artikel
 	using CYLATRO.Data.Contracts.Keys;
 	using CYLATRO.Database.Structure;
 	using CYLATRO.Shared;
-	using CYLATRO.Database.Entities.Kunde;
-	using CYLATRO.Database.Entities.Firma;
-	using CYLATRO.Database.Entities.Misc;
 	
 	/// <summary>
     /// Entität für Gutschein

@@ -9,7 +9,6 @@ namespace CYLATRO.Database.Entities.BenutzerVerwaltung
 	using System.Diagnostics;
 	using System.Collections.Generic;
 	using System;
-	using System.Data;
 	using System.Data.SqlClient;
 	using System.ComponentModel;
 	using System.ComponentModel.DataAnnotations;

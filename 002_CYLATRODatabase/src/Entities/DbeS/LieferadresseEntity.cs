@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations.Schema;
 
-using CYLATRO.Domain;
 using CYLATRO.Domain.Base;
 
 namespace CYLATRO.Database.Entities.DbeS

@@ -1,4 +1,3 @@
-using CYLATRO.Data.Contracts.TransferObjects.Produktion;
 
 namespace CYLATRO.Database.Entities.Dbo
 {

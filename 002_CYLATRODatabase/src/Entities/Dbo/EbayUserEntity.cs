@@ -1,7 +1,6 @@
 namespace CYLATRO.Database.Entities.Dbo
 {
     using System;
-    using CYLATRO.Data.Contracts.Enum;
     using CYLATRO.Data.Contracts.Keys;
     using CYLATRO.Data.Contracts.TransferObjects.Ebay;
 

@@ -53,7 +53,6 @@ namespace CYLATRO.Database.Entities.Dbo
 
 	using CYLATRO.Data.Contracts;
 	using CYLATRO.Database.Structure;
-	using CYLATRO.Domain.Attributes;
     using cylatroTools.Attributes;
 
     #endregion Usings

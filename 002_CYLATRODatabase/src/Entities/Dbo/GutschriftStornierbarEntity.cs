@@ -1,6 +1,5 @@
 namespace CYLATRO.Database.Entities.Dbo
 {
-    using CYLATRO.Shared.Logging;
     using cylatroTools.Attributes;
     using System.CodeDom.Compiler;
     using System.ComponentModel.DataAnnotations;

@@ -2,7 +2,6 @@ namespace CYLATRO.Database.Entities.Dbo
 {
     using CYLATRO.Data.Contracts.TransferObjects.Verkauf;
     using CYLATRO.Database.Entities.Dbo;
-    using CYLATRO.Shared.Logging;
     using cylatroTools.Attributes;
     using System.CodeDom.Compiler;
     using System.ComponentModel.DataAnnotations;

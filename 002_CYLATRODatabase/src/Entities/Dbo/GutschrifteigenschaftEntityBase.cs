@@ -7,7 +7,6 @@ namespace CYLATRO.Database.Entities.Dbo
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Diagnostics;
     using CYLATRO.Database.Conversion;
-    using CYLATRO.Database.Services.UserTypes;
     using CYLATRO.Database.Structure;
     using CYLATRO.Domain.Base;
     using CYLATRO.Shared;

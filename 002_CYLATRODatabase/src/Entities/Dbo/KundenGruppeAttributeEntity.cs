@@ -3,7 +3,6 @@ namespace CYLATRO.Database.Entities.Dbo
     using CYLATRO.Data.Contracts.Keys;
     using CYLATRO.Database.Entities;
     using CYLATRO.Domain.Base;
-    using CYLATRO.Shared.Logging;
     using cylatroTools.Attributes;
     using System;
     using System.CodeDom.Compiler;

@@ -3,10 +3,7 @@ namespace CYLATRO.Database.Entities.Dbo
     using CYLATRO.Database.Entities;
     using CYLATRO.Database.Structure;
     using CYLATRO.Domain.Base;
-    using CYLATRO.Domain.Base.Interfaces;
-    using CYLATRO.Shared.Logging;
     using CYLATRO.Shared.Threading;
-    using CYLATRO.Shared.Utilities;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Concurrent;

@@ -7,7 +7,6 @@ namespace CYLATRO.Database.Entities.Dbo
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using CYLATRO.Domain.Base;
-	using CYLATRO.Shared.Converter;
     
 
     #region Entity

@@ -5,9 +5,7 @@ namespace CYLATRO.Database.Entities.Dbo {
 	using System.Diagnostics;
 
 	using CYLATRO.Database;
-	using CYLATRO.Database.Schema;
 	using CYLATRO.Database.Structure;
-	using CYLATRO.Database.Dynamic;
 	using CYLATRO.Database.Services;
 
 	using CYLATRO.Domain.Base;

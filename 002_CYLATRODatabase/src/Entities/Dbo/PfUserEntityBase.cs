@@ -1,10 +1,7 @@
 using cylatroTools.Attributes;
 
-using CYLATRO.Database.Attributes;
 using CYLATRO.Database.Converter;
-using CYLATRO.Database.ReturnValues;
 using CYLATRO.Database.Structure;
-using CYLATRO.Database.Validators;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -31,7 +28,7 @@ namespace CYLATRO.Database.Entities.Dbo
 	[Table("pf_user", Schema = "dbo")]
 	[GeneratedCode("DBOCNG.Program", "1.0.0.0")]
 	[DebuggerNonUserCode]
-	public class PfUserEntityBase : Base.EntityBase
+	public class PfUserEntityBase : global::CYLATRO.Database.Entities.EntityBase
 	{
 		public static class Constraints
 		{
@@ -1873,7 +1870,7 @@ namespace CYLATRO.Database.Entities.Dbo
 		#region Methods
 
 		/// <inheritdoc />
-		protected override void CopyTo( Base.EntityBase item )
+		protected override void CopyTo( global::CYLATRO.Database.Entities.EntityBase item )
 		{
 			if( item != null )
 			{

@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using cylatroTools.Attributes;
 
-using CYLATRO.Data.Contracts.Attributes;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Database.Structure;
 

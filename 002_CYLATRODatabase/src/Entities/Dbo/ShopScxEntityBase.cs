@@ -18,7 +18,7 @@ namespace CYLATRO.Database.Entities.Dbo
     [global::System.ComponentModel.DataAnnotations.Schema.TableAttribute("tShopScx", Schema="dbo")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DBOCNG.Program", "1.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class ShopScxEntityBase : global::CYLATRO.Database.EntityBase
+    public class ShopScxEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         
 		#region Constructor
@@ -322,7 +322,7 @@ namespace CYLATRO.Database.Entities.Dbo
 		/// A null target or an entity of another type is silently ignored; nothing is copied and no
 		/// exception is thrown.
 		/// </summary>
-		protected override void CopyTo(global::CYLATRO.Database.EntityBase item)
+		protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
 		{
             if (item != null)
 			{

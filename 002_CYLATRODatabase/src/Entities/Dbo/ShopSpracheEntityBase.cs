@@ -15,7 +15,7 @@ namespace CYLATRO.Database.Entities.Dbo
     [global::System.ComponentModel.DataAnnotations.Schema.TableAttribute("tShopSprache", Schema="dbo")]
     [global::System.CodeDom.Compiler.GeneratedCode("DBOCNG.Program", "1.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCode()]
-    public class ShopSpracheEntityBase : global::CYLATRO.Database.EntityBase
+    public class ShopSpracheEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         
 		#region Constructor
@@ -112,7 +112,7 @@ namespace CYLATRO.Database.Entities.Dbo
 		/// <summary>
 		/// A null target or one of another type is ignored without an error.
 		/// </summary>
-		protected override void CopyTo(global::CYLATRO.Database.EntityBase item)
+		protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
 		{
             if (item != null)
 			{

@@ -14,7 +14,7 @@ namespace CYLATRO.Database.Entities.Dbo
     [global::System.ComponentModel.DataAnnotations.Schema.TableAttribute("tShopSubshop", Schema = "dbo")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DBOCNG.Program", "1.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class ShopSubshopEntityBase : global::CYLATRO.Database.EntityBase
+    public class ShopSubshopEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         #region Constructor
 
@@ -164,7 +164,7 @@ namespace CYLATRO.Database.Entities.Dbo
 		/// <summary>
 		/// A null target or one of an unrelated type is skipped without an error.
 		/// </summary>
-		protected override void CopyTo(global::CYLATRO.Database.EntityBase item)
+		protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
 		{
             if (item != null)
 			{

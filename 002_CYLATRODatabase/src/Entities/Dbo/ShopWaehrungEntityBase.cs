@@ -15,7 +15,7 @@ namespace CYLATRO.Database.Entities.Dbo
     [global::System.ComponentModel.DataAnnotations.Schema.TableAttribute("tShopWaehrung", Schema="dbo")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DBOCNG.Program", "1.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class ShopWaehrungEntityBase : global::CYLATRO.Database.EntityBase
+    public class ShopWaehrungEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         
 		#region Constructor
@@ -110,7 +110,7 @@ namespace CYLATRO.Database.Entities.Dbo
 		/// <summary>
 		/// A null target or one of another type is ignored.
 		/// </summary>
-		protected override void CopyTo(global::CYLATRO.Database.EntityBase item)
+		protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
 		{
             if (item != null)
 			{

@@ -2,7 +2,6 @@ namespace CYLATRO.Database.Entities.Dbo
 {
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
-    using CYLATRO.Shared.Attributes;
     using System.ServiceModel;
     using CYLATRO.Domain.Base;
     using System.ComponentModel.DataAnnotations.Schema;

@@ -4,13 +4,11 @@ namespace CYLATRO.Database.Entities.Dbo
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
     using System.Diagnostics;
-    using CYLATRO.Shared.Attributes;
     using System.ServiceModel;
     using CYLATRO.Domain.Base;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.ComponentModel.DataAnnotations;
 
-    using CYLATRO.Database.Schema;
     using CYLATRO.Database.Structure;
 
     ///<Summary>

@@ -1,9 +1,6 @@
 using System.Data.SqlTypes;
 using System.Xml.Serialization;
 using JetBrains.Annotations;
-using CYLATRO.Database.Querying;
-using CYLATRO.Database.ResultSetReaders.Expressions;
-using CYLATRO.Database.Structure.Definition;
 using CYLATRO.Database.Structure;
 using CYLATRO.Domain.Base;
 using System.ComponentModel.DataAnnotations.Schema;

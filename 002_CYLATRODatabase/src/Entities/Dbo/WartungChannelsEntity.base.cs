@@ -4,7 +4,6 @@ using System.ComponentModel; // for notification support
 using System.ComponentModel.DataAnnotations; // for attribute metadata support
 using System.ComponentModel.DataAnnotations.Schema; // for descriptive database mappings
 
-using CYLATRO.Shared.Cryptography;
 using CYLATRO.Data.Contracts.Keys;
 
 namespace CYLATRO.Database.Entities.Dbo

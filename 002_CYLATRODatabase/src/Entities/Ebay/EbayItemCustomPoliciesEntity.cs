@@ -2,7 +2,6 @@ namespace CYLATRO.Database.Entities.Ebay;
 
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Data.Objects.DataClasses;
 using CYLATRO.Database.Entities;
 using CYLATRO.Database.Structure;
 using CYLATRO.Domain.Base;

@@ -5,13 +5,9 @@ namespace CYLATRO.Database.Entities.Ebay
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
 	using System.Diagnostics;
-    using CYLATRO.Data.Entities;
-    using CYLATRO.Data.Entities.CustomAttributes;
-    using CYLATRO.Data.Entities.CustomPropertyTypes;
 	using CYLATRO.Database.Structure;
     
 	using CYLATRO.Data.Contracts;
-	using CYLATRO.Data.Contracts.Constants;
 	using CYLATRO.Shared;
 	
     /// <summary>

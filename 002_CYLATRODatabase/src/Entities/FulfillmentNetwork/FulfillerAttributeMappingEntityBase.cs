@@ -23,7 +23,7 @@ namespace CYLATRO.Database.Entities.FulfillmentNetwork
 	[Table("tFulfillerAttributeMapping", Schema="FulfillmentNetwork")]
 	[GeneratedCode("DBOCNG.Program", "1.0.0.0")]
 	[DebuggerNonUserCode()]
-	public partial class FulfillerAttributeMappingEntityBase : CYLATRO.Database.EntityBase
+	public partial class FulfillerAttributeMappingEntityBase : global::CYLATRO.Database.Entities.EntityBase
 	{
 		#region  Member Variables
 

@@ -3,7 +3,6 @@ namespace CYLATRO.Database.Entities.FulfillmentNetwork;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Data.Objects.DataClasses;
 using CYLATRO.Database.Entities;
 using CYLATRO.Database.Structure;
 using CYLATRO.Domain.Base;

@@ -29,7 +29,7 @@ namespace CYLATRO.Database.Entities.Hersteller
 	[Table("tHersteller", Schema="dbo")]
 	[GeneratedCode("DBOCNG.Program", "1.0.0.0")]
 	[DebuggerNonUserCode()]
-	public partial class HerstellerEntityBase : CYLATRO.Database.EntityBase
+	public partial class HerstellerEntityBase : global::CYLATRO.Database.Entities.EntityBase
 	{
 		#region  Member Variables
 

@@ -30,7 +30,7 @@ namespace CYLATRO.Database.Entities.Kategorien
 	[Table("tkategorie", Schema="dbo")]
 	[GeneratedCode("DBOCNG.Program", "1.0.0.0")]
 	[DebuggerNonUserCode()]
-	public partial class KategorieEntityBase : CYLATRO.Database.EntityBase
+	public partial class KategorieEntityBase : global::CYLATRO.Database.Entities.EntityBase
 	{
 		#region  Member Variables
 

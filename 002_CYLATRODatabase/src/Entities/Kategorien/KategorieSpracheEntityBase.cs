@@ -26,7 +26,7 @@ namespace CYLATRO.Database.Entities.Kategorien
 	[Table("tKategorieSprache", Schema="dbo")]
 	[GeneratedCode("DBOCNG.Program", "1.0.0.0")]
 	[DebuggerNonUserCode()]
-	public partial class KategorieSpracheEntityBase : CYLATRO.Database.EntityBase
+	public partial class KategorieSpracheEntityBase : global::CYLATRO.Database.Entities.EntityBase
 	{
 		#region  Member Variables
 

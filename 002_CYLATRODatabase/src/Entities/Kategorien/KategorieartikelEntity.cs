@@ -20,7 +20,7 @@ namespace CYLATRO.Database.Entities.Kategorien
     [Table("tkategorieartikel", Schema = "dbo")]
     [global::System.CodeDom.Compiler.GeneratedCode("DBOCNG.Program", "1.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    public partial class KategorieartikelEntityBase : CYLATRO.Database.EntityBase
+    public partial class KategorieartikelEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         #region Schema
 
@@ -90,7 +90,7 @@ namespace CYLATRO.Database.Entities.Kategorien
         /// Copies only onto another product and category link entity; a null or other type is
         /// skipped without error.
         /// </summary>
-        protected override void CopyTo(CYLATRO.Database.EntityBase item)
+        protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
         {
             if(item != null)
             {

@@ -26,7 +26,7 @@ namespace CYLATRO.Database.Entities.Kategorien
 	[Table("tKategoriebildPlattform", Schema="dbo")]
 	[GeneratedCode("DBOCNG.Program", "1.0.0.0")]
 	[DebuggerNonUserCode()]
-	public partial class KategoriebildPlattformEntityBase : CYLATRO.Database.EntityBase
+	public partial class KategoriebildPlattformEntityBase : global::CYLATRO.Database.Entities.EntityBase
 	{
 		#region  Member Variables
 

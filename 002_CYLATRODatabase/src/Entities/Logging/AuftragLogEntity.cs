@@ -20,7 +20,7 @@ namespace CYLATRO.Database.Entities.Logging
     [Table("tAuftragLog", Schema = "Logging")]
     [global::System.CodeDom.Compiler.GeneratedCode("DBOCNG.Program", "1.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    public partial class AuftragLogEntityBase : CYLATRO.Database.EntityBase
+    public partial class AuftragLogEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         #region Schema
 
@@ -196,7 +196,7 @@ namespace CYLATRO.Database.Entities.Logging
         /// Accepts any entity base and copies only when the target is this log type; a null or
         /// foreign target is ignored without error.
         /// </summary>
-        protected override void CopyTo(CYLATRO.Database.EntityBase item)
+        protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
         {
             if(item != null)
             {

@@ -20,7 +20,7 @@ namespace CYLATRO.Database.Entities.Logging
     [Table("tGutschriftLog", Schema = "Logging")]
     [global::System.CodeDom.Compiler.GeneratedCode("DBOCNG.Program", "1.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    public partial class GutschriftLogEntityBase : CYLATRO.Database.EntityBase
+    public partial class GutschriftLogEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         #region Schema
 
@@ -191,7 +191,7 @@ namespace CYLATRO.Database.Entities.Logging
         /// Copies only onto another credit note log entity; a null or other type is skipped without
         /// error.
         /// </summary>
-        protected override void CopyTo(CYLATRO.Database.EntityBase item)
+        protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
         {
             if(item != null)
             {

@@ -20,7 +20,7 @@ namespace CYLATRO.Database.Entities.Logging
     [Table("tRechnungLog", Schema = "Logging")]
     [global::System.CodeDom.Compiler.GeneratedCode("DBOCNG.Program", "1.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    public partial class RechnungLogEntityBase : CYLATRO.Database.EntityBase
+    public partial class RechnungLogEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         #region Schema
 
@@ -171,7 +171,7 @@ namespace CYLATRO.Database.Entities.Logging
         /// <summary>
         /// Copies only onto another invoice log entity; a null or other type is ignored.
         /// </summary>
-        protected override void CopyTo(CYLATRO.Database.EntityBase item)
+        protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
         {
             if(item != null)
             {

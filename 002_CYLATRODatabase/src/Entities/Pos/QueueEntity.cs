@@ -16,7 +16,7 @@ namespace CYLATRO.Database.Entities.Pos
     /// Represents the fixed data entity of <c>Pos.tQueue</c>
     /// </summary>
     [Table("tQueue", Schema = "Pos")]
-    public partial class QueueEntityBase : CYLATRO.Database.EntityBase
+    public partial class QueueEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         #region Schema
 
@@ -164,7 +164,7 @@ namespace CYLATRO.Database.Entities.Pos
         /// Copies every backing field, the identity key included, onto another instance of this
         /// type; when the target is of another type, nothing is copied.
         /// </summary>
-        protected override void CopyTo(CYLATRO.Database.EntityBase item)
+        protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
         {
             // The as cast yields null for a null or foreign target, so the guard below covers both
             // cases without throwing.

@@ -2,7 +2,6 @@ namespace CYLATRO.Database.Entities.Products
 {
   #region Using Directives
 
-  using CYLATRO.Database.Entities.Common;
 
 
   #endregion

@@ -1,5 +1,4 @@
 using CYLATRO.Data.Contracts.Keys;
-using CYLATRO.Shared.Rechnung.Models;
 
 namespace CYLATRO.Database.Entities.Rechnung
 {

@@ -1,6 +1,5 @@
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Keys;
-using CYLATRO.Shared.Rechnung.Models;
 
 namespace CYLATRO.Database.Entities.Rechnung
 {

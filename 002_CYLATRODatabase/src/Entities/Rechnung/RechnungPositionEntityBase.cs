@@ -6,12 +6,9 @@ using System.CodeDom.Compiler;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics;
-using CYLATRO.Database.Attributes;
 using CYLATRO.Database.Structure;
 using CYLATRO.Database.Entities;
 using CYLATRO.Database;
-using CYLATRO.Database.Setup;
-using CYLATRO.Database.Setup.Handler;
 using CYLATRO.Domain.Base;
 
 namespace CYLATRO.Database.Entities.Rechnung

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics;
-using TypeConverter = CYLATRO.Domain.Base.TypeConverter;
 
 namespace CYLATRO.Database.Entities.Rechnung
 {

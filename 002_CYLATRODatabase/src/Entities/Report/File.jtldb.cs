@@ -4,11 +4,6 @@ using CYLATRO.Shared;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq.Expressions;
-using CYLATRO.Data.Linq;
-using CYLATRO.Data.Linq.Expressions;
-using CYLATRO.Data.Linq.QueryProvider;
-using CYLATRO.Shared.Resources;
-using CYLATRO.Shared.Serialization;
 
 namespace CYLATRO.Database.Entities.Report
 {

@@ -3,22 +3,16 @@ using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Data;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Resources;
-using CYLATRO.Data.Linq;
-using CYLATRO.Data.Linq.Expressions;
-using CYLATRO.Data.Linq.QueryProvider;
 using CYLATRO.Database.Annotations;
 using CYLATRO.Database.Converter;
 using CYLATRO.Database.Structure;
 using CYLATRO.Domain.Base;
 using CYLATRO.Shared;
-using CYLATRO.Shared.Resources;
-using CYLATRO.Shared.Serialization;
 
 namespace CYLATRO.Database.Entities.Report
 {

@@ -5,11 +5,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using System.Linq.Expressions;
-using CYLATRO.Data.Linq;
-using CYLATRO.Data.Linq.Expressions;
-using CYLATRO.Data.Linq.QueryProvider;
-using CYLATRO.Shared.Resources;
-using CYLATRO.Shared.Serialization;
 
 namespace CYLATRO.Database.Entities.Report
 {

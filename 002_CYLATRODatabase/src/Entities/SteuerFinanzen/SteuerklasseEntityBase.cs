@@ -15,7 +15,7 @@ namespace CYLATRO.Database.Entities.SteuerFinanzen
     [Table("tSteuerklasse", Schema = "dbo")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("DBOCNG.Program", "1.0.0.0")]
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class SteuerklasseEntityBase : CYLATRO.Database.Structure.EntityBase
+    public class SteuerklasseEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         public static class Constraints
         {
@@ -74,7 +74,7 @@ namespace CYLATRO.Database.Entities.SteuerFinanzen
             set { this.Set(ref this._typ, value, "Typ"); }
         }
 
-        protected override void CopyTo(CYLATRO.Database.Structure.EntityBase item)
+        protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
         {
             if (item != null)
             {

@@ -1,4 +1,3 @@
-using CYLATRO.Database.Entities.Attributes;
 using System.ComponentModel.DataAnnotations;
 
 namespace CYLATRO.Database.Entities.SteuerFinanzen

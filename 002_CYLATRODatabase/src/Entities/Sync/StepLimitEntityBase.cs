@@ -15,7 +15,7 @@ namespace CYLATRO.Database.Entities.Sync
     [Table("tStepLimit", Schema = "Sync")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("DBOCNG.Program", "1.0.0.0")]
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class StepLimitEntityBase : CYLATRO.Database.Structure.EntityBase
+    public class StepLimitEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         public static class Constraints
         {
@@ -111,7 +111,7 @@ namespace CYLATRO.Database.Entities.Sync
             set { this.Set(ref this._errorCounter, value, "ErrorCounter"); }
         }
 
-        protected override void CopyTo(CYLATRO.Database.Structure.EntityBase item)
+        protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
         {
             if (item != null)
             {

@@ -9,7 +9,6 @@ namespace CYLATRO.Database.Entities.Verkauf
     using System.Diagnostics.CodeAnalysis;
     using CYLATRO.Domain.Base;
     using CYLATRO.Database.Structure;
-    using CYLATRO.Database.EnumTypes;
     using CYLATRO.Keys;
     using CYLATRO.Data.Contracts;
     using CYLATRO.Data.Contracts.Keys;

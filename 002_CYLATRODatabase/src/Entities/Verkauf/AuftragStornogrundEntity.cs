@@ -3,9 +3,6 @@ namespace CYLATRO.Database.Entities.Verkauf
     using CYLATRO.Data.Contracts.Keys;
     using CYLATRO.Data.Contracts.TransferObjects;
     using CYLATRO.Data.Contracts.TransferObjects.Verkauf;
-    using CYLATRO.Domain.Validation;
-    using CYLATRO.Extensions;
-    using CYLATRO.Types;
 
     public class AuftragStornogrundEntity : AuftragStornogrundEntityBase, IStornogrund
     {

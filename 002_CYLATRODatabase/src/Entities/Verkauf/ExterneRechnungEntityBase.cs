@@ -7,12 +7,8 @@ namespace CYLATRO.Database.Entities.Verkauf
     using CYLATRO.Data.Contracts.Keys;
     using CYLATRO.Data.Contracts.TransferObjects;
     using CYLATRO.Data.Contracts.TransferObjects.Verkauf;
-    using CYLATRO.Database.Attributes;
     using CYLATRO.Domain.Base;
-    using CYLATRO.Domain.Validation;
-    using CYLATRO.Extensions;
     using CYLATRO.Shared.Extensions;
-    using CYLATRO.Types;
 
     [Table("vExterneRechnung", Schema = "Verkauf")]
     [GeneratedCode("DBOCNG.Program", "1.0.0.0")]

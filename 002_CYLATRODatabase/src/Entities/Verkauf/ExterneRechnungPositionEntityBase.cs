@@ -12,7 +12,7 @@ namespace CYLATRO.Database.Entities.Verkauf
     [Table("vExterneRechnungPosition", Schema = "Verkauf")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("DBOCNG.Program", "1.0.0.0")]
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class ExterneRechnungPositionEntityBase : CYLATRO.Database.Structure.EntityBase
+    public class ExterneRechnungPositionEntityBase : global::CYLATRO.Database.Entities.EntityBase
     {
         protected int _externeRechnungPositionId;
         protected System.Nullable<int> _externeRechnungPositionVaterId;
@@ -296,7 +296,7 @@ namespace CYLATRO.Database.Entities.Verkauf
             set { this.Set(ref this._auftragId, value, "AuftragId"); }
         }
 
-        protected override void CopyTo(CYLATRO.Database.Structure.EntityBase item)
+        protected override void CopyTo(global::CYLATRO.Database.Entities.EntityBase item)
         {
             if (item != null)
             {

@@ -1,4 +1,3 @@
-using CYLATRO.Database.Entities.Attributes;
 
 namespace CYLATRO.Database.Entities.Worker
 {

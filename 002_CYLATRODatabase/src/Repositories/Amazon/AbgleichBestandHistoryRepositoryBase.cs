@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 
 using cylatroTools;
-using cylatroTools.Extensions;
 using cylatroTools.Linq;
-using cylatroTools.Tasks;
 
 using CYLATRO.Database;
 using CYLATRO.Database.Entities.Amazon;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using cylatroTools.Linq;
 
 namespace CYLATRO.Database.Repositories.Amazon
 {

@@ -5,6 +5,7 @@ namespace CYLATRO.Database.Repositories.Amazon
     using System.Linq;
     using CYLATRO.Database.Entities.Amazon;
     using CYLATRO.Shared.Extensions;
+    using cylatroTools.Linq;
     
     
     public class VcsSelfInvoicePosMappingRepository : VcsSelfInvoicePosMappingRepositoryBase

@@ -11,7 +11,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq.Expressions;
 using CYLATRO.Database.Structure;
-using CYLATRO.Shared.Serialization;
 using CYLATRO.Database.ResultSetReaders;
 	
 namespace CYLATRO.Database.Repositories.Amazon

@@ -5,9 +5,7 @@ using System.CodeDom.Compiler;
 using CYLATRO.Database.Entities.Artikel;
 
 using cylatroTools;
-using cylatroTools.Extensions;
 using cylatroTools.Linq;
-using cylatroTools.Tasks;
 
 using CYLATRO.Database;
 

@@ -4,9 +4,9 @@ namespace CYLATRO.Database.Repositories.Dbo
     using System.Data;
     using System.Linq;
 
-    using Dapper;
     using CYLATRO.Database.Entities.Dbo;
     using CYLATRO.Shared.Extensions;
+    using cylatroTools.Linq;
 
     public class LagerbestandShopRepository : LagerbestandShopRepositoryBase
     {

@@ -1,17 +1,9 @@
 using System.Data.Common;
 using System.Linq;
-using Dapper;
 using cylatroTools.Linq;
 using CYLATRO.Database;
-using CYLATRO.Database.Query;
 using CYLATRO.Database.Repositories;
 using CYLATRO.Database.ResultSetReaders;
-using CYLATRO.Database.Specification;
-using CYLATRO.Database.Specification.Providers;
-using CYLATRO.Database.Specification.Translators.Sql;
-using CYLATRO.Database.Utilities;
-using CYLATRO.Domain.Base.Utility;
-using CYLATRO.Transact;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
 
-using Common.Data;
 
 using CYLATRO.Database.Entities.Dbo;
 using CYLATRO.Database.Repositories;

@@ -1,4 +1,3 @@
-using Common.Data;
 using CYLATRO.Database.Entities.Dbo;
 using CYLATRO.Database.Repositories;
 using CYLATRO.Database.ResultSetReaders;

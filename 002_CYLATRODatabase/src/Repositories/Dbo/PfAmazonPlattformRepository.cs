@@ -4,7 +4,6 @@ namespace CYLATRO.Database.Repositories.Dbo
     using System.Data;
     using System.Linq;
 
-    using Dapper;
     using CYLATRO.Database.Entities.Dbo;
     using CYLATRO.Shared.Extensions;
 

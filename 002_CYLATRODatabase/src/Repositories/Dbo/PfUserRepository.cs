@@ -5,7 +5,6 @@ namespace CYLATRO.Database.Repositories.Dbo
     using System.Data;
     using System.Data.SqlClient;
 
-    using Dapper;
     using CYLATRO.Database.Entities.Dbo;
     using CYLATRO.Shared.Extensions;
 

@@ -2,7 +2,6 @@ namespace CYLATRO.Database.Repositories.Dbo
 {
     using System.Data;
 
-    using Dapper;
     using CYLATRO.Database.Entities.Dbo;
     using CYLATRO.Shared.Extensions;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using CYLATRO.Database;
 using CYLATRO.Database.Entities.Dbo;
 using CYLATRO.Data.Contracts.Keys;
+using CYLATRO.Keys;
 
 namespace CYLATRO.Database.Repositories.Dbo
 {

@@ -13,19 +13,13 @@ using cylatroTools;
 using cylatroTools.Linq;
 using CYLATRO.Database;
 using CYLATRO.Database.Builder;
-using CYLATRO.Database.CisConverter;
 using CYLATRO.Database.Entities;
-using CYLATRO.Database.Exceptions;
-using CYLATRO.Database.Linq;
-using CYLATRO.Database.ObjectBuilder;
 using CYLATRO.Database.ResultSetReaders;
 using CYLATRO.Keys;
 
 using CYLATRO.Database.Entities.Dbo;
 
 using CYLATRO.Data.Contracts.Keys;
-using CYLATRO.Data.Contracts.Enums;
-using CYLATRO.Data.Contracts.Models;
 
 namespace CYLATRO.Database.Repositories.Dbo
 {

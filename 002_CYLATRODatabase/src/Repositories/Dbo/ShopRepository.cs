@@ -6,11 +6,10 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using cylatroTools.Extensions;
 using CYLATRO.Database.Entities.Dbo;
-using CYLATRO.Database.ObjectBuilder;
 using CYLATRO.Database.ResultSetReaders;
 using CYLATRO.Data.Contracts.Keys;
+using CYLATRO.Keys;
 
 namespace CYLATRO.Database.Repositories.Dbo
 {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using CYLATRO.Database.Entities.Dbo;
 using CYLATRO.Shared.Extensions;
+using cylatroTools.Linq;
 
 namespace CYLATRO.Database.Repositories.Dbo
 {

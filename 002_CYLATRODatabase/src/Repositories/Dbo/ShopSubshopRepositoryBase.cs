@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using cylatroTools.Linq;
 using CYLATRO.Database;
 using CYLATRO.Database.Entities.Dbo;
-using CYLATRO.Database.Interface;
 using CYLATRO.Database.ResultSetReaders;
 using CYLATRO.Domain.Base;
 

@@ -1,6 +1,7 @@
 using System.Linq;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Database.Entities.Dbo;
+using CYLATRO.Keys;
 
 namespace CYLATRO.Database.Repositories.Dbo
 {

@@ -4,11 +4,11 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using JetBrains.Annotations;
 using CYLATRO.Database.Entities.Dbo;
-using CYLATRO.Database.Querying;
 using CYLATRO.Database.ResultSetReaders;
 using CYLATRO.Database.Structure;
 using CYLATRO.Shared.Extensions;
 using System.Data.SqlClient;
+using cylatroTools.Linq;
 
 namespace CYLATRO.Database.Repositories.Dbo
 {

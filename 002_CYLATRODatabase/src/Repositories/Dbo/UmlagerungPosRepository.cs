@@ -6,10 +6,10 @@ namespace CYLATRO.Database.Repositories.Dbo
     using System.Linq;
     using CYLATRO.Database;
     using CYLATRO.Database.Entities.Dbo;
-    using CYLATRO.Database.Logging;
     using CYLATRO.Database.ResultSetReaders;
     using CYLATRO.Database.Structure;
     using CYLATRO.Shared.Extensions;
+    using cylatroTools.Linq;
 
     /// <summary>
     /// Stock-transfer positions. Adds a lookup by order, an upsert on the composite primary key and
@@ -77,7 +77,7 @@ WHERE tUmlagerung.kBestellung = @AuftragId";
                 .Query<UmlagerungPosEntity>(
                     query,
                     parameters,
-                    loggingOptions: CYLATRO.Database.Logging.DbLoggingOptions.Default);
+                    loggingOptions: DbLoggingOptions.Default);
         }
 
         /// <summary>

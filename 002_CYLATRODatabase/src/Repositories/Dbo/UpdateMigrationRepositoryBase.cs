@@ -7,7 +7,6 @@ namespace CYLATRO.Database.Repositories.Dbo
     using System.Linq;
     using System.CodeDom.Compiler;
     using System.Diagnostics;
-    using CYLATRO.Database.Query;
     using CYLATRO.Database.ResultSetReaders;
     using static CYLATRO.Shared.Extensions.EnumerableExtensions;
 

@@ -7,9 +7,7 @@ using System.CodeDom.Compiler;
 using CYLATRO.Database.Entities.Dbo;
 
 using cylatroTools;
-using cylatroTools.Extensions;
 using cylatroTools.Linq;
-using cylatroTools.Tasks;
 
 using CYLATRO.Database;
 

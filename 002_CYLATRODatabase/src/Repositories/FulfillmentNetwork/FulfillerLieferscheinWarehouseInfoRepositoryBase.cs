@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using CYLATRO.Database;
 using CYLATRO.Database.Entities;
-using CYLATRO.Database.Entities.Users;
 using CYLATRO.Database.ResultSetReaders;
 using CYLATRO.Database.Repositories;
 using cylatroTools.Linq;

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Linq;
 using CYLATRO.Database;
 using CYLATRO.Database.Entities;
-using CYLATRO.Database.Entities.Users;
 using CYLATRO.Database.ResultSetReaders;
 using CYLATRO.Database.Repositories;
 using cylatroTools.Linq;

@@ -58,7 +58,7 @@ namespace CYLATRO.Database.Repositories.Report
         {
             // The work comes from the change-tracking decorator found for the models, not from the
             // list contents.
-            var trackingList = models.FindChangeTrackingDecorator();
+            var trackingList = ChangeTrackingListDecorator.FindChangeTrackingDecorator(models);
 
             // Added and modified models go into one CreateOrUpdate call, matched on the unique key
             // of computer name, user and template set, so an added model whose key already exists

@@ -15,7 +15,6 @@ using System.Linq;
 using cylatroTools.Linq;
 using cylatroTools.Reflection;
 using CYLATRO.Database;
-using CYLATRO.Database.Connection.Contracts;
 using CYLATRO.Database.Entities.Report;
 using CYLATRO.Database.Mapping;
 using CYLATRO.Database.ResultSetReaders;

@@ -9,6 +9,7 @@ using CYLATRO.Database.Entities.SCX;
 using CYLATRO.Database.ResultSetReaders;
 using CYLATRO.Database.Structure;
 using CYLATRO.Shared.Extensions;
+using cylatroTools.Linq;
 
 namespace CYLATRO.Database.Repositories.SCX
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using CYLATRO.Database.Entities.SteuerFinanzen;
-using CYLATRO.cylatroTools;
 using CYLATRO.Shared.Extensions;
 using cylatroTools.Linq;
 

@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using CYLATRO.Database.Entities.SteuerFinanzen;
-using CYLATRO.cylatroTools;
 using CYLATRO.Shared.Extensions;
 using System.Data;
 using System.Data.SqlClient;
+using cylatroTools.Linq;
 
 namespace CYLATRO.Database.Repositories.SteuerFinanzen
 {

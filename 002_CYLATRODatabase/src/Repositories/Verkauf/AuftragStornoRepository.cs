@@ -1,5 +1,4 @@
 using CYLATRO.Database.Entities.Verkauf;
-using CYLATRO.cylatroTools;
 using CYLATRO.Shared.Extensions;
 using cylatroTools.Linq;
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CYLATRO.Database.Entities.Verkauf;
 using CYLATRO.Shared.Extensions;
+using cylatroTools.Linq;
 
 namespace CYLATRO.Database.Repositories.Verkauf
 {

@@ -11,8 +11,6 @@ using CYLATRO;
 using CYLATRO.Database;
 using CYLATRO.Database.Entities.Verkauf;
 using CYLATRO.Database.ResultSetReaders;
-using CYLATRO.Database.Specifications;
-using CYLATRO.Database.Specifications.Verkauf;
 
 namespace CYLATRO.Database.Repositories.Verkauf
 {

@@ -1,5 +1,4 @@
 using System;
-using DbRepositories.DbConnection;
 using CYLATRO.Database;
 
 namespace CYLATRO.Database.Services.Eingangsrechnung;

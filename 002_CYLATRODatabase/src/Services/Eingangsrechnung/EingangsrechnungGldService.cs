@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DbRepositories.DbConnection;
 using CYLATRO.Database;
 using cylatroTools.Linq;
 using System.Data.Common;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using DbRepositories.DbConnection;
-using DbRepositories.TypeReaders;
 using CYLATRO.Database;
 using cylatroTools.Linq;
 

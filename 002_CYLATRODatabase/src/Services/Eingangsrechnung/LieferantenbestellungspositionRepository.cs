@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CYLATRO.Database;
 using CYLATRO.Shared.Extensions;
+using cylatroTools.Linq;
 
 namespace CYLATRO.Database.Services.Eingangsrechnung {
    /// <summary>

@@ -1,5 +1,4 @@
 using CYLATRO.Database.Entities.Settings.CrossSelling;
-using CYLATRO.cylatroTools;
 using CYLATRO.Shared.Extensions;
 using cylatroTools.Linq;
 
