@@ -19,6 +19,8 @@ namespace CYLATRO.Domain.Base
 		{
             if (Interlocked.Decrement(ref _skipHookCounter) < 0)
             {
+                // Undo the step, so an unbalanced call does not leave the hooks off for good.
+                Interlocked.Increment(ref _skipHookCounter);
                 throw new InvalidOperationException("Unbalanced call of IHookableObject.DisableHooks");
             }
         }

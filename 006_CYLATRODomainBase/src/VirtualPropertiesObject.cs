@@ -218,6 +218,15 @@ namespace CYLATRO.Domain.Base
             return result;
         }
 
+        /// <summary>
+        /// A name without a real property resolves to the virtual one, so changes to virtual
+        /// properties count as dirty properties.
+        /// </summary>
+        protected override IPropertyInfo ReflectableObjectGetProperty(string propertyName)
+        {
+            return base.ReflectableObjectGetProperty(propertyName) ?? ((IVirtualPropertiesObject) this).GetProperty(propertyName);
+        }
+
         IPropertyInfo IVirtualPropertiesObject.GetProperty(string propertyName)
         {
             if (_fixedPropertyNames != null)

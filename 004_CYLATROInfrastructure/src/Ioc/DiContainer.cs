@@ -24,7 +24,7 @@ namespace CYLATRO.Infrastructure.Ioc
         /// Holds MS descriptors that forward to LightInject; they are copied into ServiceCollection
         /// only when CreateProvider runs.
         /// </summary>
-        readonly IServiceCollection _fallbackServiceDescriptors = new ServiceCollection();
+        readonly IServiceCollection _fallbackServiceDescriptors = new SynchronizedServiceCollection();
 
 
         /// <summary>
@@ -238,7 +238,9 @@ namespace CYLATRO.Infrastructure.Ioc
 
         void ICollection<ServiceDescriptor>.Add(ServiceDescriptor item)
         {
-            ServiceCollection.Add(item);
+            // Modules may configure in parallel.
+            lock (_fallbackServiceDescriptors)
+                ServiceCollection.Add(item);
         }
 
         void ICollection<ServiceDescriptor>.Clear()
@@ -575,20 +577,9 @@ namespace CYLATRO.Infrastructure.Ioc
                 throw new InvalidOperationException("Es wurde bereits ein ServiceProvider erzeugt, es dürfen keine Services registriert werden.");
             }
 
-            // Lazy loading is done on first use of creation
+            // Lazy loading is done on first use of creation; the inner call queues the one
+            // singleton descriptor.
             RegisterTypeInstance<TRegister, TImplementation>(false);
-
-
-            // The inner call has already queued a singleton descriptor, so this adds a second one
-            // for the same type; MS resolves the last one.
-            if (_msServiceProvider is null && !ServiceCollection.IsReadOnly)
-            {
-                _fallbackServiceDescriptors.AddSingleton(typeof(TRegister), sp =>
-                {
-                    return Container.GetInstance<TRegister>();
-                });
-            }
-
         }
 
         /// <summary>

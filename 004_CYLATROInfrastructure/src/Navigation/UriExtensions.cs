@@ -19,7 +19,8 @@ namespace CYLATRO.Infrastructure.Navigation
                 return new Uri("http://" + uri, UriKind.Absolute);
             }
 
-            return new Uri("http://" + uri, UriKind.Absolute);
+            // A relative path ("OrderView", "/OrderView") is taken as a local target path.
+            return new Uri(new Uri("local:///"), uri);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

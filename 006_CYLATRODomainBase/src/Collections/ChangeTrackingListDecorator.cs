@@ -115,9 +115,9 @@ namespace CYLATRO.Domain.Base.Collections
                 foreach (var item in this)
                 {
                     DisconnectPropertyChanged(item);
-                    // Here every cleared entry becomes deleted, including one still marked added.
-                    // RemoveItem drops such an entry instead.
-                    _statuses[item] = ItemStatus.ItemDeleted;
+                    // As in RemoveItem, an entry still marked added is dropped; any other becomes
+                    // deleted.
+                    MarkRemoved(item);
                     OnItemDeleted(item);
                 }
                 // Clearing runs after the loop because the loop enumerates this list.
@@ -160,14 +160,7 @@ namespace CYLATRO.Domain.Base.Collections
 
             if (_hooksEnabled)
             {
-                ItemStatus savedStatus;
-                // An entry added and then removed cancels out and is reported as neither. Any
-                // other entry, including a modified one, becomes deleted.
-                if (_statuses.TryGetValue(item, out savedStatus) && savedStatus == ItemStatus.ItemAdded)
-                    _statuses.Remove(item);
-                else
-                    _statuses[item] = ItemStatus.ItemDeleted;
-
+                MarkRemoved(item);
                 OnItemDeleted(item);
                 OnCollectionChanged(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Remove, new[] { item }));
             }
@@ -176,15 +169,30 @@ namespace CYLATRO.Domain.Base.Collections
         /// <inheritdoc />
         protected override void SetItem(int index, T item)
         {
+            // Replacing is removing the old entry and adding the new one.
+            var oldItem = this[index];
+            DisconnectPropertyChanged(oldItem);
             base.SetItem(index, item);
             ConnectPropertyChanged(item);
-            if (_hooksEnabled)
+            if (_hooksEnabled && !EqualityComparer<T>.Default.Equals(oldItem, item))
             {
-                // This overwrites an added status, so a set entry is reported as modified even if
-                // it was new.
-                _statuses[item] = ItemStatus.ItemModified;
-                OnItemModified(item);
+                MarkRemoved(oldItem);
+                OnItemDeleted(oldItem);
+                _statuses[item] = ItemStatus.ItemAdded;
+                OnItemAdded(item);
             }
+        }
+
+        /// <summary>
+        /// An entry added and then removed cancels out and is reported as neither. Any other
+        /// entry, including a modified one, becomes deleted.
+        /// </summary>
+        private void MarkRemoved(T item)
+        {
+            if (_statuses.TryGetValue(item, out var savedStatus) && savedStatus == ItemStatus.ItemAdded)
+                _statuses.Remove(item);
+            else
+                _statuses[item] = ItemStatus.ItemDeleted;
         }
 
         private void ConnectPropertyChanged(T item)

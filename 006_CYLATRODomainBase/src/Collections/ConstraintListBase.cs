@@ -34,8 +34,8 @@ namespace CYLATRO.Domain.Base.Collections
         /// <exception cref="Exception">Wenn nach 100 Versuchen keine Constraint-freies Element erzeugt wird, wird eine <see cref="Exception" /> geworfen.</exception>
         public static void AddIndexed(IList<T> constraintsList, Func<int, T> fIndexedFactory)
         {
-            // Tries indices 1 to 99, so at most 99 calls to the factory.
-            for (int index = 1; index < 100; index++)
+            // Tries indices 1 to 100, as documented.
+            for (int index = 1; index <= 100; index++)
             {
                 try
                 {

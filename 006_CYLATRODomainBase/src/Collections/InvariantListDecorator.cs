@@ -62,11 +62,10 @@ namespace CYLATRO.Domain.Base.Collections
         {
             if (!_disableInvariante)
             {
-                // The candidate is appended rather than placed at index, so the predicate sees it
-                // last.
+                // The predicate sees the candidate where it will stand.
                 var testList = new List<T>(Count+1);
                 testList.AddRange(this);
-                testList.Add(item);
+                testList.Insert(index, item);
                 // Throwing before the base call leaves the list unchanged.
                 if (!_invariante(testList))
                     throw new InvariantException("Invariant violated");

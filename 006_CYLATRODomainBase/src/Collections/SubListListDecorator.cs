@@ -100,15 +100,14 @@ namespace CYLATRO.Domain.Base.Collections
         /// <inheritdoc />
         public int IndexOf(T item)
         {
-            // Compares by reference, so an equal but distinct instance gives -1. Contains uses
-            // equality instead.
+            // Compares by equality, like Contains.
             if (!_filter(item))
                 return -1;
 
             var i = 0;
             foreach (var item1 in this)
             {
-                if (ReferenceEquals(item, item1))
+                if (EqualityComparer<T>.Default.Equals(item, item1))
                     return i;
                 i++;
             }
@@ -136,7 +135,9 @@ namespace CYLATRO.Domain.Base.Collections
         public T this[int index]
         {
             // An index past the end of the view makes First throw InvalidOperationException.
-            get { return this.Skip(index).First(); }
+            // Walks the filtered sequence, not this list, as Skip on an IList would call this
+            // indexer again.
+            get { return DecoratedList.Where(item => _filter(item)).Skip(index).First(); }
             set { throw new System.NotSupportedException(); }
         }
     }

@@ -138,18 +138,13 @@ namespace CYLATRO.Infrastructure.Ioc.Tester
         }
 
         /// <summary>
-        /// Reads the registered services of the LightInject container by reflection.
+        /// Reads the registered services of the LightInject container.
         /// </summary>
         /// <returns>Dictionary keyed by the registered service types.</returns>
         private static IDictionary GetRegisteredTypesWithReflection()
         {
             var container = DiContainer.Instance.Container;
-            var serviceContainerType = container.GetType();
-            // Reads a private field of the LightInject container; First throws if no field with
-            // that name exists.
-            var field = serviceContainerType.GetFields(BindingFlags.NonPublic | BindingFlags.Instance).First(x => x.Name == "availableServices");
-
-            return field.GetValue(container) as IDictionary;
+            return container.AvailableServices.GroupBy(x => x.ServiceType).ToDictionary(x => x.Key, x => x.ToList());
         }
     }
 }

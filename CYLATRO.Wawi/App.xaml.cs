@@ -1,0 +1,39 @@
+using System.Windows;
+using CYLATRO.Infrastructure.Navigation;
+using CYLATRO.Infrastructure.Startup;
+using CYLATRO.Wawi.Contracts.Mvcvm.View;
+
+namespace CYLATRO.Wawi
+{
+    /// <summary>
+    /// The program: bootstraps the modules on the UI thread and shows the current navigation
+    /// target in its main window.
+    /// </summary>
+    public partial class App : Application
+    {
+        private Bootstrapper _bootstrapper;
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+
+            var mainWindow = new Window { Title = "CYLATRO Wawi", Width = 1280, Height = 800 };
+            MainWindow = mainWindow;
+
+            _bootstrapper = WawiStart.Run(
+                new WpfPlatformProvider(Dispatcher),
+                _ => new DataTemplateRegistry(Resources, typeof(IViewFor<>)),
+                WawiStart.LoadSettings());
+
+            var navigator = _bootstrapper.ServiceContainer.GetInstance<INavigator>();
+            navigator.NavigationTargetChanged += (_, args) => mainWindow.Content = args.NewTarget;
+            mainWindow.Show();
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            _bootstrapper?.ShutDown();
+            base.OnExit(e);
+        }
+    }
+}

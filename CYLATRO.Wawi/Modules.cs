@@ -1,0 +1,14 @@
+using CYLATRO.Infrastructure.Modularity;
+
+namespace CYLATRO.Wawi
+{
+    /// <summary>
+    /// The modules the program starts, in start order: one line per part (e.g. <c>new OauthModule(),</c>).
+    /// </summary>
+    public static class Modules
+    {
+        public static List<IModule> Create() => new List<IModule>
+        {
+        };
+    }
+}

@@ -1,0 +1,59 @@
+using CYLATRO.Domain.Base.Serialization;
+using CYLATRO.Infrastructure.Ioc;
+using CYLATRO.Infrastructure.Modularity;
+using CYLATRO.Infrastructure.Startup;
+using CYLATRO.Shared.Threading;
+using Microsoft.Extensions.Configuration;
+
+namespace CYLATRO.Wawi
+{
+    /// <summary>
+    /// The program's bootstrapping without its window: the App calls it with the WPF dispatcher
+    /// and data templates; it touches no WPF type itself.
+    /// </summary>
+    public static class WawiStart
+    {
+        public const string SettingsFile = "appsettings.json";
+
+        /// <summary>
+        /// The settings file beside the program.
+        /// </summary>
+        public static IConfigurationRoot LoadSettings(string directory = null)
+        {
+            return new ConfigurationBuilder()
+                   .SetBasePath(directory ?? AppContext.BaseDirectory)
+                   .AddJsonFile(SettingsFile, optional: false)
+                   .Build();
+        }
+
+        /// <summary>
+        /// Registrations the program makes before the modules configure: one line per setting-driven
+        /// service.
+        /// </summary>
+        private static void ConfigureServices(IServicePool servicePool, IConfigurationRoot settings)
+        {
+            servicePool.RegisterTypeInstance<IConfigurationRoot>(settings);
+            servicePool.RegisterTypeInstance<IConfiguration>(settings);
+        }
+
+        /// <summary>
+        /// Runs every module step of <see cref="Modules"/> (configure, navigation targets, data
+        /// templates, startup) and returns the bootstrapper for the shutdown.
+        /// </summary>
+        public static Bootstrapper Run(
+            IPlatformProvider platformProvider,
+            Func<IServicePool, IDataTemplateRegistry> dataTemplateRegistryFactory,
+            IConfigurationRoot settings)
+        {
+            // Row (de)serialization of the database layer: reflection for every object, the
+            // virtual-properties handler ahead of it.
+            SerializationHandlerReflection.Register();
+            SerializationHandlerVirtualPropertiesObject.Register();
+
+            var bootstrapper = new Bootstrapper();
+            bootstrapper.BeforeModuleInitialization += (_, e) => ConfigureServices(e.ServicePool, settings);
+            bootstrapper.Run(Modules.Create(), platformProvider, dataTemplateRegistryFactory);
+            return bootstrapper;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using CYLATRO.Infrastructure.Modularity;
+using CYLATRO.Infrastructure.Navigation;
+using CYLATRO.Infrastructure.Services;
+using CYLATRO.Shared.Threading;
+using cylatroTools.Serialization.Data;
+using Microsoft.Extensions.Configuration;
+
+namespace CYLATRO.Wawi.Tests;
+
+public class WawiStartTests
+{
+    [Fact]
+    public void The_program_bootstraps_its_modules_headless_with_its_settings()
+    {
+        var settings = WawiStart.LoadSettings();
+        var templates = new RecordingTemplates();
+
+        var bootstrapper = WawiStart.Run(new InlinePlatform(), _ => templates, settings);
+
+        var services = bootstrapper.ServiceContainer;
+        Assert.Equal("127.0.0.1", services.GetInstance<IConfiguration>()["Database:Server"]);
+        Assert.Same(templates, services.GetInstance<IDataTemplateRegistry>());
+        Assert.NotNull(services.GetInstance<INavigator>());
+        Assert.NotNull(services.GetInstance<IFileSystemService>());
+        Assert.Equal(1, DataSerializationHandlerLocator.Instance.GetFor<Probe>(new[] { "Value" }).Count);
+        bootstrapper.ShutDown();
+    }
+
+    public class Probe
+    {
+        public int Value { get; set; }
+    }
+
+    private sealed class RecordingTemplates : IDataTemplateRegistry
+    {
+        public List<System.Reflection.Assembly> Assemblies { get; } = new();
+
+        public bool RegisterAssembly(System.Reflection.Assembly assembly)
+        {
+            Assemblies.Add(assembly);
+            return true;
+        }
+
+        public void Register(Type viewType, Type viewModelType)
+        {
+        }
+    }
+
+    private sealed class InlinePlatform : IPlatformProvider
+    {
+        public void OnUIThread(Action action) => action();
+    }
+}
