@@ -19,7 +19,7 @@ public class BootstrapTests(HostBootstrap bootstrap)
     {
         Assert.IsType<MsSide>(DiContainer.Instance.GetInstance<IMsSide>());
         Assert.IsType<LightSide>(bootstrap.Host.Services.GetService<ILightSide>());
-        Assert.IsType<LightSide>(new ServicePool().GetInstance<ILightSide>());
+        Assert.IsType<LightSide>(new object().GetInstanceResolver().GetInstance<ILightSide>());
     }
 
     [Fact]
