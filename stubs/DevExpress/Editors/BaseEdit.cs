@@ -13,6 +13,7 @@ public class BaseEdit : Control
 
     public object EditValue { get => GetValue(EditValueProperty); set => SetValue(EditValueProperty, value); }
     public bool IsEditorActive { get; protected set; }
+    public EditMode EditMode { get; set; }
 
     public event EditValueChangedEventHandler EditValueChanged;
 }

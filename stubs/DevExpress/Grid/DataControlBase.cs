@@ -43,6 +43,7 @@ public abstract class DataControlBase : Control
     public virtual void BeginSelection() { }
     public virtual void EndSelection() { }
     public virtual void SelectItem(int rowHandle) { }
+    public virtual void UnselectItem(int rowHandle) { }
     public virtual void SelectAll() { }
     public virtual void UnselectAll() { }
     public virtual int[] GetSelectedRowHandles() => Array.Empty<int>();

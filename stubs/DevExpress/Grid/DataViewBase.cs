@@ -40,4 +40,5 @@ public abstract class DataViewBase : Control
     public void ScrollIntoView(int rowHandle) { }
     public void ShowEditor() { }
     public void PostEditor() { }
+    public void ExportToCsv(string fileName) { }
 }

@@ -3,5 +3,7 @@ namespace DevExpress.Xpf.Grid;
 
 public abstract class GridDataViewBase : DataViewBase
 {
+    public GridControl Grid => DataControl as GridControl;
+
     public IList<object> GetSelectedRows() => new List<object>();
 }

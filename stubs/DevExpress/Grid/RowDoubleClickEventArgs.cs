@@ -8,4 +8,5 @@ public delegate void RowDoubleClickEventHandler(object sender, RowDoubleClickEve
 public class RowDoubleClickEventArgs : RoutedEventArgs
 {
     public GridViewHitInfoBase HitInfo { get; set; }
+    public new DataViewBase Source => base.Source as DataViewBase;
 }

@@ -26,5 +26,4 @@ public class TableView : GridViewBase
 
     public TableViewHitInfo CalcHitInfo(DependencyObject d) => new TableViewHitInfo();
     public void BestFitColumns() { }
-    public void ExportToCsv(Stream stream) { }
 }

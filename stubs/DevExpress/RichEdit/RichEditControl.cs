@@ -1,4 +1,5 @@
 // Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -26,7 +27,23 @@ public class RichEditControl : Control, IRichEditControl, IDisposable
     public BarManagerActionCollection RibbonActions { get; } = new BarManagerActionCollection();
     public RichEditCommandProvider CommandProvider { get; } = new RichEditCommandProvider();
 
+    public bool IsUpdateLocked { get; private set; }
+    public Control KeyCodeConverter { get; } = new TextBox();
+
     public event EventHandler DocumentLoaded;
+
+    public void BeginUpdate() => IsUpdateLocked = true;
+    public void EndUpdate() => IsUpdateLocked = false;
+    public void ShowCaret() { }
+    public void FocusKeyCodeTextBox() => KeyCodeConverter.Focus();
+
+    public void LoadDocument(Stream stream, DocumentFormat format, bool updateDocumentImmediately)
+    {
+        using var reader = new StreamReader(stream);
+        HtmlText = reader.ReadToEnd();
+        Model.HtmlText = HtmlText;
+        DocumentLoaded?.Invoke(this, EventArgs.Empty);
+    }
 
     public T GetService<T>() where T : class => _services.TryGetValue(typeof(T), out var service) ? (T)service : null;
     public void ReplaceService<T>(T service) where T : class => _services[typeof(T)] = service;

@@ -3,4 +3,5 @@ namespace DevExpress.Xpf.Grid.Native;
 
 public static class TreeListNodeExtensions
 {
+    public static void SetNodeExpanded(this TreeListNode node, bool expanded) => node.IsExpanded = expanded;
 }
