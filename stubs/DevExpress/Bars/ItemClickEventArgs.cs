@@ -7,5 +7,4 @@ public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
 public class ItemClickEventArgs : RoutedEventArgs
 {
-    public BarItem Item { get; set; }
 }

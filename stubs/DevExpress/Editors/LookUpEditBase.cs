@@ -12,7 +12,6 @@ public class LookUpEditBase : PopupBaseEdit
     public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
     public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
     public string DisplayMember { get; set; }
-    public string ValueMember { get; set; }
     public bool IsTextEditable { get; set; } = true;
     public bool AllowNullInput { get; set; }
 

@@ -7,7 +7,6 @@ namespace DevExpress.Xpf.Grid;
 public class GridSummaryItem : FrameworkContentElement
 {
     public SummaryItemType SummaryType { get; set; }
-    public string FieldName { get; set; }
     public GridSummaryItemAlignment Alignment { get; set; }
     public bool Visible { get; set; } = true;
     public string DisplayFormat { get; set; }

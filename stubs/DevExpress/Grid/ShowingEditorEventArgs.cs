@@ -9,5 +9,4 @@ public class ShowingEditorEventArgs : CancelRoutedEventArgs
 {
     public GridColumn Column { get; set; }
     public object Row { get; set; }
-    public int RowHandle { get; set; }
 }

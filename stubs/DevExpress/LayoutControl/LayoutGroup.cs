@@ -13,7 +13,6 @@ public class LayoutGroup : StackPanel
 
     public Style GroupBoxStyle { get => (Style)GetValue(GroupBoxStyleProperty); set => SetValue(GroupBoxStyleProperty, value); }
     public bool IsCollapsed { get => (bool)GetValue(IsCollapsedProperty); set => SetValue(IsCollapsedProperty, value); }
-    public object Header { get; set; }
 
     public event EventHandler Expanded;
 }

@@ -15,7 +15,7 @@ public class AsyncCommand<T> : ICommand
         _canExecute = canExecute;
     }
 
-    public bool IsExecuting { get; private set; }
+    private bool IsExecuting { get; set; }
 
     public event EventHandler CanExecuteChanged;
 

@@ -7,6 +7,5 @@ public delegate void XtraShouldSerializeCollectionItemEventHandler(object sender
 
 public class XtraShouldSerailizeCollectionItemEventArgs : RoutedEventArgs
 {
-    public object Item { get; set; }
     public bool ShouldSerailize { get; set; } = true;
 }

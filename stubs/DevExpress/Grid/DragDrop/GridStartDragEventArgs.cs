@@ -1,5 +1,4 @@
 // Plain stand-in for the DevExpress WPF suite (not its code): only the members this program calls.
-using System.Collections;
 using System.Windows;
 
 namespace DevExpress.Xpf.Grid.DragDrop;
@@ -9,5 +8,4 @@ public delegate void GridStartDragEventHandler(object sender, GridStartDragEvent
 public class GridStartDragEventArgs : RoutedEventArgs
 {
     public bool CanDrag { get; set; } = true;
-    public IList Rows { get; set; }
 }
