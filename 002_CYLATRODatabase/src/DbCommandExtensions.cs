@@ -51,10 +51,8 @@ namespace CYLATRO.Database
             if (command == null) throw new ArgumentNullException(nameof(command));
             if (error == null)   throw new ArgumentNullException(nameof(error));
 
-            var connection = command.Connection;
-            if (connection != null)
-                connection.AppendErrorDetails(error);
-
+            // The connection details (and the handled mark that stops retries) are added by the
+            // Execute around the command once it gives up, so a deadlock here can still be retried.
             error.Data["CommandText"] = command.CommandText;
 
             // Every parameter is cast to SqlParameter, so a command from another provider throws
