@@ -3,4 +3,10 @@ namespace DevExpress.Xpf.Core;
 
 public interface IColumnChooser
 {
+    System.Windows.UIElement TopContainer { get; }
+    void Show();
+    void Hide();
+    void ApplyState(IColumnChooserState state);
+    void SaveState(IColumnChooserState state);
+    void Destroy();
 }

@@ -3,4 +3,5 @@ namespace DevExpress.Xpf.Core;
 
 public interface IColumnChooserFactory
 {
+    IColumnChooser Create(System.Windows.Controls.Control owner);
 }
