@@ -31,6 +31,8 @@ public abstract class AsyncCommandBase<T> : ICommand
         CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 
+    public void OnCanExecuteChanged() => RaiseCanExecuteChanged();
+
     bool ICommand.CanExecute(object parameter)
     {
         if (!_allowMultipleCalls && IsExecuting)

@@ -7,7 +7,35 @@ namespace CYLATRO.Mvvm.Command;
 /// </summary>
 public abstract class CommandBase : ICommand
 {
-    public event EventHandler CanExecuteChanged;
+    private readonly bool _useCommandManager;
+    private EventHandler _canExecuteChanged;
+
+    /// <param name="useCommandManager">Unless false, bound controls also ask CanExecute again
+    /// whenever WPF re-evaluates its commands (CommandManager.RequerySuggested).</param>
+    protected CommandBase(bool? useCommandManager = null)
+    {
+        _useCommandManager = useCommandManager ?? true;
+    }
+
+    public event EventHandler CanExecuteChanged
+    {
+        add
+        {
+            _canExecuteChanged += value;
+            if (_useCommandManager)
+            {
+                CommandManager.RequerySuggested += value;
+            }
+        }
+        remove
+        {
+            _canExecuteChanged -= value;
+            if (_useCommandManager)
+            {
+                CommandManager.RequerySuggested -= value;
+            }
+        }
+    }
 
     public virtual bool CanExecute(object parameter) => true;
 
@@ -18,6 +46,6 @@ public abstract class CommandBase : ICommand
     /// </summary>
     public void RaiseCanExecuteChanged()
     {
-        CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        _canExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 }

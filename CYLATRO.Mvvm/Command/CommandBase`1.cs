@@ -7,7 +7,35 @@ namespace CYLATRO.Mvvm.Command;
 /// </summary>
 public abstract class CommandBase<T> : ICommand
 {
-    public event EventHandler CanExecuteChanged;
+    private readonly bool _useCommandManager;
+    private EventHandler _canExecuteChanged;
+
+    /// <param name="useCommandManager">Unless false, bound controls also ask CanExecute again
+    /// whenever WPF re-evaluates its commands (CommandManager.RequerySuggested).</param>
+    protected CommandBase(bool? useCommandManager = null)
+    {
+        _useCommandManager = useCommandManager ?? true;
+    }
+
+    public event EventHandler CanExecuteChanged
+    {
+        add
+        {
+            _canExecuteChanged += value;
+            if (_useCommandManager)
+            {
+                CommandManager.RequerySuggested += value;
+            }
+        }
+        remove
+        {
+            _canExecuteChanged -= value;
+            if (_useCommandManager)
+            {
+                CommandManager.RequerySuggested -= value;
+            }
+        }
+    }
 
     public virtual bool CanExecute(T parameter) => true;
 
@@ -15,7 +43,7 @@ public abstract class CommandBase<T> : ICommand
 
     public void RaiseCanExecuteChanged()
     {
-        CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        _canExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 
     bool ICommand.CanExecute(object parameter) => CanExecute(Cast(parameter));

@@ -8,7 +8,8 @@ public class DelegateCommand : CommandBase
     private readonly Action _execute;
     private readonly Func<bool> _canExecute;
 
-    public DelegateCommand(Action execute, Func<bool> canExecute = null)
+    public DelegateCommand(Action execute, Func<bool> canExecute = null, bool? useCommandManager = null)
+        : base(useCommandManager)
     {
         _execute = execute ?? throw new ArgumentNullException(nameof(execute));
         _canExecute = canExecute;

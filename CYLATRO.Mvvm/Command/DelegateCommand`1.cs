@@ -8,7 +8,8 @@ public class DelegateCommand<T> : CommandBase<T>
     private readonly Action<T> _execute;
     private readonly Func<T, bool> _canExecute;
 
-    public DelegateCommand(Action<T> execute, Func<T, bool> canExecute = null)
+    public DelegateCommand(Action<T> execute, Func<T, bool> canExecute = null, bool? useCommandManager = null)
+        : base(useCommandManager)
     {
         _execute = execute ?? throw new ArgumentNullException(nameof(execute));
         _canExecute = canExecute;

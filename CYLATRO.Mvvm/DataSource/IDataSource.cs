@@ -24,6 +24,8 @@ public interface IDataSource : IEnumerable
 
     IObservable<IDataSource> WhenDataSourceItemsChanged { get; }
 
+    bool IsEmpty();
+
     void RefreshData();
 
     Task RefreshDataAsync();

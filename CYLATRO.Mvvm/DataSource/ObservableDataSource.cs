@@ -77,6 +77,8 @@ public class ObservableDataSource<T> : ObservableCollection<T>, IListDataSource<
     public IObservable<IDataSource> WhenDataSourceItemsChanged =>
         Observable.FromEventPattern(h => DataSourceItemsChanged += h, h => DataSourceItemsChanged -= h).Select(_ => (IDataSource)this);
 
+    public bool IsEmpty() => Count == 0;
+
     public void RefreshData()
     {
         if (_syncLoader == null && _loader != null)

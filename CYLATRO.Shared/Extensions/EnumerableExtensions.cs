@@ -50,5 +50,21 @@ namespace CYLATRO.Shared.Extensions
         /// An array holding only the item.
         /// </summary>
         public static T[] YieldToArray<T>(this T item) => new[] { item };
+
+        /// <summary>
+        /// True when the sequence is null or has no element.
+        /// </summary>
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => source == null || !source.Any();
+
+        /// <summary>
+        /// Moves the item at oldIndex to newIndex (ObservableCollection.Move for any list).
+        /// </summary>
+        public static void Move<T>(this IList<T> list, int oldIndex, int newIndex)
+        {
+            CodeGuard.ArgumentNotNull(list, nameof(list));
+            var item = list[oldIndex];
+            list.RemoveAt(oldIndex);
+            list.Insert(newIndex, item);
+        }
     }
 }

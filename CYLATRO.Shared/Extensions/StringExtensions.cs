@@ -26,5 +26,25 @@ namespace CYLATRO.Shared.Extensions
 
             return field.GetCustomAttribute<DescriptionAttribute>()?.Description ?? value;
         }
+
+        /// <summary>
+        /// Opens the address with the program the system has for it (the default browser for web
+        /// addresses); false when it is no absolute address or could not be opened.
+        /// </summary>
+        public static bool TryOpenUriWithDefaultBrowser(this string uri)
+        {
+            if (!Uri.TryCreate(uri, UriKind.Absolute, out var parsed))
+                return false;
+
+            try
+            {
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(parsed.AbsoluteUri) { UseShellExecute = true });
+                return true;
+            }
+            catch (Exception e) when (e is System.ComponentModel.Win32Exception or InvalidOperationException or PlatformNotSupportedException)
+            {
+                return false;
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows.Threading;
+using CYLATRO.Infrastructure.Shared;
 using CYLATRO.Mvvm.Controller;
 using LightInject;
 
@@ -9,7 +10,7 @@ namespace CYLATRO.Wawi.Contracts.Mvcvm.Controller;
 /// OnInitializeAsync; Close runs OnClosing and closes the child controllers; Dispose closes first
 /// and disposes the children. The container fills ControllerBuilder.
 /// </summary>
-public abstract class WawiContentControllerBase : IContentController
+public abstract class WawiContentControllerBase : IContentController, ICloseAware, IDeactivateAware
 {
     private readonly List<IController> _childControllers = new();
     private bool _initializeCalled;
@@ -72,6 +73,14 @@ public abstract class WawiContentControllerBase : IContentController
 
     public virtual void OnDeactivate()
     {
+    }
+
+    /// <summary>
+    /// Asks whether the controller may close; by default it may, at once.
+    /// </summary>
+    public virtual void ConfirmClosing(object callSource, Action<bool> continuationCall)
+    {
+        continuationCall?.Invoke(true);
     }
 
     public virtual void Dispose()

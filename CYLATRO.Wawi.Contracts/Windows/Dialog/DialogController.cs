@@ -21,9 +21,9 @@ public abstract class DialogController<T> : WawiContentControllerBase, IDialogCo
 
     public HeaderInformation HeaderInformation { get; } = new();
 
-    public ObservableCollection<IDialogCommandViewModel> DialogCommands { get; } = new();
+    public DialogCommandCollection DialogCommands { get; } = new();
 
-    public ObservableCollection<IDialogCommandViewModel> AdditionalCommands { get; } = new();
+    public DialogCommandCollection AdditionalCommands { get; } = new();
 
     public object ContentViewModel => DialogContentController is IContentController<object> typed
         ? typed.ViewModel
@@ -63,7 +63,7 @@ public abstract class DialogController<T> : WawiContentControllerBase, IDialogCo
     /// <summary>
     /// Confirms the dialog with the button as its result, as if the user had clicked it.
     /// </summary>
-    protected void ConfirmDialogWith(IDialogCommandViewModel command, DialogConfirmationOptions options)
+    protected void ConfirmDialogWith(IDialogCommandViewModel command, DialogConfirmationOptions options = DialogConfirmationOptions.CloseWindow)
     {
         ConfirmedCommand = command;
         DialogConfirmed?.Invoke(this, new DialogConfirmedEventArgs(command, options != DialogConfirmationOptions.KeepOpen));

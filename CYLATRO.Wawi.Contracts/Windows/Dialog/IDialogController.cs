@@ -10,9 +10,9 @@ public interface IDialogController : IContentController
 {
     HeaderInformation HeaderInformation { get; }
 
-    ObservableCollection<IDialogCommandViewModel> DialogCommands { get; }
+    DialogCommandCollection DialogCommands { get; }
 
-    ObservableCollection<IDialogCommandViewModel> AdditionalCommands { get; }
+    DialogCommandCollection AdditionalCommands { get; }
 
     /// <summary>
     /// The view model the window shows as its content.

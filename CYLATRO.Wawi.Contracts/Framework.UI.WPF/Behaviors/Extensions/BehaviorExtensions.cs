@@ -1,7 +1,7 @@
 using System.Windows;
 using DevExpress.Mvvm.UI.Interactivity;
 
-namespace CYLATRO.Framework.UI.WPF.Behaviors;
+namespace CYLATRO.Framework.UI.WPF.Behaviors.Extensions;
 
 public static class BehaviorExtensions
 {
