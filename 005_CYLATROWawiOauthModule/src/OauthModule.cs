@@ -3,6 +3,7 @@ using CYLATRO.Infrastructure.Ioc;
 using CYLATRO.Infrastructure.Modularity;
 using CYLATRO.Infrastructure.Navigation;
 using CYLATRO.Mailing.Oauth;
+using CYLATRO.Wawi.Oauth.Module.Ioc;
 
 namespace CYLATRO.Wawi.Oauth.Module;
 
@@ -17,6 +18,9 @@ public class OauthModule : ModuleBase
         // The service module goes first because the UI module's dialog service depends on
         // IOAuthService from it.
         typeRegistrar.AddOauthModule();
+        // The repositories, the login service and the legacy OauthService behind IOAuthService.
+        CoreRegistrations.Register(typeRegistrar);
+        ServiceRegistrations.Register(typeRegistrar);
         typeRegistrar.AddOAuthUiModule();
     }
 

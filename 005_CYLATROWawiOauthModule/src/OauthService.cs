@@ -1,5 +1,7 @@
 using CYLATRO.Framework.Core.OAuth;
 using CYLATRO.Framework.Core.OAuth.Exceptions;
+using CYLATRO.Framework.OAuth;
+using CYLATRO.Shared.Threading;
 using CYLATRO.Wawi.Oauth.Module.Model.Config.Repo;
 using CYLATRO.Wawi.Oauth.Module.UI;
 using Easy.MessageHub;
@@ -12,6 +14,7 @@ using System.Threading.Tasks;
 using System.Transactions;
 using CYLATRO.Infrastructure.Ioc;
 using CYLATRO.Wawi.Oauth.Module.Model.Login;
+using CYLATRO.Wawi.Oauth.Module.Model.Token;
 
 namespace CYLATRO.Wawi.Oauth.Module;
 
@@ -36,18 +39,46 @@ internal class OauthService : IOAuthService
 
 	public IOAuthAuthorization PerformUserAuthorization(IOAuthConfig config, TimeSpan timeout, bool useInternalBrowser = false)
 	{
-		// A dialog service is resolved only in UI mode; otherwise authorization cannot run.
-		if (!this.GetDependencyResolver().TryGetInstance<IOAuthDialogService>(out var instance))
-		{
-			throw new NotSupportedException("Not in UI Mode");
-		}
-		return instance.Authorize(config, timeout, useInternalBrowser);
+		return PerformUserAuthorizationAsync(config, timeout, useInternalBrowser).RunSync();
 	}
 
 	public IOAuthAuthorization PerformUserAuthorization(string configId, TimeSpan timeout, bool useInternalBrowser = false)
 	{
 		IOAuthConfig config = _configRepo.GetById(configId);
 		return PerformUserAuthorization(config, timeout, useInternalBrowser);
+	}
+
+	public IOAuthAuthorization PerformUserAuthorization(OAuthConfigId configId, TimeSpan timeout, bool useInternalBrowser = false)
+	{
+		return PerformUserAuthorization(configId.Value, timeout, useInternalBrowser);
+	}
+
+	public Task<IOAuthAuthorization> PerformUserAuthorizationAsync(OAuthConfigId configId, TimeSpan timeout, bool useInternalBrowser = false, CancellationToken cancellationToken = default(CancellationToken))
+	{
+		IOAuthConfig config = _configRepo.GetById(configId.Value);
+		return PerformUserAuthorizationAsync(config, timeout, useInternalBrowser, cancellationToken);
+	}
+
+	private Task<IOAuthAuthorization> PerformUserAuthorizationAsync(IOAuthConfig config, TimeSpan timeout, bool useInternalBrowser, CancellationToken cancellationToken = default(CancellationToken))
+	{
+		// A user agent is resolved only in UI mode; otherwise authorization cannot run. The agent
+		// shows the login page and hands back the redirect; the login service checks it and
+		// exchanges the code.
+		IDependencyResolver resolver = this.GetDependencyResolver();
+		IAuthorizationUserAgent userAgent = null;
+		if (useInternalBrowser && resolver.TryGetInstance(out IInternalBrowserAuthorizationUserAgent internalBrowser))
+		{
+			userAgent = internalBrowser;
+		}
+		else if (!useInternalBrowser && resolver.TryGetInstance(out ISystemBrowserAuthorizationUserAgent systemBrowser))
+		{
+			userAgent = systemBrowser;
+		}
+		if (userAgent == null)
+		{
+			throw new NotSupportedException("Not in UI Mode");
+		}
+		return _loginService.LoginAsync(config, userAgent, timeout, cancellationToken);
 	}
 
 	public async Task<IOAuthToken?> GetValidTokenAsync(OAuthTokenKey key, TimeSpan minimumValidTime, CancellationToken cancellationToken = default(CancellationToken))
@@ -132,7 +163,7 @@ internal class OauthService : IOAuthService
 				IOAuthAuthorization auth = await _loginService.RefreshAsync(config, token).ConfigureAwait(continueOnCapturedContext: false);
 				// A successful refresh always stores a valid token under the same key and
 				// ConfigId.
-				OAuthToken updatedToken = new OAuthToken(isInvalid: false, token.Key, token.ConfigId, auth);
+				OauthToken updatedToken = new OauthToken(isEncrypted: false, token.Key, token.ConfigId, auth, invalid: false);
 				using (TransactionScope scope2 = new TransactionScope(TransactionScopeOption.Suppress))
 				{
 					_tokenRepo.Update(updatedToken);
@@ -187,7 +218,7 @@ internal class OauthService : IOAuthService
 			try
 			{
 				IOAuthAuthorization auth = _loginService.RefreshSync(config, token);
-				OAuthToken updatedToken = new OAuthToken(isInvalid: false, token.Key, token.ConfigId, auth);
+				OauthToken updatedToken = new OauthToken(isEncrypted: false, token.Key, token.ConfigId, auth, invalid: false);
 				using (TransactionScope scope2 = new TransactionScope(TransactionScopeOption.Suppress))
 				{
 					_tokenRepo.Update(updatedToken);

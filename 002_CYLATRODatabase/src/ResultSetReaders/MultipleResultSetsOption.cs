@@ -7,6 +7,11 @@ namespace CYLATRO.Database.ResultSetReaders
         /// <summary>
         /// Single expects one result set, First reads only the first, All reads every set.
         /// </summary>
-        All
+        All,
+        /// <summary>
+        /// Other names of First: read the first result set and ignore the rest.
+        /// </summary>
+        ReadFirst = First,
+        Ignore = First
     }
 }

@@ -17,12 +17,15 @@ namespace CYLATRO.Wawi.Oauth.Module.Ioc
             // Repos
             ioc.RegisterTypeInstance<IConnectionProvider, WawiDbConnectionProvider>();
             // Configs and tokens each get their own repository, registered against the interfaces
-            // other code resolves.
-            ioc.RegisterTypeInstance<IOAuthConfigRepo, WawiOauthConfigRepo>();
+            // other code resolves. The services take the config repository as its class and hand it
+            // the configuration root, so the interface resolves that same instance.
+            ioc.RegisterTypeInstance<WawiOauthConfigRepo, WawiOauthConfigRepo>();
+            ioc.RegisterType<IOAuthConfigRepo>(resolver => resolver.GetInstance<WawiOauthConfigRepo>());
             ioc.RegisterTypeInstance<IOAuthTokenRepo, WawiOauthTokenRepo>();
             
             // Services
             ioc.RegisterTypeInstance<IOauthLoginService, OAuthLoginService>();
+            ioc.RegisterTypeInstance<IOAuthMachineToMachineService, OAuthMachineToMachineService>();
         }
     }
 }

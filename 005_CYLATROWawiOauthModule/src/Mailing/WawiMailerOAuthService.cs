@@ -2,6 +2,7 @@ using CYLATRO.Framework.Core.OAuth;
 using CYLATRO.Framework.Core.OAuth.Exceptions;
 using CYLATRO.Framework.OAuth;
 using CYLATRO.Mailing.Oauth;
+using CYLATRO.Wawi.Oauth.Module.Model.Login;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Globalization;
@@ -93,7 +94,7 @@ internal sealed class WawiMailerOAuthService : IMailerOAuthService
 
         // The framework constructor takes ValidUntil first, while MailerOAuthAuthorization takes
         // it last; swapping the order here would mix up tokens and expiry.
-        var frameworkAuthorization = new OAuthAuthorization(authorization.ValidUntil, authorization.AccessToken,
+        var frameworkAuthorization = new OauthAuthorization(authorization.ValidUntil, authorization.AccessToken,
             authorization.RefreshToken, authorization.IdToken);
 
         var addedToken = await _tokenStoreProvider.AddAsync(new OAuthConfigId(oauthProvider.GetConfigName()),
@@ -149,7 +150,7 @@ internal sealed class WawiMailerOAuthService : IMailerOAuthService
         // Enum.TryParse is case-sensitive here, so the stored config id must spell a
         // MailerOauthProvider member exactly as written; an unknown id or a missing token ends in
         // InvalidOperationException rather than a default provider.
-        if (token is null || !Enum.TryParse(token.ConfigId.Value, out MailerOauthProvider oauthProvider))
+        if (token is null || !Enum.TryParse(token.ConfigId, out MailerOauthProvider oauthProvider))
         {
             throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Kein gültiger MailerOauthProvider für Token {0} gefunden.", tokenKey.Value));
         }
@@ -160,7 +161,7 @@ internal sealed class WawiMailerOAuthService : IMailerOAuthService
     private async Task<MailerOauthProvider> GetOauthProviderFromTokenAsync(MailerOAuthTokenKey tokenKey)
     {
         var token = await _tokenStoreProvider.GetAsync(ToOAuthTokenKey(tokenKey)).ConfigureAwait(false);
-        if (token is null || !Enum.TryParse(token.ConfigId.Value, out MailerOauthProvider oauthProvider))
+        if (token is null || !Enum.TryParse(token.ConfigId, out MailerOauthProvider oauthProvider))
         {
             throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Kein gültiger MailerOauthProvider für Token {0} gefunden.", tokenKey.Value));
         }

@@ -4,6 +4,7 @@ using CYLATRO.Infrastructure.Ioc;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Contracts;
 using CYLATRO.Wawi.Contracts.Windows.Dialog;
+using CYLATRO.Wawi.Oauth.Module.Model.Config;
 using CYLATRO.Wawi.Oauth.Module.Properties;
 using CYLATRO.Wawi.Oauth.Module.UI.Config.EditDialog;
 
@@ -56,7 +57,7 @@ internal class OAuthDialogService : IOAuthDialogService
         return _oauthService.PerformUserAuthorization(config, timeout, useInternalBrowser);
     }
 
-    private OAuthConfig ShowConfigDialog(string title, Action<EditOauthConfigController> controllerConfig = null)
+    private OauthConfig ShowConfigDialog(string title, Action<EditOauthConfigController> controllerConfig = null)
     {
         // The controller is created through the type factory so its dependencies get injected.
         var controller = this.GetTypeFactory().CreateInstance<EditOauthConfigController>();

@@ -25,6 +25,9 @@ internal sealed class LocalRedirectListener : IDisposable
         }
 
         _listener.Prefixes.Add(prefix);
+        // Listening from construction on, so a redirect that comes back at once (single sign-on)
+        // already finds the port open when the browser is started after this.
+        _listener.Start();
     }
 
     /// <summary>
@@ -32,10 +35,6 @@ internal sealed class LocalRedirectListener : IDisposable
     /// </summary>
     internal async Task<AuthorizationUserAgentResult> WaitForCallbackAsync(TimeSpan timeout, CancellationToken cancellationToken)
     {
-        // Starting here rather than in the constructor means the port is only bound while a
-        // callback is expected.
-        _listener.Start();
-
         var timeoutCts = new CancellationTokenSource(timeout);
 
         try
@@ -68,12 +67,12 @@ internal sealed class LocalRedirectListener : IDisposable
             }
             catch (HttpListenerException)
             {
-                // A timeout maps to UserCanceled, and any other cancellation maps to UserAborted.
-                return new AuthorizationUserAgentResult(wasTimeout ? AuthorizationUserAgentResultType.UserCanceled : AuthorizationUserAgentResultType.UserAborted);
+                // A timeout maps to Timeout, and any other cancellation maps to UserAborted.
+                return new AuthorizationUserAgentResult(wasTimeout ? AuthorizationUserAgentResultType.Timeout : AuthorizationUserAgentResultType.UserAborted);
             }
             catch (ObjectDisposedException)
             {
-                return new AuthorizationUserAgentResult(wasTimeout ? AuthorizationUserAgentResultType.UserCanceled : AuthorizationUserAgentResultType.UserAborted);
+                return new AuthorizationUserAgentResult(wasTimeout ? AuthorizationUserAgentResultType.Timeout : AuthorizationUserAgentResultType.UserAborted);
             }
 
             var responseUri = context.Request.Url;

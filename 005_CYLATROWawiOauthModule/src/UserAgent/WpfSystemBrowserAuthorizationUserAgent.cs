@@ -23,6 +23,6 @@ internal sealed class WpfSystemBrowserAuthorizationUserAgent : ISystemBrowserAut
         // scope when the flow starts.
         var dialogService = _serviceProvider.GetRequiredService<IDialogWindowService>();
 
-        return WpfAuthorizationDialogRunner.RunAsync(dialogService, request, useInternalBrowser: false, cancellationToken);
+        return WpfAuthorizationDialogRunner.RunAsync(dialogService, request, showInternalBrowser: false, cancellationToken);
     }
 }

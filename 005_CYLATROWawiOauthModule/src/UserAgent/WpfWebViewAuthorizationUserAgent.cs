@@ -23,6 +23,6 @@ internal sealed class WpfWebViewAuthorizationUserAgent : IInternalBrowserAuthori
         // Resolved lazily for the same reason as in the system browser agent.
         var dialogService = _serviceProvider.GetRequiredService<IDialogWindowService>();
 
-        return WpfAuthorizationDialogRunner.RunAsync(dialogService, request, useInternalBrowser: true, cancellationToken);
+        return WpfAuthorizationDialogRunner.RunAsync(dialogService, request, showInternalBrowser: true, cancellationToken);
     }
 }

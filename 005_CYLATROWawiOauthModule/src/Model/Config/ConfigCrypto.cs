@@ -19,7 +19,7 @@ internal class ConfigCrypto
 
         var key = _textCrypto.Encrypt(cfg.ClientSecret);
 
-        return new OAuthConfig(
+        return new OauthConfig(
             true,
             cfg.Id,
             cfg.ServiceName,
@@ -43,7 +43,7 @@ internal class ConfigCrypto
 
         var key = _textCrypto.Decrypt(cfg.ClientSecret);
 
-        return new OAuthConfig(
+        return new OauthConfig(
             false,
             cfg.Id,
             cfg.ServiceName,

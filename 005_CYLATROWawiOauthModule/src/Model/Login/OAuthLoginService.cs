@@ -1,6 +1,10 @@
 using System;
 using System.Threading.Tasks;
+using System.Threading;
+using System.Web;
 using CYLATRO.Framework.Core.OAuth;
+using CYLATRO.Framework.Core.OAuth.Exceptions;
+using CYLATRO.Framework.OAuth;
 using CYLATRO.Wawi.Oauth.Module.Model.Config;
 using CYLATRO.Wawi.Oauth.Module.Model.Login.Flows;
 using Microsoft.Extensions.DependencyInjection;
@@ -50,6 +54,46 @@ internal class OAuthLoginService : IOauthLoginService
         // the result right away.
         session.StartLogin();
         return session;
+    }
+
+    /// <summary>
+    /// The user agent opens the login URL and waits for the redirect; the redirect is then checked
+    /// as the callback server checks it (error first, then state) and its code exchanged by the same
+    /// flow instance that built the URL.
+    /// </summary>
+    public async Task<IOAuthAuthorization> LoginAsync(IOAuthConfig config, IAuthorizationUserAgent userAgent, TimeSpan timeout, CancellationToken cancellationToken = default)
+    {
+        config = _crypto.Decrypt(config);
+        IOauthFlow flow = GetFlowFromType(config.Flow);
+        string state = Guid.NewGuid().ToString("N");
+        AuthorizationUserAgentResult result = await userAgent.InvokeAsync(new AuthorizationUserAgentRequest
+        {
+            StartUrl = new Uri(flow.GenerateLoginUrl(config, state)),
+            ExpectedRedirectUri = config.CallbackUrl,
+            Timeout = timeout,
+            ServiceName = config.ServiceName
+        }, cancellationToken).ConfigureAwait(false);
+
+        switch (result.ResultType)
+        {
+            case AuthorizationUserAgentResultType.Success:
+                var query = HttpUtility.ParseQueryString(result.ResponseUri!.Query);
+                if (query["error"] != null)
+                {
+                    throw new AuthorizationException("login_generic", $"{query["error"]}:\n{query["message"]}\n{query["hint"]}");
+                }
+
+                if (query["state"] != state)
+                {
+                    throw new AuthorizationException("state_mismatch", "Returned state does not match");
+                }
+
+                return await flow.GetAuthorizationFromCodeAsync(config, query["code"]).ConfigureAwait(false);
+            case AuthorizationUserAgentResultType.Timeout:
+                throw new TimeoutException();
+            default:
+                throw new LoginAbortedException();
+        }
     }
 
     public Task<IOAuthAuthorization> RefreshAsync(IOAuthConfig config, IOAuthAuthorization authorization)

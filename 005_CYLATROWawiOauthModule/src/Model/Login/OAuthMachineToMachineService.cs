@@ -71,7 +71,7 @@ internal sealed class OAuthMachineToMachineService : IOAuthMachineToMachineServi
         // Expiry is counted from receipt, not from issue. For example, expires_in 3600 received at
         // 10:00 UTC gives 11:00 UTC.
         DateTime expiration = DateTime.UtcNow.AddSeconds(response.ExpiresIn);
-        return new OAuthAuthorization(expiration, response.AccessToken, response.RefreshToken, response.IdToken);
+        return new OauthAuthorization(expiration, response.AccessToken, response.RefreshToken, response.IdToken);
     }
 
     private IOAuthAuthorization Request(IOAuthConfig config)
@@ -101,7 +101,7 @@ internal sealed class OAuthMachineToMachineService : IOAuthMachineToMachineServi
         TokenResult response = JsonConvert.DeserializeObject<TokenResult>(content)!;
         DateTime now = DateTime.UtcNow;
         DateTime expiration = now.AddSeconds(response.ExpiresIn);
-        return new OAuthAuthorization(expiration, response.AccessToken, response.RefreshToken, response.IdToken);
+        return new OauthAuthorization(expiration, response.AccessToken, response.RefreshToken, response.IdToken);
     }
 
     private HttpRequestMessage BuildMessage(IOAuthConfig config)

@@ -5,8 +5,8 @@ using CYLATRO.Wawi.Oauth.Module.Model.Common;
 namespace CYLATRO.Wawi.Oauth.Module.Model.Login
 {
     /// <summary>
-    /// Token set returned by a sign-in. Access and refresh tokens are required; the id token is
-    /// optional.
+    /// Token set returned by a sign-in. The access token is required; the three-argument form also
+    /// requires the refresh token.
     /// </summary>
     public class OauthAuthorization : IOAuthAuthorization
     {
@@ -22,12 +22,12 @@ namespace CYLATRO.Wawi.Oauth.Module.Model.Login
             RefreshToken = refreshToken;
         }
         /// <summary>
-        /// Same checks as the three-argument form, and also keeps the id token, which may be null.
+        /// The token set as a provider returns it: the refresh and id tokens may be null, as with the
+        /// client-credentials grant, which issues no refresh token.
         /// </summary>
-        public OauthAuthorization(DateTime validUntil, string accessToken, string refreshToken, string? idToken)
+        public OauthAuthorization(DateTime validUntil, string accessToken, string? refreshToken, string? idToken)
         {
             Argument.MustNotBeEmpty(nameof(accessToken), accessToken);
-            Argument.MustNotBeEmpty(nameof(refreshToken), refreshToken);
 
             ValidUntil = validUntil;
             AccessToken = accessToken;

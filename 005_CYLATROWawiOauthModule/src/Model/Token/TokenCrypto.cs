@@ -1,5 +1,6 @@
 using CYLATRO.Framework.Core.OAuth;
 using CYLATRO.Wawi.Oauth.Module.Model.Common.Crypto;
+using CYLATRO.Wawi.Oauth.Module.Model.Login;
 
 namespace CYLATRO.Wawi.Oauth.Module.Model.Token;
 
@@ -19,16 +20,17 @@ internal class TokenCrypto
             return token;
         }
 
-        // Only the access and refresh token strings are encrypted; key, config id, expiry and the
+        // The access, refresh and id token strings are encrypted; key, config id, expiry and the
         // invalid flag are carried over unchanged.
-        return new OAuthToken(
+        return new OauthToken(
             true,
             token.Key,
             token.ConfigId,
-            new OAuthAuthorization(
+            new OauthAuthorization(
                 token.ValidUntil,
                 _textCrypto.Encrypt(token.AccessToken),
-                _textCrypto.Encrypt(token.RefreshToken)
+                _textCrypto.Encrypt(token.RefreshToken),
+                _textCrypto.Encrypt(token.IdToken)
             ),
             token.Invalid
         );
@@ -41,14 +43,15 @@ internal class TokenCrypto
             return token;
         }
 
-        return new OAuthToken(
+        return new OauthToken(
             false,
             token.Key,
             token.ConfigId,
-            new OAuthAuthorization(
+            new OauthAuthorization(
                 token.ValidUntil,
                 _textCrypto.Decrypt(token.AccessToken),
-                _textCrypto.Decrypt(token.RefreshToken)
+                _textCrypto.Decrypt(token.RefreshToken),
+                _textCrypto.Decrypt(token.IdToken)
             ),
             token.Invalid
         );

@@ -35,7 +35,7 @@ internal static class OauthConfigDboMapper
     /// </summary>
     internal static IOAuthConfig ToConfig(this OauthConfigDbo dbo)
     {
-        return new OAuthConfig(
+        return new OauthConfig(
             true,
             dbo.Id,
             dbo.ServiceName,

@@ -41,7 +41,7 @@ internal abstract class AuthorizationCodeGrantFlowBase : IOauthFlow
     /// A non-success status throws with the status and raw body. A success body is read as a token
     /// response, and expiry becomes an absolute UTC time: ExpiresIn 3600 means now plus one hour.
     /// </summary>
-    private async Task<IOAuthAuthorization> GetAuthorizationFromCodeAsync(IOAuthConfig config, string code)
+    public async Task<IOAuthAuthorization> GetAuthorizationFromCodeAsync(IOAuthConfig config, string code)
     {
         var uriMessage = BuildVerificationMessage(config, code);
         var client = _httpClientFactory.CreateClient(GetType().Name);
@@ -54,7 +54,7 @@ internal abstract class AuthorizationCodeGrantFlowBase : IOauthFlow
         }
 
         var parsedResult = JsonConvert.DeserializeObject<TokenResult>(body);
-        return new OAuthAuthorization(DateTime.UtcNow.AddSeconds(parsedResult.ExpiresIn), parsedResult.AccessToken,
+        return new OauthAuthorization(DateTime.UtcNow.AddSeconds(parsedResult.ExpiresIn), parsedResult.AccessToken,
             parsedResult.RefreshToken, parsedResult.IdToken);
     }
 
@@ -81,7 +81,8 @@ internal abstract class AuthorizationCodeGrantFlowBase : IOauthFlow
 
     /// <summary>
     /// Only "invalid_request" errors are split into revoked and invalid refresh tokens, depending
-    /// on whether the hint contains "revoked". Every other failure becomes a generic refresh_fail.
+    /// on whether the hint contains "revoked" (no hint: invalid). Every other failure becomes a
+    /// generic refresh_fail.
     /// </summary>
     private static IOAuthAuthorization ProcessResult(HttpResponseMessage result, string body, string refreshToken)
     {
@@ -91,7 +92,7 @@ internal abstract class AuthorizationCodeGrantFlowBase : IOauthFlow
             var errorResult = OauthErrorParser.Parse(body);
             if (errorResult?.ErrorCode == "invalid_request")
             {
-                if (errorResult.Hint.Contains(ExceptionHintRevokedToken))
+                if (errorResult.Hint?.Contains(ExceptionHintRevokedToken) == true)
                     throw new RefreshTokenRevokedException(msg);
 
                 throw new InvalidRefreshTokenException(msg);
@@ -103,7 +104,7 @@ internal abstract class AuthorizationCodeGrantFlowBase : IOauthFlow
         var parsedResult = JsonConvert.DeserializeObject<TokenResult>(body);
         // Providers may omit refresh_token on refresh; the previous token is then kept so a later
         // refresh still has one.
-        return new OAuthAuthorization(DateTime.UtcNow.AddSeconds(parsedResult.ExpiresIn), parsedResult.AccessToken,
+        return new OauthAuthorization(DateTime.UtcNow.AddSeconds(parsedResult.ExpiresIn), parsedResult.AccessToken,
             parsedResult.RefreshToken ?? refreshToken, parsedResult.IdToken);
     }
 

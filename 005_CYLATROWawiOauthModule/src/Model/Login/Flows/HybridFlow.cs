@@ -17,7 +17,8 @@ internal class HybridFlow : AuthorizationCodeGrantFlowBase
 
     /// <summary>
     /// The challenge is the base64url form of the SHA-256 of the verifier, matching method S256. A
-    /// new nonce is drawn on every call.
+    /// new nonce is drawn on every call. Only the code comes back in the query the loopback listener
+    /// reads (an id_token may not travel there); the id_token comes with the code exchange.
     /// </summary>
     protected override IDictionary<string, string> GetLoginParameters(IOAuthConfig config, string? state)
     {
@@ -27,7 +28,7 @@ internal class HybridFlow : AuthorizationCodeGrantFlowBase
 
         return new Dictionary<string, string>
         {
-            { "response_type", "code id_token" },
+            { "response_type", "code" },
             { "client_id", config.ClientId },
             { "redirect_uri", config.CallbackUrl?.ToString() },
             { "scope", string.Join(" ", config.Scopes) },

@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using CYLATRO.Framework.Core.OAuth;
+using CYLATRO.Wawi.Oauth.Module.Model.Login;
 
 namespace CYLATRO.Wawi.Oauth.Module.Model.Token.Repo;
 
@@ -62,11 +63,11 @@ internal static class OauthTokenDboMapper
     /// </summary>
     internal static IOAuthToken ToToken(this OauthTokenDbo dbo)
     {
-        return new OAuthToken(
+        return new OauthToken(
             true,
             dbo.Pk is {} existingPk ? new OAuthTokenKey(existingPk) : OAuthTokenKey.None,
             dbo.ConfigId,
-            new OAuthAuthorization(
+            new OauthAuthorization(
                 dbo.ValidUntil,
                 dbo.AccessToken,
                 dbo.RefreshToken),

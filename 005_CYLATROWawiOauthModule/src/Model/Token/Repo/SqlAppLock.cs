@@ -1,7 +1,7 @@
 using System.Data;
 using System.Transactions;
 using CYLATRO.Database;
-using Microsoft.Data.SqlClient;
+using System.Data.SqlClient;
 
 namespace CYLATRO.Wawi.Oauth.Module.Model.Token.Repo;
 

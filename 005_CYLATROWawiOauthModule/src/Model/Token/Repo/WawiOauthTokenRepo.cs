@@ -29,8 +29,8 @@ internal class WawiOauthTokenRepo(IConnectionProvider connectionProvider) : IOAu
         using IDbConnection connection = _connectionProvider.Aquire();
         OauthTokenDbo? dbo = connection.Query<OauthTokenDbo>(
                 "SELECT * FROM dbo.tOauthToken WHERE kOauthToken = @pk",
-                default,
-                default,
+                default(MissingPropertiesAction),
+                default(MultipleResultSetsOption),
                 new SqlParameter("pk", key.Value))
             .SingleOrDefault();
         // A missing row gives null rather than throwing; the row is decrypted only when one was
@@ -135,22 +135,21 @@ internal class WawiOauthTokenRepo(IConnectionProvider connectionProvider) : IOAu
             return Add(configId, auth);
         }
 
-        // SingleOrDefault throws on more than one element, so the null check below is reached only
-        // if the single stored entry is itself null.
-        IOAuthToken? token = current.SingleOrDefault();
-        if (token is null)
+        // More than one stored token for the configuration is an error rather than an arbitrary
+        // pick.
+        if (current.Count > 1)
         {
             throw new NonUniqueTokenException(configId);
         }
 
-        return Update(token, auth);
+        return Update(current[0], auth);
     }
 
     public IOAuthToken Add(string configId, IOAuthAuthorization auth)
     {
         // The new token starts with key None and both flags false, so a stored token begins
         // neither locked nor invalid.
-        OAuthToken token = new(false, OAuthTokenKey.None, configId, auth, false);
+        OauthToken token = new(false, OAuthTokenKey.None, configId, auth, false);
         IOAuthToken encrypted = _crypto.Encrypt(token);
         // The token is encrypted here, and Add(IOAuthToken) encrypts again before writing.
         return Add(encrypted);
@@ -168,7 +167,7 @@ internal class WawiOauthTokenRepo(IConnectionProvider connectionProvider) : IOAu
     {
         // Keeps the key and config id of the stored token, replaces the authorization and resets
         // both flags to false.
-        OAuthToken updated = new(false, current.Key, current.ConfigId, auth, false);
+        OauthToken updated = new(false, current.Key, current.ConfigId, auth, false);
         IOAuthToken encrypted = _crypto.Encrypt(updated);
         return Update(encrypted);
     }

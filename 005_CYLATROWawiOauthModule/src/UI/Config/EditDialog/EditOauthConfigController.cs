@@ -3,6 +3,7 @@ using System.Reactive.Disposables;
 using CYLATRO.Framework.Core.OAuth;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
+using CYLATRO.Wawi.Oauth.Module.Model.Config;
 
 namespace CYLATRO.Wawi.Oauth.Module.UI.Config.EditDialog;
 
@@ -12,7 +13,7 @@ internal class EditOauthConfigController : WawiContentControllerBase<EditOauthCo
 
     public EditOauthConfigController() => ViewModel = new EditOauthConfigViewModel();
 
-    public OAuthConfig? CurrentConfig { get; private set; }
+    public OauthConfig? CurrentConfig { get; private set; }
 
     /// <summary>
     /// Valid only while the view model reports no error text. A null error also counts as valid.
@@ -33,7 +34,7 @@ internal class EditOauthConfigController : WawiContentControllerBase<EditOauthCo
     internal void Init(IOAuthConfig config)
     {
         var viewModel = ViewModel;
-        viewModel.Id = config.Id.Value;
+        viewModel.Id = config.Id;
         viewModel.ServiceName = config.ServiceName;
         viewModel.Flow = config.Flow;
         // A missing endpoint gives null text here, which ValidateUrl then rejects.
@@ -62,10 +63,10 @@ internal class EditOauthConfigController : WawiContentControllerBase<EditOauthCo
         var viewModel = ViewModel;
 
         // new Uri throws on null, relative or malformed text, so Commit must run only after
-        // IsValid passes. Every config built here is marked as not built in.
-        var config = new OAuthConfig(
-            isBuiltIn: false,
-            new OAuthConfigId(viewModel.Id),
+        // IsValid passes. The secret entered here is plain text, so the config is not encrypted.
+        var config = new OauthConfig(
+            isEncrypted: false,
+            viewModel.Id,
             viewModel.ServiceName,
             viewModel.Flow,
             new Uri(viewModel.AuthorizeEndpoint),

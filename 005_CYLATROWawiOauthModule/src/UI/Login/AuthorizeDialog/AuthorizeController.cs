@@ -15,10 +15,10 @@ internal class AuthorizeController : WawiContentControllerBase<AuthorizeViewMode
     private readonly CancellationTokenSource _cts = new();
 
     /// <summary>
-    /// Starts as CANCELLED, so GetResult reports cancellation if Start fails or has not finished.
+    /// Starts as UserCanceled, so GetResult reports cancellation if Start fails or has not finished.
     /// </summary>
     private AuthorizationUserAgentResult _result = new(
-        AuthorizationUserAgentResultType.CANCELLED,
+        AuthorizationUserAgentResultType.UserCanceled,
         null
     );
 
@@ -64,11 +64,11 @@ internal class AuthorizeController : WawiContentControllerBase<AuthorizeViewMode
                 )
                     .ConfigureAwait(true);
             this._result = result;
-            // Only SUCCESS and TIMEOUT act; any other result leaves the current child view in
+            // Only Success and Timeout act; any other result leaves the current child view in
             // place.
             switch (this._result.ResultType)
             {
-                case AuthorizationUserAgentResultType.SUCCESS:
+                case AuthorizationUserAgentResultType.Success:
                     // The handler is copied first because CloseSuccessfully unsubscribes itself
                     // from this event.
                     Action onCompleted1 = this.OnCompleted;
@@ -76,7 +76,7 @@ internal class AuthorizeController : WawiContentControllerBase<AuthorizeViewMode
                         break;
                     onCompleted1();
                     break;
-                case AuthorizationUserAgentResultType.TIMEOUT:
+                case AuthorizationUserAgentResultType.Timeout:
                     this.ViewModel.ChildViewModel = new TimeoutViewModel();
                     break;
             }
