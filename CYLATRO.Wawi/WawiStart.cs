@@ -1,3 +1,4 @@
+using CYLATRO.Database;
 using CYLATRO.Domain.Base.Serialization;
 using CYLATRO.Infrastructure.Ioc;
 using CYLATRO.Infrastructure.Modularity;
@@ -37,6 +38,25 @@ namespace CYLATRO.Wawi
         }
 
         /// <summary>
+        /// Points <see cref="DbConnectionManager.Current"/> at the database the settings name (Database:Server,
+        /// Database:Name, optional Database:User/Password; Windows authentication without a user).
+        /// </summary>
+        public static void ConfigureDatabase(IConfiguration settings)
+        {
+            var database = settings.GetSection("Database");
+            var parameters = new DbConnectionParameters(database["Server"])
+            {
+                InitialDatabase = database["Name"] ?? DbConnectionParameters.DefaultDatabase
+            };
+            if (!string.IsNullOrWhiteSpace(database["User"]))
+                parameters.UserId = database["User"];
+            if (!string.IsNullOrWhiteSpace(database["Password"]))
+                parameters.Password = database["Password"];
+
+            DbConnectionManager.Current.Setup(parameters);
+        }
+
+        /// <summary>
         /// Runs every module step of <see cref="Modules"/> (configure, navigation targets, data
         /// templates, startup) and returns the bootstrapper for the shutdown.
         /// </summary>
@@ -49,6 +69,8 @@ namespace CYLATRO.Wawi
             // virtual-properties handler ahead of it.
             SerializationHandlerReflection.Register();
             SerializationHandlerVirtualPropertiesObject.Register();
+
+            ConfigureDatabase(settings);
 
             var bootstrapper = new Bootstrapper();
             bootstrapper.BeforeModuleInitialization += (_, e) => ConfigureServices(e.ServicePool, settings);
