@@ -1,6 +1,6 @@
 using CYLATRO.Data.Contracts.TransferObjects.Authorization;
 
-namespace CYLATRO.Wawi.ListView.Contracts.Annotations
+namespace CYLATRO.Data.Contracts.Annotations
 {
     /// <summary>
     /// Shows (Read) or lets edit (Modify) a column only to users holding the right.

@@ -1,4 +1,4 @@
-namespace CYLATRO.Wawi.ListView.Contracts.Annotations
+namespace CYLATRO.Data.Contracts.Annotations
 {
     /// <summary>
     /// The access a right guards: reading or modifying a column's values.
