@@ -1,4 +1,5 @@
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository

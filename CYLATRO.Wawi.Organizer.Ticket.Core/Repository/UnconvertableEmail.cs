@@ -1,3 +1,4 @@
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository

@@ -122,3 +122,12 @@ CREATE TABLE Ticketsystem.tKontaktEmail (
     kKunde INT NULL,
     kLieferant INT NULL);
 GO
+-- Numbers of business records (orders, invoices, deliveries …) with their customer or supplier, searched by the record recognition.
+IF OBJECT_ID(N'Ticketsystem.tVorgangsnummer') IS NULL
+CREATE TABLE Ticketsystem.tVorgangsnummer (
+    nVorgangsTyp INT NOT NULL,
+    cVorgangId NVARCHAR(100) NOT NULL,
+    cNummer NVARCHAR(100) NOT NULL,
+    kKunde INT NULL,
+    kLieferant INT NULL);
+GO

@@ -48,6 +48,24 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to _Abbrechen.
+        /// </summary>
+        public static string CommonButton_Abbrechen_WithHotkey {
+            get {
+                return ResourceManager.GetString("CommonButton_Abbrechen_WithHotkey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beim Verbindungsaufbau zum Postfach '{0}' ist ein Fehler aufgetreten..
+        /// </summary>
+        public static string TicketListe_MailSync_FehlerBeimVerbindungsaufbau {
+            get {
+                return ResourceManager.GetString("TicketListe_MailSync_FehlerBeimVerbindungsaufbau", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up the localized link to the partner offer.
         /// </summary>
         public static string AffiliateLinkGreyhound {

@@ -1,6 +1,6 @@
 using CYLATRO.Data.Contracts.Keys;
 
-namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain
+namespace CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared
 {
     /// <summary>A user of the service desk as tickets name them (creator, assignee).</summary>
     public sealed class User

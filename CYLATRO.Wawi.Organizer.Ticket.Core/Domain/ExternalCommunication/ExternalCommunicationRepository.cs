@@ -1,6 +1,7 @@
 using System.Data;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Mailing;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;

@@ -1,5 +1,6 @@
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Mailing;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 

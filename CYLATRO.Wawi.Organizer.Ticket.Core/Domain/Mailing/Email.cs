@@ -1,3 +1,4 @@
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Inbound.Mailing.DTOs;
 

@@ -2,6 +2,7 @@ using System.Data;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 

@@ -3,6 +3,7 @@ using CYLATRO.Inbound.Mailing;
 using CYLATRO.Inbound.Mailing.DTOs;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Domain;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
@@ -124,10 +125,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication
 					// With any other delete mode, handled mails are left in place.
 					switch (Model.NachrichtenNachDemAbholenLoeschen)
 					{
-						case LoeschModus.Verschieben:
+						case LoeschModus.InPapierkorbVerschieben:
 							_mailFetcher.MoveMailsToPaperbin(imap, new System.Collections.Generic.HashSet<long>(notHandledUids), trashFolder);
 							break;
-						case LoeschModus.Löschen:
+						case LoeschModus.EndgueltigLoeschen:
 							_mailFetcher.DeleteMailsOnServer(imap, new System.Collections.Generic.HashSet<long>(notHandledUids));
 							break;
 					}

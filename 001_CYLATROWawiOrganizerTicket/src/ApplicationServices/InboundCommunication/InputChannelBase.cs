@@ -9,7 +9,7 @@ using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.Core;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Domain;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Communication;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 
@@ -28,6 +28,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication
         public MailServerOptions MailChannelServerOptions { get; }
 
         public MailServerCredentials MailChannelCredentials { get; }
+
+        public string PostfachName => Model.Name;
+
+        public EmailEingangskanalKey GetAssociatedPostfachKey() => AssociatedPostfachKey;
 
         protected internal readonly EmailEingangskanalModel Model;
 

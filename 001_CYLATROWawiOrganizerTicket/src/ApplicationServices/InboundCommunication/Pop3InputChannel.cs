@@ -10,6 +10,7 @@ using CYLATRO.Shared;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Domain;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
@@ -173,7 +174,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication
                             createdAndUpdatedTickets.NotPersistedTickets.Select(x => x.Uid)).Concat(
                             createdAndUpdatedTickets.NotPersistedMessages.Select(x => x.Uid)).Select(x => x.Pop3Uid);
 
-                        if (this.Model.NachrichtenNachDemAbholenLoeschen == LoeschModus.InDemZugehoerigenErrorOrdnerNachKomplettemImporterfolg)
+                        if (this.Model.NachrichtenNachDemAbholenLoeschen == LoeschModus.EndgueltigLoeschen)
                         {
                             var loadedUids = createdAndUpdatedTickets.UnconvertableEmails.Select(x => x.Uid)
                                 .Concat(createdAndUpdatedTickets.NotPersistedTickets.Select(x => x.Uid))

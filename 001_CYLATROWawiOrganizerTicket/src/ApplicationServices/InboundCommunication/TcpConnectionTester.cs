@@ -17,7 +17,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication
                 using (var tcpClient = new TcpClient())
                 {
                     await tcpClient.ConnectAsync(serverAdress, portNumber);
-                    return new MailServerConnectionResult(true, connectionException: null);
+                    return new MailServerConnectionResult(true, exception: null);
                 }
             }
             catch (SocketException ex)

@@ -15,13 +15,13 @@ using cylatroErrorHandling.Extensions;
 namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
 {
  // ReSharper disable once ClassNeverInstantiated.Global
- internal class AnsprechpartnerErkennungService
+ internal class AnsprechpartnerErkennungService : Core.Contracts.Vorgangserkennung.IAnsprechpartnerErkennungService
  {
   private readonly IAnsprechpartnererkennungRepository _ansprechpartnererkennungRepository;
-  private readonly Core.Domain.Vorgangserkennung.IVorgangserkennungWorker _vorgangserkennungWorker;
+  private readonly Core.Contracts.Vorgangserkennung.IVorgangserkennungWorker _vorgangserkennungWorker;
   private readonly Core.Domain.Kontakterkennung.IKontakterkennungKontaktMatcher _kontakterkennungKontaktMatcher;
 
-  public AnsprechpartnerErkennungService(IAnsprechpartnererkennungRepository ansprechpartnererkennungRepository, Core.Domain.Vorgangserkennung.IVorgangserkennungWorker vorgangserkennungWorker, Core.Domain.Kontakterkennung.IKontakterkennungKontaktMatcher kontakterkennungKontaktMatcher)
+  public AnsprechpartnerErkennungService(IAnsprechpartnererkennungRepository ansprechpartnererkennungRepository, Core.Contracts.Vorgangserkennung.IVorgangserkennungWorker vorgangserkennungWorker, Core.Domain.Kontakterkennung.IKontakterkennungKontaktMatcher kontakterkennungKontaktMatcher)
   {
    CodeGuard.ArgumentNotNull(ansprechpartnererkennungRepository, nameof(ansprechpartnererkennungRepository));
    CodeGuard.ArgumentNotNull(vorgangserkennungWorker, nameof(vorgangserkennungWorker));
@@ -31,6 +31,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
    _vorgangserkennungWorker = vorgangserkennungWorker;
    _kontakterkennungKontaktMatcher = kontakterkennungKontaktMatcher;
   }
+
+  public IList<TicketKey> GetTicketsOhneAnsprechpartner() => _ansprechpartnererkennungRepository.GetTicketsOhneAnsprechpartner();
 
   private AnsprechpartnerMailAdress CreateAnsprechpartnerMailAdressFrom(RelevanteTicketsFuerAnsprechpartnerErkennungEntity arg)
   {
@@ -64,13 +66,13 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
   /// matches and queues the tickets for order detection. Returns one entry per ticket that got a
   /// customer or a supplier; empty input returns an empty list without touching the database.
   /// </summary>
-  internal async Task<IReadOnlyCollection<ErkannterKontakt>> ErkenneAnsprechpartnerAsync(IReadOnlyCollection<TicketKey> ticketKeys)
+  public async Task<IReadOnlyCollection<Core.Contracts.Vorgangserkennung.ErkannterKontakt>> ErkenneAnsprechpartnerAsync(IReadOnlyCollection<TicketKey> ticketKeys)
   {
    CodeGuard.ArgumentNotNull(ticketKeys, nameof(ticketKeys));
 
    if (!ticketKeys.Any())
    {
-    return new List<ErkannterKontakt>();
+    return new List<Core.Contracts.Vorgangserkennung.ErkannterKontakt>();
    }
 
    Dictionary<TicketKey, KundeKey> ticketsMitKunden;
@@ -85,7 +87,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
     //Prüfung auf fehlende Ansprechpartner
     if (!ticketKeysWithEmpfaengerMailadressesAsync.Any())
     {
-     return new List<ErkannterKontakt>();
+     return new List<Core.Contracts.Vorgangserkennung.ErkannterKontakt>();
     }
 
     // Skips tickets whose orders or contact were already detected and addresses that are blank, so
@@ -117,7 +119,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
 
      _vorgangserkennungWorker.Push(relevanteTicketKeys);
 
-     return new List<ErkannterKontakt>();
+     return new List<Core.Contracts.Vorgangserkennung.ErkannterKontakt>();
     }
 
     var ansprechpartnerMailAdressesAggregate =
@@ -138,7 +140,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
     // Nothing is stored or queued when no address matched.
     if (matchingLieferantLieferantMitTicket.IsEmpty())
     {
-     return new List<ErkannterKontakt>();
+     return new List<Core.Contracts.Vorgangserkennung.ErkannterKontakt>();
     }
 
     ticketsMitKunden = new Dictionary<TicketKey, KundeKey>();
@@ -187,7 +189,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
    // dictionaries.
    _vorgangserkennungWorker.Push(new HashSet<TicketKey>(ticketsMitKunden.Keys.Concat(ticketsMitLieferanten.Keys).Distinct()));
 
-   return ticketsMitKunden.Select(x => new ErkannterKontakt(x.Key, x.Value)).Concat(ticketsMitLieferanten.Select(x => new ErkannterKontakt(x.Key, x.Value)))
+   return ticketsMitKunden.Select(x => new Core.Contracts.Vorgangserkennung.ErkannterKontakt(x.Key, x.Value)).Concat(ticketsMitLieferanten.Select(x => new Core.Contracts.Vorgangserkennung.ErkannterKontakt(x.Key, x.Value)))
                           .ToList();
   }
  }

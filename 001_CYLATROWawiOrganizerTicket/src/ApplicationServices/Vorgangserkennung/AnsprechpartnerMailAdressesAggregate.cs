@@ -1,31 +1,32 @@
 using System.Collections.Generic;
 using System.Linq;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Kontakterkennung;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
 {
 	/// <summary>
 	/// Eine Liste mit Ansprechpartner eMail-Adressen, wobei Amazon E-Mail-Adressen dedupliziert werden
 	/// </summary>
-	internal class AnsprechpartnerMailAdressesAggregate : HashSet<string>
+	internal class AnsprechpartnerMailAdressesAggregate : HashSet<AnsprechpartnerMailAdress>
 	{
-		internal AnsprechpartnerMailAdressesAggregate(ICollection<string> mailadresses)
+		internal AnsprechpartnerMailAdressesAggregate(ICollection<AnsprechpartnerMailAdress> mailadresses)
 			: base(mailadresses)
 		{
 		}
 
-		internal ISet<string> GetRelevantMailadresses()
+		internal ISet<AnsprechpartnerMailAdress> GetRelevantMailadresses()
 		{
 			// A set is returned, so aliases that reduce to the same address count once.
-			return new HashSet<string>(GetRelevantMailadressesInternal());
+			return new HashSet<AnsprechpartnerMailAdress>(GetRelevantMailadressesInternal());
 		}
 
-		private IEnumerable<string> GetRelevantMailadressesInternal()
+		private IEnumerable<AnsprechpartnerMailAdress> GetRelevantMailadressesInternal()
 		{
 			// Strings without "@" are dropped. Membership and deduplication use the HashSet's
 			// default comparer, which is case-sensitive.
-			foreach (var mailAdress in this.Where(IsMailAdress))
-				if (IsAmazonMailadress(mailAdress))
-					yield return GetFormattedAmazonAdress(mailAdress);
+			foreach (var mailAdress in this.Where(x => IsMailAdress(x.Mailadress)))
+				if (IsAmazonMailadress(mailAdress.Mailadress))
+					yield return new AnsprechpartnerMailAdress(mailAdress.Key, GetFormattedAmazonAdress(mailAdress.Mailadress), mailAdress.Typ);
 				else
 					yield return mailAdress;
 		}

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
 {
-    internal class VorgangserkennungService
+    internal class VorgangserkennungService : IVorgangserkennungService
     {
         private readonly IMessageRepository _messageRepository;
         private readonly IVorgaengeRepository _vorgaengeRepository;
@@ -27,7 +27,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
         /// Returns the subset of messageKeys that got at least one customer or supplier transaction
         /// link; an empty input yields an empty set without opening a connection.
         /// </summary>
-        internal async Task<HashSet<TicketItemKey>> AssociateVorgaengeAsync(IReadOnlyCollection<TicketItemKey> messageKeys)
+        public async Task<HashSet<TicketItemKey>> AssociateVorgaengeAsync(IReadOnlyCollection<TicketItemKey> messageKeys)
         {
             if (messageKeys.IsEmpty())
             {

@@ -2,7 +2,7 @@ using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Mailing.Inbound;
+using CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication;
 using System;
 using System.Collections.Generic;
 

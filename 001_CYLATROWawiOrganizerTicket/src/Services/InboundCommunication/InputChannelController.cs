@@ -10,13 +10,12 @@ using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.Contracts.Licence;
 using CYLATRO.Wawi.Organizer.Ticket.Contracts.Vorgangserkennung;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.TicketMessage;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Settings;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Mailing.Inbound;
+using CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 using CYLATRO.Wawi.Organizer.Ticket.Events;
 using CYLATRO.Wawi.UserManagement.Contracts;
@@ -240,7 +239,7 @@ public class InputChannelController : Mvvm.Controller.ControllerBase
                 // The updated tickets are loaded in full so that subscribers get complete
                 // aggregates, not only keys.
                 var updatedTickets = _ticketService.GetTickets(
-                    new HashSet<TicketKey>(resultingTickets.UpdatedTickets), _userAccountService.CurrentUser,
+                    new HashSet<TicketKey>(resultingTickets.UpdatedTickets), _userAccountService.CurrentUser.BenutzerKey,
                     _anhangWhitelistAggregate);
 
                 if (resultingTickets.UpdatedTickets.Any())

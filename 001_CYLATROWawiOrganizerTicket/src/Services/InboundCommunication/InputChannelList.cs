@@ -7,7 +7,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Settings;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Mailing.Inbound;
+using CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Services.InboundCommunication;
 

@@ -1,6 +1,8 @@
 using System.Data;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Kontakterkennung;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;

@@ -1,6 +1,6 @@
 using System.Globalization;
 
-namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing
+namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication
 {
     /// <summary>
     /// The server's id of a fetched mail, kept so a mail is not turned into a ticket twice: IMAP UIDs are numbers,

@@ -1,3 +1,5 @@
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;

@@ -20,7 +20,7 @@ namespace Limilabs.Client.IMAP
             EnsureGreeted();
             var personal = Client.GetFolder(Client.PersonalNamespaces[0]);
             var result = new List<FolderInfo> { new FolderInfo(Client.Inbox.FullName, Client.Inbox.Attributes) };
-            foreach (var folder in personal.GetSubfolders(true))
+            foreach (var folder in personal.GetSubfolders(false))
             {
                 if (folder.FullName != Client.Inbox.FullName)
                 {

@@ -54,11 +54,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Mailing.MailConnecti
 				switch (_protocol)
 				{
 					case Protocol.Pop3:
-						await new Pop3InputChannel(model, service, 1, timeout, null).TestConnectivityAsync();
-						break;
+						return await new Pop3InputChannel(model, service, 1, timeout, null).TestConnectivityAsync();
 					case Protocol.Imap:
-						await new ImapInputChannel(model, service, 1, timeout, null).TestConnectivityAsync();
-						break;
+						return await new ImapInputChannel(model, service, 1, timeout, null).TestConnectivityAsync();
 				}
 			}
 			catch (Exception ex)

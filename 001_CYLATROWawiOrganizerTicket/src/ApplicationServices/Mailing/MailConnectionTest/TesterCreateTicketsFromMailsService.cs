@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
