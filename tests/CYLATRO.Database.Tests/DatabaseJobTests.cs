@@ -215,6 +215,23 @@ public class DatabaseJobTests
             insert => Assert.Equal(4, insert["@kWartungsDaten"]));
     }
 
+    [Fact]
+    public void SmartSync_of_an_untracked_list_updates_stored_and_creates_new_changed_entities()
+    {
+        var db = new FakeConnection { Respond = c => c.CommandText.StartsWith("SELECT TOP(1) 1") ? (c.Parameters.Cast<IDataParameter>().Single().Value is 1 ? 1 : DBNull.Value) : 1 };
+        var stored = new WartungsDatenEntity(1, "K", "a", DateTime.Today);
+        var clean = new WartungsDatenEntity(2, "K", "b", DateTime.Today);
+        ((System.ComponentModel.IChangeTracking)clean).AcceptChanges();
+
+        new WartungsDatenRepository(db, false).SmartSync(new List<WartungsDatenEntity> { stored, clean, new WartungsDatenEntity(3, "K", "c", DateTime.Today) });
+
+        var writes = db.Statements.Where(s => !s.Text.StartsWith("SELECT")).ToList();
+        Assert.Equal(2, db.Statements.Count - writes.Count);
+        Assert.Collection(writes,
+            update => Assert.Equal(1, update["@kWartungsDaten_0"]),
+            insert => Assert.Equal(3, insert["@kWartungsDaten"]));
+    }
+
     [Theory]
     [InlineData(1000, new[] { 999, 1 })]
     [InlineData(600, new[] { 501, 99 })]
