@@ -29,8 +29,10 @@ namespace CYLATRO.Shared.Extensions
 
         /// <summary>
         /// Splits the items into sets of at most <paramref name="setSize"/> and joins what <paramref name="factory"/> makes of each set.
+        /// The default of 10 (the database layer's multiple-insert chunk size) keeps one UPDATE batch of even the widest
+        /// entities under SQL Server's 2100 parameters.
         /// </summary>
-        public static IEnumerable<TResult> FactorizeInSetsOf<T, TResult>(this IEnumerable<T> source, Func<IEnumerable<T>, IEnumerable<TResult>> factory, int setSize = 1000)
+        public static IEnumerable<TResult> FactorizeInSetsOf<T, TResult>(this IEnumerable<T> source, Func<IEnumerable<T>, IEnumerable<TResult>> factory, int setSize = 10)
         {
             CodeGuard.ArgumentNotNull(source, nameof(source));
             CodeGuard.ArgumentNotNull(factory, nameof(factory));
