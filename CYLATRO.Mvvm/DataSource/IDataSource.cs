@@ -28,5 +28,5 @@ public interface IDataSource : IEnumerable
 
     void RefreshData();
 
-    Task RefreshDataAsync();
+    Task RefreshDataAsync(CancellationToken cancellationToken = default);
 }

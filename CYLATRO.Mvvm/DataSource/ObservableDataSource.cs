@@ -79,21 +79,22 @@ public class ObservableDataSource<T> : ObservableCollection<T>, IListDataSource<
 
     public bool IsEmpty() => Count == 0;
 
+    /// <summary>
+    /// Loads the items again and waits for it; an asynchronous loader runs on the thread pool
+    /// while the items are replaced on the UI thread.
+    /// </summary>
     public void RefreshData()
     {
-        if (_syncLoader == null && _loader != null)
-        {
-            Task.Run(RefreshDataAsync).GetAwaiter().GetResult();
-            return;
-        }
-
         DataRefreshing?.Invoke(this, EventArgs.Empty);
-        if (_syncLoader != null)
+        if (_loader != null)
         {
             IsLoading = true;
             try
             {
-                var items = _syncLoader()?.ToList() ?? new List<T>();
+                var items = (_syncLoader != null
+                        ? _syncLoader()
+                        : Task.Run(() => _loader(CancellationToken.None)).GetAwaiter().GetResult())
+                    ?.ToList() ?? new List<T>();
                 ExecuteAction.OnUIThread(() => Load(items));
             }
             finally
@@ -105,7 +106,7 @@ public class ObservableDataSource<T> : ObservableCollection<T>, IListDataSource<
         DataRefreshed?.Invoke(this, EventArgs.Empty);
     }
 
-    public async Task RefreshDataAsync()
+    public async Task RefreshDataAsync(CancellationToken cancellationToken = default)
     {
         DataRefreshing?.Invoke(this, EventArgs.Empty);
         if (_loader != null)
@@ -113,7 +114,8 @@ public class ObservableDataSource<T> : ObservableCollection<T>, IListDataSource<
             IsLoading = true;
             try
             {
-                var items = (await _loader(CancellationToken.None).ConfigureAwait(true))?.ToList() ?? new List<T>();
+                var items = (await _loader(cancellationToken).ConfigureAwait(true))?.ToList() ?? new List<T>();
+                cancellationToken.ThrowIfCancellationRequested();
                 ExecuteAction.OnUIThread(() => Load(items));
             }
             finally

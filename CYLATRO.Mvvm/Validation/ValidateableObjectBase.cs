@@ -44,6 +44,25 @@ public abstract class ValidateableObjectBase : ObservableObject, IValidateable, 
         return result.ValidationState == ValidationState.Successful;
     }
 
+    /// <summary>
+    /// Sets the field like SetField; with validateProperty the object is validated again
+    /// afterwards, so Error follows the new value.
+    /// </summary>
+    protected bool SetField<T>(ref T field, T value, string propertyName, bool validateProperty)
+    {
+        if (!SetField(ref field, value, propertyName))
+        {
+            return false;
+        }
+
+        if (validateProperty)
+        {
+            Validate();
+        }
+
+        return true;
+    }
+
     public void AssignError(string error)
     {
         Error = error ?? ValidationConstants.NoError();

@@ -6,14 +6,14 @@ namespace CYLATRO.Shared.Extensions
     {
         /// <summary>
         /// The value read from the member's attribute of type TAttribute (inherited ones
-        /// included), or default when the member has none.
+        /// included), or defaultValue when the member has none.
         /// </summary>
-        public static TValue GetCustomAttributeValueOrDefault<TAttribute, TValue>(this MemberInfo member, Func<TAttribute, TValue> valueSelector)
+        public static TValue GetCustomAttributeValueOrDefault<TAttribute, TValue>(this MemberInfo member, Func<TAttribute, TValue> valueSelector, TValue defaultValue = default)
             where TAttribute : Attribute
         {
             CodeGuard.ArgumentNotNull(valueSelector, nameof(valueSelector));
             var attribute = member?.GetCustomAttribute<TAttribute>(true);
-            return attribute == null ? default : valueSelector(attribute);
+            return attribute == null ? defaultValue : valueSelector(attribute);
         }
     }
 }

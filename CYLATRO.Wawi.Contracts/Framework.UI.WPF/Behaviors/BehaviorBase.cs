@@ -18,27 +18,27 @@ public abstract class BehaviorBase<T> : Behavior<T>
         if (!_hookedUp)
         {
             _hookedUp = true;
-            OnFirstHookUp();
+            OnFirstHookUp(AssociatedObject);
         }
 
-        SubscribeForEvents();
+        SubscribeForEvents(AssociatedObject);
     }
 
     protected override void OnDetaching()
     {
-        UnsubscribeFromEvents();
+        UnsubscribeFromEvents(AssociatedObject);
         base.OnDetaching();
     }
 
-    protected virtual void OnFirstHookUp()
+    protected virtual void OnFirstHookUp(T associatedObject)
     {
     }
 
-    protected virtual void SubscribeForEvents()
+    protected virtual void SubscribeForEvents(T associatedObject)
     {
     }
 
-    protected virtual void UnsubscribeFromEvents()
+    protected virtual void UnsubscribeFromEvents(T associatedObject)
     {
     }
 }

@@ -13,27 +13,27 @@ public abstract class BehaviorWithDataContextBase<T, TContext> : BehaviorBase<T>
 {
     public TContext AssociatedDataContext { get; private set; }
 
-    protected override void SubscribeForEvents()
+    protected override void SubscribeForEvents(T associatedObject)
     {
-        base.SubscribeForEvents();
-        RegisterForEvents(AssociatedObject);
-        if (AssociatedObject is FrameworkElement element)
+        base.SubscribeForEvents(associatedObject);
+        RegisterForEvents(associatedObject);
+        if (associatedObject is FrameworkElement element)
         {
             element.DataContextChanged += OnElementDataContextChanged;
             SetDataContext(element.DataContext as TContext);
         }
     }
 
-    protected override void UnsubscribeFromEvents()
+    protected override void UnsubscribeFromEvents(T associatedObject)
     {
-        if (AssociatedObject is FrameworkElement element)
+        if (associatedObject is FrameworkElement element)
         {
             element.DataContextChanged -= OnElementDataContextChanged;
         }
 
         SetDataContext(null);
-        UnregisterFromEvents(AssociatedObject);
-        base.UnsubscribeFromEvents();
+        UnregisterFromEvents(associatedObject);
+        base.UnsubscribeFromEvents(associatedObject);
     }
 
     protected virtual void RegisterForEvents(T control)

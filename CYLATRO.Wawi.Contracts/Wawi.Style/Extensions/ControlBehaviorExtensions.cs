@@ -10,9 +10,13 @@ namespace CYLATRO.Wawi.Style.Extensions;
 /// </summary>
 public static class ControlBehaviorExtensions
 {
-    public static void AttachBehaviorToControl<T>(this T control, Behavior<T> behavior)
-        where T : DependencyObject
+    public static void AttachBehaviorToControl(this DependencyObject control, Behavior behavior)
         => BehaviorExtensions.AttachBehaviorToControl(control, behavior);
+
+    public static void DetachBehaviorFromControl<TControl, TBehavior>(this TControl control)
+        where TControl : DependencyObject
+        where TBehavior : Behavior
+        => BehaviorExtensions.DetachBehaviorFromControl<TControl, TBehavior>(control);
 
     public static void DetachBehaviorFromControl(this DependencyObject control, Type behaviorType)
         => BehaviorExtensions.DetachBehaviorFromControl(control, behaviorType);
