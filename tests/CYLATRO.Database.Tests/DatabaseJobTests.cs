@@ -38,9 +38,9 @@ public class DatabaseJobTests
     [Fact]
     public void Connection_parameters_build_the_connection_string_and_the_manager_takes_them()
     {
-        var parameters = new DbConnectionParameters("127.0.0.1") { InitialDatabase = "eazybusiness", UserId = "sa", Password = "geheim" };
+        var parameters = new DbConnectionParameters("127.0.0.1") { InitialDatabase = "Wawi", UserId = "sa", Password = "geheim" };
         var builder = new SqlConnectionStringBuilder(parameters.ConnectionString);
-        Assert.Equal(("127.0.0.1", "eazybusiness", "sa", false, 120), (builder.DataSource, builder.InitialCatalog, builder.UserID, builder.IntegratedSecurity, builder.ConnectTimeout));
+        Assert.Equal(("127.0.0.1", "Wawi", "sa", false, 120), (builder.DataSource, builder.InitialCatalog, builder.UserID, builder.IntegratedSecurity, builder.ConnectTimeout));
 
         Assert.False(parameters.ConnectionTest);
         parameters.ConnectionTest = true;
@@ -52,7 +52,7 @@ public class DatabaseJobTests
         DbConnectionManager.Current.CurrentConnectionParametersChanged += (_, e) => changed = e;
         Assert.True(DbConnectionManager.Current.Setup(parameters));
         Assert.NotNull(changed);
-        Assert.Equal(("127.0.0.1", "eazybusiness"), (DbConnectionManager.Current.Server, DbConnectionManager.Current.InitialDatabase));
+        Assert.Equal(("127.0.0.1", "Wawi"), (DbConnectionManager.Current.Server, DbConnectionManager.Current.InitialDatabase));
         Assert.Equal(parameters.ConnectionString, DbConnectionManager.Current.GetDbConnection().ConnectionString);
     }
 

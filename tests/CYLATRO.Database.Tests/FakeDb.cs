@@ -34,9 +34,9 @@ internal sealed class FakeConnection : IDbConnection, ICloneable
     /// <summary>The statements of the job itself (session setup and PK allocation left out).</summary>
     public List<Executed> Statements => Executed.Where(e => !e.Text.StartsWith("SET ")).ToList();
 
-    public string ConnectionString { get; set; } = "Data Source=127.0.0.1;Initial Catalog=eazybusiness;Integrated Security=True";
+    public string ConnectionString { get; set; } = "Data Source=127.0.0.1;Initial Catalog=Wawi;Integrated Security=True";
     public int ConnectionTimeout => 15;
-    public string Database => "eazybusiness";
+    public string Database => "Wawi";
     public ConnectionState State { get; private set; } = ConnectionState.Closed;
     public int Opened { get; private set; }
 

@@ -19,7 +19,7 @@ public class WawiStartTests
 
         var services = bootstrapper.ServiceContainer;
         Assert.Equal("127.0.0.1", services.GetInstance<IConfiguration>()["Database:Server"]);
-        Assert.Equal(("127.0.0.1", "eazybusiness"), (CYLATRO.Database.DbConnectionManager.Current.Server, CYLATRO.Database.DbConnectionManager.Current.InitialDatabase));
+        Assert.Equal(("127.0.0.1", CYLATRO.Database.DbConnectionParameters.DefaultDatabase), (CYLATRO.Database.DbConnectionManager.Current.Server, CYLATRO.Database.DbConnectionManager.Current.InitialDatabase));
         Assert.Same(templates, services.GetInstance<IDataTemplateRegistry>());
         Assert.NotNull(services.GetInstance<INavigator>());
         Assert.NotNull(services.GetInstance<IFileSystemService>());
