@@ -9,6 +9,7 @@ namespace CYLATRO.Wawi
     {
         public static List<IModule> Create() => new List<IModule>
         {
+            new CYLATRO.Wawi.Oauth.Module.OauthModule(),
         };
     }
 }

@@ -39,8 +39,7 @@ internal class AuthorizeDialogController : DialogController<AuthorizeController>
                 (
                     () => this.ConfirmDialogWith(
                         this.CommitCommand,
-                        DialogConfirmationOptions.OnSucceeded,
-                        null
+                        DialogConfirmationOptions.OnSucceeded
                     )
                 )
         );

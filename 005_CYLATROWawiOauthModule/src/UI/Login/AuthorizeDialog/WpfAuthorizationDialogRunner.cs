@@ -53,7 +53,7 @@ internal static class WpfAuthorizationDialogRunner
 				controller.Start(showInternalBrowser);
 
 				IDialogCommandViewModel? command =
-					dialogService.ShowDialog(authorizeDialogController, windowSettings, null);
+					dialogService.ShowDialog(authorizeDialogController, windowSettings);
 
 				// Any close other than the commit command, including a null result, counts as an
 				// abort before the result is read.
