@@ -20,7 +20,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         /// ticket selection.
         /// </summary>
         private UseCaseInformation(UiUseCase useCase, bool forceRestoreTicketlisteSelection)
-            : this(useCase, null, false, false, forceRestoreTicketlisteSelection, null)
+            : this(useCase, null, false, forceRestoreTicketlisteSelection, false, null)
         {
         }
 

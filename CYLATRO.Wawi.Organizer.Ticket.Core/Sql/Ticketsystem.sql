@@ -131,3 +131,13 @@ CREATE TABLE Ticketsystem.tVorgangsnummer (
     kKunde INT NULL,
     kLieferant INT NULL);
 GO
+IF OBJECT_ID(N'Ticketsystem.tErlaubterDateityp') IS NULL
+CREATE TABLE Ticketsystem.tErlaubterDateityp (
+    cDateityp NVARCHAR(20) NOT NULL PRIMARY KEY);
+GO
+IF OBJECT_ID(N'Ticketsystem.tVertrauenswuerdigerAbsender') IS NULL
+CREATE TABLE Ticketsystem.tVertrauenswuerdigerAbsender (
+    cAbsender NVARCHAR(255) NOT NULL,
+    nTyp INT NOT NULL,
+    PRIMARY KEY (cAbsender, nTyp));
+GO

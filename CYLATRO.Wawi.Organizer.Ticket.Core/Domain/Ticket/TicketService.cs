@@ -111,6 +111,14 @@ INSERT INTO Ticketsystem.tGelesen (kTicket, kBenutzer) VALUES (@kTicket, @kBenut
                     r => new TicketKey(r.GetInt("kTicket")),
                     ("@kTickets", TicketsystemDatabase.IdList(ticketKeys.Select(k => k.Identifier))))));
 
+        /// <summary>True when a ticket or an incoming mailbox uses one of the statuses.</summary>
+        public virtual bool IsAnyStatusInUse(ISet<StatusKey> statusKeys) =>
+            statusKeys.Count > 0 && Convert.ToInt32(TicketsystemDatabase.Query(@"SELECT CASE WHEN EXISTS (
+    SELECT 1 FROM Ticketsystem.tTicket WHERE kStatus IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kStatus, ',')))
+  OR EXISTS (SELECT 1 FROM Ticketsystem.tEmailEingangskanal WHERE kStatusNeueNachricht IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kStatus, ','))
+        OR kStatusNeueAntwort IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kStatus, ',')))
+THEN 1 ELSE 0 END AS nInUse", r => r.GetInt("nInUse"), ("@kStatus", TicketsystemDatabase.IdList(statusKeys.Select(k => k.Identifier)))).Single()) == 1;
+
         internal static TicketAggregate ReadTicket(IDataRecord r)
         {
             var status = r.GetInt("kStatus");
