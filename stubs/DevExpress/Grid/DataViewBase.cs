@@ -38,7 +38,9 @@ public abstract class DataViewBase : Control
     public void MoveLastRow() { }
     public void MoveFocusedRow(int visibleIndex) { }
     public void ScrollIntoView(int rowHandle) { }
+    public void ScrollIntoView(object row) { }
     public void ShowEditor() { }
+    public void ShowEditor(bool selectAll) { }
     public void PostEditor() { }
     public void ExportToCsv(string fileName) { }
 }

@@ -29,6 +29,7 @@ public class GridControl : DataControlBase
     public int GroupCount => Columns.Count(c => c.IsGrouped);
 
     public void SortBy(GridColumn column, ColumnSortOrder sortOrder) { }
+    public void SortBy(GridColumn column, ColumnSortOrder sortOrder, int sortIndex) { }
     public void ClearGrouping()
     {
         foreach (var column in Columns)
