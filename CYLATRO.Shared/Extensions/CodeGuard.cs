@@ -7,7 +7,7 @@ namespace CYLATRO.Shared.Extensions
     /// </summary>
     public static class CodeGuard
     {
-        public static void ArgumentNotNull(object value, string parameterName)
+        public static void ArgumentNotNull(object value, [System.Runtime.CompilerServices.CallerArgumentExpression(nameof(value))] string parameterName = null)
         {
             if (value is null)
                 throw new ArgumentNullException(parameterName);
