@@ -49,6 +49,23 @@ namespace CYLATRO.Shared.Extensions
         }
 
         /// <summary>
+        /// True when the untyped sequence has no element.
+        /// </summary>
+        public static bool IsEmpty(this System.Collections.IEnumerable source)
+        {
+            CodeGuard.ArgumentNotNull(source, nameof(source));
+            var enumerator = source.GetEnumerator();
+            try
+            {
+                return !enumerator.MoveNext();
+            }
+            finally
+            {
+                (enumerator as IDisposable)?.Dispose();
+            }
+        }
+
+        /// <summary>
         /// An array holding only the item.
         /// </summary>
         public static T[] YieldToArray<T>(this T item) => new[] { item };

@@ -15,5 +15,16 @@ namespace CYLATRO.Shared.Extensions
             var attribute = member?.GetCustomAttribute<TAttribute>(true);
             return attribute == null ? defaultValue : valueSelector(attribute);
         }
+
+        /// <summary>
+        /// The values read from every attribute of type TAttribute on the member (inherited ones
+        /// included); empty when the member has none.
+        /// </summary>
+        public static IEnumerable<TValue> GetCustomAttributesValuesOrDefault<TAttribute, TValue>(this MemberInfo member, Func<TAttribute, TValue> valueSelector)
+            where TAttribute : Attribute
+        {
+            CodeGuard.ArgumentNotNull(valueSelector, nameof(valueSelector));
+            return member?.GetCustomAttributes<TAttribute>(true).Select(valueSelector) ?? Enumerable.Empty<TValue>();
+        }
     }
 }

@@ -3,6 +3,11 @@ namespace CYLATRO.Shared.Extensions
     public static class TypeExtensions
     {
         /// <summary>
+        /// The boolean types that can also hold null.
+        /// </summary>
+        public static readonly IReadOnlyCollection<Type> NullableBooleanTypes = new[] { typeof(bool?) };
+
+        /// <summary>
         /// True when <paramref name="type"/> is, derives from or implements
         /// <paramref name="interfaceType"/>; an open generic interface matches any of its closed forms.
         /// </summary>
