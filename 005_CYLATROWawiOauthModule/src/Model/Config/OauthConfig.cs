@@ -106,15 +106,14 @@ namespace CYLATRO.Wawi.Oauth.Module.Model.Config
         }
 
         /// <summary>
-        /// The hash includes IsEncrypted, which Equals ignores, so two objects that compare equal
-        /// can still get different hashes.
+        /// Built from the same values as Equals (IsEncrypted left out, scopes by content), so
+        /// equal configs get equal hashes.
         /// </summary>
         public override int GetHashCode()
         {
             unchecked
             {
-                var hashCode = IsEncrypted.GetHashCode();
-                hashCode = (hashCode * 397) ^ (Id != null ? Id.GetHashCode() : 0);
+                var hashCode = Id != null ? Id.GetHashCode() : 0;
                 hashCode = (hashCode * 397) ^ (ServiceName != null ? ServiceName.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (int) Flow;
                 hashCode = (hashCode * 397) ^ (AuthorizeEndpoint != null ? AuthorizeEndpoint.GetHashCode() : 0);
@@ -122,9 +121,7 @@ namespace CYLATRO.Wawi.Oauth.Module.Model.Config
                 hashCode = (hashCode * 397) ^ (ClientId != null ? ClientId.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (CallbackUrl != null ? CallbackUrl.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (ClientSecret != null ? ClientSecret.GetHashCode() : 0);
-                // This hashes the list reference, not its contents, so two configs with equal
-                // scopes held in different lists get different hashes.
-                return (hashCode * 397) ^ (Scopes != null ? Scopes.GetHashCode() : 0);
+                return Scopes.Aggregate(hashCode, (hash, scope) => (hash * 397) ^ (scope != null ? scope.GetHashCode() : 0));
             }
         }
 

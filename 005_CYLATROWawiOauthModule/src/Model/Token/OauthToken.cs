@@ -83,8 +83,7 @@ namespace CYLATRO.Wawi.Oauth.Module.Model.Token
         {
             unchecked
             {
-                var hashCode = IsEncrypted.GetHashCode();
-                hashCode = (hashCode * 397) ^ Key.GetHashCode();
+                var hashCode = Key.GetHashCode();
                 hashCode = (hashCode * 397) ^ (ConfigId != null ? ConfigId.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ ValidUntil.GetHashCode();
                 hashCode = (hashCode * 397) ^ (AccessToken != null ? AccessToken.GetHashCode() : 0);
