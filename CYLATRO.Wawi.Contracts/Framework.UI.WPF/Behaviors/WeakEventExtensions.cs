@@ -23,6 +23,15 @@ public static class WeakEventExtensions
     public static void WeakUnsubscribe<TSource>(this TSource source, string eventName, Delegate handler)
         => Unsubscribe(source, eventName, handler);
 
+    /// <summary>
+    /// For events of any handler type taking (sender, TEventArgs), named with the event argument type.
+    /// </summary>
+    public static void WeakSubscribe<TEventArgs>(this object source, string eventName, EventHandler<TEventArgs> handler)
+        => Subscribe(source, source.GetType(), eventName, handler);
+
+    public static void WeakUnsubscribe<TEventArgs>(this object source, string eventName, EventHandler<TEventArgs> handler)
+        => Unsubscribe(source, eventName, handler);
+
     private static void Subscribe(object source, Type declaredType, string eventName, Delegate handler)
     {
         ArgumentNullException.ThrowIfNull(source);

@@ -21,6 +21,11 @@ public abstract class DialogController<T> : WawiContentControllerBase, IDialogCo
 
     public HeaderInformation HeaderInformation { get; } = new();
 
+    /// <summary>
+    /// Decides whether the current user may open the dialog; null lets everyone open it.
+    /// </summary>
+    public IDialogAccessProvider DialogAccessProvider { get; protected set; }
+
     public DialogCommandCollection DialogCommands { get; } = new();
 
     public DialogCommandCollection AdditionalCommands { get; } = new();
