@@ -10,6 +10,7 @@ namespace CYLATRO.Wawi
         public static List<IModule> Create() => new List<IModule>
         {
             new CYLATRO.Wawi.Oauth.Module.OauthModule(),
+            new CYLATRO.Wawi.Editors.EditorsModule(),
         };
     }
 }

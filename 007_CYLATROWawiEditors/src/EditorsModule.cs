@@ -2,6 +2,7 @@ using CYLATRO.Infrastructure.Modularity;
 using CYLATRO.Infrastructure.Navigation;
 using CYLATRO.Wawi.Editors.Adressen;
 using CYLATRO.Wawi.Editors.Adressen.Model;
+using CYLATRO.Wawi.Editors.Adressen.UstId;
 using CYLATRO.Wawi.Editors.Adressen.UstId.Controller;
 using CYLATRO.Wawi.Editors.Ansprechpartner;
 using CYLATRO.Wawi.Editors.Bankverbindung;
@@ -16,6 +17,14 @@ using CYLATRO.Wawi.Editors.Historie;
 using CYLATRO.Wawi.Editors.Historie.InfoDialog;
 using CYLATRO.Wawi.Editors.Kontodaten;
 using CYLATRO.Wawi.Editors.Repositories;
+using CYLATRO.Wawi.Editors.Services;
+using CYLATRO.Data.DataGateway.Contracts.CommonSelector;
+using CYLATRO.Wawi.Kundenverwaltung.Contracts.Repository;
+using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts;
+using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Business;
+using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Business.Historie;
+using CYLATRO.Wawi.Stammdaten.Core.Contracts.EigeneFelder;
+using CYLATRO.Wawi.UserManagement.Contracts;
 using CYLATRO.Wawi.Kundenverwaltung.Contracts.VatCheck.Dialog;
 using IOC = CYLATRO.Infrastructure.Ioc;
 
@@ -62,13 +71,27 @@ public sealed class EditorsModule : ModuleBase
         typeRegistrar.RegisterType<KontodatenEditorController>();
         typeRegistrar.RegisterType<IKontodatenEditorDialogController, KontodatenEditorDialogController>();
 
-        // The only registration using RegisterTypeInstance; all others use RegisterType.
+        // Registered with RegisterTypeInstance: one instance serves all callers.
         typeRegistrar.RegisterTypeInstance<IBankverbindungEditorService, BankverbindungEditorService>();
 
         typeRegistrar.RegisterType<IFirmaDataGateway, FirmaDataGateway>();
 
         typeRegistrar.RegisterType<UstIdPruefungController>();
         typeRegistrar.RegisterType<IUstIdPruefungDialogController, UstIdPruefungDialogController>();
+        typeRegistrar.RegisterType<IUstIdValidationDialogService, UstIdValidationDialogService>();
+
+        // One settings service for all history editors, so a filter saved in one reaches the others.
+        typeRegistrar.RegisterTypeInstance<HistorySettingsService, HistorySettingsService>();
+
+        // The data gateways and services the editors read and write through.
+        typeRegistrar.RegisterType<ICommonSelectorDataGateway, CommonSelectorDataGateway>();
+        typeRegistrar.RegisterType<IKundeDataGateway, KundeDataGateway>();
+        typeRegistrar.RegisterType<IUstIdValidationDataGateway, UstIdValidationDataGateway>();
+        typeRegistrar.RegisterType<IVatCheckService, VatCheckService>();
+        typeRegistrar.RegisterType<IHistorieWriterService, HistorieWriterService>();
+        typeRegistrar.RegisterType<IKundenHistorieService, KundenHistorieService>();
+        typeRegistrar.RegisterType<IEigeneFelderService, EigeneFelderService>();
+        typeRegistrar.RegisterType<IUserSettingsService, UserSettingsService>();
     }
 
     /// <summary>

@@ -5,8 +5,6 @@ using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Editors.Contracts.Adresse;
 using CYLATRO.Wawi.Editors.Core.Contracts.TransferObjects;
 using CYLATRO.Wawi.Editors.Properties;
-using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Data.Adressen;
-using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Data.Entities.Adresse;
 
 namespace CYLATRO.Wawi.Editors.Adressen;
 

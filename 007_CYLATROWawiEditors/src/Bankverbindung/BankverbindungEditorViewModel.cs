@@ -44,7 +44,8 @@ public class BankverbindungEditorViewModel : ViewModelBase
 
     /// <summary>
     /// Rejects an account number without bank code, a bank code without account number, and neither
-    /// IBAN nor account data, in that order, so the user sees one message at a time.
+    /// IBAN nor account data in an otherwise filled form, in that order, so the user sees one message
+    /// at a time.
     /// </summary>
     protected override Task<bool> OnSaveAsync(CancellationToken cancellationToken)
     {
@@ -68,9 +69,13 @@ public class BankverbindungEditorViewModel : ViewModelBase
             return Task.FromResult(false);
         }
 
+        // A form left completely blank is not rejected here; it clears the connection below.
         if (string.IsNullOrWhiteSpace(Bankkontoverbindung.IBAN)
             && string.IsNullOrWhiteSpace(Bankkontoverbindung.KontoNr)
-            && string.IsNullOrWhiteSpace(Bankkontoverbindung.BLZ))
+            && string.IsNullOrWhiteSpace(Bankkontoverbindung.BLZ)
+            && !(string.IsNullOrWhiteSpace(Bankkontoverbindung.Inhaber)
+                 && string.IsNullOrWhiteSpace(Bankkontoverbindung.BankName)
+                 && string.IsNullOrWhiteSpace(Bankkontoverbindung.BIC)))
         {
             _messageWindowService.ShowMessage(
                 Resources.BankverbindungEditorViewModel_OnSaveAsync_Error_IbanOderKontoNrMitBlzFehlt,

@@ -56,7 +56,7 @@ internal class HistorieEditorController
     public HistorieEditorController(
         IKundenHistorieService historieService,
         IUserAccountService userAccountService,
-        IUserSettingsService userSettingsService,
+        HistorySettingsService settingsService,
         IBenutzerDataGateway benutzerDataGateway,
         IKundenverwaltungCoreConnector kundeConnector,
         IVerkaufsverwaltungCoreConnector verkaufsConnector,
@@ -74,7 +74,7 @@ internal class HistorieEditorController
         _historieService = historieService;
         _userAccountService = userAccountService;
         _benutzerDataGateway = benutzerDataGateway;
-        _settingsService = new HistorySettingsService(userSettingsService, userAccountService);
+        _settingsService = settingsService;
 
         var currentUserKey = userAccountService.CurrentUser.BenutzerKey;
         var isUserAllowedToDeleteAll = userAccountService.AuthorizeCurrentUser(BenutzerRecht.Kundenverwaltung_Historie_UserAllowedToDeleteAll);
@@ -148,15 +148,15 @@ internal class HistorieEditorController
 
     protected override void Dispose(bool disposing)
     {
-        if (!disposing)
+        if (disposing)
         {
-            return;
+            _settingsService.SettingsChanged -= OnServiceFilterSettingsChanged;
+            ViewModel.FilterSettings.FilterSettingsChanged -= OnViewModelFilterSettingsChanged;
+
+            GC.SuppressFinalize(this);
         }
 
-        _settingsService.SettingsChanged -= OnServiceFilterSettingsChanged;
-        ViewModel.FilterSettings.FilterSettingsChanged -= OnViewModelFilterSettingsChanged;
-
-        GC.SuppressFinalize(this);
+        base.Dispose(disposing);
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using CYLATRO.Data.Contracts.Keys;
-using CYLATRO.Infrastructure.Shared.Mvvm;
 using CYLATRO.Keys;
 using CYLATRO.Mvvm.ViewModels;
 using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Data;

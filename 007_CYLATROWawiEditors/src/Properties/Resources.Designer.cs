@@ -672,6 +672,16 @@ namespace CYLATRO.Wawi.Editors.Properties
         public static string Ustid_Abfrage_InfoText => ResourceManager.GetString("Ustid_Abfrage_InfoText", resourceCulture);
 
         /// <summary>
+        ///     Sucht eine lokalisierte Zeichenfolge, die Für Ihre Firma ist keine deutsche USt-IdNr. hinterlegt. Ohne eigene USt-IdNr. kann keine Bestätigung angefordert werden. ähnelt.
+        /// </summary>
+        public static string Ustid_Abfrage_KeineUstidInfoText => ResourceManager.GetString("Ustid_Abfrage_KeineUstidInfoText", resourceCulture);
+
+        /// <summary>
+        ///     Sucht eine lokalisierte Zeichenfolge, die Abfrage nicht ausführbar ähnelt.
+        /// </summary>
+        public static string Ustid_Abfrage_NichtAusfuehrbar => ResourceManager.GetString("Ustid_Abfrage_NichtAusfuehrbar", resourceCulture);
+
+        /// <summary>
         ///     Sucht eine lokalisierte Zeichenfolge, die Schlüssel ist ungültig ähnelt.
         /// </summary>
         public static string Ustid_Abfrage_Result_Invalid => ResourceManager.GetString("Ustid_Abfrage_Result_Invalid", resourceCulture);

@@ -6,5 +6,12 @@ namespace CYLATRO.Wawi.Editors.Properties
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
 
         public static Settings Default => defaultInstance;
+
+        /// <summary>
+        /// Address of the VAT id confirmation service (eVatR) the client sends its requests to.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://evatr.bff-online.de/")]
+        public string BzStServiceUrl => ((string)(this["BzStServiceUrl"]));
     }
 }

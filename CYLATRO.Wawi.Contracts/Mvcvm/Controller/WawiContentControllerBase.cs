@@ -27,10 +27,13 @@ public abstract class WawiContentControllerBase : IContentController, ICloseAwar
 
     public bool IsDisposed => _disposed;
 
+    private readonly Thread _creatingThread = Thread.CurrentThread;
+
     /// <summary>
-    /// The dispatcher of the thread the controller was created on (the UI thread in the program).
+    /// The dispatcher of the thread the controller was created on (the UI thread in the program),
+    /// looked up on use, so creating a controller needs no WPF dispatcher (e.g. headless tests).
     /// </summary>
-    protected Dispatcher Dispatcher { get; } = Dispatcher.CurrentDispatcher;
+    protected Dispatcher Dispatcher => Dispatcher.FromThread(_creatingThread);
 
     public event EventHandler Closed;
 

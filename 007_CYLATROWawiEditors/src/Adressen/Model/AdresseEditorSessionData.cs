@@ -16,12 +16,12 @@ internal sealed class AdresseEditorSessionData
             Resources.AdresseEditorSessionData_AdresseEditorSessionData_Frau
         };
 
-        // Adresstypen keeps this order: Rechnungsadresse, Lieferadresse, Lieferung.
+        // Adresstypen keeps this order: Rechnungsadresse, Lieferadresse, Sonstige.
         Adresstypen = new AdressTyp[]
         {
             AdressTyp.Rechnungsadresse,
             AdressTyp.Lieferadresse,
-            AdressTyp.Lieferung
+            AdressTyp.Sonstige
         };
     }
 

@@ -1,17 +1,17 @@
 using CYLATRO.Data.Contracts;
 using CYLATRO.Data.Contracts.Keys;
-using CYLATRO.Data.Contracts.TransferObjects.Adressen;
+using CYLATRO.Wawi.Editors.Core.Contracts.TransferObjects;
 using CYLATRO.Data.Contracts.TransferObjects.CommonSelectors;
-using CYLATRO.Data.DataGateway.Contracts.Firma;
+using CYLATRO.Wawi.Editors.Contracts.Repository;
 using CYLATRO.Infrastructure.Ioc;
-using CYLATRO.Wawi.Contracts.Account;
-using CYLATRO.Wawi.Contracts.Kunde;
-using CYLATRO.Wawi.Contracts.Kunde.VatCheck;
+using CYLATRO.Wawi.UserManagement.Contracts;
+using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Business.Historie;
+using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Data.VatCheck;
 using CYLATRO.Wawi.Contracts.Windows;
 using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Contracts.Windows.MessageBox;
 using CYLATRO.Wawi.Editors.Adressen.UstId.Controller;
-using CYLATRO.Wawi.Editors.Adressen.UstId.DialogResult;
+using CYLATRO.Wawi.Kundenverwaltung.Contracts.VatCheck.Dialog;
 using CYLATRO.Wawi.Editors.Adressen.UstId.ViewModel;
 using CYLATRO.Wawi.Editors.Properties;
 
@@ -44,9 +44,9 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId
 			return landDtoFirma.Iso.ToUpper().Equals(IsoGermany) && !ustId.ToUpper().StartsWith(IsoGermany);
 		}
 
-		private string GetUstIdForCurrentUser()
+		private string GetUstIdForCurrentUser(FirmaKey firmaKey = null)
 		{
-			FirmaKey key = _userAccountService.CurrentUser.PrimaryBenutzerFirmaKey;
+			FirmaKey key = firmaKey is null || firmaKey.IsNew() ? _userAccountService.CurrentUser.PrimaryBenutzerFirmaKey : firmaKey;
 			// Asks for the company's German VAT number only; surrounding whitespace is trimmed so
 			// a blank entry counts as missing.
 			var result = _firmaDataGateway.GetUstidByKey(key, IsoGermany)?.Trim();
@@ -63,9 +63,40 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId
 			return result;
 		}
 
-		public VatStatus Validate(KundeKey kundeKey, IAdressfelder adresse, string title)
+		/// <summary>
+		/// The check the address editor starts: only a German company can have a foreign VAT id
+		/// confirmed; the outcome is shown in the editor's view model.
+		/// </summary>
+		public Task Validate(IUstidPruefungViewModel viewModel, KundeKey kundeKey, LandDto landFirma, IAdressfelder adresse, string ustId, FirmaKey firmaKey)
 		{
-			var eigeneFirmaUstid = GetUstIdForCurrentUser();
+			if (landFirma?.Iso is null || string.IsNullOrWhiteSpace(ustId) || !CheckUstidDeutschlandZuAusland(landFirma, ustId))
+			{
+				viewModel.SetError(Resources.Ustid_Abfrage_NichtAusfuehrbar);
+				return Task.CompletedTask;
+			}
+			viewModel.IsBusy = true;
+			try
+			{
+				switch (Validate(kundeKey, adresse, Resources.Ustid_Abfrage_AmtlicheBestaetigung, firmaKey))
+				{
+					case VatStatus.Valid:
+						viewModel.Status = UstidPruefungStatus.Valid;
+						break;
+					case VatStatus.Invalid:
+						viewModel.Status = UstidPruefungStatus.Invalid;
+						break;
+				}
+			}
+			finally
+			{
+				viewModel.IsBusy = false;
+			}
+			return Task.CompletedTask;
+		}
+
+		public VatStatus Validate(KundeKey kundeKey, IAdressfelder adresse, string title, FirmaKey firmaKey = null)
+		{
+			var eigeneFirmaUstid = GetUstIdForCurrentUser(firmaKey);
 			// Without an own VAT number the check is skipped and no dialog is shown.
 			if(string.IsNullOrEmpty(eigeneFirmaUstid))
 			{
@@ -75,16 +106,15 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId
 			// be read inside this block.
 			using(var controller = _resolver.GetInstance<IUstIdPruefungDialogController>())
 			{
-				controller.InitAdresse(UstidPruefungDataViewModelMapper.MapToUstidPruefungDataViewModel(eigeneFirmaUstid, adresse));
+				controller.Initialize(UstidPruefungDataViewModelMapper.MapToUstidPruefungDataViewModel(eigeneFirmaUstid, adresse), kundeKey);
 				_dialogService.ShowDialog(controller, controller.DefaultWindowSettings.WithTitle(title));
-				// Error is recorded in the history and reported as Invalid just like a failed
-				// check; NotChecked falls through to NonApplicable without a history entry.
+				// A check that could not run (Error) or was not started falls through to
+				// NonApplicable without a history entry.
 				switch (controller.GetStatus())
 				{
 					case UstidPruefungStatus.Valid:
 						_historieWriterService.UstIdPruefungErgebnis(kundeKey, controller.GetResultMessage());
 						return VatStatus.Valid;
-					case UstidPruefungStatus.Error:
 					case UstidPruefungStatus.Invalid:
 						_historieWriterService.UstIdPruefungErgebnis(kundeKey, controller.GetResultMessage());
 						return VatStatus.Invalid;

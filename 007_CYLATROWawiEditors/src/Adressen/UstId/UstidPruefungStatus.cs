@@ -6,7 +6,7 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId
 	public enum UstidPruefungStatus
 	{
 		// Prüfung noch nicht ausgeführt
-		NotChecked = 1,
+		NotRequested = 1,
 
 		// UTS gültig
 		Valid = 2,
@@ -15,6 +15,9 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId
 		Invalid = 3,
 
 		// Prüfung konnte nicht ausgeführt werden
-		Error = 4
+		Error = 4,
+
+		// UTS gültig, die Adresse hat sich seit der Prüfung geändert
+		ValidWithChanges = 5
 	}
 }

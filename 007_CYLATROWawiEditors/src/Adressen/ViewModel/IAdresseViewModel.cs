@@ -10,7 +10,7 @@ internal interface IAdresseViewModel
     /// </summary>
     public event EventHandler? UstIdStatusChanged;
 
-    AdressTyp Adresstyp { get; set; }
+    AdressTyp? Adresstyp { get; set; }
 
     string Firma { get; set; }
 

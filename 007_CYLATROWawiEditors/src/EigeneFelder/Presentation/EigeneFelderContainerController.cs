@@ -93,9 +93,8 @@ internal sealed class EigeneFelderContainerController<TFeld>
 
     public bool Validate()
     {
-        // All() stops at the first field that fails, so fields after it are not validated in this
-        // pass.
-        return ViewModel.FelderGruppen.SelectMany(x => x.EigeneFelder).All(x => x.Validate());
+        // Every field is validated, so each one shows its own error; the result is false if any fails.
+        return ViewModel.FelderGruppen.SelectMany(x => x.EigeneFelder).Select(x => x.Validate()).ToList().All(x => x);
     }
 
     public async Task AssignEigeneFelderAsync(

@@ -19,10 +19,10 @@ internal sealed partial class EigeneFelderContainerModel<TFeld> : ObservableObje
     private IDictionary<EigenesFeldKey, TFeld> _eigeneFelder = new Dictionary<EigenesFeldKey, TFeld>();
 
     /// <summary>
-    /// Cached after the first call and never reset, so a later call with another bezugsTyp or
-    /// shopKey gets the data from the first call.
+    /// Cached per bezugsTyp and shopKey, so each combination is loaded once and never served the
+    /// definitions of another.
     /// </summary>
-    private EigeneFelderSessionData? _sessionData;
+    private readonly Dictionary<(FeldBezugsTyp, ShopKey?), EigeneFelderSessionData> _sessionData = new();
 
     public EigeneFelderContainerModel(
         IEigeneFelderService eigeneFelderService,
@@ -125,7 +125,9 @@ internal sealed partial class EigeneFelderContainerModel<TFeld> : ObservableObje
     internal async Task<EigeneFelderSessionData> GetSessionDataAsync(
         FeldBezugsTyp bezugsTyp,
         ShopKey? shopKey = null
-    ) => _sessionData ??= await CreateSessionDataAsync(bezugsTyp, shopKey).ConfigureAwait(false);
+    ) => _sessionData.TryGetValue((bezugsTyp, shopKey), out var sessionData)
+        ? sessionData
+        : _sessionData[(bezugsTyp, shopKey)] = await CreateSessionDataAsync(bezugsTyp, shopKey).ConfigureAwait(false);
 
     private async Task<EigeneFelderSessionData> CreateSessionDataAsync(
         FeldBezugsTyp bezugsTyp,
@@ -145,7 +147,9 @@ internal sealed partial class EigeneFelderContainerModel<TFeld> : ObservableObje
     public EigeneFelderSessionData GetSessionData(
         FeldBezugsTyp bezugsTyp,
         ShopKey? shopKey = null
-    ) => _sessionData ??= CreateSessionData(bezugsTyp, shopKey);
+    ) => _sessionData.TryGetValue((bezugsTyp, shopKey), out var sessionData)
+        ? sessionData
+        : _sessionData[(bezugsTyp, shopKey)] = CreateSessionData(bezugsTyp, shopKey);
 
     private EigeneFelderSessionData CreateSessionData(FeldBezugsTyp bezugsTyp, ShopKey? shopKey = null)
     {

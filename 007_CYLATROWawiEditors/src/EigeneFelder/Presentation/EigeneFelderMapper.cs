@@ -30,7 +30,7 @@ internal static class EigeneFelderMapper
                 var eigenesFeld = lookupAvailableFelder[feldWert.EigenesFeldKey].First();
                 // Country fields take their choices from the shared country list instead of the
                 // definition's own values.
-                var availableValues = eigenesFeld.FeldTyp != FeldTyp.Land
+                var availableValues = eigenesFeld.FeldTyp != FeldTyp.Country
                     ? eigenesFeld.AvailableValues.ToList()
                     : laenderList;
 
@@ -44,10 +44,10 @@ internal static class EigeneFelderMapper
                         FeldValueString = feldWert.StringValue,
                         FeldValueDateTime = feldWert.DateTimeValue,
                         FeldValueDecimal = feldWert.DecimalValue,
-                        FeldValueInteger = eigenesFeld.FeldTyp != FeldTyp.Checkbox
+                        FeldValueInteger = eigenesFeld.FeldTyp != FeldTyp.Boolean
                             ? feldWert?.IntegerValue
                             : 0,
-                        FeldValueBoolean = eigenesFeld.FeldTyp == FeldTyp.Checkbox &&
+                        FeldValueBoolean = eigenesFeld.FeldTyp == FeldTyp.Boolean &&
                             feldWert.IntegerValue.HasValue &&
                             feldWert.IntegerValue.Value != 0
                     });

@@ -134,7 +134,8 @@ public sealed class NavigateToUrlCommand : CommandBase<string>
 {
     public override void Execute(string uri)
     {
-        if (!uri.StartsWith("http:") && !uri.StartsWith("https:"))
+        // An address with a scheme of its own (HTTP://, ftp://, mailto:) is kept as it is.
+        if (!uri.Contains("://") && !uri.StartsWith("mailto:", StringComparison.OrdinalIgnoreCase))
         {
             uri = $"https://{uri}";
         }
@@ -165,17 +166,17 @@ internal class PflichtfeldValidationRule : ValidationRuleBase<EigenesFeldViewMod
     {
         switch (validationObject.FeldTyp)
         {
-            case FeldTyp.Checkbox:
+            case FeldTyp.Boolean:
                 // A checkbox counts as filled once it has any value, false included; only null
                 // counts as empty.
                 return validationObject.FeldValueBoolean.HasValue;
-            case FeldTyp.Ganzzahl:
+            case FeldTyp.Integer:
                 return validationObject.FeldValueInteger.HasValue;
-            case FeldTyp.Dezimalzahl:
-            // Textbausteinzahl stores its value in the decimal slot, like Dezimalzahl.
-            case FeldTyp.Textbausteinzahl:
+            case FeldTyp.Decimal:
+            // Price stores its value in the decimal slot, like Decimal.
+            case FeldTyp.Price:
                 return validationObject.FeldValueDecimal.HasValue;
-            case FeldTyp.Datum:
+            case FeldTyp.DateTime:
                 return validationObject.FeldValueDateTime.HasValue;
             // All other types, choice lists and countries included, count as filled only with a
             // non-empty string; whitespace still counts as filled.

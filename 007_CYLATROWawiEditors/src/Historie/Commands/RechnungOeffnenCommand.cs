@@ -44,14 +44,14 @@ internal class RechnungOeffnenCommand : HistoryContextCommandBase<RechnungKey>
          this._messageService.ShowMessage(Resources.Historie_MissingObject_Rechnung_Message, Resources.Historie_MissingObject_Rechnung_Title, MessageBoxButton.OK, MessageBoxIcon.Exclamation);
          return;
       }
-      // The customer screen and invoice management each have their own invoice editor. Any other
+      // The customer screen and the order screen each have their own invoice editor. Any other
       // context opens nothing, silently.
       switch (this.Context)
       {
-         case HistoryContext.KundeVerwalten:
+         case HistoryContext.Kunde:
             this._kundenConnector.RechnungBearbeiten(key);
             break;
-         case HistoryContext.RechnungsVerwaltung:
+         case HistoryContext.Auftrag:
             this._rechnungsConnector.Oeffnen(key);
             break;
       }

@@ -128,10 +128,10 @@ internal class WorkflowEntryOeffnenCommand : HistoryContextCommandBase<object[]>
    {
       switch (this.Context)
       {
-         case HistoryContext.KundeVerwalten:
+         case HistoryContext.Kunde:
             this._kundenverwaltungCoreConnector.RechnungBearbeiten(new(vorgangKey.kVorgang));
             break;
-         case HistoryContext.RechnungsVerwaltung:
+         case HistoryContext.Auftrag:
             this._rechnungCoreConnector.Oeffnen(new(vorgangKey.kVorgang));
             break;
       }

@@ -11,6 +11,15 @@ using System.Threading;
 /// </summary>
 internal class DoesItExistService
 {
+   private readonly Func<System.Data.IDbConnection> _getDbConnection;
+
+   internal DoesItExistService() : this(DbConnectionManager.Current.GetDbConnection) { }
+
+   /// <summary>
+   /// Checks through the connections the factory opens, e.g. of another database.
+   /// </summary>
+   internal DoesItExistService(Func<System.Data.IDbConnection> getDbConnection) => this._getDbConnection = getDbConnection;
+
    /// <summary>
    /// A null key yields false, which the callers treat as a missing record.
    /// </summary>
@@ -24,7 +33,7 @@ internal class DoesItExistService
 
    internal bool RechnungskorrekturExists(RechnungskorrekturKey key) => this.PkExists(DoesItExistQueries.RechnungskorrekturExists, key?.kGutschrift);
 
-   internal bool LieferantenbestellungExists(LieferantenBestellungKey key) => this.PkExists(DoesItExistQueries.LieferantenbestellungExists, key?.klieferantenBestellung);
+   internal bool LieferantenbestellungExists(LieferantenBestellungKey key) => this.PkExists(DoesItExistQueries.LieferantenbestellungExists, key?.kLieferantenBestellung);
 
    /// <summary>
    /// A null key never reaches the database. Any count above zero counts as existing.
@@ -33,9 +42,8 @@ internal class DoesItExistService
    {
       if (pk is null) { return false; }
 
-      var connection = DbConnectionManager.Current;
       // A fresh connection per check, disposed when the method returns.
-      using var dbConnection = connection.GetDbConnection();
+      using var dbConnection = this._getDbConnection();
 
       return dbConnection.ExecuteScalar<int>(query, DbValue.Create(DoesItExistQueries.PkParam, pk), default(CancellationToken)) > 0;
    }

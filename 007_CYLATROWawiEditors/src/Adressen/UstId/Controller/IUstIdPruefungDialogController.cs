@@ -16,7 +16,7 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId.Controller
 
 		string GetResultMessage();
 
-		void InitAdresse(IUstidPruefungAdressDataViewModel adresse);
+		void Initialize(IUstidPruefungAdressDataViewModel adresse, Data.Contracts.Keys.KundeKey kundeKey);
 
 		/// <summary>
 		/// Redeclared with new so callers of this interface get these members without naming a base

@@ -3,7 +3,7 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId.ViewModel
 	/// <summary>
 	/// UmstId holds the own company's number and KundeUmstId the customer's.
 	/// </summary>
-	internal interface IUstidPruefungAdressDataViewModel
+	public interface IUstidPruefungAdressDataViewModel
 	{
 		string Firma { get; set;	}
 

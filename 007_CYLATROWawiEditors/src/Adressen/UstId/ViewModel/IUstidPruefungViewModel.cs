@@ -4,13 +4,13 @@ using CYLATRO.Wawi.Editors.Adressen.UstId.Controller;
 
 namespace CYLATRO.Wawi.Editors.Adressen.UstId.ViewModel
 {
-	internal interface IUstidPruefungViewModel
+	public interface IUstidPruefungViewModel
 	{
 		CommandBase Command { get; }
 		bool IsBusy { get; set; }
 		UstidPruefungStatus Status { get; set; }
 
-		void Reset();
+		void ResetStatus();
 
 		/// <summary>
 		/// Sets the message for a check that could not be run.

@@ -43,7 +43,7 @@ public class UstidPruefungViewModel : DeprecatedViewModelBase, IUstidPruefungVie
     public UstidPruefungStatus Status
     {
         get => _status;
-        private set => SetField(ref _status, value);
+        set => SetField(ref _status, value);
     }
 
     public string Message
