@@ -3,7 +3,6 @@ namespace CYLATRO.Wawi.Organizer.Ticket;
 using CYLATRO.Wawi.Contracts.Windows;
 using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Contracts.Windows.MessageBox;
-using CYLATRO.Wawi.Contracts.Ticketsystem;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung;

@@ -66,3 +66,35 @@ public sealed class LicenceTests : IDisposable
         Assert.Equal((1, 0), TestMailServer.Count("imaptest"));
     }
 }
+
+/// <summary>The main screen and tickets from returns ask the application service, which refuses without licence.</summary>
+public sealed class UsagePermissionTests
+{
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void Service_desk_stays_closed_and_says_why(bool hasRight)
+    {
+        var messages = new AnsweringMessageWindowService();
+        var service = new TicketsystemApplicationService(new IUserAccountServiceStub(hasRight),
+            new TicketsystemRuntimeManager(new LicenseServiceStandIn()), messages);
+
+        var permissions = service.EvaluateUsagePermissions();
+
+        Assert.False(permissions.CanUseTicketsystem);
+        Assert.False(service.ShowLicenseAndAuthorizationError(permissions));
+        Assert.Equal(hasRight ? CYLATRO.Wawi.Organizer.Ticket.Properties.Resources.KeineTicketsystemLizenz_MessageBox
+            : CYLATRO.Wawi.Organizer.Ticket.Properties.Resources.KeineBerechtigung_MessageBox, messages.Shown.Single());
+    }
+}
+
+internal class IUserAccountServiceStub : CYLATRO.Wawi.UserManagement.Contracts.IUserAccountService
+{
+    private readonly bool _hasRight;
+
+    public IUserAccountServiceStub(bool hasRight) => _hasRight = hasRight;
+
+    public CYLATRO.Wawi.UserManagement.Contracts.IUserAccount CurrentUser => new TestUserAccountService();
+    public CYLATRO.Identity.Abstractions.MandantKey ConnectedMandantKey => null;
+    public bool AuthorizeCurrentUser(CYLATRO.Data.Contracts.TransferObjects.Authorization.BenutzerRecht recht) => _hasRight;
+}
