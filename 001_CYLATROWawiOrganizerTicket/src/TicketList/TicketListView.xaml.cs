@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
 using CYLATRO.Wawi.Contracts.Mvcvm.View;
 
-namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
+namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 {
 	/// <summary>
 	/// Interaction logic for TicketListView.xaml

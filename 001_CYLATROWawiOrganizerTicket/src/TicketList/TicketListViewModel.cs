@@ -2,18 +2,17 @@ using System.Linq;
 using System.Reactive.Subjects;
 using System.Windows;
 using CYLATRO.Data.Contracts.Keys;
-using CYLATRO.Infrastructure.Database;
 using CYLATRO.Mvvm.Command;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 using CYLATRO.Wawi.ListView.Contracts;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist;
-using CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.Commands;
+using CYLATRO.Wawi.Organizer.Ticket.TicketList.Commands;
 using CYLATRO.Wawi.UserManagement.Contracts;
 using CYLATRO.Mvvm.DataSource;
-using CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.TicketListActions;
-using CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.TicketListStatus;
+using CYLATRO.Wawi.Organizer.Ticket.TicketList.TicketListActions;
+using CYLATRO.Wawi.Organizer.Ticket.TicketList.TicketListStatus;
 
-namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
+namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 {
 	/// <summary>
 	/// Exposes the ticket list, commands, workflow and status choices, and UI state flags to the

@@ -1,21 +1,19 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Entity;
-using System.Data.Entity.Infrastructure;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CYLATRO.Data.Contracts.Keys;
-using CYLATRO.Database;
 using CYLATRO.Wawi.Contracts.Mvcvm.Model;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist;
-using CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.EntityFramework;
-using CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.Search;
+using CYLATRO.Wawi.Organizer.Ticket.TicketList.EntityFramework;
+using CYLATRO.Wawi.Organizer.Ticket.TicketList.Search;
 using static CYLATRO.Shared.Extensions.CodeGuard;
 
-namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
+namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 {
 	/// <summary>
 	/// Loads the ticket list: fills a search table from the filter, joins tickets to it, applies
@@ -27,7 +25,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
 		{
 			// Each call builds a new context on the current connection; the caller owns it and
 			// must dispose it.
-			return new TicketsystemEntityContext(DbConnectionManager.Current.GetDbConnection(), true);
+			return new TicketsystemEntityContext();
 		}
 
 		private async Task<IList<TicketlisteEntity>> GetSortedTicketsAsync(IQueryable<TicketlisteEntity> currentFilteredTicketsSet, TicketlisteSorting ticketlisteSorting, CancellationToken cancellationToken)
@@ -40,13 +38,13 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
 			// column throws NotSupportedException.
 			switch (ticketlisteSorting.RequestedSortingColumn)
 			{
-				case SortingColumn.LastMessageDate:
+				case SortingColumn.Received:
 					sortedTicketSet = isSortingDescending ? currentFilteredTicketsSet.OrderByDescending(item => item.DatumNeuesteNachricht) : currentFilteredTicketsSet.OrderBy(item => item.DatumNeuesteNachricht);
 					break;
-				case SortingColumn.TicketId:
+				case SortingColumn.TicketNr:
 					sortedTicketSet = isSortingDescending ? currentFilteredTicketsSet.OrderByDescending(item => item.TicketId) : currentFilteredTicketsSet.OrderBy(item => item.TicketId);
 					break;
-				case SortingColumn.TicketStatus:
+				case SortingColumn.Status:
 					sortedTicketSet = isSortingDescending ? currentFilteredTicketsSet.OrderByDescending(item => item.TicketStatusName) : currentFilteredTicketsSet.OrderBy(item => item.TicketStatusName);
 					break;
 				default:
@@ -104,23 +102,29 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
 			var currentFilteredTicketsSet = context.Tickets
 				.AsNoTracking();
 
-			var searchIds = ((DbQuery<CYLATRO.Data.Contracts.TransferObjects.KundenVerwaltung.tSearch>)currentContext.SearchTable) 
+			var searchIds = currentContext.SearchTable
 				.AsNoTracking();
 
-			// The inner join keeps only tickets whose key appears in the search table, so an
-			// unfilled table gives no tickets.
+			// Only tickets whose key appears in the search table are kept, so an unfilled table
+			// gives no tickets. (A semi-join: EF Core cannot include the groups of rows joined to
+			// the keyless search table.)
 			var filteredTicketsSet = currentFilteredTicketsSet
-				.Join(searchIds, ticket => ticket.TicketKey, ticketKey => ticketKey.kPk, (ticket, ticketKey) => ticket);
+				.Where(ticket => searchIds.Any(ticketKey => ticketKey.kPk == ticket.TicketKey));
 
 			switch (gelesenmodus)
 			{
 				case TicketGelesenmodus.Transparent:
 					{
 						// Transparent mode keeps one row per ticket key, ordered by
-						// HasUnseenChanges so a row with false comes before one with true.
+						// HasUnseenChanges so a row with false comes before one with true. (Written as
+						// a filter on the first row's user, since EF Core cannot include the groups
+						// after a GroupBy projection.)
+						var allTickets = context.Tickets;
 						filteredTicketsSet = filteredTicketsSet
-						.GroupBy(ticket => ticket.TicketKey, ticket => ticket)
-						.Select(ticketGroup => ticketGroup.OrderBy(ticket => ticket.HasUnseenChanges).FirstOrDefault());
+						.Where(ticket => ticket.NachrichtGelesenNutzer == allTickets
+							.Where(other => other.TicketKey == ticket.TicketKey)
+							.OrderBy(other => other.HasUnseenChanges).ThenBy(other => other.NachrichtGelesenNutzer)
+							.Select(other => other.NachrichtGelesenNutzer).FirstOrDefault());
 
 						break;
 					}

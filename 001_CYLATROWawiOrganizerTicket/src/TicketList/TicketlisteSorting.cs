@@ -1,7 +1,7 @@
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist;
 using static CYLATRO.Shared.Extensions.CodeGuard;
 
-namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
+namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 {
 	/// <summary>
 	/// Immutable pair of sort column and direction passed to the ticket query.

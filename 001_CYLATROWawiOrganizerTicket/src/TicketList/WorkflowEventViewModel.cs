@@ -1,7 +1,7 @@
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 
-namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
+namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 {
 	/// <summary>
 	/// Immutable workflow choice: key plus the text shown in menus.

@@ -16,6 +16,11 @@ internal class TicketsystemEntityContext : DbContextBase, ITicketsystemEntityCon
     public virtual DbSet<TicketGruppenEntity> TicketLabels { get; set; } = default!;
 
     /// <summary>
+    /// The session's search table #tSearch, filled by <see cref="Search.TempDbSearch"/> on this context's connection.
+    /// </summary>
+    public virtual DbSet<CYLATRO.Data.Contracts.TransferObjects.KundenVerwaltung.tSearch> SearchTable { get; set; } = default!;
+
+    /// <summary>
     /// AsNoTracking applies only through the interface; the public DbSet properties still track.
     /// </summary>
     IQueryable<TicketlisteEntity> ITicketsystemEntityContext.Tickets => this.Tickets.AsNoTracking();
@@ -28,5 +33,6 @@ internal class TicketsystemEntityContext : DbContextBase, ITicketsystemEntityCon
         base.OnModelCreating(modelBuilder);
         TicketsystemModelBuilder.CreateTicketlisteEntity(modelBuilder);
         TicketsystemModelBuilder.CreateTicketLabelsEntity(modelBuilder);
+        TicketsystemModelBuilder.CreateSearchTableEntity(modelBuilder);
     }
 }

@@ -43,4 +43,12 @@ internal class TicketsystemModelBuilder
 			.WithMany(t => t.Gruppen)
 			.HasForeignKey(v => v.TicketKey);
 	}
+
+	/// <summary>
+	/// Maps the session temp table #tSearch (one key column kPk) that the search fills before the list query joins it.
+	/// </summary>
+	public static void CreateSearchTableEntity(ModelBuilder modelBuilder)
+	{
+		modelBuilder.Entity<CYLATRO.Data.Contracts.TransferObjects.KundenVerwaltung.tSearch>().HasNoKey().ToTable("#tSearch");
+	}
 }

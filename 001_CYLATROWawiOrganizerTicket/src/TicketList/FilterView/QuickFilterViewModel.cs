@@ -26,16 +26,16 @@ public sealed class QuickFilterViewModel : ObservableObject
     {
         switch (quickFilter)
         {
-            case TicketListQuickFilter.Disabled:
+            case TicketListQuickFilter.OhneBearbeiter:
                 return Resources.Ticketliste_Quickfilter_OhneBearbeiter;
 
-            case TicketListQuickFilter.OnlySolvableTickets:
+            case TicketListQuickFilter.MitBearbeiter:
                 return Resources.Ticketliste_Quickfilter_MitBearbeiter;
 
-            case TicketListQuickFilter.SolvedTickets:
+            case TicketListQuickFilter.GeloesteTickets:
                 return Resources.Ticketliste_Quickfilter_GeloesteTickets;
 
-            case TicketListQuickFilter.OpenTickets:
+            case TicketListQuickFilter.OffeneTickets:
                 return Resources.Ticketliste_Quickfilter_OffeneTickets;
 
             default:

@@ -35,21 +35,21 @@ internal sealed class TicketListFilterController : WawiContentControllerBase<Tic
         _publisher = publisher;
 
         ObservableDataSource<FilterLocationViewModel> locationsDatasource = new(
-            new List<FilterLocation> { FilterLocation.Label, FilterLocation.AllBoards, FilterLocation.CustomFilter }
+            new List<FilterLocation> { FilterLocation.Gruppe, FilterLocation.Gruppenbaum, FilterLocation.GruppeMitUnterebenen }
                 .Select(x => new FilterLocationViewModel(x))
         );
 
         ObservableDataSource<TicketListSortingColumnViewModel> sortingColumnViewModels = new(
         [
-            new(SortingColumn.Datum),
-            new(SortingColumn.Prio),
-            new(SortingColumn.Betreff)
+            new(SortingColumn.Received),
+            new(SortingColumn.TicketNr),
+            new(SortingColumn.Status)
         ]);
 
         ObservableDataSource<TicketListSortingDirectionViewModel> sortingDirectionViewModels = new(
         [
-            new(SortingDirection.Aufsteigend),
-            new(SortingDirection.Absteigend)
+            new(SortingDirection.Ascending),
+            new(SortingDirection.Descending)
         ]);
 
         var commands = new TicketListFilterCommands(this);
@@ -96,7 +96,7 @@ internal sealed class TicketListFilterController : WawiContentControllerBase<Tic
         // Single throws if AllBoards is ever removed from the location list built in the
         // constructor.
         ViewModel.SelectedFilterLocation =
-            ViewModel.AvailableFilterLocationsDatasource.Single(x => x.EnumMember == FilterLocation.AllBoards);
+            ViewModel.AvailableFilterLocationsDatasource.Single(x => x.EnumMember == FilterLocation.Gruppenbaum);
 
         UpdateFilterBoxNullText();
     }
@@ -109,7 +109,7 @@ internal sealed class TicketListFilterController : WawiContentControllerBase<Tic
         {
             ViewModel.FilterString = null;
 
-            ViewModel.SelectedFilterLocation = ViewModel.AvailableFilterLocationsDatasource.Single(x => x.EnumMember == FilterLocation.Label);
+            ViewModel.SelectedFilterLocation = ViewModel.AvailableFilterLocationsDatasource.Single(x => x.EnumMember == FilterLocation.Gruppe);
         }
 
         UpdateFilterBoxNullText();
@@ -128,7 +128,7 @@ internal sealed class TicketListFilterController : WawiContentControllerBase<Tic
 
         // An empty label list matches none of the branches below, so the previous hint text stays.
         if (_currentSelectedLabels == null
-            || ViewModel.SelectedFilterLocation.EnumMember.Equals(FilterLocation.AllBoards))
+            || ViewModel.SelectedFilterLocation.EnumMember.Equals(FilterLocation.Gruppenbaum))
         {
             ViewModel.FilterBoxNullText = Resources.TicketlisteFilter_Suchbox_NullText_AlleLabelsDurchsuchen;
         }

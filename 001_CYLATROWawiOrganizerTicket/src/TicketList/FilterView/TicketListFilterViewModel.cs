@@ -39,15 +39,15 @@ public sealed class TicketListFilterViewModel : WawiViewModelBase
         this.AvailableSortingDirectionsDatasource = availableSortingDirectionsDatasource;
         // Defaults are newest first by date, searching all boards, and each must exist in the
         // lists passed in or Single throws.
-        this.SelectedSortingColumn = availableSortingColumnsDatasource.Single(x => x.EnumMember == SortingColumn.Datum);
-        this.SelectedSortingDirection = availableSortingDirectionsDatasource.Single(x => x.EnumMember == SortingDirection.Absteigend);
-        this.SelectedFilterLocation = availableFilterLocationsDatasource.Single(x => x.EnumMember == FilterLocation.AllBoards);
+        this.SelectedSortingColumn = availableSortingColumnsDatasource.Single(x => x.EnumMember == SortingColumn.Received);
+        this.SelectedSortingDirection = availableSortingDirectionsDatasource.Single(x => x.EnumMember == SortingDirection.Descending);
+        this.SelectedFilterLocation = availableFilterLocationsDatasource.Single(x => x.EnumMember == FilterLocation.Gruppenbaum);
         this.QuickFilters = new List<QuickFilterViewModel>()
         {
-            new(TicketListQuickFilter.HideClosedTickets),
-            new(TicketListQuickFilter.OnlyReceipts),
-            new(TicketListQuickFilter.OnlyPrivateTickets),
-            new(TicketListQuickFilter.OnlyPrioTickets),
+            new(TicketListQuickFilter.OhneBearbeiter),
+            new(TicketListQuickFilter.MitBearbeiter),
+            new(TicketListQuickFilter.GeloesteTickets),
+            new(TicketListQuickFilter.OffeneTickets),
         };
     }
 
@@ -115,7 +115,7 @@ public sealed class TicketListFilterViewModel : WawiViewModelBase
 
     /// <summary>
     /// Matches by enum value and replaces the whole list, so filters not in the argument are
-    /// deselected. For example, [OnlyPrioTickets] selects just that one of the four.
+    /// deselected. For example, [OffeneTickets] selects just that one of the four.
     /// </summary>
     public void SelectQuickFilters(IList<TicketListQuickFilter> quickFilters)
     {

@@ -1,6 +1,6 @@
 using CYLATRO.Wawi.ListView.Contracts.Datasource.AdvancedSearch;
-using System.Data.Entity;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
 using System.Linq;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.TicketList.Search
@@ -22,8 +22,8 @@ ELSE
 CREATE TABLE #tSearch(kPk INT);";
         private void OpenConnectionIfClosed(DbContext context)
         {
-            if (context.Database.Connection.State == System.Data.ConnectionState.Closed)
-                context.Database.Connection.Open();
+            if (context.Database.GetDbConnection().State == System.Data.ConnectionState.Closed)
+                context.Database.OpenConnection();
         }
         internal async System.Threading.Tasks.Task FillSearchTableAsync(DbContext context, System.Collections.Generic.IEnumerable<QueryComponents> filterQueries, System.Threading.CancellationToken cancellationToken)
         {
@@ -37,7 +37,7 @@ CREATE TABLE #tSearch(kPk INT);";
                 OpenConnectionIfClosed(context);
 
                 // Create or Truncate Temp-Table
-                await context.Database.ExecuteSqlCommandAsync(CreateOrTruncateTable, cancellationToken).ConfigureAwait(false);
+                await context.Database.ExecuteSqlRawAsync(CreateOrTruncateTable, cancellationToken).ConfigureAwait(false);
 
                 // Execute all Filter Queries at once
                 var queryBuilder = new System.Text.StringBuilder();
@@ -48,13 +48,13 @@ CREATE TABLE #tSearch(kPk INT);";
                 // Parameters are cloned because a SqlParameter can belong to only one command at a
                 // time.
                 await context.Database
-                    .ExecuteSqlCommandAsync(
+                    .ExecuteSqlRawAsync(
                         queryBuilder.ToString(),
-                        cancellationToken,
                         tempTableFillQueries.SelectMany(x => x.QueryParameters)
                                             .OfType<SqlParameter>()
                                             .Select(x => ((System.ICloneable)x).Clone())
-                                            .ToArray())
+                                            .ToArray(),
+                        cancellationToken)
                     .ConfigureAwait(false);
             }
         }

@@ -2,7 +2,7 @@ using System;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist;
 
-namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.ViewModels
+namespace CYLATRO.Wawi.Organizer.Ticket.TicketList.ViewModels
 {
 	public static class FilterLocationExtensions
 	{
@@ -13,11 +13,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.ViewModels
 		{
 			switch (member)
 			{
-				case FilterLocation.CurrentGroup:
+				case FilterLocation.Gruppe:
 					return Properties.Resources.Ticketliste_Filter_Gruppen_AktuellesGruppe;
-				case FilterLocation.CurrentAndChildGroups:
+				case FilterLocation.GruppeMitUnterebenen:
 					return Properties.Resources.Ticketliste_Filter_Gruppen_AktuellesUndKindGruppe;
-				case FilterLocation.AllGroups:
+				case FilterLocation.Gruppenbaum:
 					return Properties.Resources.Ticketliste_Filter_Gruppen_AlleGruppe;
 				default:
 					// Values outside the three known scopes throw rather than show an empty label.

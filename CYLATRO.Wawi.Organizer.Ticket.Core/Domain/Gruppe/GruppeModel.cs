@@ -1,0 +1,37 @@
+using CYLATRO.Data.Contracts.Keys;
+
+namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Gruppe
+{
+    /// <summary>A ticket group (label) as the list and the group tree show it. Two models are equal when their keys are.</summary>
+    public class GruppeModel
+    {
+        public GruppeModel(LabelKey gruppeKey, LabelKey parentKey, string displayText, string color, int sort)
+        {
+            GruppeKey = gruppeKey;
+            ParentKey = parentKey ?? LabelKey.NoParent;
+            DisplayText = displayText;
+            Color = color;
+            Sort = sort;
+        }
+
+        public LabelKey GruppeKey { get; }
+
+        public LabelKey ParentKey { get; }
+
+        public string DisplayText { get; }
+
+        /// <summary>Colour as a hexadecimal string (#RRGGBB).</summary>
+        public string Color { get; }
+
+        public int Sort { get; }
+
+        public LabelKey GetKey() => GruppeKey;
+
+        /// <summary>The built-in group that stands for "tickets without a group".</summary>
+        public static GruppeModel GetDefaultGruppe() => new GruppeModel(LabelKey.Default, LabelKey.NoParent, string.Empty, null, 0);
+
+        public override bool Equals(object obj) => obj is GruppeModel other && Equals(other.GruppeKey, GruppeKey);
+
+        public override int GetHashCode() => GruppeKey?.GetHashCode() ?? 0;
+    }
+}
