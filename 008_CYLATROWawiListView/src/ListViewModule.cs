@@ -2,7 +2,9 @@ using CYLATRO.Framework.UI.WPF.AttachedProperties;
 using CYLATRO.Framework.UI.WPF.Behaviors.GridControl;
 using CYLATRO.Framework.UI.WPF.Behaviors.TableView;
 using CYLATRO.Framework.UI.WPF.Behaviors.TreeListView;
+using CYLATRO.Data.Contracts.Gateways.Benutzer;
 using CYLATRO.Infrastructure.Ioc;
+using CYLATRO.Infrastructure.Localization;
 using CYLATRO.Infrastructure.Modularity;
 using CYLATRO.Infrastructure.Navigation;
 using CYLATRO.Mvvm.Services;
@@ -16,6 +18,9 @@ using CYLATRO.Wawi.ListView.GridControlBehavior;
 using CYLATRO.Wawi.ListView.Presentation;
 using CYLATRO.Wawi.ListView.Presentation.ListViewEditor;
 using CYLATRO.Wawi.ListView.Presentation.ListViewEditor.ColumnEditor;
+using CYLATRO.Wawi.ListView.Repository;
+using CYLATRO.Wawi.UserManagement.Contracts.Repository;
+using CYLATRO.WPF.Clipboard;
 using CYLATRO.Wawi.ListView.TreeViewBehavior;
 using CYLATRO.Wawi.ListView.TableListView;
 using CYLATRO.Wawi.ListView.TableViewBehavior;
@@ -51,6 +56,12 @@ public class ListViewModule : ModuleBase
         typeRegistrar.RegisterType<ListLayoutModel>();
         typeRegistrar.RegisterType<ColumnEditorModel>();
         typeRegistrar.RegisterType<TableListViewLayoutService>();
+
+        // The stores and services the list views use; one layout gateway keeps the layout cache.
+        typeRegistrar.RegisterTypeInstance<ILayoutDataGateway, LayoutDataGateway>();
+        typeRegistrar.RegisterType<IBenutzerDataGateway, BenutzerDataGateway>();
+        typeRegistrar.RegisterType<IClipboardService, ClipboardService>();
+        typeRegistrar.RegisterType<IResourceService, ResourceService>();
     }
 
     public override void Configure(ITypeRegistrar typeRegistrar)
@@ -73,7 +84,9 @@ public class ListViewModule : ModuleBase
 
 
         // Komponenteneigenen Styles werden dem ergänzt
-        RegisterGlobalComponentStyles(instanceResolver.GetInstance<IResourceService>());
+        var resourceService = instanceResolver.GetInstance<IResourceService>();
+        RegisterGlobalComponentStyles(resourceService);
+        RegisterTranslations(instanceResolver.GetInstance<ILocalizationService>(), resourceService);
 
         // The feature flag registrator is optional; without it the test automation flag is simply
         // not registered and startup goes on.
@@ -88,6 +101,15 @@ public class ListViewModule : ModuleBase
         // Adds this assembly's Generic.xaml to the global resources so the component styles apply
         // app-wide.
         resourceService.AddResource(new Uri("pack://application:,,,/CYLATRO.Wawi.ListView;component/Themes/Generic.xaml"));
+    }
+
+    /// <summary>
+    /// The resource-based translations, then the XAML translation dictionary of this assembly.
+    /// </summary>
+    private static void RegisterTranslations(ILocalizationService localizationService, IResourceService resourceService)
+    {
+        localizationService.AddLocalizationProvider(new ResourceLocalizationProvider(Properties.Resources.ResourceManager));
+        resourceService.AddResource(new Uri("pack://application:,,,/CYLATRO.Wawi.ListView;component/Presentation/Resources/Translations.xaml"));
     }
 
     public override void Shutdown()

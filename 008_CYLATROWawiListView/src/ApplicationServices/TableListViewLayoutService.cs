@@ -156,7 +156,7 @@ public sealed class TableListViewLayoutService
             }
             else
             {
-                newColumnCollection.Add(columnName, CreateClone(layoutColumn, layoutColumn.Header));
+                newColumnCollection.Add(columnName, CreateClone(layoutColumn, layoutColumn.OriginalHeader));
             }
         }
 
@@ -176,7 +176,7 @@ public sealed class TableListViewLayoutService
         var newColumnHeader = source.Header != source.OriginalHeader ? source.Header : updatedColumnHeader;
         return new GridLayoutColumn(newColumnHeader, source.Visible, source.VisibleIndex,
             source.ShowInColumnChooser, source.UnboundType, source.UnboundExpression, source.Width,
-            source.SortIndex, source.SortOrder, updatedColumnHeader, source.GroupIndex);
+            source.SortIndex, source.SortOrder, updatedColumnHeader, source.DisplayFormat, source.GroupIndex);
     }
 
     /// <summary>

@@ -85,11 +85,11 @@ internal sealed class ColumnOrderContainer
 
       var node = _columns.First;
       var index = 0;
-      // The walk can stop one past the wished index, e.g. wish 2 on five columns stops on the
-      // fourth node.
+      // The walk stops on the node at the wished index, e.g. wish 2 on five columns stops on the
+      // third node, so the column is inserted before it.
       if ( node != null && wishIndex > 0 )
       {
-         while ( node.Next != null && index <= wishIndex )
+         while ( node.Next != null && index < wishIndex )
          {
             index++;
             node = node.Next;

@@ -7,7 +7,6 @@ using CYLATRO.Wawi.ListView.Presentation;
 using CYLATRO.Mvvm;
 using CYLATRO.Shared.Threading;
 using DevExpress.Xpf.Grid;
-using CYLATRO.Framework.UI.WPF.Mvvm.Abstractions;
 
 namespace CYLATRO.Wawi.ListView.GridControlBehavior;
 

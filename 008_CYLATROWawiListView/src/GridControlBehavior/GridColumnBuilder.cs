@@ -4,6 +4,7 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
     using System.Windows.Data;
     using CYLATRO.Data.Contracts.TransferObjects.BenutzerEinstellungen.GridLayout;
     using CYLATRO.Wawi.ListView.TableListView;
+    using DevExpress.Data;
     using DevExpress.Utils;
     using DevExpress.Xpf.Grid;
     using System.ComponentModel.DataAnnotations;

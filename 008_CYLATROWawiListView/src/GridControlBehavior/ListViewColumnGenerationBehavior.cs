@@ -274,7 +274,7 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
 				// The attached format string is wrapped into a composite format. For example, "N2"
 				// becomes "{0:N2}".
 				var format = $"{{0:{displayFormat}}}";
-				e.DisplayText = string.Format(format, e.Value, CultureInfo.InvariantCulture);
+				e.DisplayText = string.Format(CultureInfo.InvariantCulture, format, e.Value);
 			}
 		}
 
@@ -284,7 +284,7 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
 			if (!string.IsNullOrWhiteSpace(displayFormat) && IsColumnTypeSupportedForCustomDisplayFormat(e.Column))
 			{
 				var format = $"{{0:{displayFormat}}}";
-				e.DisplayText = string.Format(format, e.Value, CultureInfo.InvariantCulture);
+				e.DisplayText = string.Format(CultureInfo.InvariantCulture, format, e.Value);
 			}
 		}
 

@@ -12,8 +12,8 @@ using CYLATRO.Wawi.UserManagement.Contracts;
 namespace CYLATRO.Wawi.ListView.Presentation;
 
 /// <summary>
-/// Exports the grid behind the passed view to CSV, using the current user's stored layout for this
-/// list. The command is only available to users who hold the export right.
+/// Exports the grid behind the passed view to CSV. The command is only available to users who hold
+/// the export right.
 /// </summary>
 internal sealed class ExportToCsvCommand : CommandBase<GridDataViewBase>, IExportToCsvCommand
 {
@@ -43,11 +43,9 @@ internal sealed class ExportToCsvCommand : CommandBase<GridDataViewBase>, IExpor
 
     public override void Execute(GridDataViewBase gridView)
     {
-        // Loading the layout for the current user replaces the model's tracked layout, so any
-        // unsaved edits held by the model are dropped.
-        ExecuteAction.OnUIThread(
-            () => _exportToCsv.ShowExportDialog(new ExportDisplayPropertyDescriptor(_model.LoadListLayoutForUser(
-                _userAccountService.CurrentUser.BenutzerKey).LayoutValue, _getDisplayNameFunc()), gridView));
+        // The grid view writes its rows with the columns it shows; the file name starts with the
+        // list's display name.
+        ExecuteAction.OnUIThread(() => _exportToCsv.ExportToCsvFile(gridView.ExportToCsv, _getDisplayNameFunc()));
     }
 
     /// <summary>

@@ -121,13 +121,13 @@ namespace CYLATRO.Wawi.ListView.Presentation
 
 		/// <summary>
 		/// Invalid layouts are dropped silently. The event fires only when the layout really
-		/// changed and the caller asked for Notify, so a grid that pushes its own layout back can
-		/// pass a different consequence and avoid a feedback loop.
+		/// changed and the caller asked for Notify or Reset, so a grid that pushes its own layout
+		/// back passes None (the default) and avoids a feedback loop.
 		/// </summary>
-		public void ChangeLayout(GridLayout newValue, LayoutChangeConsequence layoutChangeConsequence)
+		public void ChangeLayout(GridLayout newValue, LayoutChangeConsequence layoutChangeConsequence = LayoutChangeConsequence.None)
 		{
 			if (newValue.IsValid() && SetField(ref _currentSerializedLayout, newValue) &&
-				LayoutChangeConsequence.Notify == layoutChangeConsequence)
+				LayoutChangeConsequence.None != layoutChangeConsequence)
 			{
 				RaiseCurrentLayoutChanged();
 			}

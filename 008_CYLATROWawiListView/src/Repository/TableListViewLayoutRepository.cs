@@ -2,6 +2,7 @@ using CYLATRO.Data.Contracts.Gateways.Benutzer;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Keys;
 using CYLATRO.Shared.Extensions;
+using cylatroTools.Linq;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -142,10 +142,12 @@ public class SqlListViewControl : TableListViewControl
 
     /// <summary>
     /// The sort is handed to the server. A refresh runs only when SetSortInfo reports a change, and
-    /// the event is always marked handled so the grid does not sort the loaded rows locally.
+    /// the event is marked handled before the refresh is awaited, so the grid does not sort the
+    /// loaded rows locally.
     /// </summary>
     private async void GridControlOnStartSorting(object sender, RoutedEventArgs e)
     {
+        e.Handled = true;
         var gridSortInfoCollection = GridControl.SortInfo;
         var dataSource = GetDataSource()!;
         var sortChanged = dataSource.SetSortInfo(gridSortInfoCollection.Select(GetColumnInfo).ToList());
@@ -153,7 +155,6 @@ public class SqlListViewControl : TableListViewControl
         {
             await dataSource.RefreshDataAsync().ConfigureAwait(false);
         }
-        e.Handled = true;
     }
 
     private SortColumn GetColumnInfo(GridSortInfo arg)

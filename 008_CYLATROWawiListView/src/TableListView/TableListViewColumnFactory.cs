@@ -464,7 +464,7 @@ internal sealed class TableListViewColumnFactory
 		// The write permission check can only revoke editability, never grant it.
 		if (result)
 		{
-			InspectPermissionAttribute inspectPermissionAttribute = propertyAttributes.OfType<InspectPermissionAttribute>().FirstOrDefault((InspectPermissionAttribute p) => p.TargetAccess == TargetAccess.Write);
+			InspectPermissionAttribute inspectPermissionAttribute = propertyAttributes.OfType<InspectPermissionAttribute>().FirstOrDefault((InspectPermissionAttribute p) => p.TargetAccess == TargetAccess.Modify);
 			if (inspectPermissionAttribute != null && !userAccountService.AuthorizeCurrentUser(inspectPermissionAttribute.BenutzerRecht))
 			{
 				result = false;

@@ -330,7 +330,7 @@ namespace CYLATRO.Wawi.ListView.TableListView
                 string format = "{0:" + displayFormatString + "}";
                 // The format string stored on the column is wrapped into a composite format with
                 // the value as argument 0. For example, "N2" gives "{0:N2}".
-                e.DisplayText = string.Format(format, e.Value, CultureInfo.InvariantCulture);
+                e.DisplayText = string.Format(CultureInfo.InvariantCulture, format, e.Value);
             }
         }
 
@@ -980,7 +980,7 @@ namespace CYLATRO.Wawi.ListView.TableListView
         private static void HandleDisableRowMaxHeightChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             TableListViewControl tableListViewControl = (TableListViewControl)d;
-            tableListViewControl.ChangeUseRowMaxHeight((bool)e.NewValue);
+            tableListViewControl.ChangeUseRowMaxHeight(!(bool)e.NewValue);
         }
 
         private void ChangeUseRowMaxHeight(bool rowMaxHeightEnabled)
@@ -991,11 +991,11 @@ namespace CYLATRO.Wawi.ListView.TableListView
             }
             if (rowMaxHeightEnabled)
             {
-                _tableView.RowStyle = CellStylesDictionary["WawiLightweightSelectionBoldCellStyle"] as Style;
+                _tableView.RowStyle = CellStylesDictionary["WawiLightweightSelectionBoldCellStyle"] as System.Windows.Style;
             }
             else
             {
-                _tableView.RowStyle = CellStylesDictionary["WawiLightweightSelectionBoldCellStyleWithoutMaxHeight"] as Style;
+                _tableView.RowStyle = CellStylesDictionary["WawiLightweightSelectionBoldCellStyleWithoutMaxHeight"] as System.Windows.Style;
             }
         }
 
@@ -1248,11 +1248,11 @@ namespace CYLATRO.Wawi.ListView.TableListView
         private void DefineCurrentItemType(Type itemSourceType)
         {
             _currentItemType = itemSourceType;
-            // A type counts as dynamic when any of its properties are marked for column
+            // A type counts as dynamic when any of its properties are marked for dynamic column
             // generation. Such types force a column rebuild on every data source change, since
             // their columns may differ between loads.
             _currentItemTypeHandlesDynamicColumns = (itemSourceType != null &&
-                                                     TableListViewColumnFactory.GetPropertiesForColumnGeneration(itemSourceType).Any());
+                                                     TableListViewColumnFactory.GetPropertiesForDynamicColumnGeneration(itemSourceType).Any());
         }
 
 

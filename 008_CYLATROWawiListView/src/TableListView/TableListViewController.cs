@@ -72,7 +72,7 @@ namespace CYLATRO.Wawi.ListView.TableListView
             remove => ViewModel.ItemSelectionChanged -= value;
         }
 
-        public override CYLATRO.Mvvm.ViewModels.IDeprecatedViewModel ContentViewModel => _viewModel;
+        public CYLATRO.Mvvm.ViewModel.IDeprecatedViewModel ContentViewModel => _viewModel;
 
         public ITableListViewModel<TItem> ViewModel => _viewModel;
 

@@ -344,7 +344,7 @@ internal abstract class MultiRowDataViewSelectionHandlerBase : ISelectionHandler
             var gridControl = GridControl;
             switch (selectionRequest.SelectionMethod)
             {
-                case SelectionMethod.ById:
+                case SelectionMethod.Specific:
                 {
                     // With an id field, the search is by field value; without one, the involved
                     // items are matched by object. The object match is skipped in server mode.
@@ -376,16 +376,16 @@ internal abstract class MultiRowDataViewSelectionHandlerBase : ISelectionHandler
 
                     break;
                 }
-                case SelectionMethod.SelectFirst:
+                case SelectionMethod.First:
                     SelectFirst(gridControl);
                     break;
-                case SelectionMethod.SelectLast:
+                case SelectionMethod.Last:
                     SelectLast(gridControl);
                     break;
-                case SelectionMethod.SelectAll:
+                case SelectionMethod.All:
                     SelectAll(gridControl);
                     break;
-                case SelectionMethod.DeselectAll:
+                case SelectionMethod.None:
                     UnselectAllItems(gridControl);
                     break;
                 default:

@@ -60,7 +60,7 @@ internal abstract class SingleRowDataViewSelectionHandlerBase : IDisposable
    }
 
    private void HandleGridControlSelectionChanged(
-      CurrentItemChangedEventArgs e)
+      SelectedItemChangedEventArgs e)
    {
       // Server mode is rejected because selection is matched by row objects.
       if (GridControl.IsServerMode())
@@ -191,7 +191,7 @@ internal abstract class SingleRowDataViewSelectionHandlerBase : IDisposable
                SelectAll(gridControl);
                break;
             }
-            case SelectionMethod.Unselect:
+            case SelectionMethod.None:
             {
                UnselectedAllItems();
                break;
@@ -283,7 +283,7 @@ internal abstract class SingleRowDataViewSelectionHandlerBase : IDisposable
    {
       RowSearchResult? match = await _gridControlRowFinder.FindRowByVisibleFieldValueAsync(gridControl, idFieldName, fieldValue);
 
-      if (match is not null)
+      if (gridControl.IsValidRowHandle(match.RowHandle))
       {
          SelectByRowObjects(gridControl, new List<object>{match.RowObject});
       }

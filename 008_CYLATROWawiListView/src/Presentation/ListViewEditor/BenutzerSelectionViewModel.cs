@@ -1,5 +1,6 @@
 using CYLATRO.Data.Contracts.TransferObjects;
 using CYLATRO.Data.Contracts.TransferObjects.Authorization;
+using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Identity.Abstractions;
 using CYLATRO.Mvvm.ViewModels;
 using CYLATRO.Wawi.ListView.Contracts.Annotations;

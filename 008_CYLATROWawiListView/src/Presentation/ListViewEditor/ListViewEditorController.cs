@@ -95,9 +95,9 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
         {
             var message = ListViewResources.SpaltenEditor_ChangeUser_MessageBox_Message;
             var caption = ListViewResources.SpaltenEditor_ChangeUser_MessageBox_Title;
-            // Only a Cancel result counts as cancelling the switch.
-            return _messageService.ShowMessage(message, caption, MessageBoxButton.YesNo, false) ==
-                   DialogResult.Cancel;
+            // The question asks whether to go on, so every answer but Yes cancels the switch.
+            return _messageService.ShowMessage(message, caption, MessageBoxButton.YesNo, false) !=
+                   DialogResult.Yes;
         }
 
         private void LoadListViewLayoutFor(BenutzerKey benutzerKey)

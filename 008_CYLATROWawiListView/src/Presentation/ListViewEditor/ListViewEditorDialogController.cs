@@ -25,7 +25,7 @@ internal sealed class ListViewEditorDialogController : DialogController<ListView
     DialogAccessProvider = new AtLeastOneClaimRequiredAccessProvider(userAccountService, [BenutzerRecht.ListViewEditor_UserSelector_Benutzeroberflaeche_Freischalten, BenutzerRecht.ListViewEditor_UserSelector_Benutzeroberflaeche_Freischalten_FuerAnderenBenutzer], string.Format(ListViewResources.SpaltenEditor_Header_Title, "Liste"));
     _listViewEditorController = listViewEditorController;
     HeaderInformation.SubTitle = ListViewResources.SpaltenEditor_Header_Subtitle;
-    HeaderInformation.DocumentationLink = new Uri(ListViewResources.SpaltenEditor_Header_Dokulink);
+    HeaderInformation.DocumentationLink = new Uri(ListViewResources.SpaltenEditor_Header_Dokulink, UriKind.RelativeOrAbsolute);
     OkCommand = new DialogCommandViewModel(CYLATRO.Wawi.Contracts.Properties.Resources.CommonButton_Speichern_WithHotkey, null, false, true);
     CancelCommand = new DialogCommandViewModel(CYLATRO.Wawi.Contracts.Properties.Resources.CommonButton_Abbrechen_WithHotkey, null, false, true);
     DialogCommands.AddRange(new IDialogCommandViewModel[]

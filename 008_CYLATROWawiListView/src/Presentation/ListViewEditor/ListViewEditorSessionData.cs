@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CYLATRO.Data.Contracts.TransferObjects.Authorization;
+using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Identity.Abstractions;
 
 namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor;

@@ -5,24 +5,9 @@ using CYLATRO.Wawi.Style.Controls.Shared;
 
 namespace CYLATRO.Wawi.ListView.TableListView.ContextMenu;
 
-public enum ContextMenuCustomizationType
-{
-	Entry,
-	Seperator,
-	ToggleButton,
-	RadioButton
-}
-
-public enum ContextMenuCustomizationAction
-{
-	Set,
-	Add,
-	Remove
-}
-
 /// <summary>
-/// Declarative context menu entry: Action says whether it replaces, adds or removes an entry, and
-/// Type picks entry, separator, toggle or radio button.
+/// Declarative context menu entry: Action says whether it adds or removes an entry, and Type picks
+/// entry, separator or header.
 /// </summary>
 public sealed class ContextMenuCustomization : FrameworkContentElement
 {

@@ -102,9 +102,12 @@ internal sealed class ColumnEditorModel : ModelBase
         // keeps their relative order.
         var targetNode = moveSet.Target != null ? InvisibleColumns.Find(moveSet.Target) : null;
         var columnViewModels = moveSet.MovingColumns.ToList();
-        // Reversed because each column is inserted at the same spot; with insert-after, reversing
-        // restores the selection order.
-        columnViewModels.Reverse();
+        // Each column is inserted at the same spot, so with insert-after the columns are reversed
+        // to keep the selection order; appending and insert-before keep it as they are.
+        if (targetNode != null && !moveSet.InsertBefore)
+        {
+            columnViewModels.Reverse();
+        }
         foreach (var columnViewModel in columnViewModels)
         {
             // Stops moving once one visible column is left, so at least one column stays shown
@@ -164,7 +167,11 @@ internal sealed class ColumnEditorModel : ModelBase
         moveSet.ArgumentNotNull(nameof(moveSet));
         var targetNode = moveSet.Target != null ? VisibleColumns.Find(moveSet.Target) : null;
         var columnViewModels = moveSet.MovingColumns.ToList();
-        columnViewModels.Reverse();
+        if (targetNode != null && !moveSet.InsertBefore)
+        {
+            columnViewModels.Reverse();
+        }
+
         foreach (var columnViewModel in columnViewModels)
         {
             if (targetNode == null || !columnViewModel.Equals(moveSet.Target))
