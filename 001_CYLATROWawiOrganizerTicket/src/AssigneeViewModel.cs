@@ -3,6 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using CYLATRO.Data.Contracts.Annotations;
+using CYLATRO.Wawi.ListView.Contracts.Annotations;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem.Specializations;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 using CYLATRO.Wawi.Organizer.Ticket.Core;

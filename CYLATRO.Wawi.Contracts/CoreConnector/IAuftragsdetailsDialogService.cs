@@ -16,4 +16,9 @@ public interface IAuftragsdetailsDialogService
     /// Opens the order for editing.
     /// </summary>
     void EditModel(VerkaufAuftragKey auftragKey);
+
+    /// <summary>
+    /// Opens the order for editing in front of the given owner (window or handle), modal or not.
+    /// </summary>
+    void EditModel(VerkaufAuftragKey auftragKey, object owner, IntPtr ownerHandle, bool modal);
 }

@@ -8,4 +8,9 @@ namespace CYLATRO.Wawi.Kundenverwaltung.Contracts.KundeBearbeiten;
 public interface IKundeBearbeitenDialogService
 {
     void EditKunde(KundeKey kundeKey);
+
+    /// <summary>
+    /// Raised after a customer was saved in the editor.
+    /// </summary>
+    event Action<KundeKey> KundeEdited;
 }

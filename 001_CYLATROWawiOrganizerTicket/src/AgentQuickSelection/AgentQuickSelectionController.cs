@@ -4,7 +4,6 @@ using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
 using CYLATRO.Wawi.ListView.Contracts;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Agent;
-using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
 using CYLATRO.Wawi.UserManagement.Contracts;
 using CYLATRO.Mvvm.DataSource;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;

@@ -4,7 +4,6 @@ using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
 using CYLATRO.Wawi.Contracts.Properties;
 using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
-using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 using System;
 
@@ -42,7 +41,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.AgentQuickSelection
         /// </summary>
         private void OnSubmit(object sender, AssigneeViewModel bearbeiter)
         {
-            _bearbeiterAfterClose = bearbeiter.GetModel();
+            _bearbeiterAfterClose = new User(bearbeiter.GetModel().Key, bearbeiter.GetModel().Name);
 
             // The commit command does nothing. It only exists so the dialog counts as confirmed.
             ConfirmDialogWith(DialogCommandViewModel.SaveCommand(new CommitAgentQuickSelectionDialogCommand()), DialogConfirmationOptions.CloseWindow);

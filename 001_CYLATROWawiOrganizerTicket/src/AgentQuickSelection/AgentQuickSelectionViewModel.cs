@@ -1,6 +1,5 @@
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 using CYLATRO.Wawi.ListView.Contracts;
-using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.AgentQuickSelection
 {

@@ -1,5 +1,4 @@
 using CYLATRO.Mvvm.Command;
-using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.AgentQuickSelection
 {

@@ -44,6 +44,6 @@ public sealed class StatusViewModel : WawiViewModelBase {
     internal StatusKey StatusKey() => _value.StatusKey;
 
     internal void SetError(IEnumerable<string> message) {
-        AssignError(message);
+        AssignError(string.Join(System.Environment.NewLine, message));
     }
 }

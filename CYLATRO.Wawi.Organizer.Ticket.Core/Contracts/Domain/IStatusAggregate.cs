@@ -10,5 +10,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Domain
         string Name { get; set; }
 
         bool CanRename();
+
+        bool CanDelete();
     }
 }

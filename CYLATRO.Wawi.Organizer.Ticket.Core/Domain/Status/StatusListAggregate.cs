@@ -72,6 +72,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Status
             internal string OriginalName { get; }
 
             public bool CanRename() => true;
+
+            public bool CanDelete() => true;
         }
     }
 }
