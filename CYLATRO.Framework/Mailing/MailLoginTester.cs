@@ -31,7 +31,8 @@ namespace CYLATRO.Mailing
             _verschluesselungsTyp = verschluesselungsTyp;
         }
 
-        public Task<MailLoginTestResult> TestLoginAsync(MailServerOptions serverOptions, MailServerCredentials credentials) =>
+        /// <summary>With <paramref name="accessToken"/> the login is by OAuth (the user name being the mail address).</summary>
+        public Task<MailLoginTestResult> TestLoginAsync(MailServerOptions serverOptions, MailServerCredentials credentials, string accessToken = null) =>
             Task.Run(() =>
             {
                 try
@@ -44,7 +45,15 @@ namespace CYLATRO.Mailing
                         _ => throw new NotSupportedException($"Protokoll {_protocol} hat keine Anmeldung."),
                     };
                     MailClientConnector.Connect(client, serverOptions.Serveradress, serverOptions.Port, _verschluesselungsTyp, serverOptions.ReceiveTimeout);
-                    client.UseBestLogin(credentials.Username, credentials.Password);
+                    if (accessToken != null)
+                    {
+                        client.LoginOAUTH2(credentials.Username, accessToken);
+                    }
+                    else
+                    {
+                        client.UseBestLogin(credentials.Username, credentials.Password);
+                    }
+
                     client.Close();
                     return new MailLoginTestResult(true, null);
                 }

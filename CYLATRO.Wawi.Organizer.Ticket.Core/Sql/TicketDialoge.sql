@@ -22,3 +22,17 @@ CREATE TABLE dbo.tBenutzerSuchfilter (
     cBezeichnung NVARCHAR(255) NULL,
     cFilter NVARCHAR(MAX) NULL);
 GO
+-- Mailbox management: login mode and OAuth token of each mailbox, groups of the incoming mailboxes.
+IF COL_LENGTH(N'Ticketsystem.tEmailAusgangskanal', N'nAuthentifizierung') IS NULL ALTER TABLE Ticketsystem.tEmailAusgangskanal ADD nAuthentifizierung INT NOT NULL DEFAULT 0;
+IF COL_LENGTH(N'Ticketsystem.tEmailAusgangskanal', N'nOauthProvider') IS NULL ALTER TABLE Ticketsystem.tEmailAusgangskanal ADD nOauthProvider INT NOT NULL DEFAULT 0;
+IF COL_LENGTH(N'Ticketsystem.tEmailAusgangskanal', N'kOauthToken') IS NULL ALTER TABLE Ticketsystem.tEmailAusgangskanal ADD kOauthToken INT NULL;
+IF COL_LENGTH(N'Ticketsystem.tEmailEingangskanal', N'nAuthentifizierung') IS NULL ALTER TABLE Ticketsystem.tEmailEingangskanal ADD nAuthentifizierung INT NOT NULL DEFAULT 0;
+IF COL_LENGTH(N'Ticketsystem.tEmailEingangskanal', N'nOauthProvider') IS NULL ALTER TABLE Ticketsystem.tEmailEingangskanal ADD nOauthProvider INT NOT NULL DEFAULT 0;
+IF COL_LENGTH(N'Ticketsystem.tEmailEingangskanal', N'kOauthToken') IS NULL ALTER TABLE Ticketsystem.tEmailEingangskanal ADD kOauthToken INT NULL;
+GO
+IF OBJECT_ID(N'Ticketsystem.tEmailEingangskanalGruppe') IS NULL
+CREATE TABLE Ticketsystem.tEmailEingangskanalGruppe (
+    kEmailEingangskanal INT NOT NULL,
+    kGruppe INT NOT NULL,
+    PRIMARY KEY (kEmailEingangskanal, kGruppe));
+GO

@@ -13,14 +13,26 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication
     {
         internal const string SelectEingangskanaele = @"SELECT kEmailEingangskanal, cName, nProtokoll, cServer, nPort, nVerschluesselung, cBenutzer, cPasswort,
     cEmailAdresse, nIntervallMinuten, nMaxAlterTage, kStatusNeueNachricht, kStatusNeueAntwort, nGeleseneAbholen, nLoeschModus,
-    nNeuesteUidImap, kEmailAusgangskanal
+    nNeuesteUidImap, kEmailAusgangskanal, nAuthentifizierung, nOauthProvider, kOauthToken
 FROM Ticketsystem.tEmailEingangskanal ORDER BY cName";
 
+        internal const string SelectEingangskanalGruppen = "SELECT kEmailEingangskanal, kGruppe FROM Ticketsystem.tEmailEingangskanalGruppe";
+
         internal const string SelectAusgangskanaele = @"SELECT kEmailAusgangskanal, cName, cServer, nPort, nVerschluesselung, cBenutzer, cPasswort,
-    cEmailAdresse, nStandard, kStatusNachAntwort
+    cEmailAdresse, nStandard, kStatusNachAntwort, nAuthentifizierung, nOauthProvider, kOauthToken
 FROM Ticketsystem.tEmailAusgangskanal ORDER BY cName";
 
-        public IList<EmailEingangskanalModel> GetAllReceiveChannels() => TicketsystemDatabase.Query(SelectEingangskanaele, ReadEingangskanal);
+        /// <summary>The incoming mailboxes with their groups; each names its reply mailbox by a model holding the key.</summary>
+        public IList<EmailEingangskanalModel> GetAllReceiveChannels()
+        {
+            var channels = TicketsystemDatabase.Query(SelectEingangskanaele, ReadEingangskanal);
+            foreach (var gruppe in TicketsystemDatabase.Query(SelectEingangskanalGruppen, r => (Kanal: r.GetInt("kEmailEingangskanal"), Gruppe: r.GetInt("kGruppe"))))
+            {
+                channels.FirstOrDefault(c => c.Key.Identifier == gruppe.Kanal)?.GruppeKeys.Add(new Data.Contracts.Keys.LabelKey(gruppe.Gruppe));
+            }
+
+            return channels;
+        }
 
         public IList<EmailAusgangskanalModel> GetAllSendChannels() => TicketsystemDatabase.Query(SelectAusgangskanaele, ReadAusgangskanal);
 
@@ -48,7 +60,7 @@ WHERE e.nProtokoll = @nProtokoll",
         internal static EmailEingangskanalModel ReadEingangskanal(IDataRecord r)
         {
             var ausgangskanal = r.GetInt("kEmailAusgangskanal");
-            return new EmailEingangskanalModel(
+            var model = new EmailEingangskanalModel(
                 new EmailEingangskanalKey(r.GetInt("kEmailEingangskanal")),
                 r.GetString("cName"),
                 (Protocol)r.GetInt("nProtokoll"),
@@ -66,14 +78,16 @@ WHERE e.nProtokoll = @nProtokoll",
                 (LoeschModus)r.GetInt("nLoeschModus"),
                 r.GetNullableLong("nNeuesteUidImap"))
             {
-                EmailAusgangskanal = ausgangskanal > 0 ? new EmailAusgangskanalKey(ausgangskanal) : null,
+                EmailAusgangskanal = ausgangskanal > 0 ? new EmailAusgangskanalModel { Key = new EmailAusgangskanalKey(ausgangskanal) } : null,
             };
+            ReadAuthentication(model, r);
+            return model;
         }
 
         internal static EmailAusgangskanalModel ReadAusgangskanal(IDataRecord r)
         {
             var status = r.GetInt("kStatusNachAntwort");
-            return new EmailAusgangskanalModel
+            var model = new EmailAusgangskanalModel
             {
                 Key = new EmailAusgangskanalKey(r.GetInt("kEmailAusgangskanal")),
                 Name = r.GetString("cName"),
@@ -86,6 +100,15 @@ WHERE e.nProtokoll = @nProtokoll",
                 Standard = r.GetBool("nStandard"),
                 AutomatischerStatusNachDemAntworten = status > 0 ? new StatusKey(status) : null,
             };
+            ReadAuthentication(model, r);
+            return model;
+        }
+
+        private static void ReadAuthentication(EmailChannelModelBase model, IDataRecord r)
+        {
+            model.AuthentificationMode = (AuthentificationMode)r.GetInt("nAuthentifizierung");
+            model.OauthProvider = (CYLATRO.Mailing.Oauth.MailerOauthProvider)r.GetInt("nOauthProvider");
+            model.OauthTokenKey = r.GetInt("kOauthToken") is var token and > 0 ? new CYLATRO.Framework.Core.OAuth.OAuthTokenKey(token) : CYLATRO.Framework.Core.OAuth.OAuthTokenKey.None;
         }
     }
 }

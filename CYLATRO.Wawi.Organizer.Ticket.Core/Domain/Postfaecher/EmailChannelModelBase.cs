@@ -1,4 +1,6 @@
+using CYLATRO.Framework.Core.OAuth;
 using CYLATRO.Mailing;
+using CYLATRO.Mailing.Oauth;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
 {
@@ -20,5 +22,13 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
         public string UserPassword { get; set; } = string.Empty;
 
         public string EmailAddress { get; set; } = string.Empty;
+
+        public AuthentificationMode AuthentificationMode { get; set; }
+
+        /// <summary>Provider of the OAuth sign-in (<see cref="AuthentificationMode.Oauth"/>).</summary>
+        public MailerOauthProvider OauthProvider { get; set; }
+
+        /// <summary>The stored OAuth token; <see cref="OAuthTokenKey.None"/> before the sign-in.</summary>
+        public OAuthTokenKey OauthTokenKey { get; set; } = OAuthTokenKey.None;
     }
 }

@@ -26,7 +26,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
             Username = username;
             UserPassword = userPassword;
             IntervalInMinutes = intervalInMinutes;
-            MaxAgeOfMailInDays = maxAgeOfMailInDays;
+            _maxAgeOfMailInDays = maxAgeOfMailInDays;
             EmailAddress = emailAddress;
             StatusNeueNachricht = statusNeueNachricht;
             StatusNeueAntwort = statusNeueAntwort;
@@ -40,8 +40,18 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
         /// <summary>Minutes between two fetches; 0 fetches only on demand.</summary>
         public int IntervalInMinutes { get; set; }
 
-        /// <summary>Only mail younger than this many days is fetched; 0 fetches mail of any age.</summary>
-        public int MaxAgeOfMailInDays { get; set; }
+        private int _maxAgeOfMailInDays;
+
+        /// <summary>Only mail younger than this many days is fetched; 0 fetches mail of any age. A change asks for <see cref="ResetNeuesteUniqueIdImap"/>.</summary>
+        public int MaxAgeOfMailInDays
+        {
+            get => _maxAgeOfMailInDays;
+            set
+            {
+                ResetNeuesteUniqueIdImap |= value != _maxAgeOfMailInDays;
+                _maxAgeOfMailInDays = value;
+            }
+        }
 
         public StatusKey StatusNeueNachricht { get; set; }
 
@@ -54,11 +64,34 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
         /// <summary>Highest IMAP UID already fetched; null fetches from the start.</summary>
         public long? NeuesteUniqueIdImap { get; set; }
 
-        /// <summary>The outgoing mailbox replies to mail of this mailbox go out through.</summary>
-        public EmailAusgangskanalKey EmailAusgangskanal { get; set; }
+        /// <summary>The outgoing mailbox replies to mail of this mailbox go out through (possibly one not saved yet).</summary>
+        public EmailAusgangskanalModel EmailAusgangskanal { get; set; }
 
+        /// <summary>The groups tickets from this mailbox get.</summary>
         public IList<Data.Contracts.Keys.LabelKey> GruppeKeys { get; } = new List<Data.Contracts.Keys.LabelKey>();
 
-        public void ResetNeuesteUniqueIdImap() => NeuesteUniqueIdImap = null;
+        /// <summary>Set when the mail age changed: the IMAP start point is dropped on saving, so mail is fetched anew.</summary>
+        public bool ResetNeuesteUniqueIdImap { get; private set; }
+
+        public void AddGruppen(IEnumerable<Data.Contracts.Keys.LabelKey> gruppen)
+        {
+            foreach (var gruppe in gruppen.Where(g => !GruppeKeys.Contains(g)))
+            {
+                GruppeKeys.Add(gruppe);
+            }
+        }
+
+        public void RemoveGruppen(IEnumerable<Data.Contracts.Keys.LabelKey> gruppen)
+        {
+            foreach (var gruppe in gruppen)
+            {
+                GruppeKeys.Remove(gruppe);
+            }
+        }
+
+        /// <summary>True when replies go out through <paramref name="ausgangskanal"/>: the same instance, or the same stored mailbox.</summary>
+        public bool HasMatchingAusgangskanal(EmailAusgangskanalModel ausgangskanal) =>
+            EmailAusgangskanal is not null && ausgangskanal is not null &&
+            (ReferenceEquals(EmailAusgangskanal, ausgangskanal) || (!ausgangskanal.Key.IsNew() && EmailAusgangskanal.Key == ausgangskanal.Key));
     }
 }

@@ -102,7 +102,7 @@ SELECT CAST(SCOPE_IDENTITY() AS INT);",
                 ("@kTicket", ticketKey.Identifier), ("@cBetreff", Truncate(email.Subject, MessageSubject.MaxLength)), ("@cInhalt", email.Message),
                 ("@cInhaltHtml", email.HtmlMessage), ("@nRichtung", DirectionIncoming), ("@dErstellt", email.ReceiveDate), ("@cAbsender", email.From),
                 ("@cAntwortAdresse", email.ResponseAddress), ("@kEmailEingangskanal", model.Key.Identifier),
-                ("@kEmailAusgangskanal", model.EmailAusgangskanal?.Identifier)));
+                ("@kEmailAusgangskanal", model.EmailAusgangskanal?.Key.Identifier)));
 
             var addresses = new[] { (email.From, NachrichtTyp.Absender) }
                 .Concat(email.To.Select(a => (a, NachrichtTyp.Empfaenger)))
