@@ -1,0 +1,127 @@
+using System.Data;
+using CYLATRO.Data.Contracts.Keys;
+using CYLATRO.Data.Contracts.Keys.Ticketsystem;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Customer;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Filesystem;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Lieferant;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticketlist;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Workflow;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
+using Xunit;
+
+namespace CYLATRO.Wawi.Organizer.Ticket.Tests.ListDetails;
+
+/// <summary>The list's paper bin, delete, customer/supplier lookup, workflow list and attachment files, down to the SQL and the disk.</summary>
+[Collection("mail")]
+public sealed class ListServicesTests : IDisposable
+{
+    private readonly Func<IDbConnection> _previousConnection = TicketsystemDatabase.ConnectionFactory;
+    private readonly List<(string Sql, IReadOnlyDictionary<string, object> Parameters)> _executed = new();
+    private Func<string, DataTable> _rows = _ => null;
+
+    public ListServicesTests()
+    {
+        TicketsystemDatabase.ConnectionFactory = () => new RecordingConnection(new FakeConnection((sql, _) => _rows(sql)), _executed);
+    }
+
+    public void Dispose() => TicketsystemDatabase.ConnectionFactory = _previousConnection;
+
+    [Fact]
+    public async Task Paper_bin_moves_restores_and_deletes_the_selected_tickets()
+    {
+        var tickets = new HashSet<TicketKey> { new(4), new(9) };
+
+        await new TicketPaperbinService().MoveTicketsToPaperbinAsync(tickets);
+        await new TicketPaperbinService().MoveTicketsOutOfPaperbinAsync(new HashSet<TicketKey> { new(4) });
+        await new DeleteTicketsService().DeleteTicketsAsync(tickets, CancellationToken.None);
+        await new DeleteTicketsService().DeleteTicketsAsync(new HashSet<TicketKey>(), CancellationToken.None);
+
+        Assert.Equal(3, _executed.Count);
+        Assert.Contains("SET dPapierkorb = @dPapierkorb", _executed[0].Sql);
+        Assert.Equal("4,9", _executed[0].Parameters["@kTickets"]);
+        Assert.Contains("SET dPapierkorb = NULL", _executed[1].Sql);
+        Assert.Equal("4", _executed[1].Parameters["@kTickets"]);
+        Assert.StartsWith("SET XACT_ABORT ON;\nBEGIN TRANSACTION;", _executed[2].Sql.Replace("\r", ""));
+        Assert.EndsWith("COMMIT TRANSACTION;", _executed[2].Sql);
+        Assert.Equal("4,9", _executed[2].Parameters["@kTickets"]);
+    }
+
+    [Fact]
+    public void Customer_and_supplier_are_found_by_number_and_mapped_with_their_company()
+    {
+        _rows = sql => sql.Contains("dbo.tKunde")
+            ? Table(("kKunde", 5), ("cKundenNr", "K-100"), ("cFirma", "ACME"), ("cVorname", "Eva"), ("cName", "Muster"), ("cTel", "0301"),
+                ("cFax", null), ("cMail", "eva@acme.test"), ("cStrasse", "Ring 1"), ("cOrt", "Wien"), ("cPLZ", "1010"))
+            : Table(("kLieferant", 8), ("cLiefNr", "L-7"), ("cFirma", "Teile GmbH"), ("cKontakt", "Herr Kurz"), ("cTelZentralle", "0899"),
+                ("cFax", null), ("cEMail", "kurz@teile.test"), ("cStrasse", null), ("cOrt", "Graz"), ("cPLZ", null));
+
+        var kunde = new CustomerService().GetCustomerById(" K-100 ");
+        var lieferant = LieferantenService.GetById("L-7");
+
+        Assert.Equal("K-100", _executed[0].Parameters["@cKundenNr"]);
+        Assert.Equal((new KundeKey(5), "Eva", "Muster", "ACME", "Wien", "K-100"),
+            (kunde.KundeKey, kunde.FirstName, kunde.LastName, kunde.Company.Name, kunde.Company.City, kunde.Nummer));
+        Assert.Equal((new LieferantKey(8), "Herr Kurz", "Teile GmbH", "kurz@teile.test"),
+            (lieferant.LieferantKey, lieferant.LastName, lieferant.Company.Name, lieferant.MailAdress));
+        Assert.Null(new CustomerService().GetCustomer(new KundeKey()));
+        Assert.Equal(2, _executed.Count);
+    }
+
+    [Fact]
+    public void Workflow_events_are_offered_by_key_and_name()
+    {
+        _rows = _ => Table(("kWorkflowEvent", 3), ("cName", "Rückruf planen"));
+
+        var workflow = WorkflowService.GetWorkflowEvents().Single();
+
+        Assert.Equal((new WorkflowEventKey(3), "Rückruf planen"), (workflow.Id, workflow.DisplayName));
+        Assert.Contains("nAktiv = 1", _executed.Single().Sql);
+    }
+
+    [Fact]
+    public void Attachments_are_saved_under_their_names_and_hashed_by_content()
+    {
+        var folder = Path.Combine(Path.GetTempPath(), "ticketlist-" + Guid.NewGuid().ToString("N"));
+        var files = new FilesystemAccessService();
+        try
+        {
+            files.WriteFileContentsToFilesystem(folder, new List<(byte[], string, string)> { ("abc"u8.ToArray(), "Rechnung", "pdf"), ("abc"u8.ToArray(), "notiz.txt", "txt") });
+
+            Assert.Equal("abc", File.ReadAllText(Path.Combine(folder, "Rechnung.pdf")));
+            Assert.Equal("ba7816bf8f01cfea414140de5dae2223b00361a396177a9cb410ff61f20015ad", files.GetFileHash(Path.Combine(folder, "notiz.txt")));
+            Assert.Equal(files.GetFileHash(Path.Combine(folder, "Rechnung.pdf")), files.GetFileHash(Path.Combine(folder, "notiz.txt")));
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+
+    private static DataTable Table(params (string Column, object Value)[] row)
+    {
+        var table = new DataTable();
+        foreach (var (column, value) in row)
+        {
+            table.Columns.Add(column, value?.GetType() ?? typeof(string));
+        }
+
+        table.Rows.Add(row.Select(x => x.Value ?? DBNull.Value).ToArray());
+        return table;
+    }
+
+    /// <summary>Hands the fake connection's commands on and keeps what ran, also across connections.</summary>
+    private sealed class RecordingConnection(FakeConnection inner, List<(string, IReadOnlyDictionary<string, object>)> executed) : IDbConnection
+    {
+        public string ConnectionString { get => inner.ConnectionString; set => inner.ConnectionString = value; }
+        public int ConnectionTimeout => 0;
+        public string Database => inner.Database;
+        public ConnectionState State => inner.State;
+        public IDbTransaction BeginTransaction() => inner.BeginTransaction();
+        public IDbTransaction BeginTransaction(IsolationLevel il) => inner.BeginTransaction(il);
+        public void ChangeDatabase(string databaseName) { }
+        public void Close() { executed.AddRange(inner.Executed); inner.Executed.Clear(); inner.Close(); }
+        public void Open() => inner.Open();
+        public void Dispose() => Close();
+        public IDbCommand CreateCommand() => inner.CreateCommand();
+    }
+}
