@@ -1,4 +1,5 @@
 using System.Data;
+using CYLATRO.Data.Contracts.Gateways.NummernkreiseVerwaltung;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Kontakterkennung;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
@@ -12,11 +13,18 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.Inboun
 {
     /// <summary>
     /// Stores each new mail in one transaction: as a message of the ticket whose number ("[#number]") its subject
-    /// names, else as a new ticket with the mailbox's status for new messages; the mail's uid is stored with it.
+    /// names, else as a new ticket (number from the ticket number range, the mailbox's status for new messages and its
+    /// groups); the mail's uid is stored with it.
     /// </summary>
     public sealed class CreateTicketsFromMailsService : ICreateTicketsFromMailsService
     {
         internal const int DirectionIncoming = 0;
+        private readonly INummernkreiseGateway _nummernkreiseGateway;
+
+        public CreateTicketsFromMailsService(INummernkreiseGateway nummernkreiseGateway)
+        {
+            _nummernkreiseGateway = nummernkreiseGateway;
+        }
 
         public CreatedAndUpdatedTickets CreateTicketsAndMessagesFromMails(IList<Email> emails, EmailEingangskanalModel model, User currentUser,
             HashSet<EmailUid> uidsOfNotCreatedTickets)
@@ -30,10 +38,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.Inboun
             {
                 using var connection = TicketsystemDatabase.Open();
                 var existingTicket = FindTicket(connection, MessageSubject.FindTicketNumber(email.Subject));
+                var ticketNumber = existingTicket is null ? _nummernkreiseGateway.GetNextTicketNumber(null, false) : null;
                 using var transaction = connection.BeginTransaction();
                 try
                 {
-                    var ticketKey = existingTicket ?? CreateTicket(connection, transaction, email, model);
+                    var ticketKey = existingTicket ?? CreateTicket(connection, transaction, email, model, ticketNumber);
                     var messageKey = InsertMessage(connection, transaction, ticketKey, email, model);
                     if (existingTicket != null && model.StatusNeueAntwort != null && !model.StatusNeueAntwort.IsNew())
                     {
@@ -80,16 +89,21 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.Inboun
             return key > 0 ? new TicketKey(key) : null;
         }
 
-        private static TicketKey CreateTicket(IDbConnection connection, IDbTransaction transaction, Email email, EmailEingangskanalModel model)
+        private static TicketKey CreateTicket(IDbConnection connection, IDbTransaction transaction, Email email, EmailEingangskanalModel model, string ticketNumber)
         {
             var key = Convert.ToInt32(TicketsystemDatabase.Scalar(connection, transaction, @"INSERT INTO Ticketsystem.tTicket (cTicketNummer, cBetreff, kStatus, dErstellt, dGeaendert)
-VALUES (N'', @cBetreff, @kStatus, @dErstellt, @dErstellt);
-DECLARE @kTicket INT = CAST(SCOPE_IDENTITY() AS INT);
-UPDATE Ticketsystem.tTicket SET cTicketNummer = CONCAT(N'T', FORMAT(@kTicket, '000000')) WHERE kTicket = @kTicket;
-SELECT @kTicket;",
+VALUES (@cTicketNummer, @cBetreff, @kStatus, @dErstellt, @dErstellt);
+SELECT CAST(SCOPE_IDENTITY() AS INT);",
+                ("@cTicketNummer", ticketNumber),
                 ("@cBetreff", Truncate(email.Subject, MessageSubject.MaxLength)),
                 ("@kStatus", model.StatusNeueNachricht is { } status && !status.IsNew() ? status.Identifier : null),
                 ("@dErstellt", email.ReceiveDate)));
+            foreach (var gruppe in model.GruppeKeys.Where(g => !g.IsNew()))
+            {
+                TicketsystemDatabase.Execute(connection, transaction, "INSERT INTO Ticketsystem.tTicketGruppe (kTicket, kGruppe) VALUES (@kTicket, @kGruppe)",
+                    ("@kTicket", key), ("@kGruppe", gruppe.Identifier));
+            }
+
             return new TicketKey(key);
         }
 
