@@ -2,6 +2,7 @@ using System.Windows;
 using CYLATRO.Infrastructure.Navigation;
 using CYLATRO.Infrastructure.Startup;
 using CYLATRO.Wawi.Contracts.Mvcvm.View;
+using CYLATRO.Wawi.Contracts.Windows.Services;
 
 namespace CYLATRO.Wawi
 {
@@ -23,7 +24,8 @@ namespace CYLATRO.Wawi
             _bootstrapper = WawiStart.Run(
                 new WpfPlatformProvider(Dispatcher),
                 _ => new DataTemplateRegistry(Resources, typeof(IViewFor<>)),
-                WawiStart.LoadSettings());
+                WawiStart.LoadSettings(),
+                WindowServices.Register);
 
             var navigator = _bootstrapper.ServiceContainer.GetInstance<INavigator>();
             navigator.NavigationTargetChanged += (_, args) => mainWindow.Content = args.NewTarget;

@@ -3,7 +3,11 @@ using CYLATRO.Domain.Base.Serialization;
 using CYLATRO.Infrastructure.Ioc;
 using CYLATRO.Infrastructure.Modularity;
 using CYLATRO.Infrastructure.Startup;
+using CYLATRO.Mvvm.Controller;
 using CYLATRO.Shared.Threading;
+using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
+using CYLATRO.Wawi.UserManagement;
+using CYLATRO.Wawi.UserManagement.Contracts;
 using Microsoft.Extensions.Configuration;
 
 namespace CYLATRO.Wawi
@@ -35,6 +39,8 @@ namespace CYLATRO.Wawi
         {
             servicePool.RegisterTypeInstance<IConfigurationRoot>(settings);
             servicePool.RegisterTypeInstance<IConfiguration>(settings);
+            servicePool.RegisterTypeInstance<IUserAccountService>(new UserAccountService(settings));
+            servicePool.RegisterType<IControllerBuilder, ControllerBuilder>();
         }
 
         /// <summary>
@@ -58,12 +64,14 @@ namespace CYLATRO.Wawi
 
         /// <summary>
         /// Runs every module step of <see cref="Modules"/> (configure, navigation targets, data
-        /// templates, startup) and returns the bootstrapper for the shutdown.
+        /// templates, startup) and returns the bootstrapper for the shutdown. The UI registers its
+        /// window services through <paramref name="registerUiServices"/>.
         /// </summary>
         public static Bootstrapper Run(
             IPlatformProvider platformProvider,
             Func<IServicePool, IDataTemplateRegistry> dataTemplateRegistryFactory,
-            IConfigurationRoot settings)
+            IConfigurationRoot settings,
+            Action<IServicePool> registerUiServices = null)
         {
             // Row (de)serialization of the database layer: reflection for every object, the
             // virtual-properties handler ahead of it.
@@ -73,7 +81,11 @@ namespace CYLATRO.Wawi
             ConfigureDatabase(settings);
 
             var bootstrapper = new Bootstrapper();
-            bootstrapper.BeforeModuleInitialization += (_, e) => ConfigureServices(e.ServicePool, settings);
+            bootstrapper.BeforeModuleInitialization += (_, e) =>
+            {
+                ConfigureServices(e.ServicePool, settings);
+                registerUiServices?.Invoke(e.ServicePool);
+            };
             bootstrapper.Run(Modules.Create(), platformProvider, dataTemplateRegistryFactory);
             return bootstrapper;
         }

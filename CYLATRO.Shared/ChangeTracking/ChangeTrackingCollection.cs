@@ -71,13 +71,14 @@ public class ChangeTrackingCollection<T> : ObservableCollection<T>, IChangeTrack
     /// </summary>
     public void AcceptChanges()
     {
-        _added.Clear();
-        _deleted.Clear();
-        _modified.Clear();
         foreach (var trackable in this.OfType<IChangeTrackable>())
         {
             trackable.AcceptChanges();
         }
+
+        _added.Clear();
+        _deleted.Clear();
+        _modified.Clear();
     }
 
     protected override void InsertItem(int index, T item)
@@ -161,7 +162,8 @@ public class ChangeTrackingCollection<T> : ObservableCollection<T>, IChangeTrack
 
     private void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (_tracking && sender is T item && !_modified.Contains(item))
+        // The IsChanged flag of a trackable reports a change, it is none itself.
+        if (_tracking && e.PropertyName != nameof(IChangeTrackable.IsChanged) && sender is T item && !_modified.Contains(item))
         {
             _modified.Add(item);
         }

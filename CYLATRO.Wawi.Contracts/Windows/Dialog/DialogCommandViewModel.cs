@@ -13,7 +13,8 @@ namespace CYLATRO.Wawi.Contracts.Windows.Dialog;
 public class DialogCommandViewModel : ObservableObject, IDialogCommandViewModel
 {
     private readonly Func<bool> _validate;
-    private Visibility _commandVisibility = Visibility.Visible;
+    // Kept as a number so the class loads where WPF is absent (headless tests).
+    private int _commandVisibility;
 
     /// <param name="returnsConfirmation">The button closes the dialog and is its result.</param>
     public DialogCommandViewModel(string content, ICommand command = null, bool isDefault = false, bool returnsConfirmation = false, bool isCancel = false)
@@ -71,8 +72,8 @@ public class DialogCommandViewModel : ObservableObject, IDialogCommandViewModel
 
     public Visibility CommandVisibility
     {
-        get => _commandVisibility;
-        set => SetField(ref _commandVisibility, value);
+        get => (Visibility)_commandVisibility;
+        set => SetField(ref _commandVisibility, (int)value);
     }
 
     public bool CanActivate() => (_validate?.Invoke() ?? true) && (Command?.CanExecute(null) ?? true);
