@@ -7,12 +7,17 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository
     {
         internal const string VorgangserkennungSetting = "Vorgangserkennung.Aktiv";
         internal const string PasswordMigrationSetting = "Wartung.PasswortMigrationGelaufen";
+        internal const string GelesenmodusSetting = "Ticketliste.Gelesenmodus";
 
         public bool IsVorgangserkennungEnabled() => ReadSetting(VorgangserkennungSetting) == "1";
 
         public bool CommunicationChannelPasswordMigrationHasRun() => ReadSetting(PasswordMigrationSetting) == "1";
 
         public void MarkCommunicationChannelPasswordMigrationHasRun() => WriteSetting(PasswordMigrationSetting, "1");
+
+        /// <summary>The read mode stored as its number; transparent when none is stored.</summary>
+        public Task<TicketGelesenmodus> GetTicketGelesenmodusAsync() =>
+            Task.Run(() => int.TryParse(ReadSetting(GelesenmodusSetting), out var value) ? (TicketGelesenmodus)value : TicketGelesenmodus.Transparent);
 
         internal static string ReadSetting(string name) =>
             TicketsystemDatabase.Query("SELECT cWert FROM Ticketsystem.tEinstellung WHERE cName = @cName", r => r.GetString("cWert"), ("@cName", name))

@@ -141,3 +141,20 @@ CREATE TABLE Ticketsystem.tVertrauenswuerdigerAbsender (
     nTyp INT NOT NULL,
     PRIMARY KEY (cAbsender, nTyp));
 GO
+-- Which installation fetches mail (one row, renewed by its holder).
+IF OBJECT_ID(N'Ticketsystem.tSessionLock') IS NULL
+CREATE TABLE Ticketsystem.tSessionLock (
+    kSessionLock INT NOT NULL PRIMARY KEY,
+    cInstanz NVARCHAR(50) NOT NULL,
+    cHostname NVARCHAR(255) NOT NULL,
+    nProcessId INT NOT NULL,
+    dErneuert DATETIME2 NOT NULL);
+GO
+-- Settings per user (e.g. the ticket list's filters).
+IF OBJECT_ID(N'Ticketsystem.tBenutzerEinstellung') IS NULL
+CREATE TABLE Ticketsystem.tBenutzerEinstellung (
+    kBenutzer INT NOT NULL,
+    cName NVARCHAR(100) NOT NULL,
+    cWert NVARCHAR(MAX) NULL,
+    PRIMARY KEY (kBenutzer, cName));
+GO

@@ -8,5 +8,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist
         bool CommunicationChannelPasswordMigrationHasRun();
 
         void MarkCommunicationChannelPasswordMigrationHasRun();
+
+        Task<TicketGelesenmodus> GetTicketGelesenmodusAsync();
     }
 }
