@@ -11,6 +11,7 @@ namespace CYLATRO.Wawi
         {
             new CYLATRO.Wawi.Oauth.Module.OauthModule(),
             new CYLATRO.Wawi.Editors.EditorsModule(),
+            new CYLATRO.Wawi.Amazon.Repricer.Verwaltung.RepricerVerwaltungModule(),
         };
     }
 }

@@ -8,6 +8,7 @@ using CYLATRO.Shared.Threading;
 using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
 using CYLATRO.Wawi.UserManagement;
 using CYLATRO.Wawi.UserManagement.Contracts;
+using CYLATRO.Wawi.Amazon.Contracts.Client;
 using Microsoft.Extensions.Configuration;
 
 namespace CYLATRO.Wawi
@@ -39,6 +40,7 @@ namespace CYLATRO.Wawi
         {
             servicePool.RegisterTypeInstance<IConfigurationRoot>(settings);
             servicePool.RegisterTypeInstance<IConfiguration>(settings);
+            if (settings["Services:Repricer"] is { } repricer) RepricerClientSettings.BaseAddress = new Uri(repricer);
             servicePool.RegisterTypeInstance<IUserAccountService>(new UserAccountService(settings));
             servicePool.RegisterType<IControllerBuilder, ControllerBuilder>();
         }

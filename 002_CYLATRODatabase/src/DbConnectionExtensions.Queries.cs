@@ -381,6 +381,16 @@ namespace CYLATRO.Database
         }
 
         /// <summary>
+        /// Shortcut method to <see cref="FindAllWhereAsync{T}(IDbConnection,string,object,CancellationToken,CYLATRO.Database.DbQueryParameters)"/>
+        /// with the parameters of the where clause (none for a clause without any).
+        /// </summary>
+        public static Task<IList<T>> FindAllWhereAsync<T>(this IDbConnection connection, string wheresql, params IDbDataParameter[] parameters)
+            where T : new()
+        {
+            return FindAllWhereAsync<T>(connection, wheresql, parameters, CancellationToken.None);
+        }
+
+        /// <summary>
         /// Deletes mulitple items directly to the bound database table.
         /// </summary>
         /// <remarks>

@@ -1,5 +1,10 @@
 using CYLATRO.Infrastructure.Ioc;
 using CYLATRO.Infrastructure.Modularity;
+using CYLATRO.Infrastructure.Navigation;
+using CYLATRO.Wawi.Amazon.Contracts.Conversions;
+using CYLATRO.Wawi.Amazon.Repricer.ApplicationServices;
+using CYLATRO.Wawi.Amazon.Repricer.Contracts.ApplicationServices.Task;
+using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Converter;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.ApplicationServices;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.ApplicationServices.Account;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.ApplicationServices.Marketplace;
@@ -44,6 +49,8 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung
                 MarketplaceService>();
             typeRegistrar.RegisterType<Contracts.Repository.IMarketplaceRepository,
                 MarketplaceRepository>();
+            typeRegistrar.RegisterType<IMarketplacePlatformConverter, MarketplacePlatformConverter>();
+            typeRegistrar.RegisterType<ITaskService, TaskService>();
         }
 
         /// <summary>
@@ -52,6 +59,14 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung
         public override void Configure(ITypeRegistrar typeRegistrar)
         {
             RegisterTypes(typeRegistrar);
+        }
+
+        /// <summary>
+        /// The module opens its dialog through <see cref="IAccountDialogController"/> and has no
+        /// navigation targets, like the other dialog modules.
+        /// </summary>
+        public override void ConfigureNavigationTargets(INavigationTargetRegistry navigation)
+        {
         }
     }
 }

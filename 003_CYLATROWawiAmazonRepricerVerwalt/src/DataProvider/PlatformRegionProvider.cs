@@ -11,24 +11,24 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.DataProvider
         FarEast,
     }
 
-    public class PlatformRegionProvider
+    public static class PlatformRegionProvider
     {
-        private Dictionary<Region, List<Platform>> _platformRegionMap;
+        private static Dictionary<Region, List<Platform>> _platformRegionMap;
 
-        public PlatformRegionProvider() {
+        static PlatformRegionProvider() {
             _platformRegionMap = new Dictionary<Region, List<Platform>>();
 
             // Keep each platform in only one region, because the lookup returns the first list
             // that contains it.
-            _platformRegionMap.Add(Region.NorthAmerica, new List<Platform>() { Platform.AmazonCom, Platform.AmazonCa, Platform.AmazonMx });
-            _platformRegionMap.Add(Region.Europe, new List<Platform>() { Platform.AmazonDe, Platform.AmazonIt, Platform.AmazonUk, Platform.AmazonEs, Platform.AmazonFr, Platform.AmazonNl, Platform.AmazonPl, Platform.AmazonSe, Platform.AmazonTr });
-            _platformRegionMap.Add(Region.FarEast, new List<Platform>() { Platform.AmazonJp });
+            _platformRegionMap.Add(Region.NorthAmerica, new List<Platform>() { Platform.Com, Platform.ComCa, Platform.ComMx });
+            _platformRegionMap.Add(Region.Europe, new List<Platform>() { Platform.De, Platform.ComIt, Platform.ComGb, Platform.ComEs, Platform.ComFr, Platform.ComNl, Platform.ComPl, Platform.ComSe, Platform.ComTr });
+            _platformRegionMap.Add(Region.FarEast, new List<Platform>() { Platform.ComJp, Platform.ComAu });
         }
 
         /// <summary>
         /// The result includes the given platform itself.
         /// </summary>
-        public List<Platform> GetAllPlatformsForRegion(Platform platform)
+        public static List<Platform> GetAllPlatformsForRegion(Platform platform)
         {
             foreach (var kv in _platformRegionMap)
             {

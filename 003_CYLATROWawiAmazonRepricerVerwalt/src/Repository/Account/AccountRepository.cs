@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Threading.Tasks;
 using CYLATRO.Database;
-using CYLATRO.Database.Data.Constraint;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Domain.Account;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Domain.Marketplace;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Repository;

@@ -1,19 +1,14 @@
 using System.Data;
 using CYLATRO.Database;
-using CYLATRO.Database.Data.Constraint;
 using CYLATRO.Wawi.Amazon.Contracts.Domain;
 using System.Data.SqlClient;
 using CYLATRO.Data.Contracts;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Domain.Account;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Domain.Marketplace;
-using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Domain.RepricerOffer;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Repository;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Domain.Marketplace;
-using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Domain.Offer;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Repository.Account;
-using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Repository.RepricerOffer;
-using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Repository.Stock;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Repository.Marketplace;
 
 namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Repository.Offer

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CYLATRO.Infrastructure.Ioc;
-using CYLATRO.Wawi.Amazon.DataProvider;
+using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.DataProvider;
 using CYLATRO.Wawi.Amazon.Repricer.UI.Resources;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.ApplicationServices.Account;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.ApplicationServices.Marketplace;
@@ -30,6 +30,7 @@ using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Repository.Marketplace;
 using CYLATRO.Wawi.UserManagement.Contracts;
 using IAccountDialogController = CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.UI.Account.IAccountDialogController;
 using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
 {
@@ -92,11 +93,16 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
 
             _accountList = await _accountService.LoadActive();
             ViewModel.AccountList = _accountList;
-            // The first active account is preselected and its marketplaces are loaded straight
-            // away.
-            var accountKey = _accountList.First();
+            // The first active account is preselected; selecting it loads its marketplaces. Without
+            // an active account there is nothing to load.
+            var accountKey = _accountList.FirstOrDefault();
+            if (accountKey == null)
+            {
+                ViewModel.IsLoading = false;
+                return;
+            }
+
             ViewModel.SelectedAccount = accountKey.Key;
-            await ChangeAccount(accountKey.Key);
         }
 
         public async Task Save()
@@ -119,6 +125,7 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
             }
             
             // Warning when removing marketplace with unfinished tasks
+            var platformsToDeactivateTasks = new List<Platform>();
             foreach (var marketplace in modifiedMarketplaces)
                 {
                     // Only deactivations can leave open tasks behind; activations are skipped
@@ -149,11 +156,12 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
                     {
                         // On cancel, the checkbox that triggered the warning is switched back on.
                         ViewModel.MarketplaceSelectionList.Single(marketplaceSelection => marketplaceSelection.MarketplaceAggregate.Marketplace.PlatformId == marketplace.Marketplace.PlatformId).IsActive = true;
-                        // Every other modified marketplace has its checkbox flipped back as well,
-                        // so the screen returns to its saved state and nothing is saved.
+                        // Every other marketplace the user toggled has its checkbox flipped back as
+                        // well, so the screen returns to its saved state and nothing is saved.
                         foreach (var modifiedMarketplace in modifiedMarketplaces)
                         {
-                            if (modifiedMarketplace.Marketplace.PlatformId != marketplace.Marketplace.PlatformId)
+                            if (modifiedMarketplace.Marketplace.PlatformId != marketplace.Marketplace.PlatformId
+                                && modifiedMarketplace.Marketplace.IsChanged)
                             {
                                 var element = ViewModel.MarketplaceSelectionList.Single(marketplaceSelection =>
                                     marketplaceSelection.MarketplaceAggregate.Marketplace.PlatformId ==
@@ -164,9 +172,9 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
                         ViewModel.Refresh();
                         return;
                     }
-                    // Once the user confirms, open tasks for this platform are deactivated at
-                    // once, before the cost prompt and before the save succeeds.
-                    _taskService.DeactivateAllByPlatform(marketplace.Marketplace.PlatformId);
+                    // Once the user confirms, open tasks for this platform are deactivated when
+                    // the marketplaces are saved, so a later cancel leaves every task as it was.
+                    platformsToDeactivateTasks.Add(marketplace.Marketplace.PlatformId);
                 }
 
             // Costs confirmation
@@ -228,6 +236,7 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
                 // the complete state of the region.
                 var marketplaceEntityList = marketplaceList.Select(m => (IMarketplaceEntity)m.Marketplace).ToList();
                 _repricerManagementService.Activate(marketplaceEntityList, ViewModel.SelectedAccount);
+                platformsToDeactivateTasks.ForEach(_taskService.DeactivateAllByPlatform);
                 
                 cylatroMessageBox.Show(RepricerAccountResources.MessageBox_Marktplatzaktivierung_AktualisierenErfolgreich, MessageBoxButtons.OK, MessageBoxIcon.Information,
                     MessageBoxDefaultButton.Button1);
@@ -248,7 +257,7 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
         // Wird aufgerufen, wenn die AccountAuswahl geändert oder die Plattformen evaluiert werden sollen
         public async Task ChangeAccount(AccountKey accountKey)
         {
-            // Loading flag covers the whole switch; it is cleared after the catch, so it is also
+            // Loading flag covers the whole switch; it is cleared in the finally, so it is also
             // reset when a request fails.
             ViewModel.IsLoading = true;
             try
@@ -271,8 +280,10 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
                 cylatroMessageBox.Show(string.Format(RepricerAccountResources.MessageBox_Marktplatzaktivierung_Fehler, e.Message), MessageBoxButtons.OK, MessageBoxIcon.Stop,
                     MessageBoxDefaultButton.Button1);
             }
-
-            ViewModel.IsLoading = false;
+            finally
+            {
+                ViewModel.IsLoading = false;
+            }
         }
     }
 }

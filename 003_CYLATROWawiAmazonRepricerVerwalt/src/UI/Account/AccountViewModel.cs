@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using CYLATRO.Mvvm.Command;
-using CYLATRO.Mvvm.Utilities;
-using CYLATRO.Mvvm.ViewModels.Collections;
 using CYLATRO.Wawi.Amazon.Repricer.Client;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Domain.Marketplace;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Domain.RepricerMarketplace;
@@ -11,7 +9,6 @@ using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Repository;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Domain.Account;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Repository.Account;
 using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Resources;
-using CYLATRO.Wawi.Contracts.Interaction;
 using CYLATRO.Wawi.Amazon.Contracts.Client;
 
 namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
@@ -26,7 +23,6 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
     using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Domain.Account;
     using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Repository.Account;
     using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Resources;
-    using CYLATRO.Wawi.Contracts.Interaction;
     using CYLATRO.Mvvm.ViewModels;
     using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.Contracts.Domain.Account;
     using CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account.Command;
