@@ -1,6 +1,7 @@
 using System.Data;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Mailing;
+using CYLATRO.Shared.Obfuscation;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Mailing;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
@@ -68,7 +69,7 @@ WHERE e.nProtokoll = @nProtokoll",
                 r.GetInt("nPort"),
                 (VerschluesselungsTyp)r.GetInt("nVerschluesselung"),
                 r.GetString("cBenutzer"),
-                r.GetString("cPasswort"),
+                Obfuscator.Deobfuscate(r.GetString("cPasswort")),
                 r.GetInt("nIntervallMinuten"),
                 r.GetInt("nMaxAlterTage"),
                 r.GetString("cEmailAdresse"),
@@ -95,7 +96,7 @@ WHERE e.nProtokoll = @nProtokoll",
                 ServerPort = r.GetInt("nPort"),
                 Cryptography = (VerschluesselungsTyp)r.GetInt("nVerschluesselung"),
                 Username = r.GetString("cBenutzer"),
-                UserPassword = r.GetString("cPasswort"),
+                UserPassword = Obfuscator.Deobfuscate(r.GetString("cPasswort")),
                 EmailAddress = r.GetString("cEmailAdresse"),
                 Standard = r.GetBool("nStandard"),
                 AutomatischerStatusNachDemAntworten = status > 0 ? new StatusKey(status) : null,
