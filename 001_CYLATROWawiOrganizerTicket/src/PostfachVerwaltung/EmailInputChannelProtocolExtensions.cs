@@ -13,8 +13,8 @@ public static class EmailInputChannelProtocolExtensions
         return protocol switch
         {
             Protocol.Pop3 => "POP3",
-            Protocol.IMAP => "IMAP",
-            Protocol.SMTP => "SMTP",
+            Protocol.Imap => "IMAP",
+            Protocol.Smtp => "SMTP",
             _ => throw new ArgumentOutOfRangeException(nameof(protocol), protocol, null),
         };
     }

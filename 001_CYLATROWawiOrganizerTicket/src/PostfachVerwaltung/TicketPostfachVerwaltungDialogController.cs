@@ -66,7 +66,8 @@ public sealed class TicketPostfachVerwaltungDialogController :
 
     /// <summary>
     /// Tokens of mailboxes switched to email and password are removed first, then everything is
-    /// saved and the saved flag is set so closing keeps new OAuth tokens.
+    /// saved and the saved flag is set so closing keeps new OAuth tokens; the screens that offer
+    /// mailboxes are told.
     /// </summary>
     public void SavePostfaecher()
     {
@@ -83,6 +84,7 @@ public sealed class TicketPostfachVerwaltungDialogController :
             changedPostfachSets.Ausgangspostfaecher);
 
         _controller.IsPostfaecherSaved = true;
+        _messageBus.Publish(new Events.PostfachverwaltungGespeichertMessage());
 
         // Incoming mailboxes whose IMAP marker must be reset are announced by key so mail fetching
         // can restart for them; nothing is published when there are none.
@@ -90,7 +92,7 @@ public sealed class TicketPostfachVerwaltungDialogController :
             => eingangspostfach.ResetNeuesteUniqueIdImap).ToList();
         if (postfaecher.Any())
         {
-            _messageBus.Publish(new ChangedAlterVonAbzurufendenEmailsMessage(postfaecher.Select(
+            _messageBus.Publish(new Events.ChangedAlterVonAbzurufendenEmailsMessage(postfaecher.Select(
                 postfach => postfach.Key).ToList()));
         }
     }

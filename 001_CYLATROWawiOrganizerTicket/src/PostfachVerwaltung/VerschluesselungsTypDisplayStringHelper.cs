@@ -15,10 +15,10 @@ public static class VerschluesselungsTypDisplayStringHelper
         return typ switch
         {
             VerschluesselungsTyp.Keine => Resources.Postfachverwaltung_Verschluesselung_Keine,
-            VerschluesselungsTyp.StartTls => Resources.Postfachverwaltung_Verschluesselung_StartTls,
-            VerschluesselungsTyp.Ssl => Resources.Postfachverwaltung_Verschluesselung_Ssl,
-            VerschluesselungsTyp.FakeStartTls => Resources.Postfachverwaltung_Verschluesselung_FakeStartTls,
-            VerschluesselungsTyp.FakeSsl => Resources.Postfachverwaltung_Verschluesselung_FakeSsl,
+            VerschluesselungsTyp.Starttls => Resources.Postfachverwaltung_Verschluesselung_StartTls,
+            VerschluesselungsTyp.SSL => Resources.Postfachverwaltung_Verschluesselung_Ssl,
+            VerschluesselungsTyp.FakeStarttls => Resources.Postfachverwaltung_Verschluesselung_FakeStartTls,
+            VerschluesselungsTyp.FakeSSL => Resources.Postfachverwaltung_Verschluesselung_FakeSsl,
             _ => throw new ArgumentOutOfRangeException(nameof(typ), typ, null)
         };
     }

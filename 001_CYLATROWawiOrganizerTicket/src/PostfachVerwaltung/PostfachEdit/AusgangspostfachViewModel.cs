@@ -30,7 +30,7 @@ public sealed class AusgangspostfachViewModel : PostfachViewModel
 
         // The checkbox starts on only when a status key is present and valid; a null key compares
         // as null, not false, so it stays off.
-        _useStatusToUpdateOnAnswersTo = emailAusgangskanalModel.AutomatischerStatusNachDemAntworten?.IsInvalid() == false;
+        _useStatusToUpdateOnAnswersTo = emailAusgangskanalModel.AutomatischerStatusNachDemAntworten?.IsNew() == false;
     }
 
     public bool Standard

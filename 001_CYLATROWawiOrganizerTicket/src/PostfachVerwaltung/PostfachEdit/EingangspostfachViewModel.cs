@@ -28,7 +28,7 @@ internal sealed class EingangspostfachViewModel : PostfachViewModel
         AvailableLoeschModus = availableLoeschModus;
 
         // Starts on only for a valid reply status; a null key leaves it off.
-        _useStatusUpdateOnIncomingMails = emailEingangskanalModel.StatusNeueAntwort?.IsInvalid() == false;
+        _useStatusUpdateOnIncomingMails = emailEingangskanalModel.StatusNeueAntwort?.IsNew() == false;
 
         // Listens to its own changes so protocol switches refresh the properties derived from the
         // protocol.
@@ -61,10 +61,10 @@ internal sealed class EingangspostfachViewModel : PostfachViewModel
 
     public EmailAusgangskanalModel SelectedResponseChannel
     {
-        // Matched by key rather than reference, so the model's reply account resolves even if it
-        // is a different instance from the list entries.
+        // Matched by instance or stored key, so the model's reply account resolves even if it is
+        // a different instance from the list entries, and an unsaved one only as itself.
         get => AvailableResponseChannels.FirstOrDefault(responseChannel =>
-            _emailEingangskanalModel.EmailAusgangskanal?.Key == responseChannel.Key);
+            _emailEingangskanalModel.HasMatchingAusgangskanal(responseChannel));
         set
         {
             _emailEingangskanalModel.EmailAusgangskanal = value;
@@ -143,7 +143,7 @@ internal sealed class EingangspostfachViewModel : PostfachViewModel
         {
             // POP3 cannot move messages to a trash folder, so that mode is filtered out; other
             // protocols see all modes.
-            const int hide = (int)Core.Contracts.ExternalCommunication.Inbound.LoeschModus.InPapierkorbVerschieben;
+            const int hide = (int)LoeschModus.InPapierkorbVerschieben;
 
             return SelectedProtocolViewModel.Protocol != Mailing.Protocol.Pop3
                 ? CriteriaOperator.Parse($"1 = 1")

@@ -1,4 +1,4 @@
-using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.ExternalCommunication.Inbound;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Properties;
 using System;
 

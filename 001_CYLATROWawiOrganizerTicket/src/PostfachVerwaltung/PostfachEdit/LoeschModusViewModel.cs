@@ -1,5 +1,5 @@
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.ExternalCommunication.Inbound;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit;
 

@@ -3,34 +3,34 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 using CYLATRO.Mvvm.DataSource;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
 {
 	/// <summary>
-	/// Converter der entscheidet, ob eine E-Mail nach dem Abruf gelöscht oder in einen bestimmten
-	/// E-Mail-Ordner verschoben wird
+	/// Converter der entscheidet, ob eine E-Mail (POP3) nach dem Abruf gelöscht oder auf dem Server
+	/// gelassen wird
 	/// </summary>
 	public class LoeschModusViewModelToPop3BoolConverter : IValueConverter
 	{
         public ObservableDataSource<LoeschModusViewModel> LoeschModusItems { get; set; }
 
         /// <summary>
-        /// Maps a LoeschModusViewModel to true only for MoveEmailDirectory; a null value yields
+        /// Maps a LoeschModusViewModel to true only for EndgueltigLoeschen; a null value yields
         /// false, any other type throws.
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			//LoeschModus , was eigentlich ein bool ist ( delete or move )
+			//LoeschModus , was bei POP3 eigentlich ein bool ist ( delete or keep )
 			//wird in einen Wert gewandelt, der in einer ComboBox gebunden werden kann
 			if (value == null) return false;
 			var modus = value as LoeschModusViewModel;
 			if (modus == null) throw new ArgumentException(@"Wird nicht unterstützt", nameof(value));
-			return modus.Modus == CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCommunication.LoeschModus.MoveEmailDirectory;
+			return modus.Modus == LoeschModus.EndgueltigLoeschen;
 		}
 
 		/// <summary>
-		/// Maps the bool back: false selects DoNotDeleteMail, true selects MoveEmailDirectory; null
+		/// Maps the bool back: false selects NichtLoeschen, true selects EndgueltigLoeschen; null
 		/// passes through as null.
 		/// </summary>
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -43,8 +43,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
 			// Single throws unless LoeschModusItems is set and holds exactly one item for the
 			// chosen mode.
 			return !boolOptionChosen
-				? this.LoeschModusItems.Single(x => x.Modus == LoeschModus.DoNotDeleteMail)
-				: this.LoeschModusItems.Single(x => x.Modus == LoeschModus.MoveEmailDirectory);
+				? this.LoeschModusItems.Single(x => x.Modus == LoeschModus.NichtLoeschen)
+				: this.LoeschModusItems.Single(x => x.Modus == LoeschModus.EndgueltigLoeschen);
 		}
 	}
 }

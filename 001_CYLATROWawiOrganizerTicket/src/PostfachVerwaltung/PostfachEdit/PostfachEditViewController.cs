@@ -14,9 +14,9 @@ using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Contracts.Windows.MessageBox;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.ApplicationServices;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Domain;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.ExternalCommunication.Inbound;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.OutboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Settings;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Status;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Mailing.MailConnectionTest;
@@ -308,7 +308,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
                 // failure came before the assignment above, that key is still OAuthTokenKey.None.
                 _mailerOAuthService.RemoveOauthToken(ausgangspostfachViewModel.OauthTokenKey);
                 _messageWindowService.ShowMessage(e.Message, Resources.Postfachverwaltung_VerbindungTesten_MessageBox_UnbekannterFehler,
-                                                  button: MessageBoxButton.Ok,
+                                                  buttons: MessageBoxButton.Ok,
                                                   icon: MessageBoxIcon.Warning);
             }
             finally
@@ -336,7 +336,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
 
             // A test the user cancelled shows no message box. Success gets an information icon,
             // and any other state gets a warning.
-            if (mailTesterResult.State != PostfachTestResultState.CancelledByUser)
+            if (mailTesterResult.State != PostfachTestResultState.Cancelled)
             {
                 var icon = mailTesterResult.State == PostfachTestResultState.Successful
                                ? MessageBoxIcon.InformationToolTip
@@ -346,7 +346,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
                 await ExecuteAction.OnUIThreadAsync<DialogResult>(() => _messageWindowService.ShowMessage(
                                 GetMessageBoxText(mailTesterResult),
                                 Resources.Postfachverwaltung_VerbindungTesten_MessageBox_Titel,
-                                button: MessageBoxButton.Ok,
+                                buttons: MessageBoxButton.Ok,
                                 icon: icon))
                        .ConfigureAwait(continueOnCapturedContext: false);
             }
@@ -358,7 +358,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
 
         /// <summary>
         /// Builds connection options for the selected authentication mode and tests the incoming
-        /// mailbox. A mode other than Login or Oauth throws NotSupportedException.
+        /// mailbox. A mode other than email and password or Oauth throws NotSupportedException.
         /// </summary>
         private Task<PostfachTestResult> TestReceivePostfachAsync(PostfachViewModel postfachViewModel)
         {
@@ -366,7 +366,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
 
             switch (postfachViewModel.SelectedAuthentificationModeViewModel.AuthentificationMode)
             {
-                case AuthentificationMode.Login:
+                case AuthentificationMode.EmailAndPassword:
                     options = new PostfachOptionsFactory().CreateTicketPostfachOptions(postfachViewModel.Username,
                                                                                        postfachViewModel.Password,
                                                                                        postfachViewModel.EmailAddress,
@@ -379,7 +379,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
 
                 case AuthentificationMode.Oauth:
                     // The token key is wrapped into a new OAuthTokenKey from its Value, and no
-                    // timeout is passed here, unlike the Login case.
+                    // timeout is passed here, unlike the email and password case.
                     options = new PostfachOptionsFactory().CreateOauthPostfachOptions(postfachViewModel.EmailAddress,
                                                                                       postfachViewModel.Serveraddress,
                                                                                       new OAuthTokenKey(postfachViewModel
@@ -409,7 +409,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
                 // return or an exception.
                 using (var controller = new SelectEmailAdress.SelectEmailAdressDialogController(new SelectEmailAdress.SelectEmailAdressController()))
                 {
-                    var dlgResult = (ICommandViewModel)_dialogWindowService.ShowDialog(controller);
+                    var dlgResult = _dialogWindowService.ShowDialog(controller);
 
                     if (dlgResult.Command is SelectEmailAdress.CommitSelectEmailAdressDialogCommand)
                     {
@@ -422,7 +422,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
                         }
 
                         PostfachOptions postfachOptions;
-                        // Only Oauth uses token options. Every other mode, not just Login, falls
+                        // Only Oauth uses token options. Every other mode falls
                         // back to user name and password.
                         if (postfachViewModel.SelectedAuthentificationModeViewModel.AuthentificationMode == AuthentificationMode.Oauth)
                         {
@@ -463,7 +463,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
             }
             catch (Exception e)
             {
-                return PostfachTestResult.Failed(e, e.Message);
+                return PostfachTestResult.NotSuccessful(e, e.Message);
             }
 
             return PostfachTestResult.Successful();
@@ -480,12 +480,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
                 return Resources.Postfachverwaltung_VerbindungTesten_MessageBox_Erfolg;
             }
 
-            if (string.IsNullOrEmpty(postfachTestResult.ErrorMessage))
+            if (string.IsNullOrEmpty(postfachTestResult.Message))
             {
                 return Resources.Postfachverwaltung_VerbindungTesten_MessageBox_UnbekannterFehler;
             }
 
-            return postfachTestResult.ErrorMessage;
+            return postfachTestResult.Message;
         }
 
         /// <summary>

@@ -171,17 +171,17 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
         }
 
         public bool IsOauthModeAndAuthenticated =>
-            SelectedAuthentificationModeViewModel.AuthentificationMode == AuthentificationMode.None
+            SelectedAuthentificationModeViewModel.AuthentificationMode == AuthentificationMode.EmailAndPassword
             || (SelectedAuthentificationModeViewModel.AuthentificationMode == AuthentificationMode.Oauth &&
                 OauthTokenKey == OAuthTokenKey.None);
 
         public bool IsOauthModeSelected => SelectedAuthentificationModeViewModel.AuthentificationMode == AuthentificationMode.Oauth;
 
         /// <summary>
-        /// Enabled for mode None, or for OAuth once a token key other than OAuthTokenKey.None
+        /// Enabled for email and password, or for OAuth once a token key other than OAuthTokenKey.None
         /// exists. Any other mode, for example OAuth with no token yet, disables the test.
         /// </summary>
-        public bool IsTestButtonEnabled => SelectedAuthentificationModeViewModel.AuthentificationMode == AuthentificationMode.None
+        public bool IsTestButtonEnabled => SelectedAuthentificationModeViewModel.AuthentificationMode == AuthentificationMode.EmailAndPassword
                                            || (SelectedAuthentificationModeViewModel.AuthentificationMode == AuthentificationMode.Oauth &&
                                                OauthTokenKey != OAuthTokenKey.None);
 

@@ -18,7 +18,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.Validation
 			}
 			
 			// Other authentication modes need no password, so the field is not validated for them.
-			if (validationObject.SelectedAuthentificationMode != AuthentificationMode.Standard)
+			if (validationObject.SelectedAuthentificationMode != AuthentificationMode.EmailAndPassword)
 			{
 				return ValidationConstants.NoError();
 			}

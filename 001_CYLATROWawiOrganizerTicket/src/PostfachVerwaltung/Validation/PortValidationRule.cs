@@ -18,7 +18,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.Validation
 			}
 			
 			// Port is only checked for standard authentication; other modes skip it.
-			if (validationObject.SelectedAuthentificationMode != AuthentificationMode.Standard)
+			if (validationObject.SelectedAuthentificationMode != AuthentificationMode.EmailAndPassword)
 			{
 				return ValidationConstants.NoError();
 			}

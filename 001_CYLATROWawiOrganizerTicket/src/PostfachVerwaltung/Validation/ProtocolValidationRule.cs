@@ -18,7 +18,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.Validation
 			}
 			
 			// Other authentication modes accept Protocol.None.
-			if (validationObject.SelectedAuthentificationMode != AuthentificationMode.Standard)
+			if (validationObject.SelectedAuthentificationMode != AuthentificationMode.EmailAndPassword)
 			{
 				return ValidationConstants.NoError();
 			}

@@ -18,7 +18,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.Validation
 			}
 			
 			// Other authentication modes skip the user name check.
-			if (validationObject.SelectedAuthentificationMode != AuthentificationMode.Standard)
+			if (validationObject.SelectedAuthentificationMode != AuthentificationMode.EmailAndPassword)
 			{
 				return ValidationConstants.NoError();
 			}
