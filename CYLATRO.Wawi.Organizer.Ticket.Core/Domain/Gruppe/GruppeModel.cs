@@ -1,4 +1,5 @@
 using CYLATRO.Data.Contracts.Keys;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Gruppen;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Gruppe
 {
@@ -8,22 +9,24 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Gruppe
         public GruppeModel(LabelKey gruppeKey, LabelKey parentKey, string displayText, string color, int sort)
         {
             GruppeKey = gruppeKey;
-            ParentKey = parentKey ?? LabelKey.NoParent;
+            Parent = parentKey ?? LabelKey.NoParent;
             DisplayText = displayText;
-            Color = color;
+            Color = new HexadecimalColor(color);
             Sort = sort;
         }
 
         public LabelKey GruppeKey { get; }
 
-        public LabelKey ParentKey { get; }
+        public LabelKey Parent { get; }
 
         public string DisplayText { get; }
 
-        /// <summary>Colour as a hexadecimal string (#RRGGBB).</summary>
-        public string Color { get; }
+        public HexadecimalColor Color { get; }
 
         public int Sort { get; }
+
+        /// <summary>Whether the current user may see the group's tickets.</summary>
+        public bool IsPermittedToCurrentUser { get; set; } = true;
 
         public LabelKey GetKey() => GruppeKey;
 

@@ -5,6 +5,7 @@ using Wawi.Contracts.Mvcvm.ViewModel;
 using Core.Contracts.Domain;
 using Data.Contracts.Keys.Ticketsystem;
 using ListView.Contracts.TableListView;
+using ListView.Contracts.Annotations;
 using Properties;
 
 /// <summary>
