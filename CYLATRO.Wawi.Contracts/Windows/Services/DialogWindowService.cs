@@ -15,17 +15,33 @@ public sealed class DialogWindowService : IDialogWindowService
 
     public IDialogCommandViewModel ShowDialog(IDialogController dialogController, WindowSettings windowSettings = null)
     {
-        var window = CreateWindow(dialogController, windowSettings, null);
-        window.IsShownModally = true;
-        window.ShowDialog();
-        return window.Result;
+        return OnUiThread(() =>
+        {
+            var window = CreateWindow(dialogController, windowSettings, null);
+            window.IsShownModally = true;
+            window.ShowDialog();
+            return window.Result;
+        });
     }
 
     public void Show(IDialogController dialogController, WindowSettings windowSettings = null, Action<IDialogCommandViewModel> onDialogResultChanged = null, Action initializedCallback = null)
     {
-        var window = CreateWindow(dialogController, windowSettings, initializedCallback);
-        window.Closed += (_, _) => onDialogResultChanged?.Invoke(window.Result);
-        window.Show();
+        OnUiThread(() =>
+        {
+            var window = CreateWindow(dialogController, windowSettings, initializedCallback);
+            window.Closed += (_, _) => onDialogResultChanged?.Invoke(window.Result);
+            window.Show();
+            return window;
+        });
+    }
+
+    /// <summary>
+    /// Windows live on the UI thread; a call from another thread waits for it there.
+    /// </summary>
+    internal static T OnUiThread<T>(Func<T> function)
+    {
+        var dispatcher = Application.Current?.Dispatcher;
+        return dispatcher == null || dispatcher.CheckAccess() ? function() : dispatcher.Invoke(function);
     }
 
     private static DialogWindow CreateWindow(IDialogController controller, WindowSettings settings, Action initializedCallback)

@@ -59,7 +59,9 @@ public sealed class WindowService : IWindowService
             return this;
         }
 
-        public WindowResult<TViewModel> ShowModal()
+        public WindowResult<TViewModel> ShowModal() => DialogWindowService.OnUiThread(ShowModalOnUiThread);
+
+        private WindowResult<TViewModel> ShowModalOnUiThread()
         {
             var viewModel = instanceResolver.IsTypeRegistered<TViewModel>()
                 ? instanceResolver.GetInstance<TViewModel>()
