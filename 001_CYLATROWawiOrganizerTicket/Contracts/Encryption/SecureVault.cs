@@ -28,7 +28,8 @@ namespace cylatroCore.Classes.Encryption
 
     /// <summary>
     /// Secrets of the current Windows user on this machine: one file per slot under the local application data,
-    /// protected with the user's data protection key (DPAPI).
+    /// protected with the user's data protection key (DPAPI); a slot another user or machine protected cannot be read
+    /// (<see cref="Exceptions.ValidateAdminException"/>).
     /// </summary>
     public sealed class SecureVault
     {
@@ -50,7 +51,16 @@ namespace cylatroCore.Classes.Encryption
                 return false;
             }
 
-            var json = Encoding.UTF8.GetString(ProtectedData.Unprotect(File.ReadAllBytes(file), null, DataProtectionScope.CurrentUser));
+            string json;
+            try
+            {
+                json = Encoding.UTF8.GetString(ProtectedData.Unprotect(File.ReadAllBytes(file), null, DataProtectionScope.CurrentUser));
+            }
+            catch (CryptographicException ex)
+            {
+                throw new Exceptions.ValidateAdminException($"The vault slot {Path.GetFileName(file)} was protected by another user or machine.", ex);
+            }
+
             value = JsonConvert.DeserializeObject<T>(json, Settings);
             return value != null;
         }
