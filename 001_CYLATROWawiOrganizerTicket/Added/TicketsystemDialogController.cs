@@ -1,0 +1,20 @@
+using CYLATRO.Wawi.Contracts.Windows.Dialog;
+using CYLATRO.Wawi.Organizer.Ticket.Properties;
+
+namespace CYLATRO.Wawi.Organizer.Ticket;
+
+/// <summary>The service desk's window: hosts the main screen (closed with the window as its child).</summary>
+public sealed class TicketsystemDialogController : DialogController<TicketsystemController>
+{
+    public TicketsystemDialogController(TicketsystemController contentController) : base(contentController)
+    {
+        HeaderInformation.Title = Resources.Ticketsystem_Dialog_Header;
+        DialogCommands.Add(DialogCommandViewModel.CloseCommand());
+    }
+
+    protected override async Task OnInitializeAsync()
+    {
+        await DialogContentController.InitializeAsync().ConfigureAwait(true);
+        await base.OnInitializeAsync().ConfigureAwait(true);
+    }
+}
