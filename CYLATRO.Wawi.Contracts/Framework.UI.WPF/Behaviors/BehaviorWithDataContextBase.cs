@@ -11,7 +11,14 @@ public abstract class BehaviorWithDataContextBase<T, TContext> : BehaviorBase<T>
     where T : DependencyObject
     where TContext : class
 {
-    public TContext AssociatedDataContext { get; private set; }
+    private readonly DataContextTracker<TContext> _dataContext;
+
+    protected BehaviorWithDataContextBase()
+    {
+        _dataContext = new DataContextTracker<TContext>(c => OnDataContextAttached(c), c => OnDataContextDetached(c));
+    }
+
+    public TContext AssociatedDataContext => _dataContext.Current;
 
     protected override void SubscribeForEvents(T associatedObject)
     {
@@ -20,7 +27,7 @@ public abstract class BehaviorWithDataContextBase<T, TContext> : BehaviorBase<T>
         if (associatedObject is FrameworkElement element)
         {
             element.DataContextChanged += OnElementDataContextChanged;
-            SetDataContext(element.DataContext as TContext);
+            _dataContext.Set(element.DataContext);
         }
     }
 
@@ -31,7 +38,7 @@ public abstract class BehaviorWithDataContextBase<T, TContext> : BehaviorBase<T>
             element.DataContextChanged -= OnElementDataContextChanged;
         }
 
-        SetDataContext(null);
+        _dataContext.Set(null);
         UnregisterFromEvents(associatedObject);
         base.UnsubscribeFromEvents(associatedObject);
     }
@@ -50,27 +57,6 @@ public abstract class BehaviorWithDataContextBase<T, TContext> : BehaviorBase<T>
 
     private void OnElementDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
     {
-        SetDataContext(e.NewValue as TContext);
-    }
-
-    private void SetDataContext(TContext context)
-    {
-        if (ReferenceEquals(context, AssociatedDataContext))
-        {
-            return;
-        }
-
-        var old = AssociatedDataContext;
-        AssociatedDataContext = null;
-        if (old != null)
-        {
-            OnDataContextDetached(old);
-        }
-
-        AssociatedDataContext = context;
-        if (context != null)
-        {
-            OnDataContextAttached(context);
-        }
+        _dataContext.Set(e.NewValue);
     }
 }

@@ -15,9 +15,15 @@ using GridControl = DevExpress.Xpf.Grid.GridControl;
 public abstract class GridControlDragDropManagerWithDataContextBase<TContext> : GridDragDropManager
     where TContext : class
 {
+    private readonly DataContextTracker<TContext> _dataContext;
     private bool _hookedUp;
 
-    public TContext AssociatedDataContext { get; private set; }
+    protected GridControlDragDropManagerWithDataContextBase()
+    {
+        _dataContext = new DataContextTracker<TContext>(c => OnDataContextAttached(c), c => OnDataContextDetached(c));
+    }
+
+    public TContext AssociatedDataContext => _dataContext.Current;
 
     protected GridControl AssociatedGridControl => AssociatedObject as GridControl;
 
@@ -35,7 +41,7 @@ public abstract class GridControlDragDropManagerWithDataContextBase<TContext> : 
         if (control != null)
         {
             control.DataContextChanged += OnGridDataContextChanged;
-            SetDataContext(control.DataContext as TContext);
+            _dataContext.Set(control.DataContext);
         }
     }
 
@@ -47,7 +53,7 @@ public abstract class GridControlDragDropManagerWithDataContextBase<TContext> : 
             control.DataContextChanged -= OnGridDataContextChanged;
         }
 
-        SetDataContext(null);
+        _dataContext.Set(null);
         UnRegisterFromEvents(control);
         base.OnDetaching();
     }
@@ -70,27 +76,6 @@ public abstract class GridControlDragDropManagerWithDataContextBase<TContext> : 
 
     private void OnGridDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
     {
-        SetDataContext(e.NewValue as TContext);
-    }
-
-    private void SetDataContext(TContext context)
-    {
-        if (ReferenceEquals(context, AssociatedDataContext))
-        {
-            return;
-        }
-
-        var old = AssociatedDataContext;
-        AssociatedDataContext = null;
-        if (old != null)
-        {
-            OnDataContextDetached(old);
-        }
-
-        AssociatedDataContext = context;
-        if (context != null)
-        {
-            OnDataContextAttached(context);
-        }
+        _dataContext.Set(e.NewValue);
     }
 }
