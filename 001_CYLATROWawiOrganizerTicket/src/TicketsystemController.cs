@@ -54,7 +54,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Properties;
 
 namespace CYLATRO.Wawi.Organizer.Ticket
 {
-    public sealed class TicketsystemController : NavigationFriendlyControllerBase<TicketsystemViewModel>
+    public sealed partial class TicketsystemController : NavigationFriendlyControllerBase<TicketsystemViewModel>
     {
         private readonly CYLATRO.Wawi.Organizer.Ticket.TicketList.TicketListController _ticketlistController;
         private readonly FilteringContainerController _filteringContainerController;
@@ -361,7 +361,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         /// </summary>
         private void OnTicketKundeLieferantChanged(object sender, TicketAnsprechpartnerChangedEventArgs e)
         {
-            if (e.Ursprung == TicketAnsprechpartnerChangedEventUrsprung.Ticketlist)
+            if (e.Ursprung == TicketAnsprechpartnerChangedEventUrsprung.Kontextmenue)
             {
                 SetUiStateAsync(UseCaseInformation.CreateUseCaseInformation(UiUseCase.KundeLieferantInKontextmenueGesetzt, e.TicketKeys)).ConfigureAwait(false);
             }
@@ -389,7 +389,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         /// The active flag on the filtering container is set before the UI state is applied, so the
         /// list query uses the paperbin selection. The child controllers are told afterwards.
         /// </summary>
-        private void OnPaperbinSelectionChanged(object sender, PaperbinSelectionChangedEventArgs e)
+        private void OnPaperbinSelectionChanged(object sender, Events.PaperbinSelectionChangedEventArgs e)
         {
             if (e.SelectedPaperbinState)
             {
@@ -412,7 +412,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         /// computed. A selected user filter takes the SelectFilter path, and anything else counts
         /// as plain filtering.
         /// </summary>
-        private void OnFiltersChanged(object sender, TicketListFilterChangedEventArgs e)
+        private void OnFiltersChanged(object sender, Events.TicketListFilterChangedEventArgs e)
         {
             _ticketListFilterController.HandleTicketListFilterChanged(e);
 
