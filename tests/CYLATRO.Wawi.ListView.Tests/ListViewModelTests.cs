@@ -20,11 +20,12 @@ public class ListViewModelTests
     }
 
     [Theory]
-    [InlineData(LayoutChangeConsequence.Reset, true)]
-    [InlineData(LayoutChangeConsequence.Notify, true)]
-    [InlineData(LayoutChangeConsequence.None, false)]
-    public void A_changed_layout_is_pushed_to_the_grid_unless_it_came_from_the_grid(LayoutChangeConsequence consequence, bool expectedPushed)
+    [InlineData(nameof(LayoutChangeConsequence.Reset), true)]
+    [InlineData(nameof(LayoutChangeConsequence.Notify), true)]
+    [InlineData(nameof(LayoutChangeConsequence.None), false)]
+    public void A_changed_layout_is_pushed_to_the_grid_unless_it_came_from_the_grid(string consequenceName, bool expectedPushed)
     {
+        var consequence = Enum.Parse<LayoutChangeConsequence>(consequenceName);
         var viewModel = new TestListViewModel();
         var pushed = 0;
         viewModel.CurrentLayoutChanged += (_, _) => pushed++;

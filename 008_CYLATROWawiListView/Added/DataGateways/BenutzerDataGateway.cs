@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Data;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.TransferObjects.Authorization;
@@ -55,8 +56,13 @@ internal sealed class BenutzerDataGateway : IBenutzerDataGateway
 
     internal sealed class BenutzerRow
     {
+        [Column("kBenutzer")]
         public int kBenutzer { get; set; }
+
+        [Column("cLogin")]
         public string cLogin { get; set; }
+
+        [Column("cName")]
         public string cName { get; set; }
     }
 }
