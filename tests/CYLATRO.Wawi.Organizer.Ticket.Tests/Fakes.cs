@@ -21,7 +21,9 @@ internal sealed class InMemoryMailboxStore : IExternalCommunicationService
     public Dictionary<EmailEingangskanalKey, HashSet<EmailUid>> KnownUids { get; } = new();
     public Dictionary<EmailEingangskanalKey, long> StartingPoints { get; } = new();
 
-    public IList<EmailAusgangskanalModel> GetAllSendChannels() => new List<EmailAusgangskanalModel>();
+    public List<EmailAusgangskanalModel> Ausgangskanaele { get; } = new();
+
+    public IList<EmailAusgangskanalModel> GetAllSendChannels() => Ausgangskanaele;
     public IList<EmailEingangskanalModel> GetAllReceiveChannels() => Eingangskanaele;
     public ISet<EmailUid> GetKnownEMailUids(EmailEingangskanalKey postfachKey, Protocol protocol) =>
         new HashSet<EmailUid>(KnownUids.GetValueOrDefault(postfachKey) ?? new HashSet<EmailUid>());
@@ -47,8 +49,8 @@ internal sealed class InMemoryTicketService : TicketService
     public override Task DeleteCorruptTicketsOfPostfachAsync(EmailEingangskanalKey postfachKey) => Task.CompletedTask;
     public override void DeleteCorruptMessagesOlderThanYesterday() { }
     public override Task DeleteCorruptTicketsAsync() => Task.CompletedTask;
-    public override IList<TicketAggregate> GetTickets(ISet<TicketKey> ticketKeys, BenutzerKey benutzer, IAnhangWhitelistAggregate anhangWhitelistAggregate) =>
-        ticketKeys.Select(k => new TicketAggregate(k, $"T{k.Identifier}", string.Empty)).ToList();
+    public override ISet<TicketAggregate> GetTickets(ISet<TicketKey> ticketKeys, BenutzerKey benutzer, IAnhangWhitelistAggregate anhangWhitelistAggregate) =>
+        new HashSet<TicketAggregate>(ticketKeys.Select(k => new TicketAggregate(k, $"T{k.Identifier}", string.Empty)));
 }
 
 /// <summary>Records the mails handed over and makes one ticket of each mail whose uid it is allowed to take.</summary>

@@ -69,29 +69,33 @@ WHERE t.kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kTickets, ','))
         public virtual Task DeleteCorruptTicketsAsync() =>
             Task.Run(() => TicketsystemDatabase.Execute(DeleteCorruptTicketsSql));
 
-        public virtual IList<TicketAggregate> GetTickets(ISet<TicketKey> ticketKeys, BenutzerKey benutzer, IAnhangWhitelistAggregate anhangWhitelistAggregate)
+        public virtual ISet<TicketAggregate> GetTickets(ISet<TicketKey> ticketKeys, BenutzerKey benutzer, IAnhangWhitelistAggregate anhangWhitelistAggregate)
         {
             if (ticketKeys.Count == 0)
             {
-                return new List<TicketAggregate>();
+                return new HashSet<TicketAggregate>();
             }
 
-            return TicketsystemDatabase.Query(SelectTicketsSql, ReadTicket,
-                ("@kTickets", TicketsystemDatabase.IdList(ticketKeys.Select(k => k.Identifier))));
+            return new HashSet<TicketAggregate>(TicketsystemDatabase.Query(SelectTicketsSql, ReadTicket,
+                ("@kTickets", TicketsystemDatabase.IdList(ticketKeys.Select(k => k.Identifier)))));
         }
 
-        public virtual Task MarkTicketsAsSeenAsync(ISet<TicketKey> ticketKeys, BenutzerKey benutzer) =>
+        /// <summary>Marks the tickets as read by each of the users.</summary>
+        public virtual Task MarkTicketsAsSeenAsync(IList<TicketToMarkSeen> tickets, IList<BenutzerKey> benutzer) =>
             Task.Run(() =>
             {
                 using var connection = TicketsystemDatabase.Open();
-                foreach (var ticketKey in ticketKeys)
+                foreach (var ticket in tickets)
                 {
-                    TicketsystemDatabase.Execute(connection, null, @"IF NOT EXISTS (SELECT 1 FROM Ticketsystem.tGelesen WHERE kTicket = @kTicket AND kBenutzer = @kBenutzer)
-INSERT INTO Ticketsystem.tGelesen (kTicket, kBenutzer) VALUES (@kTicket, @kBenutzer);", ("@kTicket", ticketKey.Identifier), ("@kBenutzer", benutzer.Identifier));
+                    foreach (var user in benutzer)
+                    {
+                        TicketsystemDatabase.Execute(connection, null, @"IF NOT EXISTS (SELECT 1 FROM Ticketsystem.tGelesen WHERE kTicket = @kTicket AND kBenutzer = @kBenutzer)
+INSERT INTO Ticketsystem.tGelesen (kTicket, kBenutzer) VALUES (@kTicket, @kBenutzer);", ("@kTicket", ticket.TicketKey.Identifier), ("@kBenutzer", user.Identifier));
+                    }
                 }
             });
 
-        public virtual Task MarkTicketsAsUnseenAsync(ISet<TicketKey> ticketKeys, BenutzerKey benutzer) =>
+        public virtual Task MarkTicketsAsUnseenAsync(IList<TicketKey> ticketKeys, BenutzerKey benutzer) =>
             Task.Run(() =>
             {
                 using var connection = TicketsystemDatabase.Open();
