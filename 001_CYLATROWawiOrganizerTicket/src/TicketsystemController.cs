@@ -26,10 +26,8 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.InboundCom
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Gruppe;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Mailing.Inbound;
 using CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog;
 using CYLATRO.Wawi.Organizer.Ticket.FilteringContainer;
-using CYLATRO.Wawi.Organizer.Ticket.Services.EnsureOutputChannelExists;
 using CYLATRO.Wawi.Organizer.Ticket.Services.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Services.PasswordMigration;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList;

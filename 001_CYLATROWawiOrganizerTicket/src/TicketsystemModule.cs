@@ -36,7 +36,6 @@ namespace CYLATRO.Wawi.Organizer.Ticket
     using Contracts.Retoure;
     using Services.PasswordMigration;
     using Services;
-    using Services.EnsureOutputChannelExists;
     using Services.InboundCommunication;
     using Services.Retoure;
     using Services.Vorgangserkennung;

@@ -1,12 +1,13 @@
 using System;
 using JetBrains.Annotations;
 using CYLATRO.Data.Contracts.TransferObjects.Authorization;
-using CYLATRO.Wawi.Contracts.Account;
+using CYLATRO.Wawi.UserManagement.Contracts;
 using CYLATRO.Wawi.Contracts.Windows;
 using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Contracts.Windows.MessageBox;
 using CYLATRO.Wawi.Organizer.Ticket.Core;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts;
+using CYLATRO.Wawi.Organizer.Ticket.Contracts.Licence;
 
 namespace CYLATRO.Wawi.Organizer.Ticket
 {
@@ -50,7 +51,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                 return false;
             }
 
-            if (!_runtimeManager.IsLicensed())
+            if (!_runtimeManager.IsTicketsystemLicensed())
             {
                 _messageWindowService.ShowMessage(CYLATRO_Wawi_Organizer_Ticket.KeineLizenz_MessageBox, CYLATRO_Wawi_Organizer_Ticket.KeineLizenz_MessageBox_Titel, 
                     MessageBoxButton.OK, MessageBoxIcon.Error);
