@@ -1,10 +1,11 @@
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.TransferObjects.Organizer;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Customer;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Lieferant
 {
     /// <summary>A supplier of the Wawi (dbo.tLieferant) as a ticket's contact.</summary>
-    public class LieferantModel
+    public class LieferantModel : IKontaktModel
     {
         public LieferantModel(LieferantKey lieferantKey, string firstName, string lastName, string mailAdress, string telephone, string fax,
             Company company, string nummer)
@@ -35,5 +36,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Lieferant
 
         /// <summary>The supplier number.</summary>
         public string Nummer { get; }
+
+        /// <summary>A supplier is no customer.</summary>
+        KundeKey IKontaktModel.KundeKey => null;
     }
 }

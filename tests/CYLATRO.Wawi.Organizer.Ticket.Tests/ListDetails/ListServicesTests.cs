@@ -7,6 +7,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Lieferant;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticketlist;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Workflow;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
+using CYLATRO.Wawi.Organizer.Ticket.Shared.FindCustomerOrLieferantControl;
 using Xunit;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Tests.ListDetails;
@@ -65,6 +66,23 @@ public sealed class ListServicesTests : IDisposable
             (lieferant.LieferantKey, lieferant.LastName, lieferant.Company.Name, lieferant.MailAdress));
         Assert.Null(new CustomerService().GetCustomer(new KundeKey()));
         Assert.Equal(2, _executed.Count);
+    }
+
+    [Fact]
+    public void Contact_typed_by_number_is_assigned_as_supplier_when_no_customer_has_it()
+    {
+        _rows = sql => sql.Contains("dbo.tKunde") ? new DataTable()
+            : Table(("kLieferant", 8), ("cLiefNr", "L-7"), ("cFirma", "Teile GmbH"), ("cKontakt", "Kurz"), ("cTelZentralle", null),
+                ("cFax", null), ("cEMail", null), ("cStrasse", null), ("cOrt", null), ("cPLZ", null));
+        var assigned = new List<PostCommitActionParameter>();
+        var controller = new FindCustomerController(null, null, null, new CustomerService(), assigned.Add);
+
+        controller.AssignByEnter("L-7");
+
+        var contact = Assert.Single(assigned);
+        Assert.Null(contact.Customer);
+        Assert.Equal(new LieferantKey(8), contact.Lieferant.LieferantKey);
+        Assert.Contains("Teile GmbH", controller.ViewModel.CustomerName);
     }
 
     [Fact]
