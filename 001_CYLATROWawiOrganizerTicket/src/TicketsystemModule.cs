@@ -93,6 +93,29 @@ namespace CYLATRO.Wawi.Organizer.Ticket
 
             typeRegistrar.RegisterType<MaintenanceService>();
 
+            // The service desk's own services and the licence stand-in (the licence server is not part of this source).
+            typeRegistrar.RegisterType<CYLATRO.Wawi.License.Core.Contracts.ILicenseService, CYLATRO.Wawi.License.Core.Contracts.LicenseServiceStandIn>();
+            typeRegistrar.RegisterTypeInstance<Core.Domain.AnhangWhitelist.IAnhangWhitelistAggregate, Core.Domain.AnhangWhitelist.AnhangWhitelistAggregate>();
+            typeRegistrar.RegisterType<Core.Domain.AnhangWhitelist.IAnhangWhitelistService, Core.Domain.AnhangWhitelist.AnhangWhitelistService>();
+            typeRegistrar.RegisterType<Core.Domain.ExternalCommunication.InboundCommunication.ICreateTicketsFromMailsService, Core.Domain.ExternalCommunication.InboundCommunication.CreateTicketsFromMailsService>();
+            typeRegistrar.RegisterType<Core.Domain.ExternalCommunication.IExternalCommunicationService, Core.Domain.ExternalCommunication.ExternalCommunicationRepository>();
+            typeRegistrar.RegisterType<Core.Domain.ExternalCommunication.OutboundCommunication.IOutboundCommunicationService, Core.Domain.ExternalCommunication.OutboundCommunication.OutboundCommunicationService>();
+            typeRegistrar.RegisterType<Core.Contracts.ApplicationServices.ISendEmailService, ApplicationServices.Mailing.SendEmailService>();
+            typeRegistrar.RegisterType<Core.Contracts.Ticketlist.ISettingsRepository, Core.Repository.SettingsRepository>();
+            typeRegistrar.RegisterType<Core.Contracts.Ticketlist.IServicedeskQuickFilterService, Core.Repository.ServicedeskQuickFilterService>();
+            typeRegistrar.RegisterType<Core.Contracts.MultiWawiSynchronization.IMultiWawiSynchronizationService, Core.Domain.MultiWawiSynchronization.MultiWawiSynchronizationService>();
+            typeRegistrar.RegisterType<Core.Contracts.Vorgangserkennung.IAnsprechpartnerErkennungService, ApplicationServices.Vorgangserkennung.AnsprechpartnerErkennungService>();
+            typeRegistrar.RegisterType<Core.Repository.IAnsprechpartnererkennungRepository, Core.Repository.AnsprechpartnererkennungRepository>();
+            typeRegistrar.RegisterType<Core.Domain.Kontakterkennung.IKontakterkennungKontaktMatcher, Core.Domain.Kontakterkennung.KontakterkennungKontaktMatcher>();
+            typeRegistrar.RegisterType<Core.Contracts.Vorgangserkennung.IVorgangserkennungService, ApplicationServices.Vorgangserkennung.VorgangserkennungService>();
+            typeRegistrar.RegisterType<Core.Repository.IMessageRepository, Core.Repository.MessageRepository>();
+            typeRegistrar.RegisterType<Core.Repository.Vorgangserkennung.IVorgaengeRepository, Core.Repository.Vorgangserkennung.VorgaengeRepository>();
+            typeRegistrar.RegisterType<Core.Repository.Vorgangserkennung.IVorgangserkennungSaveService, Core.Repository.Vorgangserkennung.VorgangserkennungSaveService>();
+            typeRegistrar.RegisterType<Core.Domain.InboundCommunication.IInputChannelConnectionTester, ApplicationServices.InboundCommunication.TcpConnectionTester>();
+            typeRegistrar.RegisterType<IRespondToMultipleTicketsService, RespondToMultipleTicketsService>();
+            typeRegistrar.RegisterType<Core.Contracts.ITicketsystemWindowService, TicketsystemWindowService>();
+            typeRegistrar.RegisterType<Core.Domain.Ticket.TicketService>();
+
             typeRegistrar.RegisterType<TicketInformationsViewController>();
             typeRegistrar.RegisterType<MultipleTicketsSelectedViewController>();
 

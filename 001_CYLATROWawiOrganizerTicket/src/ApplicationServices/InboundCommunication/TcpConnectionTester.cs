@@ -4,7 +4,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Properties;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication
 {
-    public class TcpConnectionTester
+    public class TcpConnectionTester : Core.Domain.InboundCommunication.IInputChannelConnectionTester
     {
         /// <summary>
         /// Only checks that a TCP connection opens; no encryption or protocol exchange is
