@@ -279,9 +279,8 @@ public class InputChannelController : Mvvm.Controller.ControllerBase
     {
         if (_inputChannelSyncTimes.TryGetValue(inputChannel.GetAssociatedPostfachKey(), out DateTime lastSyncTime))
         {
-            // This is last minus now, so for any past last sync it is negative or zero and stays
-            // at or below the interval.
-            return (lastSyncTime - now).TotalMilliseconds <=
+            // Due once the interval has passed since the last run.
+            return (now - lastSyncTime).TotalMilliseconds >=
                    TimeSpan.FromMinutes(inputChannel.IntervalInMinutes).TotalMilliseconds;
         }
 
