@@ -19,8 +19,16 @@ internal sealed class FakeConnection : IDbConnection
     public int ConnectionTimeout => 0;
     public string Database => "Fake";
     public ConnectionState State { get; private set; }
-    public IDbTransaction BeginTransaction() => throw new NotSupportedException();
-    public IDbTransaction BeginTransaction(IsolationLevel il) => throw new NotSupportedException();
+    public IDbTransaction BeginTransaction()
+    {
+        Committed = false;
+        return new FakeTransaction(this);
+    }
+
+    public IDbTransaction BeginTransaction(IsolationLevel il) => BeginTransaction();
+
+    /// <summary>Whether the last transaction begun was committed.</summary>
+    public bool Committed { get; private set; }
     public void ChangeDatabase(string databaseName) { }
     public void Close() => State = ConnectionState.Closed;
     public void Open() => State = ConnectionState.Open;
@@ -31,6 +39,15 @@ internal sealed class FakeConnection : IDbConnection
     {
         Executed.Add((sql, parameters));
         return _handler(sql, parameters) ?? new DataTable();
+    }
+
+    private sealed class FakeTransaction(FakeConnection connection) : IDbTransaction
+    {
+        public IDbConnection Connection => connection;
+        public IsolationLevel IsolationLevel => IsolationLevel.ReadCommitted;
+        public void Commit() => connection.Committed = true;
+        public void Rollback() => connection.Committed = false;
+        public void Dispose() { }
     }
 
     private sealed class FakeCommand : IDbCommand

@@ -33,7 +33,7 @@ public sealed class TicketPostfachVerwaltungDialogController :
         _messageBus = messageBus;
         HeaderInformation.Title = Resources.Postfachverwaltung_Header_Title;
         HeaderInformation.SubTitle = Resources.Postfachverwaltung_Header_SubTitle;
-        HeaderInformation.DocumentationLink = new Uri(Resources.Postfachverwaltung_Header_Doku);
+        HeaderInformation.DocumentationLink = Uri.TryCreate(Resources.Postfachverwaltung_Header_Doku, UriKind.Absolute, out var doku) ? doku : null;
 
         _commitCommand = new CommitPostfachVerwaltungCommand(this);
         // EnsureValidation runs before the commit command, so invalid data never reaches

@@ -23,9 +23,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
 
             HeaderInformation.Title = Resources.Filterverwaltung_Dialog_Header;
             HeaderInformation.SubTitle = Resources.Filterverwaltung_Dialog_SubHeader;
-            // new Uri throws if the resource text is not an absolute URI, which would stop the
-            // dialog from being built.
-            HeaderInformation.DocumentationLink = new Uri(Resources.Filterverwaltung_Dialog_Doku);
+            // The resource holds the link's text; a link is shown only when it is an absolute URI.
+            HeaderInformation.DocumentationLink = Uri.TryCreate(Resources.Filterverwaltung_Dialog_Doku, UriKind.Absolute, out var doku) ? doku : null;
 
             // Save can run only while EnsureValidation returns true, i.e. the filter has a name.
             DialogCommands.Add(

@@ -101,9 +101,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.GruppenTree.EditGrupp
         {
             HeaderInformation.Title = title;
             HeaderInformation.SubTitle = subTitle;
-            // The documentation link comes from the resources, so an invalid URI string there
-            // makes the Uri constructor throw.
-            HeaderInformation.DocumentationLink = new Uri(Resources.TagAnlegenDialog_Doku);
+            // The resource holds the link's text; a link is shown only when it is an absolute URI.
+            HeaderInformation.DocumentationLink = Uri.TryCreate(Resources.TagAnlegenDialog_Doku, UriKind.Absolute, out var doku) ? doku : null;
         }
     }
 }
