@@ -1,6 +1,7 @@
 using System.Data;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Framework.Core.OAuth;
+using CYLATRO.Shared.Obfuscation;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
@@ -8,7 +9,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
     /// <summary>
     /// Stores the mailboxes as the mailbox management holds them, in one transaction: new ones are inserted (and get
     /// their key), the others updated, stored ones missing from the lists deleted; incoming mailboxes keep their groups
-    /// and, after a change of the mail age, lose their IMAP start point.
+    /// and, after a change of the mail age, lose their IMAP start point. Passwords are stored obfuscated.
     /// </summary>
     public static class PostfaecherSaveService
     {
@@ -116,7 +117,7 @@ DELETE FROM Ticketsystem.tEmailEingangskanal WHERE kEmailEingangskanal NOT IN (S
             ("@nPort", channel.ServerPort),
             ("@nVerschluesselung", (int)channel.Cryptography),
             ("@cBenutzer", channel.Username),
-            ("@cPasswort", channel.UserPassword),
+            ("@cPasswort", Obfuscator.Obfuscate(channel.UserPassword)),
             ("@cEmailAdresse", channel.EmailAddress ?? string.Empty),
             ("@nAuthentifizierung", (int)channel.AuthentificationMode),
             ("@nOauthProvider", (int)channel.OauthProvider),
