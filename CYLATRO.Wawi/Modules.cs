@@ -12,6 +12,7 @@ namespace CYLATRO.Wawi
             new CYLATRO.Wawi.Oauth.Module.OauthModule(),
             new CYLATRO.Wawi.Editors.EditorsModule(),
             new CYLATRO.Wawi.Amazon.Repricer.Verwaltung.RepricerVerwaltungModule(),
+            new CYLATRO.Wawi.ListView.ListViewModule(),
         };
     }
 }

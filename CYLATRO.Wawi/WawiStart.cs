@@ -67,13 +67,15 @@ namespace CYLATRO.Wawi
         /// <summary>
         /// Runs every module step of <see cref="Modules"/> (configure, navigation targets, data
         /// templates, startup) and returns the bootstrapper for the shutdown. The UI registers its
-        /// window services through <paramref name="registerUiServices"/>.
+        /// window services through <paramref name="registerUiServices"/>; <paramref name="modules"/>
+        /// replaces the module list (a headless run leaves out the modules whose startup needs WPF).
         /// </summary>
         public static Bootstrapper Run(
             IPlatformProvider platformProvider,
             Func<IServicePool, IDataTemplateRegistry> dataTemplateRegistryFactory,
             IConfigurationRoot settings,
-            Action<IServicePool> registerUiServices = null)
+            Action<IServicePool> registerUiServices = null,
+            IEnumerable<IModule> modules = null)
         {
             // Row (de)serialization of the database layer: reflection for every object, the
             // virtual-properties handler ahead of it.
@@ -88,7 +90,7 @@ namespace CYLATRO.Wawi
                 ConfigureServices(e.ServicePool, settings);
                 registerUiServices?.Invoke(e.ServicePool);
             };
-            bootstrapper.Run(Modules.Create(), platformProvider, dataTemplateRegistryFactory);
+            bootstrapper.Run((modules ?? Modules.Create()).ToList(), platformProvider, dataTemplateRegistryFactory);
             return bootstrapper;
         }
     }

@@ -15,7 +15,11 @@ public class WawiStartTests
         var settings = WawiStart.LoadSettings();
         var templates = new RecordingTemplates();
 
-        var bootstrapper = WawiStart.Run(new InlinePlatform(), _ => templates, settings);
+        // The list views' startup merges their styles and hands WPF behaviour factories to the grids,
+        // so it cannot run without WPF; the list still starts it in the program.
+        Assert.Contains(Modules.Create(), module => module is CYLATRO.Wawi.ListView.ListViewModule);
+        var bootstrapper = WawiStart.Run(new InlinePlatform(), _ => templates, settings,
+            modules: Modules.Create().Where(module => module is not CYLATRO.Wawi.ListView.ListViewModule));
 
         var services = bootstrapper.ServiceContainer;
         Assert.Equal("127.0.0.1", services.GetInstance<IConfiguration>()["Database:Server"]);
