@@ -90,6 +90,7 @@ internal sealed class TestUserAccountService : IUserAccountService, IUserAccount
     public bool AuthorizeCurrentUser(CYLATRO.Data.Contracts.TransferObjects.Authorization.BenutzerRecht recht) => true;
     public BenutzerKey BenutzerKey { get; } = new BenutzerKey(1);
     public string UserDisplayName => "Test";
-    public bool UserIsAdmin => true;
+    public bool IsAdmin { get; init; } = true;
+    public bool UserIsAdmin => IsAdmin;
     public FirmaKey PrimaryBenutzerFirmaKey => null;
 }

@@ -94,7 +94,9 @@ internal class IUserAccountServiceStub : CYLATRO.Wawi.UserManagement.Contracts.I
 
     public IUserAccountServiceStub(bool hasRight) => _hasRight = hasRight;
 
-    public CYLATRO.Wawi.UserManagement.Contracts.IUserAccount CurrentUser => new TestUserAccountService();
+    public bool IsAdmin { get; init; } = true;
+
+    public CYLATRO.Wawi.UserManagement.Contracts.IUserAccount CurrentUser => new TestUserAccountService { IsAdmin = IsAdmin };
     public CYLATRO.Identity.Abstractions.MandantKey ConnectedMandantKey => null;
     public bool AuthorizeCurrentUser(CYLATRO.Data.Contracts.TransferObjects.Authorization.BenutzerRecht recht) => _hasRight;
 }
