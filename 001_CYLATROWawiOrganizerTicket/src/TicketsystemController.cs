@@ -46,7 +46,6 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.MultiWawiSynchronization;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
 using CYLATRO.Wawi.Style.Controls.Markdown;
 using CYLATRO.Wawi.UserManagement.Contracts;
-using CYLATRO.WPF.Application;
 using CYLATRO.Wawi.Organizer.Ticket.Events;
 using CYLATRO.Wawi.Organizer.Ticket.Properties;
 
