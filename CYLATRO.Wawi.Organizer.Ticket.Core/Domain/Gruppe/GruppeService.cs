@@ -23,11 +23,24 @@ SELECT CAST(SCOPE_IDENTITY() AS INT);";
 
         internal const string UpdateParentSql = "UPDATE Ticketsystem.tGruppe SET kElternGruppe = @kElternGruppe WHERE kGruppe = @kGruppe";
 
-        /// <summary>The children of a removed group move up to its parent; its tickets lose the group.</summary>
-        internal const string DeleteGruppeSql = @"UPDATE Ticketsystem.tGruppe SET kElternGruppe = (SELECT kElternGruppe FROM Ticketsystem.tGruppe WHERE kGruppe = @kGruppe)
-WHERE kElternGruppe = @kGruppe;
-DELETE FROM Ticketsystem.tTicketGruppe WHERE kGruppe = @kGruppe;
-DELETE FROM Ticketsystem.tGruppe WHERE kGruppe = @kGruppe;";
+        /// <summary>A removed group goes with all its subgroups; tickets and mailboxes lose them.</summary>
+        internal const string DeleteGruppeSql = @"DECLARE @zuLoeschen TABLE (kGruppe INT NOT NULL);
+WITH Baum AS (
+    SELECT kGruppe FROM Ticketsystem.tGruppe WHERE kGruppe = @kGruppe
+    UNION ALL
+    SELECT g.kGruppe FROM Ticketsystem.tGruppe g JOIN Baum b ON g.kElternGruppe = b.kGruppe)
+INSERT INTO @zuLoeschen (kGruppe) SELECT kGruppe FROM Baum;
+DELETE FROM Ticketsystem.tTicketGruppe WHERE kGruppe IN (SELECT kGruppe FROM @zuLoeschen);
+DELETE FROM Ticketsystem.tEmailEingangskanalGruppe WHERE kGruppe IN (SELECT kGruppe FROM @zuLoeschen);
+DELETE FROM Ticketsystem.tGruppe WHERE kGruppe IN (SELECT kGruppe FROM @zuLoeschen);";
+
+        /// <summary>Unread tickets (not in the paper bin) per group; -1 counts the tickets without a group.</summary>
+        internal const string UngeleseneTicketsSql = @"SELECT ISNULL(tg.kGruppe, -1) AS kGruppe, COUNT(DISTINCT t.kTicket) AS nAnzahl
+FROM Ticketsystem.tTicket t
+LEFT JOIN Ticketsystem.tTicketGruppe tg ON tg.kTicket = t.kTicket
+WHERE t.dPapierkorb IS NULL
+  AND NOT EXISTS (SELECT 1 FROM Ticketsystem.tGelesen g WHERE g.kTicket = t.kTicket AND (@nProBenutzer = 0 OR g.kBenutzer = @kBenutzer))
+GROUP BY ISNULL(tg.kGruppe, -1)";
 
         internal const string RemoveTicketGruppenSql = "DELETE FROM Ticketsystem.tTicketGruppe WHERE kTicket = @kTicket";
 
@@ -97,6 +110,15 @@ UPDATE Ticketsystem.tTicket SET dGeaendert = @dJetzt WHERE kTicket = @kTicket;";
 
             transaction.Commit();
         }
+
+        /// <summary>
+        /// Unread tickets per group (key <see cref="LabelKey.Default"/>: tickets without a group); with
+        /// <paramref name="proBenutzer"/> a ticket counts as read only when this user read it, else when anyone did.
+        /// </summary>
+        public virtual IDictionary<LabelKey, int> GetUngeleseneTicketsProGruppe(BenutzerKey benutzer, bool proBenutzer) =>
+            TicketsystemDatabase.Query(UngeleseneTicketsSql, r => (Gruppe: new LabelKey(r.GetInt("kGruppe")), Anzahl: r.GetInt("nAnzahl")),
+                    ("@nProBenutzer", proBenutzer), ("@kBenutzer", benutzer?.Identifier ?? 0))
+                .ToDictionary(x => x.Gruppe, x => x.Anzahl);
 
         private static int ParentIdentifier(LabelKey parentKey) => parentKey is null || parentKey.IsNew() ? LabelKey.NoParent.Identifier : parentKey.Identifier;
     }

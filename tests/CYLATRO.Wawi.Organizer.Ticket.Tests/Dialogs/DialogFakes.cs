@@ -4,13 +4,16 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.TransferObjects.BenutzerEinstellungen.GridLayout;
+using CYLATRO.Mvvm.Controller;
 using CYLATRO.Mvvm.DataSource;
+using CYLATRO.Mvvm.Validation;
 using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
 using CYLATRO.Wawi.Contracts.Windows;
 using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Contracts.Windows.MessageBox;
 using CYLATRO.Wawi.ListView.Contracts;
 using CYLATRO.Wawi.ListView.Contracts.Selection;
+using CYLATRO.Wawi.ListView.Contracts.TableListView;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Tests.Dialogs;
 
@@ -104,6 +107,53 @@ internal sealed class FakeListView<T> : IListViewController<T>, IListViewModel<T
     public void NotifyAsyncOperationCompleted() { }
     public IList<object> GetSelectedItems() => _selected.Cast<object>().ToList();
     public void OpenCellEditor(object rowObject, string fieldName) { }
+}
+
+/// <summary>A table list controller holding its items in an observable data source.</summary>
+internal sealed class FakeTableListView<T> : ITableListViewController<T>
+{
+    public IEnumerable<T> DataSource { get; set; } = new ObservableDataSource<T>();
+    public Task RefreshDataAsync(CancellationToken cancellationToken = default) => ((ObservableDataSource<T>)DataSource).RefreshDataAsync(cancellationToken);
+    public void RefreshData() => ((ObservableDataSource<T>)DataSource).RefreshData();
+#pragma warning disable CS0067
+    public event EventHandler<SelectionChangedEventArgs<T>> ItemSelectionChanged;
+    public event EventHandler SortInfoChanged;
+#pragma warning restore CS0067
+    public ITableListViewModel<T> ViewModel => null;
+    public Func<object, string, bool> AllowEditingCellWhen { get; set; }
+    public void AddValidationRule(IValidationRule validationRule) { }
+    public bool ValidateData() => true;
+    public bool ValidateData(IValidator validator) => true;
+    public void LoadListViewLayout(TableListViewLayout listViewLayout) { }
+    public Task LoadListViewLayoutAsync(ListViewLayoutKey listViewLayoutKey, BenutzerKey benutzerKey) => Task.CompletedTask;
+    public Task LoadListViewLayoutAsync(ListViewLayoutKey listViewLayoutKey, BenutzerKey benutzerKey, string defaultFormattingString) => Task.CompletedTask;
+    public Task LoadListViewLayoutForCurrentUserAsync(ListViewLayoutKey listViewLayoutKey) => Task.CompletedTask;
+    public Task LoadListViewLayoutForCurrentUserAsync(ListViewLayoutKey listViewLayoutKey, string defaultFormattingString) => Task.CompletedTask;
+    public Task SaveCurrentUserLayoutAsync() => Task.CompletedTask;
+    public Task SaveListViewLayoutForCurrentUserAsync() => Task.CompletedTask;
+    public void SelectFirst() { }
+    public void Select(IEnumerable<T> items) { }
+    public void Select(T item) { }
+    public void Select(Func<T, bool> predicate) { }
+    public void RefreshData(bool keepSelection) => RefreshData();
+    public void RefreshData(bool keepSelection, IEqualityComparer<T> equalityComparer) => RefreshData();
+    public void RefreshData(bool keepSelection, TableListViewItemEqualityComparer<T> equalityComparer) => RefreshData();
+    public Task RefreshDataAsync(bool keepSelection, CancellationToken cancellationToken = default) => RefreshDataAsync(cancellationToken);
+    public Task RefreshDataAsync(bool keepSelection, IEqualityComparer<T> equalityComparer, CancellationToken cancellationToken = default) => RefreshDataAsync(cancellationToken);
+    public Task RefreshDataAsync(bool keepSelection, TableListViewItemEqualityComparer<T> equalityComparer, CancellationToken cancellationToken = default) => RefreshDataAsync(cancellationToken);
+    public void Add(T item) => ((ObservableDataSource<T>)DataSource).Add(item);
+    public void Add(T item, bool selectItemAfterAdd) => Add(item);
+    public void AddRange(IEnumerable<T> items) => ((ObservableDataSource<T>)DataSource).AddRange(items);
+    public bool Remove(T item) => ((ObservableDataSource<T>)DataSource).Remove(item);
+    public bool RemoveRange(IEnumerable<T> items) => ((ObservableDataSource<T>)DataSource).RemoveRange(items);
+    public void SortDataBy(params SortInfo[] sortInfos) { }
+    public IList<SortInfo> GetSortInfo() => new List<SortInfo>();
+}
+
+/// <summary>Builds controllers from a factory, as the container would.</summary>
+internal sealed class FakeControllerBuilder(Func<Type, object> create) : IControllerBuilder
+{
+    public T CreateControllerOfType<T>() where T : class => (T)create(typeof(T));
 }
 
 /// <summary>Answers each dialog from a handler (the dialog controller in, the button pressed out) and records the dialogs shown.</summary>

@@ -2,6 +2,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI;
 
 using System.ComponentModel.DataAnnotations;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
+using CYLATRO.Wawi.ListView.Contracts.Annotations;
 using CYLATRO.Wawi.ListView.Contracts.TableListView;
 using CYLATRO.Wawi.Organizer.Ticket.Properties;
 using CYLATRO.Wawi.Organizer.Ticket.Shared;

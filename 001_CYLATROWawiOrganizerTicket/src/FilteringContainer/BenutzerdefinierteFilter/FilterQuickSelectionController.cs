@@ -13,7 +13,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
   using Data.Contracts.Keys;
   using Data.Contracts.TransferObjects.BenutzerEinstellungen;
   using Data.Contracts.TransferObjects.Organizer.Enumerations;
-  using DataGateway.Contracts.Benutzer;
+  using Data.DataGateway.Contracts.Benutzer;
   using DevExpress.Mvvm.Native;
   using Easy.MessageHub;
   using CYLATRO.Mvvm.DataSource;
@@ -131,8 +131,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
       if (this.AddOrEditFilterInDialog(newFilter, out FilterViewModel editedFilter) == true)
       {
         this.SaveCreatedFilters(new List<FilterViewModel> { editedFilter });
-        // reselect is false, so adding a filter leaves the list with no selection.
-        this._listViewController.RefreshData(reselect: false);
+        // restoreSelection is false, so adding a filter leaves the list with no selection.
+        this._listViewController.RefreshData(restoreSelection: false);
       }
     }
 
@@ -190,19 +190,21 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
       AssigneeViewModel noAssigneeViewModel = new AssigneeViewModel(new Core.Contracts.Shared.User(new BenutzerKey(-5), Properties.Resources.Filterverwaltung_Benutzerzuweisung_OhneBenutzerzuweisung));
       // Ordering by a bool puts false first, so the "no assignee" entry always leads. The agents
       // follow, sorted by name.
-      return AgentService.GetAgents(this._userAccountService.ConnectedMandantKey).Select(x => new AssigneeViewModel(x)).Concat(noAssigneeViewModel.Yield()).OrderBy(assigneeViewModel => assigneeViewModel != noAssigneeViewModel).ThenBy(assigneeViewModel => assigneeViewModel.AgentName);
+      return AgentService.GetAgents(this._userAccountService.ConnectedMandantKey).Select(x => new AssigneeViewModel(new Core.Contracts.Shared.User(x.Key, x.Name))).Concat(noAssigneeViewModel.Yield()).OrderBy(assigneeViewModel => assigneeViewModel != noAssigneeViewModel).ThenBy(assigneeViewModel => assigneeViewModel.AgentName);
     }
 
     private IEnumerable<TicketStatusViewModel> GetStatuses()
     {
-      return StatusService.GetAll().Select(x => new TicketStatusViewModel(x));
+      var statuses = new StatusListAggregate();
+      statuses.Initialize();
+      return statuses.GetStatuses().Select(x => new TicketStatusViewModel(x));
     }
 
     private IEnumerable<TicketPriorityViewModel> GetPriorities()
     {
       // The unknown priority is not offered as a choice.
       return Enum.GetValues(typeof(TicketPriority)).Cast<TicketPriority>()
-        .Where(x => x != TicketPriority.Unknown).Select(x => new TicketPriorityViewModel(x));
+        .Where(x => x != TicketPriority.NA).Select(x => new TicketPriorityViewModel(x));
     }
 
     private IEnumerable<FilterViewModel> GetFilters()
@@ -232,14 +234,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
               Sort = queryModel.Sort
             };
 
-            // Stored assignee and creator keys are looked up only when they are above zero. For
-            // zero or a negative key the selection stays null. A key that is missing from the
-            // current agents also gives null.
-            if (queryModel.SelectedAssignee > 0)
+            // Stored assignee and creator keys are looked up unless they are zero, so the "no
+            // assignee" entry (a negative key) comes back too. A key that is missing from the
+            // current agents gives null.
+            if (queryModel.SelectedAssignee != 0)
             {
               filterViewModel.SelectedAssignee = this._availableAssigneesDatasource.FirstOrDefault(y => y.Key.kBenutzer == queryModel.SelectedAssignee);
             }
-            if (queryModel.SelectedCreator > 0)
+            if (queryModel.SelectedCreator != 0)
             {
               filterViewModel.SelectedCreator = this._availableAssigneesDatasource.FirstOrDefault(y => y.Key.kBenutzer == queryModel.SelectedCreator);
             }
@@ -275,11 +277,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
     {
       var sucheFiltern = changedFilters.Select(x =>
       {
+        // Sort is kept as the view model holds it; a reorder has set it to the new positions.
         var queryModel = FilterModelMapper.ToModel(x);
-        // A filter's Sort becomes its position in the list passed in. On reorder the whole list is
-        // passed, so Sort values are rewritten as 0, 1, 2 in display order. A single-item list
-        // gives that item Sort 0.
-        queryModel.Sort = changedFilters.IndexOf(x);
         var filterContainer = new FilterContainer
         {
           Model = queryModel,
@@ -369,6 +368,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
         return;
       }
 
+      // Each filter's Sort becomes its position in the reordered list (0, 1, 2 in display order).
+      for (var index = 0; index < filterList.Count; index++)
+      {
+        filterList[index].Sort = index;
+      }
+
       this.SaveUpdatedFilters(filterList);
     }
 
@@ -393,10 +398,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
         Properties.Resources.Gruppe_Löschen_Abfrage_Titel,
         MessageBoxButton.YesNo,
         MessageBoxIcon.Question,
-        defaultButtonResult: DialogResult.No,
-        messageBoxAutoHideMode: MessageBoxAutoHideMode.Off,
-        messageBoxAutoHideKey: new MessageBoxAutoHideKey("CYLATRO.Wawi.Organizer.Ticket.NavBarGroup.GruppeTree.GruppeTreeController.FilterDeletionMessageBox"),
-        suppressCheckbox: false);
+        defaultResult: DialogResult.No,
+        autoHideMode: MessageBoxAutoHideMode.Off,
+        autoHideKey: new MessageBoxAutoHideKey("CYLATRO.Wawi.Organizer.Ticket.NavBarGroup.GruppeTree.GruppeTreeController.FilterDeletionMessageBox"));
 
       if (buttonResult == DialogResult.Yes)
       {
@@ -509,7 +513,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
       // Groups are reloaded before the filter list, so the filters match their labels against the
       // fresh groups.
       this._availableGruppenDatasource.RefreshData();
-      this._listViewController.RefreshData(reselect: false);
+      this._listViewController.RefreshData(restoreSelection: false);
     }
 
     #endregion

@@ -81,7 +81,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
 
             // Reordering needs an IList of FilterViewModel; any other items source ends the drop
             // without moving anything or running DropCommand.
-            if (GridControl.ItemsSource is not IList<FilterViewModel> accountDataSource)
+            if (AssociatedGridControl.ItemsSource is not IList<FilterViewModel> accountDataSource)
             {
                 return;
             }

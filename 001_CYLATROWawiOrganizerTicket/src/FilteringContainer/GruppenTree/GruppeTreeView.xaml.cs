@@ -6,8 +6,6 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.GruppenTree
     using System.Windows.Data;
     using CYLATRO.Wawi.Contracts.Mvcvm.View;
     using CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.GruppenTree.EditGruppeDialog;
-    using CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.GruppenTree.GruppenAnsichtDialog;
-    using CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.GruppenTree.TagAnlegenDialog;
     using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
 
     /// <summary>

@@ -8,7 +8,7 @@ using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Gruppen;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
-using CYLATRO.Wawi.Organizer.Ticket.TicketList;
+using CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList;
 using CYLATRO.Wawi.UserManagement.Contracts;
 using System.Collections.Generic;
 using System.Linq;

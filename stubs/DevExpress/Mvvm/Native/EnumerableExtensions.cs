@@ -10,4 +10,8 @@ public static class EnumerableExtensions
             action(item);
         }
     }
+
+    /// <summary>Sorts ascending or descending as the direction says.</summary>
+    public static IOrderedEnumerable<T> OrderBy<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector, System.ComponentModel.ListSortDirection sortDirection) =>
+        sortDirection == System.ComponentModel.ListSortDirection.Ascending ? source.OrderBy(keySelector) : source.OrderByDescending(keySelector);
 }

@@ -9,10 +9,11 @@ using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 using CYLATRO.Wawi.ListView.Contracts.TableListView;
 using CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
-using CYLATRO.Wawi.Organizer.Ticket.TicketList.UI;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFilter.BenutzerdefinierteFilterVerwaltung
 {
+    using AssigneeViewModel = CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels.AssigneeViewModel;
+
     /// <summary>
     /// Shows which statuses, priorities and groups the current filter selects by setting IsChecked
     /// on the shared option lists.

@@ -14,6 +14,8 @@ using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFilter.BenutzerdefinierteFilterVerwaltung
 {
+    using AssigneeViewModel = CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels.AssigneeViewModel;
+
     /// <summary>
     /// Keeps the Selected* lists of the edited filter in step with the check boxes of the shared
     /// status, priority and label sources. It subscribes when a filter is opened and unsubscribes

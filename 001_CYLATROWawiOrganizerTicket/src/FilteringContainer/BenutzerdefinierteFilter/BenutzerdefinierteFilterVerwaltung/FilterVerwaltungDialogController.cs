@@ -8,6 +8,8 @@ using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFilter.BenutzerdefinierteFilterVerwaltung
 {
+    using AssigneeViewModel = CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels.AssigneeViewModel;
+
     /// <summary>
     /// Wraps FilterVerwaltungController in a dialog with a Save command gated by validation and a
     /// Close command.

@@ -10,6 +10,8 @@ using System.Collections.Generic;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFilter.BenutzerdefinierteFilterVerwaltung;
 
+using AssigneeViewModel = CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels.AssigneeViewModel;
+
 /// <summary>
 /// Editable user-defined ticket filter. Each criterion has an Enabled flag alongside its selected
 /// value, so switching a criterion off keeps its value for later.
