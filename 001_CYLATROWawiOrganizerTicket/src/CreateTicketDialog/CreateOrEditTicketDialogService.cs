@@ -13,7 +13,6 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.CreateTicketFromDialog;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist;
 using CYLATRO.Wawi.Organizer.Ticket.Properties;
 using CYLATRO.Wawi.UserManagement.Contracts;
-using CYLATRO.Wawi.Organizer.Ticket.Contracts.Ticket.Dto;
 using CYLATRO.Wawi.Organizer.Ticket.Events;
 using CYLATRO.Wawi.Organizer.Ticket.Contracts.Retoure;
 
@@ -60,7 +59,7 @@ public class CreateOrEditTicketDialogService
     /// </summary>
     public void OpenEditTicketDialog(IUserAccount currentUser, TicketKey ticketToEdit)
     {
-        var loadedData = _createTicketFromDialogService.GetEditDialogData(ticketToEdit, currentUser, _anhangWhitelistAggregate);
+        var loadedData = _createTicketFromDialogService.GetEditDialogData(ticketToEdit, currentUser.BenutzerKey, _anhangWhitelistAggregate);
         var currentStateOfTicket = CreateOrEditTicketModelMapper.GetModelFromExistingData(loadedData);
 
         // The callback runs after the dialog saves. ticketChangeSet holds the saved values, while
@@ -120,7 +119,7 @@ public class CreateOrEditTicketDialogService
     /// <summary>
     /// Shared setup for all three entry points. Only postSave and mode differ between them.
     /// </summary>
-    private void DisplayEditTicketDialog(CreateOrEditTicketModel currentStateOfTicket, Action<TicketChangeData, CreateOrEditTicketModel, CreateTicketDialogController> postSave,
+    private void DisplayEditTicketDialog(CreateOrEditTicketModel currentStateOfTicket, Action<TicketChangeData, CreateOrEditTicketModel, UI.CreateTicketDialogController> postSave,
         Wawi.Organizer.Ticket.CreateTicketDialog.UI.TicketEditDialogMode mode)
     {
         var dialogController = _controllerBuilder.CreateControllerOfType<Wawi.Organizer.Ticket.CreateTicketDialog.UI.CreateTicketDialogController>();

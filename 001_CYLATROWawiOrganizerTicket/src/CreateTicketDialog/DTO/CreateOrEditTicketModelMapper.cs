@@ -26,7 +26,7 @@ internal class CreateOrEditTicketModelMapper
     {
         // The return's e-mail becomes the customer's standard invoice address, via the aggregate's
         // lookup.
-        var mailAdress = new CustomerMailAdress(retoureTicketData.Email, AdressTyp.Rechnung, false);
+        var mailAdress = new CustomerMailAdress(retoureTicketData.Email, AdressTyp.Rechnungsadresse, false);
         var mailAdresses = new CustomerMailAdressAggregate();
         mailAdresses.AddMailAddress(mailAdress);
 
@@ -55,14 +55,14 @@ internal class CreateOrEditTicketModelMapper
             MessageSubject.GetValidMessageSubject(retoureTicketData.RetoureNummer, ticketNumber),
             new ChangeTrackingCollection<EditTicketMessageAttachment>());
         
-        // A ticket created from a return has no labels, no agent and no supplier, medium priority,
+        // A ticket created from a return has no labels, no agent and no supplier, normal priority,
         // one message, is user-created, and everything is editable.
         return new CreateOrEditTicketModel(
             new TicketKey(),
             new List<EditTicketGruppeModel>(),
             null,
             newStatusModel,
-            TicketPriority.Medium,
+            TicketPriority.Normal,
             newestIncomingMessage,
             null,
             kunde,
@@ -103,7 +103,7 @@ internal class CreateOrEditTicketModelMapper
             preSetData.Labels.Select(x=> new EditTicketGruppeModel(x)).ToList(),
             null,
             newStatusModel,
-            TicketPriority.Medium,
+            TicketPriority.Normal,
             newestIncomingMessage,
             null,
             null,

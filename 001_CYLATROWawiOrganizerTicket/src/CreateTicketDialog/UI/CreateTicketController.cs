@@ -12,7 +12,6 @@ using Easy.MessageHub;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations;
-using CYLATRO.Mvvm.Commands;
 using CYLATRO.Mvvm.Controller;
 using CYLATRO.Mvvm.DataSource;
 using CYLATRO.Shared.ChangeTracking;
@@ -51,6 +50,8 @@ using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.TicketDet
 
 namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI
 {
+	using AssigneeViewModel = CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels.AssigneeViewModel;
+
 	internal class CreateTicketController
 		: WawiContentControllerBase<CreateTicketViewModel>,
 			IShowEmbeddedImagesController,
@@ -175,13 +176,13 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI
 		private IEnumerable<AssigneeViewModel> GetAssignees()
 		{
 			return AgentService.GetAgents(_userAccountService.ConnectedMandantKey)
-				.Select(x => new AssigneeViewModel(x));
+				.Select(x => new AssigneeViewModel(new User(x.Key, x.Name)));
 		}
 
 		private IEnumerable<TicketPriorityViewModel> GetPriorities()
 		{
-			// VIP is excluded from the choices, so it cannot be picked in this dialog.
-			foreach (var priority in Enum.GetValues(typeof(TicketPriority)).Cast<TicketPriority>().Where(x => x != TicketPriority.VIP))
+			// The "not set" priority is excluded from the choices, so it cannot be picked in this dialog.
+			foreach (var priority in Enum.GetValues(typeof(TicketPriority)).Cast<TicketPriority>().Where(x => x != TicketPriority.NA))
 			{
 				yield return new TicketPriorityViewModel(priority);
 			}
@@ -591,7 +592,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI
 				{
 					// The returned process handle is disposed at once, since only the launch
 					// matters.
-					using (Process.Start(parameterHyperlink.NavigateUri))
+					using (Process.Start(new ProcessStartInfo(parameterHyperlink.NavigateUri) { UseShellExecute = true }))
 					{
 					}
 				}
@@ -620,7 +621,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI
 			var latestMessage = _associatedTicket.GetLatestIncomingMessage();
 			// Requires the latest incoming message to have a reply channel; otherwise this throws.
 			var fromAddress = latestMessage.AbsenderAntwortkanal.ResponseAddress;
-			AddAdressToTrustedList(AbsenderTyp.AbsenderAdresse, fromAddress);
+			AddAdressToTrustedList(AbsenderTyp.Email, fromAddress);
 			ShowEmbeddedImagesChanged = true;
 		}
 
@@ -629,7 +630,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI
 			var latestMessage = _associatedTicket.GetLatestIncomingMessage();
 			var fromAddress = latestMessage.AbsenderAntwortkanal.ResponseAddress;
 			var fromDomain = fromAddress.Split('@').Last();
-			AddAdressToTrustedList(AbsenderTyp.AbsenderDomain, fromDomain);
+			AddAdressToTrustedList(AbsenderTyp.Domain, fromDomain);
 			ShowEmbeddedImagesChanged = true;
 		}
 	}
