@@ -11,14 +11,13 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Behaviors.LayoutGroup
         #region Properties
 
         /// <summary>
-        /// Registered as a normal property owned by FrameworkElement, but used through the
-        /// attached-style Get/Set accessors below.
+        /// An attached property of this class, read and written through the Get/Set accessors below.
         /// </summary>
         public static readonly DependencyProperty SkipLayoutGroupExpandAndCollapseProperty =
-            DependencyProperty.Register(
+            DependencyProperty.RegisterAttached(
                 "SkipLayoutGroupExpandAndCollapse",
                 typeof(bool),
-                typeof(FrameworkElement),
+                typeof(LayoutGroupAttachedProperties),
                 new PropertyMetadata(false));
         #endregion
 

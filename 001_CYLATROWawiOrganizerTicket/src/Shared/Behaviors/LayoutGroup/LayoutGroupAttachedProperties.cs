@@ -8,11 +8,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Behaviors.LayoutGroup;
 internal static class LayoutGroupAttachedProperties
 {
     /// <summary>
-    /// Registered as an ordinary property owned by FrameworkElement and used through these static
-    /// accessors; the default is false.
+    /// An attached property of this class, used through these static accessors; the default is
+    /// false.
     /// </summary>
-    public static readonly DependencyProperty SkipLayoutGroupExpandAndCollapseProperty = DependencyProperty.Register(
-        "SkipLayoutGroupExpandAndCollapse", typeof(bool), typeof(FrameworkElement),
+    public static readonly DependencyProperty SkipLayoutGroupExpandAndCollapseProperty = DependencyProperty.RegisterAttached(
+        "SkipLayoutGroupExpandAndCollapse", typeof(bool), typeof(LayoutGroupAttachedProperties),
         new PropertyMetadata(default(bool)));
 
     public static void SetSkipLayoutGroupExpandAndCollapse(DependencyObject element, bool value)
