@@ -403,7 +403,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEditView
         }
         private static IEnumerable<OauthProviderViewModel> GetOauthProviderViewModels()
         {
-            return Enum.GetValues(typeof(TicketOauthProvider)).OfType<TicketOauthProvider>().Select(provider => new OauthProviderViewModel(provider)).Where(x=>x.Provider == TicketOauthProvider.Unknown);
+            return Enum.GetValues(typeof(TicketOauthProvider)).OfType<TicketOauthProvider>().Select(provider => new OauthProviderViewModel(provider)).Where(x=>x.Provider != TicketOauthProvider.Unknown);
         }
         private void HandlePostfachNameChanged(object sender, PostfachViewModel postfachViewModel)
         {
