@@ -115,6 +115,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             typeRegistrar.RegisterType<IRespondToMultipleTicketsService, RespondToMultipleTicketsService>();
             typeRegistrar.RegisterType<Core.Contracts.ITicketsystemWindowService, TicketsystemWindowService>();
             typeRegistrar.RegisterType<Core.Domain.Ticket.TicketService>();
+            // The dialogs' services: tickets created or edited in the dialog, ticket numbers, saved filters.
+            typeRegistrar.RegisterType<Core.CreateTicketFromDialog.CreateTicketFromDialogService>();
+            typeRegistrar.RegisterType<CYLATRO.Data.Contracts.Gateways.NummernkreiseVerwaltung.INummernkreiseGateway, CYLATRO.Data.DataGateway.Gateways.NummernkreiseVerwaltung.NummernkreiseGateway>();
+            typeRegistrar.RegisterType<CYLATRO.Data.DataGateway.Contracts.Benutzer.IBenutzerSuchfilterDataGateway, CYLATRO.Data.DataGateway.Gateways.Benutzer.BenutzerSuchfilterDataGateway>();
 
             typeRegistrar.RegisterType<TicketInformationsViewController>();
             typeRegistrar.RegisterType<MultipleTicketsSelectedViewController>();
