@@ -12,6 +12,6 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         /// <summary>
         /// The flag decides whether a tickets-changed message is published after saving.
         /// </summary>
-        Task<bool> RespondToTicketsAndSaveToDatabaseAsync(RespondToMultipleTicketsItem item, List<Core.Domain.Ticket.Ticket> tickets, bool raiseTicketsChangedMessage);
+        Task<bool> RespondToTicketsAndSaveToDatabaseAsync(RespondToMultipleTicketsItem item, List<TicketAggregate> tickets, bool raiseTicketsChangedMessage);
     }
 }

@@ -7,16 +7,17 @@ using CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations;
 using CYLATRO.Inbound.Mailing.Configuration;
 using CYLATRO.Mailing;
 using CYLATRO.Shared.Extensions;
-using CYLATRO.Wawi.Contracts.Account;
+using CYLATRO.Wawi.UserManagement.Contracts;
 using CYLATRO.Wawi.Contracts.Windows;
 using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Contracts.Windows.MessageBox;
 using CYLATRO.Wawi.Organizer.Ticket.Core;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.InboundCommunication;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.MailConnectionTest;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.MessageBusEvents;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.OutboundCommunication;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
+using CYLATRO.Wawi.Organizer.Ticket.Events;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.OutboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
 using CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung;
 using CYLATRO.Mvvm.Controller;
@@ -64,7 +65,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         /// marked Standard.
         /// </summary>
         private static (PostfachOptions, EmailAusgangskanalModel) GetTicketsystemMailAccount(
-            Core.Domain.Ticket.Ticket ticket,
+            TicketAggregate ticket,
             ICollection<EmailAusgangskanalModel> allOutputChannels)
         {
             // MaxBy on a ticket with no incoming messages can yield null, and the key lookup below
@@ -76,7 +77,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             var emailAusgangskanalModel =
                 allOutputChannels.FirstOrDefault(
                     emailAusgangskanalModel =>
-                        emailAusgangskanalModel.Key == mostRecentIncomingMessage.EmailAusgangskanalKey)
+                        emailAusgangskanalModel.Key.Identifier == mostRecentIncomingMessage.EmailAusgangskanalKey?.Identifier)
                 ?? allOutputChannels.Single(emailAusgangskanalModel => emailAusgangskanalModel.Standard);
 
             string username = emailAusgangskanalModel.Username;
@@ -98,7 +99,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         /// replies sent to earlier tickets in the loop stay sent even then.
         /// </summary>
         public async Task<bool> RespondToTicketsAndSaveToDatabaseAsync(RespondToMultipleTicketsItem item,
-            List<Core.Domain.Ticket.Ticket> tickets, bool raiseTicketsChangedMessage)
+            List<TicketAggregate> tickets, bool raiseTicketsChangedMessage)
         {
             var tickeyKeys = item.Tickets.Select(x => x.Key).ToList();
 
@@ -203,7 +204,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                     bccChannels: new List<ResponseChannel>(),
                     direction: MessageDirection.Outgoing,
                     subject: subject,
-                    creator: Core.Domain.Creator.CreatorModel.CurrentUser,
+                    creator: new User(_userAccountService.CurrentUser.BenutzerKey, _userAccountService.CurrentUser.UserDisplayName),
                     createdAt: System.DateTime.Now,
                     removedAt: System.DateTime.Now,
                     emailIncomingChannel: null,
@@ -247,7 +248,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             // Callers that refresh their views themselves can pass false to suppress the change
             // message.
             if (raiseTicketsChangedMessage)
-                _publisher.Publish(new TicketMessagesChangedMessage(tickets));
+                _publisher.Publish(new TicketMessagesChangedMessage(tickets.ToHashSet()));
 
             return true;
         }

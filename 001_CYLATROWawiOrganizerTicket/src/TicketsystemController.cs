@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Easy.MessageHub;
+using cylatroErrorHandling;
 using cylatroCore.Classes.Encryption.Exceptions;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
@@ -28,6 +29,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist;
 using CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog;
 using CYLATRO.Wawi.Organizer.Ticket.FilteringContainer;
+using CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Services.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Services.PasswordMigration;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList;
@@ -83,13 +85,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         private readonly IAnhangWhitelistService _anhangWhitelistService;
         private readonly object _wasInitializedLock = new object();
         private readonly IServicedeskQuickFilterService _servicedeskQuickFilterService;
-        private readonly System.Collections.Generic.IList<CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter> _defaultQuickFilterWhenEmpty = new System.Collections.Generic.List<CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter>
-            {
-                CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter.SeenTicketsHidden,
-                CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter.PaperbinOnlyFirstLevelChildren,
-                CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter.WithoutDraftsAndEmptyTickets,
-                CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter.RulesOnlyActiveTickets
-            };
+        private readonly System.Collections.Generic.IList<CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter> _defaultQuickFilterWhenEmpty = new System.Collections.Generic.List<CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter>();
 
         private readonly Timer _uiRefreshTimer;
         private readonly TimeSpan _uiRefreshTimerPeriod;
@@ -174,7 +170,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             _filteringContainerController.FiltersChanged += OnFiltersChanged;
             _filteringContainerController.PaperbinSelectionChanged += OnPaperbinSelectionChanged;
             _ticketListFilterController = new TicketListFilterController(publisher);
-            AddChildController(_ticketListFilterController);
+            AddChildControllers(_ticketListFilterController);
 
             _singleTicketSelectedController = singleTicketSelectedController;
 
@@ -192,7 +188,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                 dialogWindowService,
                 ticketlisteModel,
                 new SetTicketToReadCommand(this),
-                new SetTicketToUnreadCommand(this),
+                new SetTicketToUnreadCommand(this, false),
                 _forceInputChannelRefreshCommand,
                 new TicketListCommands(createOrEditTicketDialogService, userAccountService),
                 ticketservice,
@@ -248,7 +244,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             var anyChanges = false;
             foreach (var ticket in ticketEntities)
             {
-                if (!ticket.HasUnseenChangesBool)
+                if (!ticket.HasUnseenChanges)
                 {
                     continue; // nothing to do
                 }
@@ -315,7 +311,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             var messageCountBefore = 0;
             if (checkForAddedMessages)
             {
-                messageCountBefore = currentlySelectedTicket.MessagesCount;
+                messageCountBefore = currentlySelectedTicket.MessageCount;
             }
 
             await SetUiStateAsync(UseCaseInformation.CreateUseCaseInformation(UiUseCase.RefreshAllData))
@@ -327,7 +323,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                 var currentlySelectedTicket2 = _ticketlistController.GetSelectedTicket();
                 if (currentlySelectedTicket2 != null)
                 {
-                    if (messageCountBefore != currentlySelectedTicket2.MessagesCount)
+                    if (messageCountBefore != currentlySelectedTicket2.MessageCount)
                     {
                         await SetUiStateAsync(
                                 UseCaseInformation.CreateUseCaseInformation(
@@ -798,7 +794,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             var anyChanges = false;
             foreach (var ticket in ticketEntities)
             {
-                if (ticket.HasUnseenChangesBool)
+                if (ticket.HasUnseenChanges)
                 {
                     continue; // nothing to do
                 }

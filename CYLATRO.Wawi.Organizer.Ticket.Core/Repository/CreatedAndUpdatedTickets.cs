@@ -27,7 +27,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository
 
         public ISet<NotPersistedMessage> NotPersistedMessages { get; }
 
-        public bool AnySuccessful => CreatedTickets.Count > 0 || UpdatedTickets.Count > 0;
+        public bool AnySuccessful() => CreatedTickets.Count > 0 || UpdatedTickets.Count > 0;
 
         /// <summary>The uids of every mail that did not end up in a ticket.</summary>
         public IEnumerable<EmailUid> GetErrors() =>

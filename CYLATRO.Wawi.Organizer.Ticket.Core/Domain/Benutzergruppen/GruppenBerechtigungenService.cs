@@ -1,0 +1,44 @@
+using CYLATRO.Data.Contracts.Keys;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
+
+namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Benutzergruppen
+{
+    /// <summary>
+    /// The program's user groups (dbo.tBenutzergruppe) and which of them see a ticket group
+    /// (Ticketsystem.tGruppeBenutzergruppe; a group without rows is seen by everyone).
+    /// </summary>
+    public class GruppenBerechtigungenService
+    {
+        internal const string SelectBenutzergruppenSql = "SELECT kBenutzergruppe, cName FROM dbo.tBenutzergruppe ORDER BY cName, kBenutzergruppe";
+
+        internal const string SelectSichtbarkeitenSql = "SELECT kBenutzergruppe FROM Ticketsystem.tGruppeBenutzergruppe WHERE kGruppe = @kGruppe";
+
+        internal const string DeleteSichtbarkeitenSql = "DELETE FROM Ticketsystem.tGruppeBenutzergruppe WHERE kGruppe = @kGruppe";
+
+        internal const string InsertSichtbarkeitSql = "INSERT INTO Ticketsystem.tGruppeBenutzergruppe (kGruppe, kBenutzergruppe) VALUES (@kGruppe, @kBenutzergruppe)";
+
+        public virtual IReadOnlyList<Benutzergruppe> GetBenutzergruppen() =>
+            TicketsystemDatabase.Query(SelectBenutzergruppenSql, r => new Benutzergruppe(new BenutzergruppeKey(r.GetInt("kBenutzergruppe")), r.GetString("cName")));
+
+        /// <summary>The user groups that see the ticket group.</summary>
+        public virtual ISet<BenutzergruppeKey> GetSichtbarkeiten(LabelKey gruppe) =>
+            TicketsystemDatabase.Query(SelectSichtbarkeitenSql, r => new BenutzergruppeKey(r.GetInt("kBenutzergruppe")), ("@kGruppe", gruppe.Identifier)).ToHashSet();
+
+        /// <summary>Replaces the user groups of each given ticket group, all in one transaction.</summary>
+        public virtual void SaveSichtbarkeiten(IReadOnlyDictionary<LabelKey, ISet<BenutzergruppeKey>> sichtbarkeiten)
+        {
+            using var connection = TicketsystemDatabase.Open();
+            using var transaction = connection.BeginTransaction();
+            foreach (var (gruppe, benutzergruppen) in sichtbarkeiten)
+            {
+                TicketsystemDatabase.Execute(connection, transaction, DeleteSichtbarkeitenSql, ("@kGruppe", gruppe.Identifier));
+                foreach (var benutzergruppe in benutzergruppen)
+                {
+                    TicketsystemDatabase.Execute(connection, transaction, InsertSichtbarkeitSql, ("@kGruppe", gruppe.Identifier), ("@kBenutzergruppe", benutzergruppe.Identifier));
+                }
+            }
+
+            transaction.Commit();
+        }
+    }
+}
