@@ -26,15 +26,19 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository
     /// <summary>A mail that should have opened a new ticket but could not be saved.</summary>
     public sealed class NotPersistedTicket
     {
-        public NotPersistedTicket(EmailUid uid, Exception error)
+        public NotPersistedTicket(EmailUid uid, Exception error, Email email = null)
         {
             Uid = uid;
             Error = error;
+            Ticket = new NotPersistedMailTicket(new NotPersistedMail(email));
         }
 
         public EmailUid Uid { get; }
 
         public Exception Error { get; }
+
+        /// <summary>The mail, for the report of unsaved mails.</summary>
+        public NotPersistedMailTicket Ticket { get; }
 
         public override bool Equals(object obj) => obj is NotPersistedTicket other && Equals(other.Uid, Uid);
 
@@ -44,15 +48,19 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository
     /// <summary>A mail that should have been added to an existing ticket but could not be saved.</summary>
     public sealed class NotPersistedMessage
     {
-        public NotPersistedMessage(EmailUid uid, Exception error)
+        public NotPersistedMessage(EmailUid uid, Exception error, Email email = null)
         {
             Uid = uid;
             Error = error;
+            Message = new NotPersistedMail(email);
         }
 
         public EmailUid Uid { get; }
 
         public Exception Error { get; }
+
+        /// <summary>The mail, for the report of unsaved mails.</summary>
+        public NotPersistedMail Message { get; }
 
         public override bool Equals(object obj) => obj is NotPersistedMessage other && Equals(other.Uid, Uid);
 

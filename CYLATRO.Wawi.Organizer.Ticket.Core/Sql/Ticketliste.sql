@@ -1,7 +1,10 @@
--- Ticket list and details: groups, drafts, reminders and the two views the list reads (T-SQL, SQL Server).
+-- Ticket list and details: groups, notes, calls, drafts, files, signatures, predefined answers, reminders and the two views the list reads (T-SQL, SQL Server).
 -- Runs after Ticketsystem.sql; every statement is guarded so the script can run again.
 IF COL_LENGTH(N'Ticketsystem.tTicket', N'kErsteller') IS NULL ALTER TABLE Ticketsystem.tTicket ADD kErsteller INT NULL;
 IF COL_LENGTH(N'Ticketsystem.tTicket', N'dErinnerung') IS NULL ALTER TABLE Ticketsystem.tTicket ADD dErinnerung DATETIME2 NULL;
+-- The writer of an outgoing message; a key per message address (the answer editor matches addresses by it).
+IF COL_LENGTH(N'Ticketsystem.tNachricht', N'kBenutzer') IS NULL ALTER TABLE Ticketsystem.tNachricht ADD kBenutzer INT NULL;
+IF COL_LENGTH(N'Ticketsystem.tNachrichtAdresse', N'kNachrichtAdresse') IS NULL ALTER TABLE Ticketsystem.tNachrichtAdresse ADD kNachrichtAdresse INT IDENTITY(1,1) NOT NULL;
 GO
 IF OBJECT_ID(N'Ticketsystem.tGruppe') IS NULL
 CREATE TABLE Ticketsystem.tGruppe (
@@ -55,12 +58,42 @@ CREATE TABLE Ticketsystem.tEntwurf (
     cTelefonnummer NVARCHAR(100) NULL,
     dGeaendert DATETIME2 NOT NULL);
 GO
+-- Stored files of notes, calls and drafts.
+IF OBJECT_ID(N'Ticketsystem.tDatei') IS NULL
+CREATE TABLE Ticketsystem.tDatei (
+    kDatei INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    cDateiname NVARCHAR(255) NOT NULL,
+    cHash NVARCHAR(64) NULL,
+    nGroesse INT NOT NULL,
+    bInhalt VARBINARY(MAX) NOT NULL,
+    kBenutzer INT NULL,
+    dErstellt DATETIME2 NOT NULL);
+GO
 IF OBJECT_ID(N'Ticketsystem.tEntwurfAnhang') IS NULL
 CREATE TABLE Ticketsystem.tEntwurfAnhang (
     kEntwurfAnhang INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
     kEntwurf INT NOT NULL,
-    cDateiname NVARCHAR(255) NOT NULL,
-    bInhalt VARBINARY(MAX) NOT NULL);
+    kDatei INT NOT NULL);
+GO
+IF OBJECT_ID(N'Ticketsystem.tNotizAnhang') IS NULL
+CREATE TABLE Ticketsystem.tNotizAnhang (
+    kNotizAnhang INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    kNotiz INT NOT NULL,
+    kDatei INT NOT NULL);
+GO
+IF OBJECT_ID(N'Ticketsystem.tTelefonatAnhang') IS NULL
+CREATE TABLE Ticketsystem.tTelefonatAnhang (
+    kTelefonatAnhang INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    kTelefonat INT NOT NULL,
+    kDatei INT NOT NULL);
+GO
+-- Text blocks each user keeps to insert into answers.
+IF OBJECT_ID(N'Ticketsystem.tVordefinierteAntwort') IS NULL
+CREATE TABLE Ticketsystem.tVordefinierteAntwort (
+    kVordefinierteAntwort INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    kBenutzer INT NOT NULL,
+    cName NVARCHAR(50) NOT NULL,
+    cInhaltHtml NVARCHAR(MAX) NULL);
 GO
 -- Signatures of the users, per outgoing mailbox (kEmailAusgangskanal NULL: for every mailbox).
 IF OBJECT_ID(N'Ticketsystem.tSignatur') IS NULL

@@ -11,5 +11,18 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         internal static ISet<TicketAggregate> GetTickets(this TicketService ticketService, ISet<TicketKey> ticketKeys, IUserAccount user,
             IAnhangWhitelistAggregate anhangWhitelistAggregate) =>
             ticketService.GetTickets(ticketKeys, user.BenutzerKey, anhangWhitelistAggregate);
+
+        internal static TicketAggregate GetTicket(this TicketService ticketService, TicketKey ticketKey, IUserAccount user,
+            IAnhangWhitelistAggregate anhangWhitelistAggregate) =>
+            ticketService.GetTicket(ticketKey, user.BenutzerKey, anhangWhitelistAggregate);
+
+        internal static Note CreateNoteAndAddToTicket(this TicketService ticketService, TicketKey ticketKey, string htmlContent, IEnumerable<string> filePaths,
+            IUserAccount user) =>
+            ticketService.CreateNoteAndAddToTicket(ticketKey, htmlContent, filePaths, new Core.Contracts.Shared.User(user.BenutzerKey, user.UserDisplayName));
+
+        internal static Telefonat CreateTelefonatAndAddToTicket(this TicketService ticketService, TicketKey ticketKey, string telefonnummer, string htmlContent,
+            CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations.MessageDirection direction, IEnumerable<string> filePaths, IUserAccount user) =>
+            ticketService.CreateTelefonatAndAddToTicket(ticketKey, telefonnummer, htmlContent, direction, filePaths,
+                new Core.Contracts.Shared.User(user.BenutzerKey, user.UserDisplayName));
     }
 }

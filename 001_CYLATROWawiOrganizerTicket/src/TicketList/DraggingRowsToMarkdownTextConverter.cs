@@ -3,8 +3,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
     using System;
     using System.Globalization;
     using System.Windows.Data;
+    using DevExpress.Xpf.Grid.DragDrop;
     using Framework.UI.WPF.AttachedProperties;
-    using Shared.Extensions;
+    using CYLATRO.Shared.Extensions;
     using Properties;
 
     /// <summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using CYLATRO.Mvvm.Command;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList.TicketListStatus;
-using CYLATRO.WPF.Application;
+using cylatroErrorHandling;
 namespace CYLATRO.Wawi.Organizer.Ticket.TicketList;
 public class OpenExceptionCommand : CommandBase<TicketListStatusItemViewModel>
 {

@@ -42,8 +42,6 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Ticketlist;
 using CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog;
 using CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.DTO;
 using CYLATRO.Wawi.Organizer.Ticket.Events;
-using CYLATRO.Wawi.Organizer.Ticket.Services.EnsureOutputChannelExists;
-using CYLATRO.Wawi.Organizer.Ticket.Settings.Statusverwaltung;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.FindCustomerOrLieferantControl;
 using CYLATRO.Wawi.Organizer.Ticket.StatusVerwaltung;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList.Commands;

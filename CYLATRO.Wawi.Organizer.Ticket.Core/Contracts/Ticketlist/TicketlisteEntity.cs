@@ -130,6 +130,13 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist
             OnPropertiesChanged(nameof(LastMessageDirection));
         }
 
+        /// <summary>Shows the date of the ticket's newest message.</summary>
+        public void SetLetztesDatum(DateTime date)
+        {
+            DatumNeuesteNachricht = date;
+            OnPropertiesChanged(nameof(DatumNeuesteNachricht));
+        }
+
         public void MarkSeen() => SetHasUnseenChanges(false);
 
         public void MarkUnseen() => SetHasUnseenChanges(true);

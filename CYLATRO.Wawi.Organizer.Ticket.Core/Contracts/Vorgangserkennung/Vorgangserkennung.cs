@@ -70,6 +70,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Vorgangserkennung
         Bestellung,
         Kundennummer,
         Sendungsnummer,
+        Angebot,
+        /// <summary>A link that names no record (left out where records are offered).</summary>
+        KEIN_VORGANG,
     }
 
     /// <summary>A business record to open: its kind and its id (the record's key as text).</summary>

@@ -20,6 +20,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Agent
 
         public override bool Equals(object obj) => obj is AgentModel other && Equals(other.Key, Key);
 
+        /// <summary>An agent is a user of the service desk (assignee, writer).</summary>
+        public static implicit operator Contracts.Shared.User(AgentModel agent) => agent is null ? null : new Contracts.Shared.User(agent.Key, agent.Name);
+
         public override int GetHashCode() => Key?.GetHashCode() ?? 0;
     }
 

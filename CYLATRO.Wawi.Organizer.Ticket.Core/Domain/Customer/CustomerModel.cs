@@ -36,5 +36,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Customer
 
         /// <summary>The customer number.</summary>
         public string Nummer { get; }
+
+        /// <summary>The mail addresses of all the customer's addresses.</summary>
+        public CustomerMailAdressAggregate MailAddressesAggregate { get; } = new();
+
+        /// <summary>The mail of the standard billing address; the standard address's mail when no addresses were loaded.</summary>
+        public string GetStandardRechnungsEmailAdresse() =>
+            MailAddressesAggregate.MailAddresses.Count > 0 ? MailAddressesAggregate.GetStandardRechnungsEmailAdresse() : MailAdress ?? string.Empty;
     }
 }

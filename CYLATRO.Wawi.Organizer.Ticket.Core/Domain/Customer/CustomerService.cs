@@ -21,14 +21,41 @@ WHERE ";
                 ? null
                 : TicketsystemDatabase.Query(SelectSql + "k.cKundenNr = @cKundenNr", Read, ("@cKundenNr", kundennummer.Trim())).FirstOrDefault();
 
+        internal const string SelectMailAddressesSql = @"SELECT kKunde, cMail, nTyp, nStandard FROM dbo.tAdresse
+WHERE kKunde IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kKunden, ',')) AND ISNULL(cMail, '') <> '' ORDER BY kKunde, nTyp, nStandard DESC";
+
+        /// <summary>The customers with the mail addresses of all their addresses.</summary>
         public IEnumerable<CustomerModel> GetCustomers(IEnumerable<KundeKey> kundeKeys)
         {
             var keys = kundeKeys.Where(x => x is not null && !x.IsNew()).Select(x => x.Identifier).Distinct().ToList();
-            return keys.Count == 0
-                ? new List<CustomerModel>()
-                : TicketsystemDatabase.Query(SelectSql + "k.kKunde IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kKunden, ','))", Read,
-                    ("@kKunden", TicketsystemDatabase.IdList(keys)));
+            if (keys.Count == 0)
+            {
+                return new List<CustomerModel>();
+            }
+
+            var customers = TicketsystemDatabase.Query(SelectSql + "k.kKunde IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kKunden, ','))", Read,
+                ("@kKunden", TicketsystemDatabase.IdList(keys)));
+            var byKey = customers.ToDictionary(c => c.KundeKey.Identifier);
+            foreach (var (kunde, mail) in TicketsystemDatabase.Query(SelectMailAddressesSql, r => (r.GetInt("kKunde"),
+                         new CustomerMailAdress(r.GetString("cMail"), ToAdressTyp(r.GetInt("nTyp")), r.GetBool("nStandard"))),
+                         ("@kKunden", TicketsystemDatabase.IdList(keys))))
+            {
+                if (byKey.TryGetValue(kunde, out var customer))
+                {
+                    customer.MailAddressesAggregate.AddMailAddress(mail);
+                }
+            }
+
+            return customers;
         }
+
+        /// <summary>dbo.tAdresse.nTyp: 1 billing, 2 delivery, other kinds of address.</summary>
+        internal static CYLATRO.Wawi.Editors.Core.Contracts.TransferObjects.AdressTyp ToAdressTyp(int nTyp) => nTyp switch
+        {
+            1 => CYLATRO.Wawi.Editors.Core.Contracts.TransferObjects.AdressTyp.Rechnungsadresse,
+            2 => CYLATRO.Wawi.Editors.Core.Contracts.TransferObjects.AdressTyp.Lieferadresse,
+            _ => CYLATRO.Wawi.Editors.Core.Contracts.TransferObjects.AdressTyp.Sonstige,
+        };
 
         public IEnumerable<CustomerModel> GetAll() => TicketsystemDatabase.Query(SelectSql + "1 = 1 ORDER BY k.cKundenNr", Read);
 

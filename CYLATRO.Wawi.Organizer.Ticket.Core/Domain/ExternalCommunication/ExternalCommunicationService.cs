@@ -35,6 +35,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication
 
         public static void MarkStartingPointForPostfach(EmailEingangskanalKey postfachKey, ImapEmailUid uid) => Store.MarkStartingPointForPostfach(postfachKey, uid);
 
+        /// <summary>True when an IMAP mailbox belongs to the outgoing mailbox (replies to its mails come back there).</summary>
+        public static bool MatchingEingangskanalExists(EmailAusgangskanalModel ausgangskanal, IList<EmailEingangskanalModel> eingangskanaele) =>
+            OutboundCommunication.MatchingImapChannelForSmtpChannelService.GetMatchingEingangskanal(ausgangskanal, eingangskanaele ?? new List<EmailEingangskanalModel>()) is not null;
+
         public static Task<(IList<EmailEingangskanalModel> Eingangskanaele, IList<EmailAusgangskanalModel> Ausgangskanaele)> GetAllChannelsAsync() =>
             Task.Run(() => (Store.GetAllReceiveChannels(), Store.GetAllSendChannels()));
     }

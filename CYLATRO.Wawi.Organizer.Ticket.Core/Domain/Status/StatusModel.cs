@@ -1,9 +1,10 @@
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Domain;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Status
 {
     /// <summary>A ticket status (Ticketsystem.tStatus).</summary>
-    public sealed class StatusModel
+    public sealed class StatusModel : IStatusAggregate
     {
         public StatusModel(StatusKey key, string name)
         {
@@ -15,7 +16,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Status
 
         public StatusKey StatusKey => Key;
 
-        public string Name { get; }
+        public string Name { get; set; }
+
+        public bool CanRename() => true;
+
+        public bool CanDelete() => true;
 
         public override bool Equals(object obj) => obj is StatusModel other && Equals(other.Key, Key);
 

@@ -12,7 +12,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket
     /// Reads and maintains the tickets in Ticketsystem.tTicket/tNachricht. A message whose saving did not finish
     /// (nVollstaendig = 0) is corrupt; a ticket without any message is corrupt.
     /// </summary>
-    public class TicketService
+    public partial class TicketService
     {
         internal const string DeleteCorruptMessagesSql = @"DELETE u FROM Ticketsystem.tEmailUid u
 JOIN Ticketsystem.tNachricht n ON n.kNachricht = u.kNachricht
@@ -28,7 +28,7 @@ WHERE nVollstaendig = 0 AND (@kEmailEingangskanal IS NULL OR kEmailEingangskanal
 WHERE NOT EXISTS (SELECT 1 FROM Ticketsystem.tNachricht n WHERE n.kTicket = t.kTicket);";
 
         internal const string SelectTicketsSql = @"SELECT t.kTicket, t.cTicketNummer, t.cBetreff, t.kStatus, t.kBearbeiter, t.kKunde, t.kLieferant,
-    t.dErstellt, t.dGeaendert, t.dPapierkorb
+    t.nPrioritaet, t.dErstellt, t.dGeaendert, t.dPapierkorb
 FROM Ticketsystem.tTicket t
 WHERE t.kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kTickets, ','))";
 
@@ -76,8 +76,8 @@ WHERE t.kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kTickets, ','))
                 return new HashSet<TicketAggregate>();
             }
 
-            return new HashSet<TicketAggregate>(TicketsystemDatabase.Query(SelectTicketsSql, ReadTicket,
-                ("@kTickets", TicketsystemDatabase.IdList(ticketKeys.Select(k => k.Identifier)))));
+            return CompleteTickets(new HashSet<TicketAggregate>(TicketsystemDatabase.Query(SelectTicketsSql, ReadTicket,
+                ("@kTickets", TicketsystemDatabase.IdList(ticketKeys.Select(k => k.Identifier))))));
         }
 
         /// <summary>Marks the tickets as read by each of the users.</summary>
@@ -131,10 +131,11 @@ THEN 1 ELSE 0 END AS nInUse", r => r.GetInt("nInUse"), ("@kStatus", Ticketsystem
             var lieferant = r.GetInt("kLieferant");
             return new TicketAggregate(new TicketKey(r.GetInt("kTicket")), r.GetString("cTicketNummer"), r.GetString("cBetreff"))
             {
-                Status = status > 0 ? new StatusKey(status) : null,
+                Status = status > 0 ? new Status.StatusModel(new StatusKey(status), string.Empty) : null,
                 Bearbeiter = bearbeiter > 0 ? new BenutzerKey(bearbeiter) : null,
-                Kunde = kunde > 0 ? new KundeKey(kunde) : null,
-                Lieferant = lieferant > 0 ? new LieferantKey(lieferant) : null,
+                Kunde = kunde > 0 ? new Customer.CustomerModel(new KundeKey(kunde), null, null, null, null, null, null, null) : null,
+                Lieferant = lieferant > 0 ? new Lieferant.LieferantModel(new LieferantKey(lieferant), null, null, null, null, null, null, null) : null,
+                Priority = (CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations.TicketPriority)r.GetInt("nPrioritaet"),
                 CreationDate = r.GetNullableDate("dErstellt") ?? DateTime.MinValue,
                 LastChangeDate = r.GetNullableDate("dGeaendert") ?? DateTime.MinValue,
                 IsInPaperbin = r.GetNullableDate("dPapierkorb").HasValue,

@@ -74,5 +74,16 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Vorgangserkennung
                 .Where(t => t.Length >= 4 && t.Length <= 50 && t.Any(char.IsDigit))
                 .Distinct(StringComparer.OrdinalIgnoreCase)
                 .ToList();
+
+        /// <summary>True for the links the details put on recognised records (<see cref="Ticket.TicketService.VorgangLinkScheme"/>).</summary>
+        public static bool IsTicketsystemHyperlink(string uri) =>
+            uri is not null && uri.StartsWith(Ticket.TicketService.VorgangLinkScheme, StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>The record a details link names: "scheme" + kind + "/" + id.</summary>
+        public static VorgangsDefintion GetVorgangsDefinitionFromLink(string uri)
+        {
+            var parts = uri.Substring(Ticket.TicketService.VorgangLinkScheme.Length).Split('/', 2);
+            return new VorgangsDefintion(Enum.Parse<VorgangsTyp>(parts[0], true), Uri.UnescapeDataString(parts.Length > 1 ? parts[1] : string.Empty));
+        }
     }
 }

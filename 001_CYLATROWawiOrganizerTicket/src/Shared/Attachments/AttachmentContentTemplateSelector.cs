@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using CYLATRO.Infrastructure.Ioc;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Context;
 using CYLATRO.Wawi.UserManagement.Contracts;
 using DevExpress.Xpf.Grid;
 

@@ -3,7 +3,6 @@ using System.IO;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Usings;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
 {

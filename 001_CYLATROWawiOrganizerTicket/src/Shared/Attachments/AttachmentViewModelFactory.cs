@@ -1,6 +1,5 @@
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Usings;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
 {

@@ -50,8 +50,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
         private bool _isVorgangsCreationActive;
 
         /// <summary>
-        /// Only additions are read back from this collection (GetAddedAttachments). Removals are
-        /// never passed to it, so an attachment added and then removed can still show up as added.
+        /// Tracks added and removed attachments; GetAddedAttachments reads the additions still present.
         /// </summary>
         private readonly ChangeTrackingCollection<AttachmentViewModel> _attachmentsChangeTrackingCollection = new();
 
@@ -244,6 +243,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
         private void RemoveAttachment(AttachmentViewModel obj)
         {
             _attachmentsListViewController.Remove(obj);
+            _attachmentsChangeTrackingCollection.Remove(obj);
             // Unsubscribing lets the removed view model be collected and stops repeated remove
             // requests from reaching this controller.
             obj.RemoveRequested -= OnRemoveRequested;
@@ -293,7 +293,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
 
         public IReadOnlyList<AttachmentViewModel> GetAddedAttachments()
         {
-            return _attachmentsChangeTrackingCollection.GetChangeSet().AddedItems;
+            return _attachmentsChangeTrackingCollection.GetChangeSet().AddedItems.ToList();
         }
 
         public void AddAttachment(AttachmentViewModel viewModel)

@@ -71,7 +71,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
         {
             var tempPath = Path.GetTempPath();
             var fileName = ToFileNameComponent(vm.FileNameWithoutExtension) + "_" +
-                           vm.DateiKey.kFile.ToString(CultureInfo.CurrentCulture) +
+                           vm.DateiKey.kDatei.ToString(CultureInfo.CurrentCulture) +
                            ToFileNameComponent(vm.FileExtension);
             return Path.Combine(tempPath, fileName);
         }

@@ -36,7 +36,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
         {
             var name = vorgang.Typ switch
             {
-                Core.Contracts.Vorgangserkennung.VorgangsTyp.Artikel => string.Format(
+                Core.Contracts.Vorgangserkennung.VorgangsTyp.Artikelnummer => string.Format(
                     CultureInfo.CurrentCulture,
                     Resources
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Artikel_MitDatum,
@@ -54,7 +54,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Auftrag_MitDatum,
                     vorgang.Vorgangsbezeichnung,
                     vorgang.ErstellDatum.ToShortDateString()),
-                Core.Contracts.Vorgangserkennung.VorgangsTyp.Rechnungskorrektur => string.Format(
+                Core.Contracts.Vorgangserkennung.VorgangsTyp.Gutschrift => string.Format(
                     CultureInfo.CurrentCulture,
                     Resources
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Rechnungskorrektur_MitDatum,
@@ -78,13 +78,13 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Eingangsrechnung_MitDatum,
                     vorgang.Vorgangsbezeichnung,
                     vorgang.ErstellDatum.ToShortDateString()),
-                Core.Contracts.Vorgangserkennung.VorgangsTyp.Lieferantenbestellung => string.Format(
+                Core.Contracts.Vorgangserkennung.VorgangsTyp.Bestellung => string.Format(
                     CultureInfo.CurrentCulture,
                     Resources
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Lieferantenbestellung_MitDatum,
                     vorgang.Vorgangsbezeichnung,
                     vorgang.ErstellDatum.ToShortDateString()),
-                Core.Contracts.Vorgangserkennung.VorgangsTyp.Preisanfrage => string.Format(
+                Core.Contracts.Vorgangserkennung.VorgangsTyp.Anfragenummer => string.Format(
                     CultureInfo.CurrentCulture,
                     Resources
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Preisanfrage_MitDatum,
@@ -104,7 +104,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
         {
             var name = vorgang.Typ switch
             {
-                Core.Contracts.Vorgangserkennung.VorgangsTyp.Artikel => string.Format(
+                Core.Contracts.Vorgangserkennung.VorgangsTyp.Artikelnummer => string.Format(
                     CultureInfo.CurrentCulture,
                     Resources.Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Artikel,
                     vorgang.Vorgangsbezeichnung),
@@ -116,7 +116,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
                     CultureInfo.CurrentCulture,
                     Resources.Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Auftrag,
                     vorgang.Vorgangsbezeichnung),
-                Core.Contracts.Vorgangserkennung.VorgangsTyp.Rechnungskorrektur => string.Format(
+                Core.Contracts.Vorgangserkennung.VorgangsTyp.Gutschrift => string.Format(
                     CultureInfo.CurrentCulture,
                     Resources
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Rechnungskorrektur,
@@ -133,12 +133,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
                     Resources
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Eingangsrechnung,
                     vorgang.Vorgangsbezeichnung),
-                Core.Contracts.Vorgangserkennung.VorgangsTyp.Lieferantenbestellung => string.Format(
+                Core.Contracts.Vorgangserkennung.VorgangsTyp.Bestellung => string.Format(
                     CultureInfo.CurrentCulture,
                     Resources
                         .Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Lieferantenbestellung,
                     vorgang.Vorgangsbezeichnung),
-                Core.Contracts.Vorgangserkennung.VorgangsTyp.Preisanfrage => string.Format(
+                Core.Contracts.Vorgangserkennung.VorgangsTyp.Anfragenummer => string.Format(
                     CultureInfo.CurrentCulture,
                     Resources.Ticketdetails_NachrichtSenden_VorgangHinzufuegen_Anzeigename_Preisanfrage,
                     vorgang.Vorgangsbezeichnung),

@@ -59,7 +59,7 @@ public sealed class EmailAusgangskanalSelectionController : WawiContentControlle
 		// Fault indicator is the negation of a match: visible only when no inbound channel
 		// matches.
 		return (from ausgangskanal in _externalCommunicationService.GetAllSendChannels()
-			select new EmailAusgangskanalViewModel(ausgangskanal.Key, ausgangskanal.Name, ausgangskanal.Standard, !MatchingEingangskanalExists(ausgangskanal))).OrderBy((EmailAusgangskanalViewModel ausgangskanal) => ausgangskanal.DisplayName);
+			select new EmailAusgangskanalViewModel(new CYLATRO.Data.Contracts.Keys.Ticketsystem.AusgangskanalKey(ausgangskanal.Key.Identifier), ausgangskanal.Name, ausgangskanal.Standard, !MatchingEingangskanalExists(ausgangskanal))).OrderBy((EmailAusgangskanalViewModel ausgangskanal) => ausgangskanal.DisplayName);
 	}
 
 	private bool MatchingEingangskanalExists(EmailAusgangskanalModel emailAusgangskanal)

@@ -61,13 +61,13 @@ internal sealed class TicketMailadressesDataSource
 
         switch (adress.Typ)
         {
-            case AdressTyp.adrTypLieferadresse:
+            case AdressTyp.Lieferadresse:
                 adressType = Resources.MailVersenden_Mailadresse_Maske_Lieferadresse;
                 break;
-            case AdressTyp.adrTypRechnungsadresse:
+            case AdressTyp.Rechnungsadresse:
                 adressType = Resources.MailVersenden_Mailadresse_Maske_Rechnungsadresse;
                 break;
-            case AdressTyp.adrTypSonstigeAdresse:
+            case AdressTyp.Sonstige:
                 adressType = Resources.MailVersenden_Mailadresse_Maske_SonstigeAdresse;
                 break;
         }
@@ -111,7 +111,7 @@ internal sealed class TicketMailadressesDataSource
         {
             kundenMailAdressen = _ticket.AlleMailadressenDesKunden.Select(adress =>
             {
-                var responseChannel = new ResponseChannel(new AntwortkanalKey(), OutputChannelType.otEmail, adress.Adresse, Availability.None);
+                var responseChannel = new ResponseChannel(new AntwortkanalKey(), OutputChannelType.Email, adress.Adresse, Availability.None);
                 var displayName = GetDisplayNameFor(adress);
                 return new ResponseChannelViewModel(responseChannel, displayName);
             });
@@ -127,7 +127,7 @@ internal sealed class TicketMailadressesDataSource
             lieferantenMailAdressen = new List<string>()
             {
                 _ticket.LieferantenMailAdresse
-            }.Select(adress => new ResponseChannelViewModel(new ResponseChannel(new AntwortkanalKey(), OutputChannelType.otEmail, adress, Availability.None), adress));
+            }.Select(adress => new ResponseChannelViewModel(new ResponseChannel(new AntwortkanalKey(), OutputChannelType.Email, adress, Availability.None), adress));
         }
 
         var responseChannelsFromDraft = GetResponseChannelsFromDraft();

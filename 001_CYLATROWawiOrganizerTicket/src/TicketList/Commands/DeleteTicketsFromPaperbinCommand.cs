@@ -50,7 +50,7 @@ public class DeleteTicketsFromPaperbinCommand : AsyncCommandBase<IReadOnlyCollec
 	{
 		// Defaults to No, and the fixed auto-hide key lets the user stop this prompt from showing
 		// for two months.
-		var deletionResult = _messageWindowService.ShowMessage(Resources.TicketsLoeschen_Dialog_Inhalt, Resources.ToolBar_TicketsLoeschen_Text, MessageBoxButton.YesNo, MessageBoxIcon.WarningOutline, DialogResult.No, MessageBoxAutoHideMode.TwoMonths, new MessageBoxAutoHideKey($"{nameof(CYLATRO)}.{nameof(Wawi)}.{nameof(Organizer)}.{nameof(Ticket)}.{nameof(NavigationFrame)}.{nameof(NavigationFrame.NavigationFrameController)}.{nameof(NavigationFrame.NavigationFrameController.TicketDeletionMessageBox)}"));
+		var deletionResult = _messageWindowService.ShowMessage(Resources.TicketsLoeschen_Dialog_Inhalt, Resources.ToolBar_TicketsLoeschen_Text, MessageBoxButton.YesNo, MessageBoxIcon.WarningOutline, DialogResult.No, MessageBoxAutoHideMode.TwoMonths, new MessageBoxAutoHideKey("CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.NavigationFrameController.TicketDeletionMessageBox"));
 		if (deletionResult == DialogResult.Yes)
 		{
 			// A set, so a ticket selected twice is deleted only once.

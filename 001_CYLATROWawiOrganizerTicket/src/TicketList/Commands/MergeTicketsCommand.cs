@@ -97,7 +97,7 @@ public class MergeTicketsCommand : CommandBase<IReadOnlyCollection<TicketlisteEn
 
         // Other views are notified only after the service call returns. If the call throws,
         // nothing is published.
-        _publisher.Publish(message: new TicketsMergedMessage(ticketToKeep: ticketToKeepKey, ticketsToRemove: ticketsToRemoveKeys));
+        _publisher.Publish(message: new TicketsMergedMessage(destinationTicket: ticketToKeepKey, ticketsToMerge: ticketsToRemoveKeys));
     }
 
     /// <inheritdoc />

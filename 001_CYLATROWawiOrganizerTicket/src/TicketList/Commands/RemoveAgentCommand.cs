@@ -31,7 +31,7 @@ public sealed class RemoveAgentCommand : CommandBase<IReadOnlyCollection<Ticketl
         _ticketService.UpdateTicketBearbeiter(ticketKeys: ticketKeys, bearbeiterKey: null);
 
         // The same null user key tells listeners that the tickets are now unassigned.
-        _publisher.Publish(message: new TicketBearbeiterChangedMessage(tickets: ticketKeys, userKey: null));
+        _publisher.Publish(message: new TicketBearbeiterChangedMessage(ticketKeys: ticketKeys, neuerBearbeiter: null));
     }
 
     /// <inheritdoc />

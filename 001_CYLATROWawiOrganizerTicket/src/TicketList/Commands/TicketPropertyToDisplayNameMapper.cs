@@ -11,7 +11,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList.Commands
     {
         public static string GetDisplayName(string propertyName)
         {
-            if (propertyName == nameof(TicketListViewModel.CustomerName))
+            if (propertyName == nameof(Core.Contracts.Ticketlist.TicketlisteEntity.CustomerName))
             {
                 return Resources.Tickets_Zusammenfassen_Fehler_Messagebox_Message_KundeUnterscheidetSich;
             }

@@ -43,7 +43,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList.CustomControls
             {
                 return priority switch
                 {
-                    TicketPriority.Medium => TicketsystemColors.Ticketlist.PriorityMediumBrush,
+                    TicketPriority.Normal => TicketsystemColors.Ticketlist.PriorityMediumBrush,
                     TicketPriority.High => TicketsystemColors.Ticketlist.PriorityHighBrush,
                     _ => TicketsystemColors.Ticketlist.PriorityLowBrush,
                 };
@@ -71,7 +71,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList.CustomControls
             {
                 return priority switch
                 {
-                    TicketPriority.Medium => FontIcons.AlertCircle,
+                    TicketPriority.Normal => FontIcons.AlertCircle,
                     TicketPriority.High => FontIcons.SolidStateDriveAlert,
                     _ => FontIcons.UserSolid,
                 };

@@ -175,8 +175,8 @@ public sealed class TicketListStatusViewController : WawiContentControllerBase<T
         // The first exception is always there, even when UnconvertableEmails is empty, and it
         // wraps the list of unconvertable mails.
         var exceptions = new List<Exception> { new(messageTitle, new UnconvertableMailsDetectedException(inputChannelCollectingEnded.ResultingTickets.UnconvertableEmails)) };
-        exceptions.AddRange(inputChannelCollectingEnded.ResultingTickets.NotPersistedTickets.Select(notPersistedTicket => notPersistedTicket.Exception));
-        exceptions.AddRange(inputChannelCollectingEnded.ResultingTickets.NotPersistedMessages.Select(notPersistedMessage => notPersistedMessage.Exception));
+        exceptions.AddRange(inputChannelCollectingEnded.ResultingTickets.NotPersistedTickets.Select(notPersistedTicket => notPersistedTicket.Error));
+        exceptions.AddRange(inputChannelCollectingEnded.ResultingTickets.NotPersistedMessages.Select(notPersistedMessage => notPersistedMessage.Error));
 
         // Single throws if the mapped item is missing or duplicated. The item exists because its
         // mailbox key is still in the dictionary.

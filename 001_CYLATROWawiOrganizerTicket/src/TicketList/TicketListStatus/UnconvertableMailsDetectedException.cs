@@ -19,7 +19,7 @@ internal sealed class UnconvertableMailsDetectedException : Exception
     private static string InitializeFrom(IList<UnconvertableEmail> unconvertableEmails)
     {
         var count = unconvertableEmails.Count;
-        var stringCollection = unconvertableEmails.Select((x, i) => $"E-Mail {(i + 1).ToString(CultureInfo.InvariantCulture)}/{count.ToString(CultureInfo.InvariantCulture)}: Absender: {x.Absender} / Betreff: {x.Betreff} / Empfangsdatum: {x.Empfangsdatum.ToLongDateString()}");
+        var stringCollection = unconvertableEmails.Select((x, i) => $"E-Mail {(i + 1).ToString(CultureInfo.InvariantCulture)}/{count.ToString(CultureInfo.InvariantCulture)}: Absender: {x.From} / Betreff: {x.Subject} / Empfangsdatum: {x.ReceiveDate.ToLongDateString()}");
 
         return string.Join(Environment.NewLine, stringCollection);
     }

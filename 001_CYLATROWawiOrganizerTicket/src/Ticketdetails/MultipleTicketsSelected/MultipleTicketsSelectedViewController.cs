@@ -3,7 +3,6 @@ using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 using CYLATRO.Wawi.Organizer.Ticket.Contracts;
-using CYLATRO.Wawi.Organizer.Ticket.Services.EnsureOutputChannelExists;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.MultipleTicketsSelected;
 

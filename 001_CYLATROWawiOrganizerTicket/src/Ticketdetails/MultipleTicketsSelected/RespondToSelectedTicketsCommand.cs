@@ -1,6 +1,5 @@
 using CYLATRO.Mvvm.Command;
 using CYLATRO.Wawi.Organizer.Ticket.Contracts;
-using CYLATRO.Wawi.Organizer.Ticket.Services.EnsureOutputChannelExists;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.MultipleTicketsSelected;
 

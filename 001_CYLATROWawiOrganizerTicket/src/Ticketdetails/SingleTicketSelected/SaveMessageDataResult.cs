@@ -7,6 +7,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
     {
         Success, 
         InternalError, 
-        KeinAusgangspostfachSelektiert
+        KeinAusgangspostfachSelektiert,
+        ResponseFailed
     }
 }

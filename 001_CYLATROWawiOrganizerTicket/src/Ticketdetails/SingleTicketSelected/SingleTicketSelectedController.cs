@@ -13,6 +13,7 @@ using CYLATRO.Mvvm.Command;
 using CYLATRO.Mvvm.Controller;
 using CYLATRO.Mvvm.Validation;
 using CYLATRO.Mvvm.ViewModels;
+using CYLATRO.Mvvm.ViewModel;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Shared.Threading;
 using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
@@ -31,11 +32,9 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.OutboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.TicketVorgaenge;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 using CYLATRO.Wawi.Organizer.Ticket.Events;
 using CYLATRO.Wawi.Organizer.Ticket.Properties;
-using CYLATRO.Wawi.Organizer.Ticket.Services.EnsureOutputChannelExists;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.EmailAusgangskanalSelection;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateMessage;
@@ -268,7 +267,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
 			}
 			else if (base.ViewModel.IsMessageEditorVisible)
 			{
-				(bool wasSuccessful, IReadOnlyList<EnsureOutputChannelExistsResult> results) featureAvailableMaybeWithCreation = _ensureOutputChannelExistsService.DefaultOutputChannelAvailable();
+				(bool wasSuccessful, IReadOnlyList<EnsureOutputChannelExistsResult> results) featureAvailableMaybeWithCreation = _ensureOutputChannelExistsService.DefaultOutputChannelAvailable(standardPostausgangRequired: false);
 				// Checking for the default output channel can create one as a side effect. The
 				// editor's channel combobox is refreshed whenever a channel was created, even if
 				// the check as a whole failed.
@@ -346,7 +345,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
 			// channel is no longer among them.
 			var (emailEingangskanaele, emailAusgangskanaele) = await ExternalCommunicationService.GetAllChannelsAsync().ConfigureAwait(continueOnCapturedContext: true);
 			EmailAusgangskanalViewModel ausgangskanal = createMessageViewModel.EmailAusgangskanalSelectionViewModel.SelectedAusgangskanal;
-			EmailAusgangskanalModel selectedAusgangskanal = emailAusgangskanaele.Single((EmailAusgangskanalModel x) => x.Key == ausgangskanal.Key);
+			EmailAusgangskanalModel selectedAusgangskanal = emailAusgangskanaele.Single((EmailAusgangskanalModel x) => x.Key.Identifier == ausgangskanal.Key.Identifier);
 			// Exactly one respond info is expected for the single ticket key. Single() throws on
 			// zero or several.
 			AdditionalRespondInfo additionalRespondInfo = _ticketService.GetAdditionalRespondInfos(new HashSet<TicketKey>(1) { ticketKey }, ausgangskanal.Key).Single();
@@ -367,7 +366,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
 			// RichEdit document server and reading its text.
 			string emailContentPlainText = GetPlainContentFromHtml(createMessageViewModel.HtmlContent);
 			HashSet<TicketKey> ticketKeys = new HashSet<TicketKey>(1) { ticketKey };
-			Dictionary<AusgangskanalKey, string> dictionary = emailAusgangskanaele.ToDictionary((EmailAusgangskanalModel key) => key.Key, (EmailAusgangskanalModel value) => value.EmailAddress);
+			Dictionary<AusgangskanalKey, string> dictionary = emailAusgangskanaele.ToDictionary((EmailAusgangskanalModel key) => new AusgangskanalKey(key.Key.Identifier), (EmailAusgangskanalModel value) => value.EmailAddress);
 			bool isSuccess = await mailSendingService.SendSingleMessageAndSaveToDatabaseAsync(mailResponseData, emailContentPlainText, createMessageViewModel.HtmlContent, attachments, ticketKeys, dictionary, (emailEingangskanaele, emailAusgangskanaele), userToSendMessage).ConfigureAwait(continueOnCapturedContext: true);
 			if (isSuccess)
 			{
@@ -385,7 +384,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
 
 		private void RaiseTicketAnswered(ISet<TicketForUi> tickets)
 		{
-			this.TicketAnswered?.Invoke(this, new TicketAnsweredEventArgs(tickets, checkConstraints: false));
+			this.TicketAnswered?.Invoke(this, new TicketAnsweredEventArgs(tickets, syncContentsToDraft: false));
 		}
 
 		private string GetPlainContentFromHtml(string htmlContent)

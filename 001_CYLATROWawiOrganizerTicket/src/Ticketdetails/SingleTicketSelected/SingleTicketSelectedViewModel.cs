@@ -1,4 +1,5 @@
 using CYLATRO.Mvvm.ViewModels;
+using CYLATRO.Mvvm.ViewModel;
 using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateMessage;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateNote;

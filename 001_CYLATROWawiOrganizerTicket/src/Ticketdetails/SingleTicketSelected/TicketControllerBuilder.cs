@@ -5,7 +5,6 @@ using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Contracts.Windows;
 using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Filesystem;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.StatusEinstellungen;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Vorgangserkennung;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.OutboundCommunication;
@@ -17,7 +16,6 @@ using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateMes
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateNote;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateTelefonat;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.TicketDetails;
-using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.TicketDetails.AssignServicedeskUser;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.TicketDetails.RecentMetadata;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.TicketDetails.TicketInformations;
 using CYLATRO.Wawi.UserManagement.Contracts;

@@ -65,7 +65,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
             // A fallback sender channel gets a new empty key, mail type and no availability, since
             // it matches no known recipient.
             return GetOtherMatchingResponseChannel(createMessageViewModel, additionalRespondInfos.AusgangskanalMailadresse)
-                ?? new ResponseChannel(new AntwortkanalKey(), OutputChannelType.Mail,
+                ?? new ResponseChannel(new AntwortkanalKey(), OutputChannelType.Email,
                     additionalRespondInfos.AusgangskanalMailadresse, Availability.None);
         }
 

@@ -64,11 +64,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.Inboun
                     transaction.Rollback();
                     if (existingTicket != null)
                     {
-                        notPersistedMessages.Add(new NotPersistedMessage(email.Uid, ex));
+                        notPersistedMessages.Add(new NotPersistedMessage(email.Uid, ex, email));
                     }
                     else
                     {
-                        notPersistedTickets.Add(new NotPersistedTicket(email.Uid, ex));
+                        notPersistedTickets.Add(new NotPersistedTicket(email.Uid, ex, email));
                     }
                 }
             }

@@ -10,5 +10,7 @@ public enum DragDropDestiny
     NoDrop,
     Inside,
     Move,
-    Copy
+    Copy,
+    MoveToGroup,
+    AddToGroup
 }

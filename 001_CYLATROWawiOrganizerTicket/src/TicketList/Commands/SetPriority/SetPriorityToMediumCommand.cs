@@ -19,7 +19,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList.Commands.SetPriority
         public override void Execute(IReadOnlyCollection<TicketlisteEntity> parameter)
         {
             // Copied into a list to match the base method signature.
-            UpdatePriority(parameter.ToList(), TicketPriority.Medium);
+            UpdatePriority(parameter.ToList(), TicketPriority.Normal);
         }
 
         public override bool CanExecute(IReadOnlyCollection<TicketlisteEntity>? parameter)

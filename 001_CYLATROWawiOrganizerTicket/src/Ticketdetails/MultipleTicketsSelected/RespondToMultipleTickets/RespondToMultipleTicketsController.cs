@@ -209,7 +209,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.MultipleTicketsSelected.Re
                 .DistinctBy(x => x.Receiver).ToList();
             
             var (eingangskanaele, ausgangskanaele) = externalCommunicationChannels;
-            var mailadressesOfAusgangskanaele = ausgangskanaele.ToDictionary(key => key.Key, value => value.EmailAddress);
+            var mailadressesOfAusgangskanaele = ausgangskanaele.ToDictionary(key => new Data.Contracts.Keys.Ticketsystem.AusgangskanalKey(key.Key.Identifier), value => value.EmailAddress);
             var ausgangskanalResponseChannel = EnsureSameInstanceOfResponseChannel(responseChannels, diagResult, mailadressesOfAusgangskanaele);
             
             foreach (var responseViewModel in checkedResponseViewModels)
@@ -230,7 +230,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.MultipleTicketsSelected.Re
             EnsureSameInstanceOfResponseChannel(selectedResponseChannels, responseViewModel);
             // The incoming channel depends only on the selected outgoing mailbox, so the result is
             // the same for every ticket even though it is looked up inside the loop.
-            var eingangskanalKey = MatchingImapChannelForSmtpChannelService.GetMatchingEingangskanal(ausgangskanaele.Single(ausgangskanal => ausgangskanal.Key == diagResult.SelectedAusgangskanalKey), eingangskanaele);
+            var eingangskanalKey = MatchingImapChannelForSmtpChannelService.GetMatchingEingangskanal(ausgangskanaele.Single(ausgangskanal => ausgangskanal.Key.Identifier == diagResult.SelectedAusgangskanalKey.Identifier), eingangskanaele);
 
             var ticketResponseData = _ticketResponseDataFactory.CreateTicketResponseData(responseViewModel, info, diagResult, ausgangskanalResponseChannel, eingangskanalKey);
             
@@ -259,7 +259,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.MultipleTicketsSelected.Re
 
             if (matchingResponseChannelViewModel == null)
             {
-                return new ResponseChannel(new Data.Contracts.Keys.Ticketsystem.AntwortkanalKey(), OutputChannelType.EmailOutbound, adress, Availability.None);
+                return new ResponseChannel(new Data.Contracts.Keys.Ticketsystem.AntwortkanalKey(), OutputChannelType.Email, adress, Availability.None);
             }
 
             return matchingResponseChannelViewModel.GetResponseChannelModel();

@@ -9,7 +9,7 @@ using DevExpress.XtraRichEdit.API.Native;
 using Easy.MessageHub;
 using CYLATRO.Mvvm;
 using CYLATRO.Mvvm.DataSource;
-using CYLATRO.Mvvm.Resources;
+using CYLATRO.Mvvm.Validation;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
 using CYLATRO.Wawi.Contracts.Windows;
@@ -215,7 +215,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
 			}
 			else
 			{
-				var dataByMessage = TicketService.LoadMessageDraftAndMessageContent(ticketKey, nachricht, _userAccountService.CurrentUser, contents, anhangWhitelistAggregate);
+				var dataByMessage = TicketService.LoadMessageDraftAndMessageContent(ticketKey, nachricht, _userAccountService.CurrentUser.BenutzerKey, contents, anhangWhitelistAggregate);
 				_loadedDrafts.Add(ticketKey);
 
 				if (dataByMessage.Draft != null)

@@ -3,7 +3,6 @@ using System.Linq;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Filesystem;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Draft;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Interfaces.UI;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.EmailAusgangskanalSelection;
 

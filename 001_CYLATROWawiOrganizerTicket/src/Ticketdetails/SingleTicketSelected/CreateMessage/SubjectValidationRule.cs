@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CYLATRO.Mvvm.Validation;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Validation;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateMessage
 {

@@ -20,10 +20,10 @@ public sealed class CreateTelefonatViewModel : HtmlContentViewModelBase
         // The incoming direction is kept in a local so the same instance is both in
         // AvailableDirections and selected. A ComboBox matches its SelectedItem against the list,
         // so the two must be the same object.
-        var eingehendDirection = new MessageDirectionViewModel(MessageDirection.Eingehend);
+        var eingehendDirection = new MessageDirectionViewModel(MessageDirection.Incoming);
         AvailableDirections = [
             eingehendDirection,
-            new MessageDirectionViewModel(MessageDirection.Ausgehend)];
+            new MessageDirectionViewModel(MessageDirection.Outgoing)];
 
         this.SelectedDirection = eingehendDirection;
         this.SaveCommand = saveCommand;

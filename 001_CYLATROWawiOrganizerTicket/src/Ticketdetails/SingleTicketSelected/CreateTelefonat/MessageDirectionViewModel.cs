@@ -19,8 +19,8 @@ public static class MessageDirectionExtensions
         // in the view model constructor.
         return direction switch
         {
-            MessageDirection.Eingehend => Resources.TelefonatAnlegen_Richtung_Eingehend,
-            MessageDirection.Ausgehend => Resources.TelefonatAnlegen_Richtung_Ausgehend,
+            MessageDirection.Incoming => Resources.TelefonatAnlegen_Richtung_Eingehend,
+            MessageDirection.Outgoing => Resources.TelefonatAnlegen_Richtung_Ausgehend,
             _ => throw new ArgumentOutOfRangeException(nameof(direction), direction, null),
         };
     }

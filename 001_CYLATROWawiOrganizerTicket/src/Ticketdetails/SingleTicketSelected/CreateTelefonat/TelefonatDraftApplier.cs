@@ -1,3 +1,4 @@
+using System.IO;
 namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateTelefonat;
 
 using Core.Contracts.Filesystem;
@@ -38,7 +39,7 @@ internal static class TelefonatDraftApplier
             var fileContents = GetFileContents(ticketService, draftAttachment);
             File.WriteAllBytes(fileLocation, fileContents);
             // The hash is taken from the file just written, so it matches the restored bytes.
-            viewModel.FileUploadControlViewModel.AddAttachment(attachmentsFactory.CreateAttachmentForExistingDraft(fileLocation, filesystemAccessService.GetFileHash(fileLocation), isDraft: true));
+            viewModel.FileUploadControlViewModel.AddAttachment(attachmentsFactory.CreateAttachmentForExistingDraft(fileLocation, filesystemAccessService.GetFileHash(fileLocation), isRemovable: true));
         }
     }
 

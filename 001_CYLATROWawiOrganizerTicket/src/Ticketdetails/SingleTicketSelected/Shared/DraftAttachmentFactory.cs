@@ -56,7 +56,7 @@ internal class DraftAttachmentFactory
         // whitelisting.
         var messageDraftAttachment = new MessageAttachment(
             true,
-            Core.Contracts.AnhangWhitelist.FreigabeStatus.Freigegeben,
+            Core.Contracts.AnhangWhitelist.FreigabeStatus.New,
             new NachrichtAnhangKey(),
             dateiModel);
         // The draft stores the file name without extension, while note and call drafts store the

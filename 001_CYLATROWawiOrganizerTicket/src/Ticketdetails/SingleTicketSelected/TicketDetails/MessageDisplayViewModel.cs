@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using DevExpress.Mvvm;
-using CYLATRO.Wawi.Organizer.Ticket.Core.Localization;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.TicketDetails
 {

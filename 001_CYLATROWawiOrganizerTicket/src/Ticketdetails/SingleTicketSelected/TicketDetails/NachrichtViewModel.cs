@@ -174,8 +174,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Ticke
 			AttachmentsViewModel.AddAttachments(contents.Anhaenge.Select(attachment =>
 			{
 				var file = attachment.File;
-				var istAnhangBeitritt = attachment.FreigabeStatus == Core.Contracts.AnhangWhitelist.FreigabeStatus.Beitritt;
-				var istAnhangVerbot = attachment.FreigabeStatus == Core.Contracts.AnhangWhitelist.FreigabeStatus.Verbot;
+				var istAnhangBeitritt = attachment.FreigabeStatus == Core.Contracts.AnhangWhitelist.FreigabeStatus.ShareAccepted;
+				var istAnhangVerbot = attachment.FreigabeStatus == Core.Contracts.AnhangWhitelist.FreigabeStatus.WasDeleted;
 				return new AttachmentViewModel(file.Key, attachment.AttachmentKey, file.Name, file.Extension, attachment.IstFreigegeben, file.Hash, false, istAnhangBeitritt, istAnhangVerbot);
 			}).ToList());
 			

@@ -266,7 +266,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Ticke
             // Message content is cached by message key; the loader runs only on a cache miss and
             // uses the current user and the whitelist to decide what is loaded.
             return _ticketCache.GetOrLoadMessageData(message.Key,
-                                                                () => TicketService.LoadMessageData(message, _userAccountService.CurrentUser,_anhangWhitelistAggregate));
+                                                                () => TicketService.LoadMessageData(message, _userAccountService.CurrentUser.BenutzerKey,_anhangWhitelistAggregate));
         }
 
         internal void AddMessageToModel(TicketdetailsNachricht message)
@@ -359,10 +359,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Ticke
                              .Single(x => x.MatchesMessageKey(key));
 
             // An address already in the whitelist leaves the view unchanged and saves nothing.
-            if (_anhangWhitelistAggregate.DoesAbsenderExist(AbsenderTyp.Adresse, message.Creator))
+            if (_anhangWhitelistAggregate.DoesAbsenderExist(AbsenderTyp.Email, message.Creator))
                 return;
 
-            _anhangWhitelistAggregate.AddNewAbsender(AbsenderTyp.Adresse, message.Creator);
+            _anhangWhitelistAggregate.AddNewAbsender(AbsenderTyp.Email, message.Creator);
             // Saves the whole whitelist aggregate for the current user, not just the new entry.
             _anhangWhitelistService.SaveVertrauenswuerdigeAbsender(_userAccountService.CurrentUser.BenutzerKey, _anhangWhitelistAggregate);
 

@@ -97,7 +97,7 @@ internal static class TicketItemViewModelFactory
     private static string GetErsterEmpfaengerMessage(bool ticketIstVonBenutzerErstellt, TicketdetailsNachricht message)
     {
         string? ersterEmpfaenger;
-        if (message.Richtung == CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations.MessageDirection.Outbound)
+        if (message.Richtung == CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations.MessageDirection.Outgoing)
         {
             ersterEmpfaenger = ticketIstVonBenutzerErstellt ? string.Empty : message.Empfaenger.FirstOrDefault();
         }

@@ -30,14 +30,14 @@ public sealed class RecentMetadataController : WawiContentControllerBase<RecentM
     /// Throws if no delivery-note key is loaded, for example after ClearData, because the key is
     /// dereferenced directly.
     /// </summary>
-    private void OpenLieferschein() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Lieferschein, ViewModel.LieferscheinKeyLetzterAuftrag.kLieferschein.ToString()));
+    private void OpenLieferschein() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Sendungsnummer, ViewModel.LieferscheinKeyLetzterAuftrag.kLieferschein.ToString()));
 
-    private void OpenKunde() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Kundenverwaltung, ViewModel.KundeKeyLetzterAuftrag.kKunde.ToString()));
+    private void OpenKunde() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Kundennummer, ViewModel.KundeKeyLetzterAuftrag.kKunde.ToString()));
 
     /// <summary>
     /// Depends on BestellungKeyLetzterAuftrag being set; it is null when the customer has no order.
     /// </summary>
-    private void OpenAuftrag() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Kundenauftrag, ViewModel.BestellungKeyLetzterAuftrag.kAuftrag.ToString()));
+    private void OpenAuftrag() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Auftrag, ViewModel.BestellungKeyLetzterAuftrag.kAuftrag.ToString()));
 
     /// <summary>
     /// kundeKey is passed separately because the recent-data object does not supply the customer

@@ -17,9 +17,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Ticke
     using Kundenverwaltung.Contracts.KundeBearbeiten;
     using CYLATRO.Mvvm.DataSource;
     using CYLATRO.Shared.Extensions;
-    using Shared.FindCustomerOrLieferantControl;
-    using Shared.GruppenView;
-    using Shared.ViewModels;
+    using CYLATRO.Wawi.Organizer.Ticket.Shared.FindCustomerOrLieferantControl;
+    using CYLATRO.Wawi.Organizer.Ticket.Shared.GruppenView;
+    using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
     using StatusVerwaltung;
     using System;
     using System.Collections.Generic;

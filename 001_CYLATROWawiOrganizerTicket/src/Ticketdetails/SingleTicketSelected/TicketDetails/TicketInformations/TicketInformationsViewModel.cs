@@ -11,6 +11,8 @@ using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.TicketDetails.TicketInformations;
 
+using AssigneeViewModel = CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels.AssigneeViewModel;
+
 /// <summary>
 /// Holds the agent-editable ticket fields and turns selection changes into change-request events;
 /// it does not apply the change itself.
