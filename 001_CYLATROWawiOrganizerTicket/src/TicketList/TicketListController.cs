@@ -572,10 +572,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 
 		private async Task<IEnumerable<TicketlisteEntity>> GetTicketsAsync()
 		{
-			// The token source is assigned only in RefreshTicketListAsync, so this source must not
-			// be refreshed before a filter refresh has run. A superseded refresh returns an empty
-			// result instead of querying.
-			if (_currentCancellationTokenSource.IsCancellationRequested)
+			// The token source is assigned in RefreshTicketListAsync; before the first filter refresh
+			// there is none and the list is queried. A superseded refresh returns an empty result
+			// instead of querying.
+			if (_currentCancellationTokenSource?.IsCancellationRequested == true)
 			{
 				return Enumerable.Empty<TicketlisteEntity>();
 			}

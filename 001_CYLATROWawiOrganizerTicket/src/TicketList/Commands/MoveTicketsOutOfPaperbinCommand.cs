@@ -37,14 +37,14 @@ public sealed class MoveTicketsOutOfPaperbinCommand : CommandBase<IReadOnlyColle
     }
 
     /// <inheritdoc />
-    public override void Execute(IReadOnlyCollection<TicketlisteEntity> tickets)
+    public override async void Execute(IReadOnlyCollection<TicketlisteEntity> tickets)
     {
         // The HashSet drops duplicate keys from the selection.
         var ticketsToRest = new HashSet<TicketKey>(
             collection: tickets.Select(selector: x => new TicketKey(key: x.TicketKey)));
        
-        _ticketPaperbinService.MoveTicketsOutOfPaperbinAsync(ticketsToRest);
-        // The restored message carries the full entities so that listeners can re-add the rows.
+        await _ticketPaperbinService.MoveTicketsOutOfPaperbinAsync(ticketsToRest).ConfigureAwait(true);
+        // Published once the tickets are restored; the message carries the full entities so that listeners can re-add the rows.
         _publisher.Publish(message: new TicketRestoredMessage(restoredTickets: tickets.ToList()));
     }
 }

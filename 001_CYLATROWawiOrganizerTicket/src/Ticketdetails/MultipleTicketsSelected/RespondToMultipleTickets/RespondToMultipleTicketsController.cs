@@ -123,7 +123,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.MultipleTicketsSelected.Re
                 ViewModel.ResponseText,
                 _fileUploadControlController.GetAddedAttachments().Select(BuildAttachment).ToList(),
                 ViewModel.UpdateStatusAfterwards,
-                ViewModel.SelectedStatus?.GetModel());
+                ViewModel.UpdateStatusAfterwards ? ViewModel.SelectedStatus?.GetModel() : null);
 
             // The recipients passed in were already filtered on IsChecked, so this filter normally
             // keeps them all. Its key set is then used both for the respond infos and for loading

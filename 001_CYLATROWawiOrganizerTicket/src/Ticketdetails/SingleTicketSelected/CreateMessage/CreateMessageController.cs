@@ -396,6 +396,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
 			this.ResetViewModel();
 		}
 
+		protected override void OnClosing()
+		{
+			// Reply drafts are stored on closing, like the note and call drafts.
+			PersistDrafts();
+			_messageBusSubscriptions.ForEach(_messageBus.Unsubscribe);
+			base.OnClosing();
+		}
+
 		public ValidationResult ValidateViewModel()
 		{
 			return this.ViewModel.Validator.ValidateObject(this.ViewModel, ValidationCompleteness.Full);
