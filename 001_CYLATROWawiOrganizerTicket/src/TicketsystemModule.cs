@@ -115,10 +115,20 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             typeRegistrar.RegisterType<IRespondToMultipleTicketsService, RespondToMultipleTicketsService>();
             typeRegistrar.RegisterType<Core.Contracts.ITicketsystemWindowService, TicketsystemWindowService>();
             typeRegistrar.RegisterType<Core.Domain.Ticket.TicketService>();
+            typeRegistrar.RegisterType<Core.Domain.Ticket.ITicketService, Core.Domain.Ticket.TicketService>();
+            typeRegistrar.RegisterType<Core.Domain.Signatur.SignaturVerwaltungService>();
             // The dialogs' services: tickets created or edited in the dialog, ticket numbers, saved filters.
             typeRegistrar.RegisterType<Core.CreateTicketFromDialog.CreateTicketFromDialogService>();
             typeRegistrar.RegisterType<CYLATRO.Data.Contracts.Gateways.NummernkreiseVerwaltung.INummernkreiseGateway, CYLATRO.Data.DataGateway.Gateways.NummernkreiseVerwaltung.NummernkreiseGateway>();
             typeRegistrar.RegisterType<CYLATRO.Data.DataGateway.Contracts.Benutzer.IBenutzerSuchfilterDataGateway, CYLATRO.Data.DataGateway.Gateways.Benutzer.BenutzerSuchfilterDataGateway>();
+            // The list's and the details' services.
+            typeRegistrar.RegisterType<Core.Domain.ExternalCommunication.OutboundCommunication.IAddMessageService, Core.Domain.ExternalCommunication.OutboundCommunication.AddMessageService>();
+            typeRegistrar.RegisterType<Core.Domain.ExternalCommunication.OutboundCommunication.ISignaturenService, Core.Domain.ExternalCommunication.OutboundCommunication.SignaturenService>();
+            typeRegistrar.RegisterType<Core.Contracts.Ticket.IOffeneSendungenService, Core.Domain.Ticket.OffeneSendungenService>();
+            typeRegistrar.RegisterType<Core.Contracts.Customer.ICustomerService, Core.Domain.Customer.CustomerService>();
+            typeRegistrar.RegisterType<Core.Contracts.ApplicationServices.ITicketPaperbinService, Core.Domain.Ticketlist.TicketPaperbinService>();
+            typeRegistrar.RegisterType<Core.Contracts.ApplicationServices.IDeleteTicketsService, Core.Domain.Ticketlist.DeleteTicketsService>();
+            typeRegistrar.RegisterType<Core.Contracts.Filesystem.IFilesystemAccessService, Core.Domain.Filesystem.FilesystemAccessService>();
 
             typeRegistrar.RegisterType<TicketInformationsViewController>();
             typeRegistrar.RegisterType<MultipleTicketsSelectedViewController>();

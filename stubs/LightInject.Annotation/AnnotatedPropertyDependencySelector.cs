@@ -23,7 +23,7 @@ namespace LightInject
                 yield return new PropertyDependency
                 {
                     Property = property,
-                    ServiceName = attribute.ServiceName,
+                    ServiceName = attribute.ServiceName ?? string.Empty,
                     ServiceType = property.PropertyType,
                     IsRequired = true,
                 };

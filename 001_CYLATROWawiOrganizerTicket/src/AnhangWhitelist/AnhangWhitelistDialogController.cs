@@ -11,8 +11,7 @@ public class AnhangWhitelistDialogController : DialogController<AnhangWhitelistC
     {
         HeaderInformation.Title              = Resources.ErlaubteAnhaengeVerwaltung_DialogTitel;
         HeaderInformation.SubTitle           = Resources.ErlaubteAnhaengeVerwaltung_DialogUntertitel;
-        // The Uri constructor throws if this resource is not a valid absolute URI.
-        HeaderInformation.DocumentationLink  = new Uri(Resources.ErlaubteAnhaengeVerwaltung_DialogDoku);
+        HeaderInformation.DocumentationLink = Uri.TryCreate(Resources.ErlaubteAnhaengeVerwaltung_DialogDoku, UriKind.Absolute, out var doku) ? doku : null;
         // Save leaves the dialog open; only Cancel closes it.
         DialogCommands.Add(DialogCommandViewModel.SaveCommand(new SaveAnhangWhitelistDialogCommand(dialogContentController), openWindowAfterCall: true));
         DialogCommands.Add(DialogCommandViewModel.CancelCommand(closeWindow: true));

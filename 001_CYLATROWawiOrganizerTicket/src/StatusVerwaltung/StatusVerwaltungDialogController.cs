@@ -9,7 +9,7 @@ public class StatusVerwaltungDialogController : DialogController<StatusVerwaltun
     public StatusVerwaltungDialogController(StatusVerwaltungController dialogContentController) : base(dialogContentController) {
         HeaderInformation.Title = Resources.StatusVerwaltung_Dialog_Titel;
         HeaderInformation.SubTitle = Resources.StatusVerwaltung_Dialog_SubTitle;
-        HeaderInformation.DocumentationLink = new Uri(Resources.StatusVerwaltung_Dialog_Doku);
+        HeaderInformation.DocumentationLink = Uri.TryCreate(Resources.StatusVerwaltung_Dialog_Doku, UriKind.Absolute, out var doku) ? doku : null;
 
         // EnsureValidation is handed in with the save command. Besides returning a result, it sets
         // or clears each row's error.

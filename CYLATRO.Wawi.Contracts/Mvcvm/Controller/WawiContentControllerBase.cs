@@ -1,4 +1,5 @@
 using System.Windows.Threading;
+using CYLATRO.Infrastructure.Ioc;
 using CYLATRO.Infrastructure.Shared;
 using CYLATRO.Mvvm.Controller;
 using LightInject;
@@ -18,8 +19,15 @@ public abstract class WawiContentControllerBase : IContentController, ICloseAwar
     private bool _closed;
     private bool _disposed;
 
+    private IControllerBuilder _controllerBuilder;
+
+    /// <summary>Filled by the container after construction; constructors that build children get it from the program's resolver.</summary>
     [Inject]
-    public IControllerBuilder ControllerBuilder { get; set; }
+    public IControllerBuilder ControllerBuilder
+    {
+        get => _controllerBuilder ??= new InstanceResolver().GetInstance<IControllerBuilder>();
+        set => _controllerBuilder = value;
+    }
 
     public bool IsInitialized { get; private set; }
 
