@@ -33,8 +33,10 @@ WHERE kTicket = @kTicket ORDER BY dErstellt, kNachricht";
         internal const string SelectAttachmentsSql = @"SELECT kNachrichtAnhang, cDateiname, bInhalt, nFreigabeStatus FROM Ticketsystem.tNachrichtAnhang
 WHERE kNachricht = @kNachricht AND nInline = 0 AND nFreigabeStatus <> @nGeloescht ORDER BY kNachrichtAnhang";
 
-        internal const string SelectNewestIncomingSql = @"SELECT TOP 1 kNachricht, ISNULL(cAntwortAdresse, cAbsender) AS cAntwortAdresse, nEingebetteteBilderAnzeigen
-FROM Ticketsystem.tNachricht WHERE kTicket = @kTicket AND nRichtung = @nRichtung ORDER BY dErstellt DESC, kNachricht DESC";
+        /// <summary>The newest incoming message; a ticket without one (created in the dialog) gives its newest message.</summary>
+        internal const string SelectNewestIncomingSql = @"SELECT TOP 1 kNachricht, ISNULL(cAntwortAdresse, ISNULL(cAbsender, N'')) AS cAntwortAdresse, nEingebetteteBilderAnzeigen
+FROM Ticketsystem.tNachricht WHERE kTicket = @kTicket
+ORDER BY CASE WHEN nRichtung = @nRichtung THEN 0 ELSE 1 END, dErstellt DESC, kNachricht DESC";
 
         internal const string SelectKundeSql = @"SELECT k.kKunde, k.cKundenNr, a.cFirma, a.cVorname, a.cName, a.cTel, a.cStrasse, a.cOrt, a.cPLZ, a.cMail
 FROM dbo.tKunde k LEFT JOIN dbo.tAdresse a ON a.kKunde = k.kKunde AND a.nStandard = 1 AND a.nTyp = 1 WHERE k.kKunde = @kKunde";

@@ -31,7 +31,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.CreateTicketFromDialog
 
         public ErsteNachrichtDataContainer InitialMessage { get; set; }
 
-        /// <summary>Null when the ticket has no incoming message.</summary>
+        /// <summary>The newest incoming message (for a ticket without one, its newest message); null when it has none.</summary>
         public NeuesteEingehendeNachrichtDataContainer NewestMessage { get; set; }
 
         public int MessagesCount { get; set; }

@@ -61,17 +61,20 @@ public class CreateOrEditTicketDialogService
     {
         var loadedData = _createTicketFromDialogService.GetEditDialogData(ticketToEdit, currentUser.BenutzerKey, _anhangWhitelistAggregate);
         var currentStateOfTicket = CreateOrEditTicketModelMapper.GetModelFromExistingData(loadedData);
+        // The dialog edits the model in place, so the contact it was loaded with is kept here.
+        var loadedKunde = currentStateOfTicket.Kunde?.KundeKey;
+        var loadedLieferant = currentStateOfTicket.Lieferant?.Key;
 
-        // The callback runs after the dialog saves. ticketChangeSet holds the saved values, while
-        // ticket is the model that was loaded before editing.
+        // The callback runs after the dialog saves. ticketChangeSet holds the saved values; they
+        // are compared with the contact the ticket was loaded with.
         DisplayEditTicketDialog(currentStateOfTicket, (ticketChangeSet, ticket, dialogController) =>
             {
                 // Nachricht an alle, dass ein Ticket im Dialog gespeichert wurde
                 _messageHub.Publish(new TicketEditedThroughDialogMessage(ticketChangeSet));
 
                 //only update VGE (Vorgangserkennung) if kunde or lieferant changed
-                if ((ticketChangeSet.Kunde != null && ticketChangeSet.Kunde.KundeKey.kKunde != ticket.Kunde?.KundeKey.kKunde) ||
-                    (ticketChangeSet.Lieferant != null && ticketChangeSet.Lieferant.Key.kLieferant != ticket.Lieferant?.Key.kLieferant))
+                if ((ticketChangeSet.Kunde != null && ticketChangeSet.Kunde.KundeKey.kKunde != loadedKunde?.kKunde) ||
+                    (ticketChangeSet.Lieferant != null && ticketChangeSet.Lieferant.Key.kLieferant != loadedLieferant?.kLieferant))
                 {
                     // Pushing rechecks the case detection for this one ticket. A null Kunde or
                     // Lieferant in the change set never counts as a change, so clearing one does

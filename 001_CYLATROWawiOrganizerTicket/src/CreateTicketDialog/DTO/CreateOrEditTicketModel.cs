@@ -4,6 +4,7 @@ using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations;
 using CYLATRO.Shared.ChangeTracking;
+using CYLATRO.Shared.Extensions;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.DTO;
 

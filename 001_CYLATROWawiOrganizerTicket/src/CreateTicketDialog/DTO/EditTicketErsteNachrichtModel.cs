@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Shared.ChangeTracking;
+using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.DTO;

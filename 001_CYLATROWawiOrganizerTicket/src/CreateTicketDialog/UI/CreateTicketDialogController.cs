@@ -91,8 +91,9 @@ internal sealed class CreateTicketDialogController : DialogController<CreateTick
     {
         HeaderInformation.Title = dialogHeader;
         HeaderInformation.SubTitle = dialogSubHeader;
+        // The resource holds the link's text; a link is shown only when it is an absolute URI.
         HeaderInformation.DocumentationLink =
-            new Uri(Resources.TicketErstellenBearbeiten_Doku);
+            Uri.TryCreate(Resources.TicketErstellenBearbeiten_Doku, UriKind.Absolute, out var doku) ? doku : null;
     }
 
     /// <summary>
