@@ -32,7 +32,7 @@ public sealed class MailboxManagementTests : IDisposable
     private readonly FakeConnection _database;
     private readonly FakeMessageWindowService _messages = new();
     private readonly MessageHub _hub = new();
-    private readonly RecordingMailerOAuthService _oauth = new();
+    private static readonly RecordingMailerOAuthService _oauth = new();
     private int _nextKey = 100;
 
     public MailboxManagementTests()
