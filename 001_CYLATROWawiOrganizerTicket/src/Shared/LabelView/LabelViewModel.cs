@@ -4,6 +4,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.LabelView
     using CYLATRO.Shared.Extensions;
     using CYLATRO.Wawi.Contracts.Mvcvm.ViewModel;
     using System.Windows.Media;
+    using CYLATRO.WPF.Extensions;
 
     /// <summary>
     /// One label on a ticket. Its colours come from a hex string.
