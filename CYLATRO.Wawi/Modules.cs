@@ -13,6 +13,7 @@ namespace CYLATRO.Wawi
             new CYLATRO.Wawi.Editors.EditorsModule(),
             new CYLATRO.Wawi.Amazon.Repricer.Verwaltung.RepricerVerwaltungModule(),
             new CYLATRO.Wawi.ListView.ListViewModule(),
+            new CYLATRO.Wawi.Organizer.Ticket.TicketsystemModule(),
         };
     }
 }

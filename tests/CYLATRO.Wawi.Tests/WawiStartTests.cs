@@ -16,10 +16,12 @@ public class WawiStartTests
         var templates = new RecordingTemplates();
 
         // The list views' startup merges their styles and hands WPF behaviour factories to the grids,
-        // so it cannot run without WPF; the list still starts it in the program.
+        // so it cannot run without WPF; the list still starts it in the program. The service desk's
+        // configuration names its WPF controllers and views (its own tests resolve them with stand-ins).
         Assert.Contains(Modules.Create(), module => module is CYLATRO.Wawi.ListView.ListViewModule);
+        Assert.Contains(Modules.Create(), module => module is CYLATRO.Wawi.Organizer.Ticket.TicketsystemModule);
         var bootstrapper = WawiStart.Run(new InlinePlatform(), _ => templates, settings,
-            modules: Modules.Create().Where(module => module is not CYLATRO.Wawi.ListView.ListViewModule));
+            modules: Modules.Create().Where(module => module is not (CYLATRO.Wawi.ListView.ListViewModule or CYLATRO.Wawi.Organizer.Ticket.TicketsystemModule)));
 
         var services = bootstrapper.ServiceContainer;
         Assert.Equal("127.0.0.1", services.GetInstance<IConfiguration>()["Database:Server"]);
