@@ -11,9 +11,9 @@ CREATE TABLE dbo.tBenutzerBenutzergruppe (
     kBenutzergruppe INT NOT NULL,
     CONSTRAINT PK_tBenutzerBenutzergruppe PRIMARY KEY (kBenutzer, kBenutzergruppe));
 GO
-IF OBJECT_ID(N'Ticketsystem.tGruppeBenutzergruppe') IS NULL
-CREATE TABLE Ticketsystem.tGruppeBenutzergruppe (
+IF OBJECT_ID(N'Ticketsystem.tBenutzergruppeGruppe') IS NULL
+CREATE TABLE Ticketsystem.tBenutzergruppeGruppe (
     kGruppe INT NOT NULL,
     kBenutzergruppe INT NOT NULL,
-    CONSTRAINT PK_tGruppeBenutzergruppe PRIMARY KEY (kGruppe, kBenutzergruppe));
+    CONSTRAINT PK_tBenutzergruppeGruppe PRIMARY KEY (kGruppe, kBenutzergruppe));
 GO

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Tests;
 
-/// <summary>Group visibilities: the user groups that see a ticket group are shown, changed per group and saved together.</summary>
+/// <summary>Group visibilities: the user groups that see a ticket group are shown, changed per group and saved together; a group named for other user groups is closed to the user.</summary>
 [Collection("mail")]
 public sealed class GruppenBerechtigungenTests : IDisposable
 {
@@ -22,6 +22,7 @@ public sealed class GruppenBerechtigungenTests : IDisposable
         GruppenBerechtigungenService.SelectBenutzergruppenSql => Rows.Of(new[] { "kBenutzergruppe", "cName" }, new object[] { 1, "Support" }, new object[] { 2, "Vertrieb" }),
         GruppeService.SelectGruppenSql => Rows.Of(new[] { "kGruppe", "kElternGruppe", "cName", "cFarbe", "nSortierung", "nErlaubt" },
             new object[] { 5, 0, "Reklamationen", "#FF0000", 1, 1 }, new object[] { 6, 0, "Lieferanten", "#00FF00", 2, 1 }),
+        GruppenBerechtigungenService.GesperrteGruppenSql => Rows.Of(new[] { "kGruppe" }, new object[] { 6 }),
         GruppenBerechtigungenService.SelectSichtbarkeitenSql when (int)parameters["@kGruppe"] == 5 => Rows.Of(new[] { "kBenutzergruppe" }, new object[] { 1 }),
         _ => null,
     });
@@ -43,6 +44,7 @@ public sealed class GruppenBerechtigungenTests : IDisposable
         await controller.InitializeAsync();
 
         Assert.Equal("Reklamationen", controller.ViewModel.SelectedGruppe.DisplayText);
+        Assert.Equal(new[] { true, false }, controller.ViewModel.Gruppen.Select(g => g.IsPermittedToCurrentUser));
         Assert.Equal(new[] { "Support" }, sichtbar.DataSource.Select(b => b.Name));
         alle.Select(b => b.Name == "Vertrieb");
         controller.Hinzufuegen();

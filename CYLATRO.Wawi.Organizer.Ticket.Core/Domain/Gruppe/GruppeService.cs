@@ -49,9 +49,12 @@ INSERT INTO Ticketsystem.tTicketGruppe (kTicket, kGruppe) VALUES (@kTicket, @kGr
 UPDATE Ticketsystem.tTicket SET dGeaendert = @dJetzt WHERE kTicket = @kTicket;";
 
         /// <summary>All groups, in their order.</summary>
-        public virtual IList<GruppeModel> GetGruppen(BenutzerKey benutzer) =>
-            TicketsystemDatabase.Query(SelectGruppenSql, r => new GruppeModel(new LabelKey(r.GetInt("kGruppe")), new LabelKey(r.GetInt("kElternGruppe")),
-                r.GetString("cName"), r.GetString("cFarbe"), r.GetInt("nSortierung")));
+        public virtual IList<GruppeModel> GetGruppen(BenutzerKey benutzer)
+        {
+            var gesperrt = new Benutzergruppen.GruppenBerechtigungenService().GetGesperrteGruppen(benutzer);
+            return TicketsystemDatabase.Query(SelectGruppenSql, r => new GruppeModel(new LabelKey(r.GetInt("kGruppe")), new LabelKey(r.GetInt("kElternGruppe")),
+                r.GetString("cName"), r.GetString("cFarbe"), r.GetInt("nSortierung")) { IsPermittedToCurrentUser = !gesperrt.Contains(new LabelKey(r.GetInt("kGruppe"))) });
+        }
 
         /// <summary>True when no other group than <paramref name="gruppeKey"/> has the name (blanks around it ignored).</summary>
         public virtual bool CheckGruppeNameAvailable(string name, LabelKey gruppeKey) =>
