@@ -11,6 +11,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Kontakterkennung
         Empfaenger = 1,
         Kopie = 2,
         AntwortAn = 3,
+
+        /// <summary>Blind copy (only of messages sent).</summary>
+        Blindkopie = 4,
     }
 
     /// <summary>A mail address a ticket's messages name, to look for the customer or supplier behind it.</summary>

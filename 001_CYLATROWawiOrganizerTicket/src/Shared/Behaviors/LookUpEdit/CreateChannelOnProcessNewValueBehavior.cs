@@ -1,6 +1,7 @@
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid.LookUp;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticket;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Kontakterkennung;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.MultipleTicketsSelected.RespondToMultipleTickets;
@@ -143,13 +144,13 @@ public sealed class CreateChannelOnProcessNewValueBehavior : Framework.UI.WPF.Be
                 viewModel.SelectedResponseChannel = responseChannelsToSelect.FirstOrDefault();
                 break;
 
-            case NachrichtTyp.Cc:
+            case NachrichtTyp.Kopie:
                 // A new collection is assigned, so the previous copy selection is replaced rather
                 // than extended.
                 viewModel.SelectedCopyChannels = [..responseChannelsToSelect];
                 break;
 
-            case NachrichtTyp.Bcc:
+            case NachrichtTyp.Blindkopie:
                 viewModel.SelectedBlindCopyChannels = [..responseChannelsToSelect];
                 break;
 
