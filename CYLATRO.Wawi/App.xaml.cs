@@ -1,14 +1,15 @@
 using System.Windows;
 using CYLATRO.Infrastructure.Navigation;
 using CYLATRO.Infrastructure.Startup;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts;
 using CYLATRO.Wawi.Contracts.Mvcvm.View;
 using CYLATRO.Wawi.Contracts.Windows.Services;
 
 namespace CYLATRO.Wawi
 {
     /// <summary>
-    /// The program: bootstraps the modules on the UI thread and shows the current navigation
-    /// target in its main window.
+    /// The program: bootstraps the modules on the UI thread, shows the current navigation
+    /// target in its main window and opens the service desk as the first screen.
     /// </summary>
     public partial class App : Application
     {
@@ -30,6 +31,9 @@ namespace CYLATRO.Wawi
             var navigator = _bootstrapper.ServiceContainer.GetInstance<INavigator>();
             navigator.NavigationTargetChanged += (_, args) => mainWindow.Content = args.NewTarget;
             mainWindow.Show();
+
+            // The first screen: the service desk, opened through its window service (right and licence checked there).
+            _bootstrapper.ServiceContainer.GetInstance<ITicketsystemWindowService>().TryOpenTicketsystemWindow(null);
         }
 
         protected override void OnExit(ExitEventArgs e)
