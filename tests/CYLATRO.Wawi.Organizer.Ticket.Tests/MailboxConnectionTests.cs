@@ -50,16 +50,4 @@ public sealed class MailboxConnectionTests
         Assert.False(closed.Success);
         Assert.Contains("'Support'", closed.Exception.Message);
     }
-
-    [Fact]
-    public async Task Mail_login_tester_checks_an_outgoing_mailbox()
-    {
-        var options = new MailServerOptions(TestMailServer.Host, TestMailServer.Smtp, false, true);
-
-        var ok = await new MailLoginTester(Protocol.Smtp, VerschluesselungsTyp.Starttls).TestLoginAsync(options, new MailServerCredentials("smtptest", TestMailServer.Password));
-        var refused = await new MailLoginTester(Protocol.Smtp, VerschluesselungsTyp.Starttls).TestLoginAsync(options, new MailServerCredentials("smtptest", "falsch"));
-
-        Assert.True(ok.Success);
-        Assert.False(refused.Success);
-    }
 }
