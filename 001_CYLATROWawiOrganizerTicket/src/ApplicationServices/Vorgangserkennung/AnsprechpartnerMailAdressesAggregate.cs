@@ -16,14 +16,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
 
 		internal ISet<AnsprechpartnerMailAdress> GetRelevantMailadresses()
 		{
-			// A set is returned, so aliases that reduce to the same address count once.
+			// A set is returned, so aliases that reduce to the same address count once per ticket and kind.
 			return new HashSet<AnsprechpartnerMailAdress>(GetRelevantMailadressesInternal());
 		}
 
 		private IEnumerable<AnsprechpartnerMailAdress> GetRelevantMailadressesInternal()
 		{
-			// Strings without "@" are dropped. Membership and deduplication use the HashSet's
-			// default comparer, which is case-sensitive.
+			// Addresses without "@" are dropped. Deduplication compares ticket, address (case-sensitive)
+			// and kind.
 			foreach (var mailAdress in this.Where(x => IsMailAdress(x.Mailadress)))
 				if (IsAmazonMailadress(mailAdress.Mailadress))
 					yield return new AnsprechpartnerMailAdress(mailAdress.Key, GetFormattedAmazonAdress(mailAdress.Mailadress), mailAdress.Typ);
