@@ -33,8 +33,6 @@ public class ChangeTrackingCollection<T> : ObservableCollection<T>, IChangeTrack
         StartTracking();
     }
 
-    public bool IsTracking => _tracking;
-
     public void SuspendTracking() => _tracking = false;
 
     public void StartTracking() => _tracking = true;

@@ -26,15 +26,11 @@ namespace CYLATRO.WPF.Remoting
 
         public void AddSessionConnectedEventHandler(EventHandler handler) => Change(ref _sessionConnected, handler, true);
 
-        public void RemoveSessionConnectedEventHandler(EventHandler handler) => Change(ref _sessionConnected, handler, false);
-
         public void AddSessionDisconnectedEventHandler(EventHandler handler) => Change(ref _sessionDisconnected, handler, true);
 
         public void RemoveSessionDisconnectedEventHandler(EventHandler handler) => Change(ref _sessionDisconnected, handler, false);
 
         public void AddSessionLoggedInHandler(EventHandler handler) => Change(ref _sessionLoggedIn, handler, true);
-
-        public void RemoveSessionLoggedInHandler(EventHandler handler) => Change(ref _sessionLoggedIn, handler, false);
 
         public void AddSessionLoggedOffEventHandler(EventHandler handler) => Change(ref _sessionLoggedOff, handler, true);
 

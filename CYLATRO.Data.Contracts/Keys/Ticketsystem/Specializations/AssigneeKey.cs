@@ -13,8 +13,6 @@ namespace CYLATRO.Data.Contracts.Keys.Ticketsystem.Specializations
 
         public int kBenutzer => Identifier;
 
-        public BenutzerKey ToBenutzerKey() => new BenutzerKey(Identifier);
-
         /// <summary>True when the user key names the same user.</summary>
         public bool Equals(BenutzerKey benutzerKey) => benutzerKey is not null && benutzerKey.Identifier == Identifier;
 
