@@ -16,5 +16,7 @@ public sealed class TicketsystemDialogController : DialogController<Ticketsystem
     {
         await DialogContentController.InitializeAsync().ConfigureAwait(true);
         await base.OnInitializeAsync().ConfigureAwait(true);
+        // The window shows the main screen once it is loaded; its deferred messages come now.
+        DialogContentController.ContentRendered();
     }
 }
