@@ -1,5 +1,6 @@
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Database;
+using CYLATRO.Keys;
 using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Business.Historie;
 using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Data.Historie;
 using CYLATRO.Wawi.UserManagement.Contracts;
@@ -21,7 +22,7 @@ internal class HistorieWriterService : IHistorieWriterService
     public void UstIdPruefungErgebnis(KundeKey kundeKey, string ergebnis)
     {
         // A customer not stored yet has no history to write to.
-        if (kundeKey is null || kundeKey.IsNew())
+        if (kundeKey.IsNullOrNew())
         {
             return;
         }

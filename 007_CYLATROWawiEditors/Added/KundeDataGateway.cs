@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Database;
+using CYLATRO.Keys;
 using CYLATRO.Wawi.Kundenverwaltung.Contracts.Repository;
 
 namespace CYLATRO.Wawi.Editors.Repositories;
@@ -13,7 +14,7 @@ internal class KundeDataGateway : IKundeDataGateway
     public KundeDto GetKunde(KundeKey kundeKey)
     {
         var kunde = new KundeDto { KundeKey = kundeKey };
-        if (kundeKey is null || kundeKey.IsNew())
+        if (kundeKey.IsNullOrNew())
         {
             return kunde;
         }

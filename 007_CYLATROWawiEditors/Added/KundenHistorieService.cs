@@ -2,6 +2,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.TransferObjects.Workflow;
 using CYLATRO.Database;
+using CYLATRO.Keys;
 using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Business.Historie;
 using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Data.Historie;
 
@@ -89,7 +90,7 @@ internal class KundenHistorieService : IKundenHistorieService
     private IReadOnlyList<NotizModel> LoadNotizen(KundeKey kundeKey, int kAuftrag, HistorieFilterSettings settings,
         DateTime? stichtag)
     {
-        if (!settings.ShowNotes || kundeKey is null || kundeKey.IsNew())
+        if (!settings.ShowNotes || kundeKey.IsNullOrNew())
         {
             return [];
         }
@@ -117,7 +118,7 @@ internal class KundenHistorieService : IKundenHistorieService
         HistorieFilterSettings settings, DateTime? stichtag)
     {
         var typen = ShownTypes(settings);
-        if (typen.Count == 0 || kundeKey is null || kundeKey.IsNew())
+        if (typen.Count == 0 || kundeKey.IsNullOrNew())
         {
             return [];
         }

@@ -14,6 +14,7 @@ using CYLATRO.Wawi.Editors.Adressen.UstId.Controller;
 using CYLATRO.Wawi.Kundenverwaltung.Contracts.VatCheck.Dialog;
 using CYLATRO.Wawi.Editors.Adressen.UstId.ViewModel;
 using CYLATRO.Wawi.Editors.Properties;
+using CYLATRO.Keys;
 
 namespace CYLATRO.Wawi.Editors.Adressen.UstId
 {
@@ -46,7 +47,7 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId
 
 		private string GetUstIdForCurrentUser(FirmaKey firmaKey = null)
 		{
-			FirmaKey key = firmaKey is null || firmaKey.IsNew() ? _userAccountService.CurrentUser.PrimaryBenutzerFirmaKey : firmaKey;
+			FirmaKey key = firmaKey.IsNullOrNew() ? _userAccountService.CurrentUser.PrimaryBenutzerFirmaKey : firmaKey;
 			// Asks for the company's German VAT number only; surrounding whitespace is trimmed so
 			// a blank entry counts as missing.
 			var result = _firmaDataGateway.GetUstidByKey(key, IsoGermany)?.Trim();
