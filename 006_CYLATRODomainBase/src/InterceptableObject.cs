@@ -1,4 +1,5 @@
 using CYLATRO.Domain.Base.Annotations;
+using JetBrains.Annotations;
 using System;
 using System.Runtime.CompilerServices;
 
