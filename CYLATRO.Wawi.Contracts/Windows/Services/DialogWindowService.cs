@@ -44,9 +44,12 @@ public sealed class DialogWindowService : IDialogWindowService
         return dispatcher == null || dispatcher.CheckAccess() ? function() : dispatcher.Invoke(function);
     }
 
-    private static DialogWindow CreateWindow(IDialogController controller, WindowSettings settings, Action initializedCallback)
+    /// <summary>
+    /// The program's main window owns the window while it is shown; without it the window opens
+    /// centred on the screen.
+    /// </summary>
+    internal static void PlaceOverMainWindow(Window window)
     {
-        var window = new DialogWindow(controller, settings);
         var owner = Application.Current?.MainWindow;
         if (owner != null && !ReferenceEquals(owner, window) && owner.IsVisible)
         {
@@ -56,7 +59,12 @@ public sealed class DialogWindowService : IDialogWindowService
         {
             window.WindowStartupLocation = WindowStartupLocation.CenterScreen;
         }
+    }
 
+    private static DialogWindow CreateWindow(IDialogController controller, WindowSettings settings, Action initializedCallback)
+    {
+        var window = new DialogWindow(controller, settings);
+        PlaceOverMainWindow(window);
         window.Loaded += async (_, _) =>
         {
             window.RefreshContent();

@@ -107,25 +107,13 @@ public sealed class MessageWindowService : IMessageWindowService
 
     private static (IDialogCommandViewModel Result, bool Remember) Show(string message, string caption, IReadOnlyList<IDialogCommandViewModel> commands, MessageBoxIcon icon, bool offerRemembering)
     {
-        (IDialogCommandViewModel, bool) Run()
+        return DialogWindowService.OnUiThread(() =>
         {
             var window = new MessageWindow(message, caption, commands, icon, offerRemembering);
-            var owner = System.Windows.Application.Current?.MainWindow;
-            if (owner != null && owner.IsVisible)
-            {
-                window.Owner = owner;
-            }
-            else
-            {
-                window.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
-            }
-
+            DialogWindowService.PlaceOverMainWindow(window);
             window.ShowDialog();
             return (window.Result, window.RememberAnswer);
-        }
-
-        var dispatcher = System.Windows.Application.Current?.Dispatcher;
-        return dispatcher == null || dispatcher.CheckAccess() ? Run() : dispatcher.Invoke(Run);
+        });
     }
 
     /// <summary>
