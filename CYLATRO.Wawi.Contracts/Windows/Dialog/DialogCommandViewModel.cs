@@ -47,7 +47,7 @@ public class DialogCommandViewModel : ObservableObject, IDialogCommandViewModel
     {
     }
 
-    private DialogCommandViewModel(string content, Func<bool> validate, ICommand command, bool isDefault, bool closesDialog, bool isCancel, DialogResult result)
+    internal DialogCommandViewModel(string content, Func<bool> validate, ICommand command, bool isDefault, bool closesDialog, bool isCancel, DialogResult result)
     {
         Content = content;
         _validate = validate;

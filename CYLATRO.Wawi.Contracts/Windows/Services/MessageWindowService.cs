@@ -84,7 +84,7 @@ public sealed class MessageWindowService : IMessageWindowService
         };
         var defaultButton = results.Contains(defaultResult) ? defaultResult : results[0];
         var cancelButton = CancelResultOf(buttons);
-        return results.Select(result => (IDialogCommandViewModel)new StandardButton(CaptionOf(result), result, result == defaultButton, result == cancelButton)).ToList();
+        return results.Select(result => (IDialogCommandViewModel)new DialogCommandViewModel(CaptionOf(result), null, null, result == defaultButton, true, result == cancelButton, result)).ToList();
     }
 
     /// <summary>
@@ -114,27 +114,5 @@ public sealed class MessageWindowService : IMessageWindowService
             window.ShowDialog();
             return (window.Result, window.RememberAnswer);
         });
-    }
-
-    /// <summary>
-    /// A standard button standing for its dialog result.
-    /// </summary>
-    private sealed class StandardButton(string content, DialogResult result, bool isDefault, bool isCancel) : IDialogCommandViewModel
-    {
-        public string Content => content;
-
-        public System.Windows.Input.ICommand Command => null;
-
-        public bool IsDefault => isDefault;
-
-        public bool IsCancel => isCancel;
-
-        public bool ClosesDialog => true;
-
-        public DialogResult DialogResultOnActivation => result;
-
-        public System.Windows.Visibility CommandVisibility { get; set; } = System.Windows.Visibility.Visible;
-
-        public bool CanActivate() => true;
     }
 }
