@@ -19,7 +19,6 @@ internal sealed class ExportToCsvCommand : CommandBase<GridDataViewBase>, IExpor
 {
     private readonly IUserAccountService _userAccountService;
     private readonly ExportToCsv _exportToCsv;
-    private readonly IListLayoutModel _model;
     private readonly Func<string> _getDisplayNameFunc;
 
     public ExportToCsvCommand(
@@ -35,7 +34,6 @@ internal sealed class ExportToCsvCommand : CommandBase<GridDataViewBase>, IExpor
         model.ArgumentNotNull(nameof(model));
         getDisplayNameFunc.ArgumentNotNull(nameof(getDisplayNameFunc));
 
-        _model = model;
         _getDisplayNameFunc = getDisplayNameFunc;
         _userAccountService = userAccountService;
         _exportToCsv = new ExportToCsv(fileSaveDialogService, messageWindowService);
