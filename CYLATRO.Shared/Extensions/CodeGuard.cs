@@ -23,7 +23,7 @@ namespace CYLATRO.Shared.Extensions
         public static void ArgumentNotNullOrEmpty(IEnumerable value, string parameterName)
         {
             ArgumentNotNull(value, parameterName);
-            if (!value.GetEnumerator().MoveNext())
+            if (value.IsEmpty())
                 throw new ArgumentException("Die Auflistung darf nicht leer sein.", parameterName);
         }
 
