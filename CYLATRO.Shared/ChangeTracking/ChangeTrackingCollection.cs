@@ -24,13 +24,10 @@ public class ChangeTrackingCollection<T> : ObservableCollection<T>, IChangeTrack
     /// </summary>
     public ChangeTrackingCollection(IEnumerable<T> items)
     {
-        SuspendTracking();
         foreach (var item in items ?? Enumerable.Empty<T>())
         {
-            Add(item);
+            AddUntracked(item);
         }
-
-        StartTracking();
     }
 
     public void SuspendTracking() => _tracking = false;
