@@ -56,9 +56,8 @@ public class ChangeTrackingCollection<T> : ObservableCollection<T>, IChangeTrack
         var modified = _modified
             .Concat(this.Where(x => x is IChangeTrackable { IsChanged: true }))
             .Where(x => !_added.Contains(x) && !_deleted.Contains(x))
-            .Distinct()
-            .ToList();
-        return new ChangeSet<T>(_added.ToList(), modified, _deleted.ToList());
+            .Distinct();
+        return new ChangeSet<T>(_added, modified, _deleted);
     }
 
     /// <summary>
