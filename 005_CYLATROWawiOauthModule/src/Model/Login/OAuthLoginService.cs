@@ -80,12 +80,12 @@ internal class OAuthLoginService : IOauthLoginService
                 var query = HttpUtility.ParseQueryString(result.ResponseUri!.Query);
                 if (query["error"] != null)
                 {
-                    throw new AuthorizationException("login_generic", $"{query["error"]}:\n{query["message"]}\n{query["hint"]}");
+                    throw new AuthorizationException(Exceptions.ErrorCodes.GenericLoginError, $"{query["error"]}:\n{query["message"]}\n{query["hint"]}");
                 }
 
                 if (query["state"] != state)
                 {
-                    throw new AuthorizationException("state_mismatch", "Returned state does not match");
+                    throw new AuthorizationException(Exceptions.ErrorCodes.StateMismatch, "Returned state does not match");
                 }
 
                 return await flow.GetAuthorizationFromCodeAsync(config, query["code"]).ConfigureAwait(false);
