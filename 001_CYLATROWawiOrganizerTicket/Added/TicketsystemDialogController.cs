@@ -14,7 +14,6 @@ public sealed class TicketsystemDialogController : DialogController<Ticketsystem
 
     protected override async Task OnInitializeAsync()
     {
-        await DialogContentController.InitializeAsync().ConfigureAwait(true);
         await base.OnInitializeAsync().ConfigureAwait(true);
         // The window shows the main screen once it is loaded; its deferred messages come now.
         DialogContentController.ContentRendered();

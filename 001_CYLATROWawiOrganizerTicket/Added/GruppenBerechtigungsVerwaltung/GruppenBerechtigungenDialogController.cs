@@ -15,10 +15,4 @@ public sealed class GruppenBerechtigungenDialogController : DialogController<Gru
         DialogCommands.Add(DialogCommandViewModel.SaveCommand(new DelegateCommand(() => DialogContentController.Save())));
         DialogCommands.Add(DialogCommandViewModel.CancelCommand());
     }
-
-    protected override async Task OnInitializeAsync()
-    {
-        await DialogContentController.InitializeAsync().ConfigureAwait(true);
-        await base.OnInitializeAsync().ConfigureAwait(true);
-    }
 }

@@ -18,10 +18,4 @@ public sealed class SignaturVerwaltungDialogController : DialogController<Signat
         DialogCommands.Add(DialogCommandViewModel.SaveCommand(new DelegateCommand(() => DialogContentController.Save())));
         DialogCommands.Add(DialogCommandViewModel.CancelCommand());
     }
-
-    protected override async Task OnInitializeAsync()
-    {
-        await DialogContentController.InitializeAsync().ConfigureAwait(true);
-        await base.OnInitializeAsync().ConfigureAwait(true);
-    }
 }
