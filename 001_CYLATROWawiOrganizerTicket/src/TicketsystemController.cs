@@ -85,7 +85,6 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         private readonly IAnhangWhitelistService _anhangWhitelistService;
         private readonly object _wasInitializedLock = new object();
         private readonly IServicedeskQuickFilterService _servicedeskQuickFilterService;
-        private readonly System.Collections.Generic.IList<CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter> _defaultQuickFilterWhenEmpty = new System.Collections.Generic.List<CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist.TicketListQuickFilter>();
 
         private readonly Timer _uiRefreshTimer;
         private readonly TimeSpan _uiRefreshTimerPeriod;
@@ -1202,16 +1201,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             var filterString = _ticketListFilterController.ViewModel.FilterString;
             var isPaperbinRequested = _filteringContainerController.ViewModel.IsPaperbinRequested;
 
-            // An empty or null quick-filter selection is never sent as "no filter". The four
-            // default quick filters are used instead, so hidden, deleted-child, draft and
-            // inactive-rule tickets stay filtered out.
-            var tmpQuickFilters = (_ticketListFilterController.ViewModel.SelectedQuickFilter == null || !_ticketListFilterController.ViewModel.SelectedQuickFilter.Any())
-                ? _defaultQuickFilterWhenEmpty
-                : _ticketListFilterController.ViewModel.SelectedQuickFilter.OfType<QuickFilterViewModel>()
-                    .Select(x => x.QuickFilter);
-            // The sequence is copied into a new list, so FilterCriteria never holds the shared
-            // _defaultQuickFilterWhenEmpty instance or a lazy query over the view model.
-            var selectedQuickFilters = new System.Collections.Generic.List<TicketListQuickFilter>(tmpQuickFilters);
+            var selectedQuickFilters = SelectedQuickFilters();
             var selectedSortingColumn = _ticketListFilterController.ViewModel.SelectedSortingColumn.EnumMember;
             var selectedSortingDirection = _ticketListFilterController.ViewModel.SelectedSortingDirection.EnumMember;
 
@@ -1255,14 +1245,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             var filterString = _ticketListFilterController.ViewModel.FilterString;
             var isPaperbinRequested = _filteringContainerController.ViewModel.IsPaperbinRequested;
 
-            // This uses the same default-when-empty rule as GetFilterCriteriaFromCurrentState. An
-            // empty selection is therefore saved as the four default quick filters and comes back
-            // that way on the next start.
-            var tmpQuickFilters = (_ticketListFilterController.ViewModel.SelectedQuickFilter == null || !_ticketListFilterController.ViewModel.SelectedQuickFilter.Any())
-                ? _defaultQuickFilterWhenEmpty
-                : _ticketListFilterController.ViewModel.SelectedQuickFilter.OfType<QuickFilterViewModel>()
-                    .Select(x => x.QuickFilter);
-            var selectedQuickFilters = new System.Collections.Generic.List<TicketListQuickFilter>(tmpQuickFilters);
+            var selectedQuickFilters = SelectedQuickFilters();
             var selectedSortingColumn = _ticketListFilterController.ViewModel.SelectedSortingColumn.EnumMember;
             var selectedSortingDirection = _ticketListFilterController.ViewModel.SelectedSortingDirection.EnumMember;
 
@@ -1287,6 +1270,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                 ShowAllLabelsInTree = showAllLabels,
             };
         }
+
+        /// <summary>The quick filters selected in the filter bar (none when nothing is selected), as a list of their own.</summary>
+        private List<TicketListQuickFilter> SelectedQuickFilters() =>
+            (_ticketListFilterController.ViewModel.SelectedQuickFilter ?? new List<object>()).OfType<QuickFilterViewModel>().Select(x => x.QuickFilter).ToList();
 
         /// <summary>
         /// Channels are reloaded and handed to the controller every time. Timers start only on the
