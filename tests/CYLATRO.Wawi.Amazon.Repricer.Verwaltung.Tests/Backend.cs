@@ -39,32 +39,3 @@ public sealed class Backend : IDisposable
 public class BackendCollection : ICollectionFixture<Backend>
 {
 }
-
-/// <summary>
-/// An implementation of T that records its calls and answers them through a handler (default values
-/// otherwise).
-/// </summary>
-public class Fake<T> : System.Reflection.DispatchProxy
-    where T : class
-{
-    public List<(string Name, object[] Args)> Calls { get; } = new();
-
-    private Func<string, object[], object> _handler;
-
-    public static (T Object, Fake<T> Fake) Create(Func<string, object[], object> handler = null)
-    {
-        var proxy = Create<T, Fake<T>>();
-        var fake = (Fake<T>)(object)proxy;
-        fake._handler = handler;
-        return (proxy, fake);
-    }
-
-    protected override object Invoke(System.Reflection.MethodInfo method, object[] args)
-    {
-        Calls.Add((method.Name, args));
-        var result = _handler?.Invoke(method.Name, args);
-        if (result != null || method.ReturnType == typeof(void))
-            return result;
-        return method.ReturnType.IsValueType ? Activator.CreateInstance(method.ReturnType) : null;
-    }
-}
