@@ -34,9 +34,9 @@ public class DataGatewayTests
         var read = gateway.GetBenutzerListViewLayout(new BenutzerKey(5), Key);
         gateway.GetBenutzerListViewLayout(new BenutzerKey(5), Key);
 
-        var (upsert, parameters) = fake.Executed[0];
-        Assert.Contains("IF @@ROWCOUNT = 0", upsert);
-        Assert.Equal((5, "Artikel"), ((int)parameters["@kBenutzer"], (string)parameters["@cName"]));
+        var upsert = fake.Executed[0];
+        Assert.Contains("IF @@ROWCOUNT = 0", upsert.Text);
+        Assert.Equal((5, "Artikel"), ((int)upsert["@kBenutzer"], (string)upsert["@cName"]));
         Assert.Equal(12, layout.LayoutSettingKey.kUserLayout);
         Assert.Equal(2, fake.Executed.Count);
         Assert.Equal(("Name", 12, new BenutzerKey(5)), (read.LayoutValue.Columns.Keys.Single(), read.LayoutSettingKey.kUserLayout, read.BenutzerKey));
@@ -50,6 +50,6 @@ public class DataGatewayTests
         var benutzer = new BenutzerDataGateway(() => fake).GetAvailableBenutzer(new MandantKey(3)).Single();
 
         Assert.Equal((new BenutzerKey(5), "Anna"), (benutzer.BenutzerKey, benutzer.BenutzerName));
-        Assert.Equal(3, fake.Executed.Single().Parameters["@kMandant"]);
+        Assert.Equal(3, fake.Executed.Single()["@kMandant"]);
     }
 }

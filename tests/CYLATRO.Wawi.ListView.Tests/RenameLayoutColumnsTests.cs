@@ -42,9 +42,9 @@ public class RenameLayoutColumnsTests
         var select = fake.Executed.First();
         Assert.Contains("FROM dbo.tUserLayout", select.Text);
         Assert.Contains("WHERE tUserLayout.cName IN (@p0)", select.Text);
-        Assert.Equal("Artikel", select.Parameters["@p0"]);
+        Assert.Equal("Artikel", select["@p0"]);
         var update = fake.Executed.Single(e => e.Text.Contains("UPDATE"));
-        var written = JsonConvert.DeserializeObject<GridLayout>(update.Parameters.Values.OfType<string>().Single(v => v.Contains("Columns")));
+        var written = JsonConvert.DeserializeObject<GridLayout>(update.Parameters.Select(p => p.Value).OfType<string>().Single(v => v.Contains("Columns")));
         Assert.Equal(new[] { "VKPreis", "Name" }, written.Columns.Keys);
         Assert.Equal(("Mein Preis", "VK-Preis", "N2"), (written.Columns["VKPreis"].Header, written.Columns["VKPreis"].OriginalHeader, written.Columns["VKPreis"].DisplayFormat));
         Assert.Equal(("Eigener Name", "Name"), (written.Columns["Name"].Header, written.Columns["Name"].OriginalHeader));
@@ -65,7 +65,7 @@ public class RenameLayoutColumnsTests
         new TableListViewLayoutService(gateway).RenameListViewLayoutColumns(new DatabaseConnection(fake, false), mappings);
 
         Assert.Equal(new[] { 2099, 1 }, fake.Executed.Select(e => e.Parameters.Count));
-        Assert.Equal("Liste2099", fake.Executed[1].Parameters["@p0"]);
+        Assert.Equal("Liste2099", fake.Executed[1]["@p0"]);
         Assert.False(gateway.CacheInvalidated);
     }
 }
