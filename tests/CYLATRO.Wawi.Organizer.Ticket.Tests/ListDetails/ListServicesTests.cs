@@ -17,12 +17,13 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Tests.ListDetails;
 public sealed class ListServicesTests : IDisposable
 {
     private readonly Func<IDbConnection> _previousConnection = TicketsystemDatabase.ConnectionFactory;
-    private readonly List<(string Sql, IReadOnlyDictionary<string, object> Parameters)> _executed = new();
+    private readonly FakeConnection _connection;
     private Func<string, DataTable> _rows = _ => null;
 
     public ListServicesTests()
     {
-        TicketsystemDatabase.ConnectionFactory = () => new RecordingConnection(new FakeConnection((sql, _) => _rows(sql)), _executed);
+        _connection = new FakeConnection((sql, _) => _rows(sql));
+        TicketsystemDatabase.ConnectionFactory = () => _connection;
     }
 
     public void Dispose() => TicketsystemDatabase.ConnectionFactory = _previousConnection;
@@ -37,14 +38,14 @@ public sealed class ListServicesTests : IDisposable
         await new DeleteTicketsService().DeleteTicketsAsync(tickets, CancellationToken.None);
         await new DeleteTicketsService().DeleteTicketsAsync(new HashSet<TicketKey>(), CancellationToken.None);
 
-        Assert.Equal(3, _executed.Count);
-        Assert.Contains("SET dPapierkorb = @dPapierkorb", _executed[0].Sql);
-        Assert.Equal("4,9", _executed[0].Parameters["@kTickets"]);
-        Assert.Contains("SET dPapierkorb = NULL", _executed[1].Sql);
-        Assert.Equal("4", _executed[1].Parameters["@kTickets"]);
-        Assert.StartsWith("SET XACT_ABORT ON;\nBEGIN TRANSACTION;", _executed[2].Sql.Replace("\r", ""));
-        Assert.EndsWith("COMMIT TRANSACTION;", _executed[2].Sql);
-        Assert.Equal("4,9", _executed[2].Parameters["@kTickets"]);
+        Assert.Equal(3, _connection.Executed.Count);
+        Assert.Contains("SET dPapierkorb = @dPapierkorb", _connection.Executed[0].Sql);
+        Assert.Equal("4,9", _connection.Executed[0].Parameters["@kTickets"]);
+        Assert.Contains("SET dPapierkorb = NULL", _connection.Executed[1].Sql);
+        Assert.Equal("4", _connection.Executed[1].Parameters["@kTickets"]);
+        Assert.StartsWith("SET XACT_ABORT ON;\nBEGIN TRANSACTION;", _connection.Executed[2].Sql.Replace("\r", ""));
+        Assert.EndsWith("COMMIT TRANSACTION;", _connection.Executed[2].Sql);
+        Assert.Equal("4,9", _connection.Executed[2].Parameters["@kTickets"]);
     }
 
     [Fact]
@@ -59,13 +60,13 @@ public sealed class ListServicesTests : IDisposable
         var kunde = new CustomerService().GetCustomerById(" K-100 ");
         var lieferant = LieferantenService.GetById("L-7");
 
-        Assert.Equal("K-100", _executed[0].Parameters["@cKundenNr"]);
+        Assert.Equal("K-100", _connection.Executed[0].Parameters["@cKundenNr"]);
         Assert.Equal((new KundeKey(5), "Eva", "Muster", "ACME", "Wien", "K-100"),
             (kunde.KundeKey, kunde.FirstName, kunde.LastName, kunde.Company.Name, kunde.Company.City, kunde.Nummer));
         Assert.Equal((new LieferantKey(8), "Herr Kurz", "Teile GmbH", "kurz@teile.test"),
             (lieferant.LieferantKey, lieferant.LastName, lieferant.Company.Name, lieferant.MailAdress));
         Assert.Null(new CustomerService().GetCustomer(new KundeKey()));
-        Assert.Equal(2, _executed.Count);
+        Assert.Equal(2, _connection.Executed.Count);
     }
 
     [Fact]
@@ -93,7 +94,7 @@ public sealed class ListServicesTests : IDisposable
         var workflow = WorkflowService.GetWorkflowEvents().Single();
 
         Assert.Equal((new WorkflowEventKey(3), "Rückruf planen"), (workflow.Id, workflow.DisplayName));
-        Assert.Contains("nAktiv = 1", _executed.Single().Sql);
+        Assert.Contains("nAktiv = 1", _connection.Executed.Single().Sql);
     }
 
     [Fact]
@@ -125,21 +126,5 @@ public sealed class ListServicesTests : IDisposable
 
         table.Rows.Add(row.Select(x => x.Value ?? DBNull.Value).ToArray());
         return table;
-    }
-
-    /// <summary>Hands the fake connection's commands on and keeps what ran, also across connections.</summary>
-    private sealed class RecordingConnection(FakeConnection inner, List<(string, IReadOnlyDictionary<string, object>)> executed) : IDbConnection
-    {
-        public string ConnectionString { get => inner.ConnectionString; set => inner.ConnectionString = value; }
-        public int ConnectionTimeout => 0;
-        public string Database => inner.Database;
-        public ConnectionState State => inner.State;
-        public IDbTransaction BeginTransaction() => inner.BeginTransaction();
-        public IDbTransaction BeginTransaction(IsolationLevel il) => inner.BeginTransaction(il);
-        public void ChangeDatabase(string databaseName) { }
-        public void Close() { executed.AddRange(inner.Executed); inner.Executed.Clear(); inner.Close(); }
-        public void Open() => inner.Open();
-        public void Dispose() => Close();
-        public IDbCommand CreateCommand() => inner.CreateCommand();
     }
 }
