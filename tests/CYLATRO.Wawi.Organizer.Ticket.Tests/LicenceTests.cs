@@ -9,6 +9,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 using CYLATRO.Wawi.Organizer.Ticket.Services;
 using CYLATRO.Wawi.Organizer.Ticket.Services.InboundCommunication;
+using CYLATRO.Wawi.Organizer.Ticket.Tests.Dialogs;
 using Easy.MessageHub;
 using Xunit;
 
@@ -75,7 +76,7 @@ public sealed class UsagePermissionTests
     [InlineData(false)]
     public void Service_desk_stays_closed_and_says_why(bool hasRight)
     {
-        var messages = new AnsweringMessageWindowService();
+        var messages = new FakeMessageWindowService();
         var service = new TicketsystemApplicationService(new IUserAccountServiceStub(hasRight),
             new TicketsystemRuntimeManager(new LicenseServiceStandIn()), messages);
 
@@ -84,7 +85,7 @@ public sealed class UsagePermissionTests
         Assert.False(permissions.CanUseTicketsystem);
         Assert.False(service.ShowLicenseAndAuthorizationError(permissions));
         Assert.Equal(hasRight ? CYLATRO.Wawi.Organizer.Ticket.Properties.Resources.KeineTicketsystemLizenz_MessageBox
-            : CYLATRO.Wawi.Organizer.Ticket.Properties.Resources.KeineBerechtigung_MessageBox, messages.Shown.Single());
+            : CYLATRO.Wawi.Organizer.Ticket.Properties.Resources.KeineBerechtigung_MessageBox, messages.Shown.Single().Message);
     }
 }
 

@@ -5,33 +5,10 @@ using CYLATRO.Wawi.Contracts.Windows.MessageBox;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Properties;
+using CYLATRO.Wawi.Organizer.Ticket.Tests.Dialogs;
 using Xunit;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Tests;
-
-/// <summary>Records the message boxes shown and answers them with a fixed result.</summary>
-internal sealed class AnsweringMessageWindowService : IMessageWindowService
-{
-    private readonly DialogResult _answer;
-
-    public AnsweringMessageWindowService(DialogResult answer = DialogResult.OK) => _answer = answer;
-
-    public List<string> Shown { get; } = new();
-
-    public DialogResult ShowMessage(string message, string caption = null, MessageBoxButton buttons = MessageBoxButton.OK, MessageBoxIcon icon = MessageBoxIcon.None,
-        DialogResult defaultResult = DialogResult.None, MessageBoxAutoHideMode autoHideMode = MessageBoxAutoHideMode.Off, MessageBoxAutoHideKey autoHideKey = null,
-        bool captionNotAvailableViaCode = false)
-    {
-        Shown.Add(message);
-        return _answer;
-    }
-
-    public DialogResult ShowMessage(string message, bool envokeSync) => ShowMessage(message);
-    public DialogResult ShowMessage(string message, string caption, MessageBoxButton buttons, bool envokeSync) => ShowMessage(message, caption, buttons);
-    public DialogResult ShowMessage(string message, string caption, MessageBoxButton buttons, MessageBoxIcon icon, bool envokeSync) => ShowMessage(message, caption, buttons, icon);
-    public IDialogCommandViewModel ShowCustomMessage(string message, string caption, IEnumerable<IDialogCommandViewModel> buttons, MessageBoxIcon icon = MessageBoxIcon.None,
-        MessageBoxAutoHideMode autoHideMode = MessageBoxAutoHideMode.Off, MessageBoxAutoHideKey autoHideKey = null) => throw new NotSupportedException();
-}
 
 /// <summary>Before a reply goes out the service desk makes sure an outgoing (and, if asked, a standard) mailbox exists.</summary>
 public sealed class OutgoingMailboxTests
@@ -68,7 +45,7 @@ public sealed class OutgoingMailboxTests
             mailboxes.Ausgang.Add(new EmailAusgangskanalModel { Name = "Support", Standard = isStandard });
         }
 
-        var messages = new AnsweringMessageWindowService(DialogResult.No);
+        var messages = new FakeMessageWindowService { Answer = DialogResult.No };
         var dialogs = new NoDialogs();
         var service = new EnsureOutputChannelExistsService(messages, dialogs, null, mailboxes);
 
