@@ -87,7 +87,8 @@ internal sealed class TestUserAccountService : IUserAccountService, IUserAccount
 {
     public IUserAccount CurrentUser => this;
     public MandantKey ConnectedMandantKey => null;
-    public bool AuthorizeCurrentUser(CYLATRO.Data.Contracts.TransferObjects.Authorization.BenutzerRecht recht) => true;
+    public bool HasRight { get; init; } = true;
+    public bool AuthorizeCurrentUser(CYLATRO.Data.Contracts.TransferObjects.Authorization.BenutzerRecht recht) => HasRight;
     public BenutzerKey BenutzerKey { get; } = new BenutzerKey(1);
     public string UserDisplayName => "Test";
     public bool IsAdmin { get; init; } = true;

@@ -40,7 +40,7 @@ public sealed class GruppenBerechtigungenTests : IDisposable
         var published = new List<object>();
         hub.RegisterGlobalHandler((_, message) => published.Add(message));
         var controller = new GruppenBerechtigungenController(new SichtbarkeitenController(sichtbar), new BenutzergruppenController(alle),
-            new IUserAccountServiceStub(true), hub);
+            new TestUserAccountService(), hub);
         await controller.InitializeAsync();
 
         Assert.Equal("Reklamationen", controller.ViewModel.SelectedGruppe.DisplayText);

@@ -77,7 +77,7 @@ public sealed class UsagePermissionTests
     public void Service_desk_stays_closed_and_says_why(bool hasRight)
     {
         var messages = new FakeMessageWindowService();
-        var service = new TicketsystemApplicationService(new IUserAccountServiceStub(hasRight),
+        var service = new TicketsystemApplicationService(new TestUserAccountService { HasRight = hasRight },
             new TicketsystemRuntimeManager(new LicenseServiceStandIn()), messages);
 
         var permissions = service.EvaluateUsagePermissions();
@@ -87,17 +87,4 @@ public sealed class UsagePermissionTests
         Assert.Equal(hasRight ? CYLATRO.Wawi.Organizer.Ticket.Properties.Resources.KeineTicketsystemLizenz_MessageBox
             : CYLATRO.Wawi.Organizer.Ticket.Properties.Resources.KeineBerechtigung_MessageBox, messages.Shown.Single().Message);
     }
-}
-
-internal class IUserAccountServiceStub : CYLATRO.Wawi.UserManagement.Contracts.IUserAccountService
-{
-    private readonly bool _hasRight;
-
-    public IUserAccountServiceStub(bool hasRight) => _hasRight = hasRight;
-
-    public bool IsAdmin { get; init; } = true;
-
-    public CYLATRO.Wawi.UserManagement.Contracts.IUserAccount CurrentUser => new TestUserAccountService { IsAdmin = IsAdmin };
-    public CYLATRO.Identity.Abstractions.MandantKey ConnectedMandantKey => null;
-    public bool AuthorizeCurrentUser(CYLATRO.Data.Contracts.TransferObjects.Authorization.BenutzerRecht recht) => _hasRight;
 }

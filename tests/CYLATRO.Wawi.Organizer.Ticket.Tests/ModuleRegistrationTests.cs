@@ -57,7 +57,7 @@ public sealed class ModuleRegistrationTests
     {
         var container = DiContainer.Instance;
         container.RegisterTypeInstance<IInstanceResolver>(container);
-        container.RegisterTypeInstance<IUserAccountService>(new IUserAccountServiceStub(true));
+        container.RegisterTypeInstance<IUserAccountService>(new TestUserAccountService());
         container.RegisterTypeInstance<IMessageWindowService>(Messages);
         container.RegisterTypeInstance<IDialogWindowService>(new FakeDialogWindowService(_ => null));
         container.RegisterType(typeof(IListViewController<>), typeof(FakeListView<>));

@@ -54,7 +54,7 @@ public sealed class SignaturVerwaltungTests : IDisposable
         var hub = new MessageHub();
         var published = new List<object>();
         hub.RegisterGlobalHandler((_, message) => published.Add(message));
-        var controller = new SignaturVerwaltungController(new IUserAccountServiceStub(true) { IsAdmin = false }, hub, new SignaturVerwaltungService());
+        var controller = new SignaturVerwaltungController(new TestUserAccountService { IsAdmin = false }, hub, new SignaturVerwaltungService());
         await controller.InitializeAsync();
 
         controller.ViewModel.Signatur = "<p>Support-Gruss</p>";
