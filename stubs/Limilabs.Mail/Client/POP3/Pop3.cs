@@ -7,8 +7,13 @@ namespace Limilabs.Client.POP3
 {
     public sealed class Pop3 : ClientBase
     {
+        // The UIDL of the session, read once: message numbers stay fixed until it ends, whereas a later UIDL
+        // leaves out the messages marked deleted (MailKit then refuses the gap in the numbering).
+        private IList<string> _uids;
+
         public Pop3() : base(new Pop3Client())
         {
+            base.Client.Disconnected += (_, _) => _uids = null;
         }
 
         private new Pop3Client Client => (Pop3Client)base.Client;
@@ -17,7 +22,7 @@ namespace Limilabs.Client.POP3
         public List<string> GetAll() => Run(() =>
         {
             EnsureGreeted();
-            return Client.Count == 0 ? new List<string>() : Client.GetMessageUids().ToList();
+            return Uids().ToList();
         });
 
         /// <summary>The whole message (eml) of one UID.</summary>
@@ -42,7 +47,7 @@ namespace Limilabs.Client.POP3
         private int IndexOf(string uid)
         {
             EnsureGreeted();
-            var index = Client.GetMessageUids().IndexOf(uid);
+            var index = Uids().IndexOf(uid);
             if (index < 0)
             {
                 throw new ServerException($"No message with UID {uid}.");
@@ -50,5 +55,7 @@ namespace Limilabs.Client.POP3
 
             return index;
         }
+
+        private IList<string> Uids() => _uids ??= Client.Count == 0 ? new List<string>() : Client.GetMessageUids();
     }
 }
