@@ -8,7 +8,7 @@ namespace CYLATRO.Database.Tests;
 /// <summary>
 /// Test helper standing in for the SQL Server connection behind the part's IDbConnection seam: it records
 /// every command (text and parameter values) and answers from <see cref="Respond"/> (a DataTable or several
-/// become the reader, a number the affected rows / scalar).
+/// become the reader, a number the affected rows / scalar). Also compiled into the list-view, editors and Wawi tests.
 /// </summary>
 internal sealed class FakeConnection : IDbConnection, ICloneable
 {

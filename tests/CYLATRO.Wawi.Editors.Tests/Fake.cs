@@ -4,7 +4,7 @@ namespace CYLATRO.Wawi.Editors.Tests;
 
 /// <summary>
 /// An implementation of T that records its calls and answers them through a handler (default values
-/// otherwise).
+/// otherwise). Also compiled into the repricer tests.
 /// </summary>
 public class Fake<T> : DispatchProxy
     where T : class
