@@ -23,8 +23,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository
             TicketsystemDatabase.Query("SELECT cWert FROM Ticketsystem.tEinstellung WHERE cName = @cName", r => r.GetString("cWert"), ("@cName", name))
                 .FirstOrDefault();
 
+        internal const string WriteSettingSql = @"UPDATE Ticketsystem.tEinstellung SET cWert = @cWert WHERE cName = @cName;
+IF @@ROWCOUNT = 0 INSERT INTO Ticketsystem.tEinstellung (cName, cWert) VALUES (@cName, @cWert);";
+
         internal static void WriteSetting(string name, string value) =>
-            TicketsystemDatabase.Execute(@"UPDATE Ticketsystem.tEinstellung SET cWert = @cWert WHERE cName = @cName;
-IF @@ROWCOUNT = 0 INSERT INTO Ticketsystem.tEinstellung (cName, cWert) VALUES (@cName, @cWert);", ("@cName", name), ("@cWert", value));
+            TicketsystemDatabase.Execute(WriteSettingSql, ("@cName", name), ("@cWert", value));
+
+        /// <summary>Writes the setting within the caller's transaction.</summary>
+        internal static void WriteSetting(System.Data.IDbConnection connection, System.Data.IDbTransaction transaction, string name, string value) =>
+            TicketsystemDatabase.Execute(connection, transaction, WriteSettingSql, ("@cName", name), ("@cWert", value));
     }
 }

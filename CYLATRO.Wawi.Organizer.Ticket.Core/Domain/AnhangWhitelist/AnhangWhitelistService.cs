@@ -49,9 +49,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist
             }
 
             SaveAbsender(connection, transaction, aggregate);
-            WriteSetting(connection, transaction, DateitypenAktivSetting, aggregate.IstErlaubteDateitypenAktiv ? "1" : "0");
-            WriteSetting(connection, transaction, AbsenderAktivSetting, aggregate.IstVertrauenswuerdigeAbsenderAktiv ? "1" : "0");
-            WriteSetting(connection, transaction, GeaendertVonSetting, benutzer?.Identifier.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            SettingsRepository.WriteSetting(connection, transaction, DateitypenAktivSetting, aggregate.IstErlaubteDateitypenAktiv ? "1" : "0");
+            SettingsRepository.WriteSetting(connection, transaction, AbsenderAktivSetting, aggregate.IstVertrauenswuerdigeAbsenderAktiv ? "1" : "0");
+            SettingsRepository.WriteSetting(connection, transaction, GeaendertVonSetting, benutzer?.Identifier.ToString(System.Globalization.CultureInfo.InvariantCulture));
             transaction.Commit();
         }
 
@@ -60,7 +60,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist
             using var connection = TicketsystemDatabase.Open();
             using var transaction = connection.BeginTransaction();
             SaveAbsender(connection, transaction, aggregate);
-            WriteSetting(connection, transaction, GeaendertVonSetting, benutzer?.Identifier.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            SettingsRepository.WriteSetting(connection, transaction, GeaendertVonSetting, benutzer?.Identifier.ToString(System.Globalization.CultureInfo.InvariantCulture));
             transaction.Commit();
         }
 
@@ -73,9 +73,5 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist
                     ("@cAbsender", AnhangWhitelistAggregate.NormalizeAbsender(absender.Typ, absender.Absender)), ("@nTyp", (int)absender.Typ));
             }
         }
-
-        private static void WriteSetting(System.Data.IDbConnection connection, System.Data.IDbTransaction transaction, string name, string value) =>
-            TicketsystemDatabase.Execute(connection, transaction, @"UPDATE Ticketsystem.tEinstellung SET cWert = @cWert WHERE cName = @cName;
-IF @@ROWCOUNT = 0 INSERT INTO Ticketsystem.tEinstellung (cName, cWert) VALUES (@cName, @cWert);", ("@cName", name), ("@cWert", value));
     }
 }
