@@ -121,7 +121,7 @@ VALUES (@kNachricht, @cDateiname, @bInhalt, 0, @nFreigabeStatus)";
                     Key = new TicketItemKey(r.GetInt("kNachricht")),
                     AbsenderAntwortkanal = antwortAdresse,
                     EingebetteteBilderAnzeigen = r.GetBool("nEingebetteteBilderAnzeigen"),
-                    IsFromTrustedAbsender = IsTrustedAbsender(antwortAdresse, anhangWhitelistAggregate),
+                    IsFromTrustedAbsender = TicketService.IsTrustedSender(anhangWhitelistAggregate, antwortAdresse),
                 };
             }, ("@kTicket", ticketKey.Identifier), ("@nRichtung", DirectionIncoming)).SingleOrDefault();
 
@@ -213,16 +213,6 @@ VALUES (@kNachricht, @cDateiname, @bInhalt, 0, @nFreigabeStatus)";
 
         /// <summary>Hash of an attachment's content (SHA-256, lower-case hex), by which the dialog tells files apart.</summary>
         public static string GetHash(byte[] content) => Convert.ToHexString(SHA256.HashData(content ?? Array.Empty<byte>())).ToLowerInvariant();
-
-        private static bool IsTrustedAbsender(string address, IAnhangWhitelistAggregate whitelist)
-        {
-            if (whitelist is null || !whitelist.IstVertrauenswuerdigeAbsenderAktiv || string.IsNullOrEmpty(address))
-            {
-                return false;
-            }
-
-            return whitelist.DoesAbsenderExist(AbsenderTyp.Email, address) || whitelist.DoesAbsenderExist(AbsenderTyp.Domain, address.Split('@').Last());
-        }
 
         private static EditTicketDialogDataContainer.ErsteNachrichtDataContainer.NachrichtAnhangDataContainer ReadAttachment(IDataRecord r)
         {
