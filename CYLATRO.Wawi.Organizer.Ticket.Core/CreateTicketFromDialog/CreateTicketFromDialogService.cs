@@ -1,5 +1,4 @@
 using System.Data;
-using System.Security.Cryptography;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Data.Contracts.TransferObjects.Organizer;
@@ -211,9 +210,6 @@ VALUES (@kNachricht, @cDateiname, @bInhalt, 0, @nFreigabeStatus)";
             transaction.Commit();
         }
 
-        /// <summary>Hash of an attachment's content (SHA-256, lower-case hex), by which the dialog tells files apart.</summary>
-        public static string GetHash(byte[] content) => Convert.ToHexString(SHA256.HashData(content ?? Array.Empty<byte>())).ToLowerInvariant();
-
         private static EditTicketDialogDataContainer.ErsteNachrichtDataContainer.NachrichtAnhangDataContainer ReadAttachment(IDataRecord r)
         {
             var key = r.GetInt("kNachrichtAnhang");
@@ -232,7 +228,7 @@ VALUES (@kNachricht, @cDateiname, @bInhalt, 0, @nFreigabeStatus)";
                     Extension = Path.GetExtension(fileName),
                     Contents = content,
                     FileSize = content.Length,
-                    Hash = GetHash(content),
+                    Hash = FileService.GetHash(content),
                 },
             };
         }

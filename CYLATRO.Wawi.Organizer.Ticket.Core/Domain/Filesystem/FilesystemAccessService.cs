@@ -1,11 +1,11 @@
-using System.Security.Cryptography;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Filesystem;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Filesystem
 {
     public sealed class FilesystemAccessService : IFilesystemAccessService
     {
-        public string GetFileHash(string filePath) => Convert.ToHexString(SHA256.HashData(File.ReadAllBytes(filePath))).ToLowerInvariant();
+        public string GetFileHash(string filePath) => FileService.GetHash(File.ReadAllBytes(filePath));
 
         public byte[] ReadAllBytesFromFile(string filePath) => File.ReadAllBytes(filePath);
 

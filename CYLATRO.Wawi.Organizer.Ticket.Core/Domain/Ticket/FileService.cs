@@ -17,6 +17,9 @@ WHERE kDatei IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kDateien, ','))";
         internal const string SelectFilesSql = @"SELECT kDatei, cDateiname, cHash, bInhalt FROM Ticketsystem.tDatei
 WHERE kDatei IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kDateien, ','))";
 
+        /// <summary>Hash of a file's content (SHA-256, lower-case hex), by which files are told apart.</summary>
+        public static string GetHash(byte[] content) => Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(content ?? Array.Empty<byte>())).ToLowerInvariant();
+
         /// <summary>The bytes of the stored files by key; keys without a file are left out.</summary>
         public static IDictionary<DateiKey, byte[]> GetFileContents(List<DateiKey> fileKeys)
         {

@@ -394,7 +394,7 @@ UPDATE Ticketsystem.tTicket SET dGeaendert = @dJetzt WHERE kTicket = @kZiel;";
             {
                 var contents = System.IO.File.ReadAllBytes(path);
                 return new AttachmentFile(new DateiKey(), user.Key, System.IO.Path.GetFileNameWithoutExtension(path), System.IO.Path.GetExtension(path), contents.Length,
-                    Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(contents)).ToLowerInvariant(), path, contents);
+                    FileService.GetHash(contents), path, contents);
             }).ToList();
 
         /// <summary>Records of the ticket's customer or supplier from the last 90 days, newest first, to attach to an answer.</summary>
