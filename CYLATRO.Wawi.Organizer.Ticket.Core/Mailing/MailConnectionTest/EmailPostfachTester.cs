@@ -17,7 +17,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Mailing.MailConnectionTest
 
         public async Task<PostfachTestResult> TestEingangsPostfachAsync(Protocol protocol, string postfachName)
         {
-            if (protocol is not (Protocol.Imap or Protocol.Pop3))
+            if (!protocol.IsReceiveProtocol())
             {
                 return PostfachTestResult.NotSuccessful(null, $"{postfachName}: {protocol} ist kein Protokoll zum Abholen.");
             }
