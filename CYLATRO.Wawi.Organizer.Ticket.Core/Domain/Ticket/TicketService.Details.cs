@@ -185,14 +185,12 @@ UPDATE Ticketsystem.tTicket SET dGeaendert = @dJetzt WHERE kTicket = @kZiel;";
 
         private static List<TicketdetailsNachricht> ReadMessages(IDbConnection connection, (string, object) ids, IDictionary<int, string> ticketNumbers)
         {
-            var addresses = TicketsystemDatabase.Query(connection, null, SelectAddressesSql, r => (Nachricht: r.GetInt("kNachricht"), Typ: (NachrichtTyp)r.GetInt("nTyp"),
-                Channel: new ResponseChannel(new AntwortkanalKey(r.GetInt("kNachrichtAdresse")), OutputChannelType.Email, r.GetString("cEmail"), Availability.None)), ids)
-                .ToLookup(a => a.Nachricht);
+            var addresses = ReadAddresses(connection, ids);
             var vorgaenge = TicketsystemDatabase.Query(connection, null, SelectVorgaengeSql, r => r.GetInt("kNachricht"), ids).ToHashSet();
             var rows = TicketsystemDatabase.Query(connection, null, SelectMessagesSql, r => new
             {
                 Key = r.GetInt("kNachricht"), Ticket = r.GetInt("kTicket"), Betreff = r.GetString("cBetreff"), Richtung = (MessageDirection)r.GetInt("nRichtung"),
-                Erstellt = r.GetNullableDate("dErstellt") ?? DateTime.MinValue, Ersteller = r.GetInt("kBenutzer") > 0 ? ReadErsteller(r) : null,
+                Erstellt = r.GetNullableDate("dErstellt") ?? DateTime.MinValue, Ersteller = ReadErsteller(r),
                 Eingang = r.GetInt("kEmailEingangskanal"), Ausgang = r.GetInt("kEmailAusgangskanal"), Bilder = r.GetBool("nEingebetteteBilderAnzeigen"),
                 Anhaenge = r.GetBool("nHatAnhaenge"),
             }, ids);
@@ -226,6 +224,15 @@ UPDATE Ticketsystem.tTicket SET dGeaendert = @dJetzt WHERE kTicket = @kZiel;";
             }).ToList();
         }
 
+        /// <summary>The addresses of the tickets' messages, by message.</summary>
+        private static ILookup<int, (int Nachricht, NachrichtTyp Typ, ResponseChannel Channel)> ReadAddresses(IDbConnection connection, (string, object) ids) =>
+            TicketsystemDatabase.Query(connection, null, SelectAddressesSql, r => (Nachricht: r.GetInt("kNachricht"), Typ: (NachrichtTyp)r.GetInt("nTyp"),
+                Channel: new ResponseChannel(new AntwortkanalKey(r.GetInt("kNachrichtAdresse")), OutputChannelType.Email, r.GetString("cEmail"), Availability.None)), ids)
+                .ToLookup(a => a.Nachricht);
+
+        private static ZugeordneterVorgang ReadVorgang(IDataRecord r) =>
+            new((VorgangsTyp)r.GetInt("nVorgangsTyp"), r.GetString("cVorgangId"), r.GetString("cNummer"));
+
         private static ErstellerDataForUi ReadErsteller(IDataRecord r) =>
             r.GetInt("kBenutzer") > 0 ? new ErstellerDataForUi(new BenutzerKey(r.GetInt("kBenutzer")), r.GetString("cBenutzer")) : null;
 
@@ -241,11 +248,9 @@ UPDATE Ticketsystem.tTicket SET dGeaendert = @dJetzt WHERE kTicket = @kZiel;";
             using var connection = TicketsystemDatabase.Open();
             var heads = TicketsystemDatabase.Query(connection, null, SelectDetailTicketsSql, r => (Ticket: r.GetInt("kTicket"), Status: r.GetString("cStatus"),
                 Bearbeiter: r.GetString("cBearbeiter")), ids).ToDictionary(h => h.Ticket);
-            var addresses = TicketsystemDatabase.Query(connection, null, SelectAddressesSql, r => (Nachricht: r.GetInt("kNachricht"), Typ: (NachrichtTyp)r.GetInt("nTyp"),
-                Channel: new ResponseChannel(new AntwortkanalKey(r.GetInt("kNachrichtAdresse")), OutputChannelType.Email, r.GetString("cEmail"), Availability.None)), ids)
-                .ToLookup(a => a.Nachricht);
+            var addresses = ReadAddresses(connection, ids);
             var vorgaenge = TicketsystemDatabase.Query(connection, null, SelectVorgaengeSql, r => (Nachricht: r.GetInt("kNachricht"),
-                Vorgang: new ZugeordneterVorgang((VorgangsTyp)r.GetInt("nVorgangsTyp"), r.GetString("cVorgangId"), r.GetString("cNummer"))), ids).ToLookup(v => v.Nachricht);
+                Vorgang: ReadVorgang(r)), ids).ToLookup(v => v.Nachricht);
             var messages = TicketsystemDatabase.Query(connection, null, SelectMessagesSql, r => (Ticket: r.GetInt("kTicket"), Row: new
             {
                 Key = r.GetInt("kNachricht"), Betreff = r.GetString("cBetreff"), Inhalt = r.GetString("cInhalt"), Richtung = (MessageDirection)r.GetInt("nRichtung"),
@@ -306,7 +311,7 @@ UPDATE Ticketsystem.tTicket SET dGeaendert = @dJetzt WHERE kTicket = @kZiel;";
             var trusted = message.Richtung == MessageDirection.Outgoing || IsTrustedSender(anhangWhitelistAggregate, sender);
             var vorgaenge = TicketsystemDatabase.Query(connection, null, SelectVorgaengeSql.Replace(
                     "WHERE n.kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kTickets, ','))", "WHERE n.kNachricht = @kNachricht"),
-                r => new ZugeordneterVorgang((VorgangsTyp)r.GetInt("nVorgangsTyp"), r.GetString("cVorgangId"), r.GetString("cNummer")), ("@kNachricht", message.Key.Identifier));
+                ReadVorgang, ("@kNachricht", message.Key.Identifier));
             var anhaenge = TicketsystemDatabase.Query(connection, null, SelectMessageAttachmentsSql, r =>
             {
                 var status = (FreigabeStatus)r.GetInt("nFreigabeStatus");
