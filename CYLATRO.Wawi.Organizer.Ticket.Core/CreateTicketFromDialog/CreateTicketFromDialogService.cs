@@ -163,9 +163,9 @@ VALUES (@kNachricht, @cDateiname, @bInhalt, 0, @nFreigabeStatus)";
             using var connection = TicketsystemDatabase.Open();
             using var transaction = connection.BeginTransaction();
             var ticketKey = new TicketKey(Convert.ToInt32(TicketsystemDatabase.Scalar(connection, transaction, InsertTicketSql,
-                ("@cTicketNummer", eindeutigeId), ("@cBetreff", titel ?? string.Empty), ("@kStatus", KeyOrNull(statusKey)),
-                ("@kBearbeiter", KeyOrNull(bearbeiter)), ("@kKunde", KeyOrNull(kundeKey)), ("@kLieferant", KeyOrNull(lieferantKey)),
-                ("@nPrioritaet", (int)prioritaet), ("@dJetzt", now), ("@kErsteller", KeyOrNull(aktuellerBenutzer)),
+                ("@cTicketNummer", eindeutigeId), ("@cBetreff", titel ?? string.Empty), ("@kStatus", TicketsystemDatabase.KeyOrNull(statusKey)),
+                ("@kBearbeiter", TicketsystemDatabase.KeyOrNull(bearbeiter)), ("@kKunde", TicketsystemDatabase.KeyOrNull(kundeKey)), ("@kLieferant", TicketsystemDatabase.KeyOrNull(lieferantKey)),
+                ("@nPrioritaet", (int)prioritaet), ("@dJetzt", now), ("@kErsteller", TicketsystemDatabase.KeyOrNull(aktuellerBenutzer)),
                 ("@dErinnerung", wiedervorlageAktiv ? wiedervorlageDatum : null))));
             var messageKey = new TicketItemKey(Convert.ToInt32(TicketsystemDatabase.Scalar(connection, transaction, InsertMessageSql,
                 ("@kTicket", ticketKey.Identifier), ("@cBetreff", MessageSubject.GetValidMessageSubject(titel, eindeutigeId).ToString()),
@@ -188,9 +188,9 @@ VALUES (@kNachricht, @cDateiname, @bInhalt, 0, @nFreigabeStatus)";
             using var connection = TicketsystemDatabase.Open();
             using var transaction = connection.BeginTransaction();
             TicketsystemDatabase.Execute(connection, transaction, UpdateTicketSql,
-                ("@kTicket", ticketKey.Identifier), ("@kStatus", KeyOrNull(statusKey)), ("@nPrioritaet", (int)prioritaet),
-                ("@kBearbeiter", KeyOrNull(bearbeiter)), ("@dErinnerung", wiedervorlageAktiv ? wiedervorlageDatum : null),
-                ("@kKunde", KeyOrNull(kundeKey)), ("@kLieferant", KeyOrNull(lieferantKey)), ("@dJetzt", DateTime.Now),
+                ("@kTicket", ticketKey.Identifier), ("@kStatus", TicketsystemDatabase.KeyOrNull(statusKey)), ("@nPrioritaet", (int)prioritaet),
+                ("@kBearbeiter", TicketsystemDatabase.KeyOrNull(bearbeiter)), ("@dErinnerung", wiedervorlageAktiv ? wiedervorlageDatum : null),
+                ("@kKunde", TicketsystemDatabase.KeyOrNull(kundeKey)), ("@kLieferant", TicketsystemDatabase.KeyOrNull(lieferantKey)), ("@dJetzt", DateTime.Now),
                 ("@cBetreff", updateMessageData ? titel ?? string.Empty : null));
             if (updateMessageData && initialeNachrichtKey is not null && !initialeNachrichtKey.IsNew())
             {
@@ -259,7 +259,5 @@ VALUES (@kNachricht, @cDateiname, @bInhalt, 0, @nFreigabeStatus)";
                 TicketsystemDatabase.Execute(connection, transaction, DeleteAttachmentSql, ("@kNachrichtAnhang", anhang.Key.Identifier), ("@kNachricht", messageKey.Identifier));
             }
         }
-
-        private static object KeyOrNull(ISimpleIdentityKey key) => key is null || key.IsNew() ? null : key.GetIdentifier();
     }
 }

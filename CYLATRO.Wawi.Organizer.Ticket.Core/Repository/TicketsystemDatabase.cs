@@ -61,6 +61,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Repository
             return value == DBNull.Value ? null : value;
         }
 
+        /// <summary>The key's identifier as a parameter value; NULL for no key or a key of no stored row.</summary>
+        internal static object KeyOrNull(CYLATRO.Data.Contracts.Keys.ISimpleIdentityKey key) => key is null || key.IsNew() ? null : key.GetIdentifier();
+
         /// <summary>A comma list of int ids for an IN (...) filter, read by STRING_SPLIT on the server.</summary>
         internal static string IdList(IEnumerable<int> ids) => string.Join(",", ids);
 

@@ -60,7 +60,7 @@ DELETE FROM Ticketsystem.tEmailEingangskanal WHERE kEmailEingangskanal NOT IN (S
                 var parameters = ChannelParameters(ausgang).Concat(new (string, object)[]
                 {
                     ("@nStandard", ausgang.Standard),
-                    ("@kStatusNachAntwort", KeyOrNull(ausgang.AutomatischerStatusNachDemAntworten)),
+                    ("@kStatusNachAntwort", TicketsystemDatabase.KeyOrNull(ausgang.AutomatischerStatusNachDemAntworten)),
                     ("@kEmailAusgangskanal", ausgang.Key.Identifier),
                 }).ToArray();
                 if (ausgang.Key.IsNew())
@@ -82,8 +82,8 @@ DELETE FROM Ticketsystem.tEmailEingangskanal WHERE kEmailEingangskanal NOT IN (S
                     ("@nProtokoll", (int)eingang.Protocol),
                     ("@nIntervallMinuten", eingang.IntervalInMinutes),
                     ("@nMaxAlterTage", eingang.MaxAgeOfMailInDays),
-                    ("@kStatusNeueNachricht", KeyOrNull(eingang.StatusNeueNachricht)),
-                    ("@kStatusNeueAntwort", KeyOrNull(eingang.StatusNeueAntwort)),
+                    ("@kStatusNeueNachricht", TicketsystemDatabase.KeyOrNull(eingang.StatusNeueNachricht)),
+                    ("@kStatusNeueAntwort", TicketsystemDatabase.KeyOrNull(eingang.StatusNeueAntwort)),
                     ("@nGeleseneAbholen", eingang.GeleseneNachrichtenAbholen),
                     ("@nLoeschModus", (int)eingang.NachrichtenNachDemAbholenLoeschen),
                     ("@kEmailAusgangskanal", eingang.EmailAusgangskanal is { } antwort && !antwort.Key.IsNew() ? antwort.Key.Identifier : null),
@@ -123,7 +123,5 @@ DELETE FROM Ticketsystem.tEmailEingangskanal WHERE kEmailEingangskanal NOT IN (S
             ("@nOauthProvider", (int)channel.OauthProvider),
             ("@kOauthToken", channel.OauthTokenKey is { } token && token != OAuthTokenKey.None ? token.Value : null),
         };
-
-        private static object KeyOrNull(StatusKey key) => key is null || key.IsNew() ? null : key.Identifier;
     }
 }

@@ -463,7 +463,7 @@ WHERE t.kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kTickets, ','))
 
         /// <summary>Sets the assignee of the tickets; null removes it.</summary>
         public virtual void UpdateTicketBearbeiter(ISet<TicketKey> ticketKeys, BenutzerKey bearbeiterKey) =>
-            UpdateTickets(SetAssigneeSql, ticketKeys, ("@kBenutzer", bearbeiterKey is null || bearbeiterKey.IsNew() ? null : bearbeiterKey.Identifier));
+            UpdateTickets(SetAssigneeSql, ticketKeys, ("@kBenutzer", TicketsystemDatabase.KeyOrNull(bearbeiterKey)));
 
         public virtual Task UpdateTicketStatusAsync(ISet<TicketKey> ticketKeys, StatusKey statusKey) =>
             Task.Run(() => UpdateTickets(SetStatusSql, ticketKeys, ("@kStatus", statusKey?.Identifier)));
@@ -473,8 +473,8 @@ WHERE t.kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kTickets, ','))
 
         /// <summary>Sets customer and supplier of the tickets (null removes them) and marks the contact as known.</summary>
         public virtual void UpdateTicketKundeAndLieferant(ISet<TicketKey> ticketKeys, KundeKey kunde, LieferantKey lieferant) =>
-            UpdateTickets(SetContactSql, ticketKeys, ("@kKunde", kunde is null || kunde.IsNew() ? null : kunde.Identifier),
-                ("@kLieferant", lieferant is null || lieferant.IsNew() ? null : lieferant.Identifier));
+            UpdateTickets(SetContactSql, ticketKeys, ("@kKunde", TicketsystemDatabase.KeyOrNull(kunde)),
+                ("@kLieferant", TicketsystemDatabase.KeyOrNull(lieferant)));
 
         private static void UpdateTickets(string sql, ISet<TicketKey> ticketKeys, params (string Name, object Value)[] values)
         {
