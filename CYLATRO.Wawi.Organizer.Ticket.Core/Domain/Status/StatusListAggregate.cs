@@ -62,14 +62,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Status
             {
                 StatusKey = key;
                 Name = name;
-                OriginalName = name;
             }
 
             public StatusKey StatusKey { get; }
 
             public string Name { get; set; }
-
-            internal string OriginalName { get; }
 
             public bool CanRename() => true;
 
