@@ -20,6 +20,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
             Key = key;
             Name = name;
             Protocol = protocol;
+            _storedProtocol = protocol;
             ServerAddress = serverAddress;
             ServerPort = serverPort;
             Cryptography = cryptography;
@@ -72,6 +73,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
 
         /// <summary>Set when the mail age changed: the IMAP start point is dropped on saving, so mail is fetched anew.</summary>
         public bool ResetNeuesteUniqueIdImap { get; private set; }
+
+        private readonly Protocol _storedProtocol;
+
+        /// <summary>Set when a stored mailbox got another protocol: its fetched uids and IMAP start point are dropped on saving.</summary>
+        public bool IsProtocolChanged => !Key.IsNew() && Protocol != _storedProtocol;
 
         public void AddGruppen(IEnumerable<Data.Contracts.Keys.LabelKey> gruppen)
         {

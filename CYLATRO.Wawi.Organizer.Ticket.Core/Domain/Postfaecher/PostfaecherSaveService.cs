@@ -9,7 +9,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher
     /// <summary>
     /// Stores the mailboxes as the mailbox management holds them, in one transaction: new ones are inserted (and get
     /// their key), the others updated, stored ones missing from the lists deleted; incoming mailboxes keep their groups
-    /// and, after a change of the mail age, lose their IMAP start point. Passwords are stored obfuscated.
+    /// and, after a change of the mail age, lose their IMAP start point, after a change of the protocol
+    /// also their fetched uids. Passwords are stored obfuscated.
     /// </summary>
     public static class PostfaecherSaveService
     {
@@ -46,6 +47,8 @@ WHERE kEmailEingangskanal = @kEmailEingangskanal";
         internal const string DeleteEingangSql = @"DELETE FROM Ticketsystem.tEmailEingangskanalGruppe WHERE kEmailEingangskanal NOT IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kBehalten, ','));
 DELETE FROM Ticketsystem.tEmailUid WHERE kEmailEingangskanal NOT IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kBehalten, ','));
 DELETE FROM Ticketsystem.tEmailEingangskanal WHERE kEmailEingangskanal NOT IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kBehalten, ','));";
+
+        internal const string DeleteUidsSql = "DELETE FROM Ticketsystem.tEmailUid WHERE kEmailEingangskanal = @kEmailEingangskanal";
 
         internal const string DeleteGruppenSql = "DELETE FROM Ticketsystem.tEmailEingangskanalGruppe WHERE kEmailEingangskanal = @kEmailEingangskanal";
 
@@ -87,7 +90,7 @@ DELETE FROM Ticketsystem.tEmailEingangskanal WHERE kEmailEingangskanal NOT IN (S
                     ("@nGeleseneAbholen", eingang.GeleseneNachrichtenAbholen),
                     ("@nLoeschModus", (int)eingang.NachrichtenNachDemAbholenLoeschen),
                     ("@kEmailAusgangskanal", eingang.EmailAusgangskanal is { } antwort && !antwort.Key.IsNew() ? antwort.Key.Identifier : null),
-                    ("@nStartpunktZuruecksetzen", eingang.ResetNeuesteUniqueIdImap),
+                    ("@nStartpunktZuruecksetzen", eingang.ResetNeuesteUniqueIdImap || eingang.IsProtocolChanged),
                     ("@kEmailEingangskanal", eingang.Key.Identifier),
                 }).ToArray();
                 if (eingang.Key.IsNew())
@@ -98,6 +101,10 @@ DELETE FROM Ticketsystem.tEmailEingangskanal WHERE kEmailEingangskanal NOT IN (S
                 {
                     TicketsystemDatabase.Execute(connection, transaction, UpdateEingangSql, parameters);
                     TicketsystemDatabase.Execute(connection, transaction, DeleteGruppenSql, ("@kEmailEingangskanal", eingang.Key.Identifier));
+                    if (eingang.IsProtocolChanged)
+                    {
+                        TicketsystemDatabase.Execute(connection, transaction, DeleteUidsSql, ("@kEmailEingangskanal", eingang.Key.Identifier));
+                    }
                 }
 
                 foreach (var gruppe in eingang.GruppeKeys)

@@ -125,6 +125,31 @@ public sealed class MailboxManagementTests : IDisposable
         Assert.Equal(new[] { new EmailEingangskanalKey(7) }, Assert.IsType<Events.ChangedAlterVonAbzurufendenEmailsMessage>(saved[1]).EingangskanalKeys);
     }
 
+    [Fact]
+    public async Task A_mailbox_saved_with_another_protocol_loses_its_fetched_uids_and_imap_start_point()
+    {
+        _store.Eingangskanaele.Add(new EmailEingangskanalModel(new EmailEingangskanalKey(7), "Info", Protocol.Pop3, "mail.example.org", 110, VerschluesselungsTyp.Keine,
+            "poptest", "pw", 5, 30, "info@example.org", new StatusKey(1), new StatusKey(1), false, LoeschModus.NichtLoeschen, null));
+        _store.Eingangskanaele.Add(new EmailEingangskanalModel(new EmailEingangskanalKey(8), "Support", Protocol.Imap, "mail.example.org", 143, VerschluesselungsTyp.Keine,
+            "imaptest", "pw", 5, 30, "support@example.org", new StatusKey(1), new StatusKey(1), false, LoeschModus.NichtLoeschen, 4711));
+        var list = new FakeListView<PostfachListViewModel>();
+        var controller = new TicketPostfachVerwaltungController(_messages, _hub, new TestUserAccountService(), new FakeDialogWindowService(_ => null),
+            new SendEmailService(), list, _store);
+        var dialog = new TicketPostfachVerwaltungDialogController(controller, _hub);
+        await dialog.InitializeAsync();
+
+        list.Select(list.DataSource.Single(row => row.Name == "Info"));
+        var info = (EingangspostfachViewModel)controller.ViewModel.PostfachEditViewModel.CurrentViewModel;
+        info.SelectedProtocolViewModel = info.AvailableProtocols.Single(p => p.Protocol == Protocol.Imap);
+        dialog.SavePostfaecher();
+
+        var removal = Assert.Single(_database.Executed, x => x.Sql == PostfaecherSaveService.DeleteUidsSql);
+        Assert.Equal(7, removal.Parameters["@kEmailEingangskanal"]);
+        var updates = _database.Executed.Where(x => x.Sql == PostfaecherSaveService.UpdateEingangSql).ToDictionary(x => (int)x.Parameters["@kEmailEingangskanal"], x => x.Parameters["@nStartpunktZuruecksetzen"]);
+        Assert.Equal(true, updates[7]);
+        Assert.Equal(false, updates[8]);
+    }
+
     [Theory]
     [InlineData(Protocol.Imap, TestMailServer.Imap, "imaptest", TestMailServer.Password, true)]
     [InlineData(Protocol.Pop3, TestMailServer.Pop3, "poptest", "falsch", false)]
