@@ -1,5 +1,5 @@
 using CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations;
-using CYLATRO.Mvvm.ViewModel;
+using CYLATRO.Mvvm.ViewModels;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Shared;
 
