@@ -37,8 +37,13 @@ public class AddressTests
             (string)args[0] == "6020" && (string)args[1] == "Österreich" ? new[] { "Innsbruck" } : new[] { "A-Dorf", "B-Dorf" });
         var (user, _) = Fake<IUserAccount>.Create((name, _) => name == "get_PrimaryBenutzerFirmaKey" ? new FirmaKey(7) : null);
         var (account, _) = Fake<IUserAccountService>.Create((_, _) => user);
-        var (firmen, _) = Fake<IFirmaDataGateway>.Create((_, args) =>
-            ((FirmaKey)args[0]).kFirma == 7 ? new FirmaDto { Key = new FirmaKey(7), LandIso = "AT" } : null);
+        // Company 8 (German) is the one the editor's customers belong to.
+        var (firmen, _) = Fake<IFirmaDataGateway>.Create((_, args) => ((FirmaKey)args[0]).kFirma switch
+        {
+            7 => new FirmaDto { Key = new FirmaKey(7), LandIso = "AT" },
+            8 => new FirmaDto { Key = new FirmaKey(8), LandIso = "DE" },
+            _ => null
+        });
         return new AddressLocationService(selector, adresseGateway, account, firmen);
     }
 
@@ -93,13 +98,14 @@ public class AddressTests
         Assert.Equal(valid, viewModel.Validate());
     }
 
-    private static AdresseEditorController Editor(Func<KundeKey, string, UstIdValidationDto> storedCheck = null)
+    internal static AdresseEditorController Editor(Func<KundeKey, string, UstIdValidationDto> storedCheck = null, IUstIdValidationDialogService dialogs = null)
     {
         var service = LocationService(out _);
         var model = new AdresseEditorModel(Fake<ICommonSelectorDataGateway>.Create().Object, Fake<IAdresseDataGateway>.Create().Object);
         var (validations, _) = Fake<IUstIdValidationDataGateway>.Create((_, args) => storedCheck?.Invoke((KundeKey)args[0], (string)args[1]));
         return new AdresseEditorController(new AddressLocationController(service), model,
-            Fake<IUstIdValidationDialogService>.Create().Object, validations, Fake<IKundeDataGateway>.Create().Object);
+            dialogs ?? Fake<IUstIdValidationDialogService>.Create().Object, validations,
+            Fake<IKundeDataGateway>.Create((_, _) => new KundeDto { KundeVonFirma = new FirmaKey(8) }).Object);
     }
 
     [Fact]

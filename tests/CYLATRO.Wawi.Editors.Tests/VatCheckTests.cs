@@ -5,9 +5,16 @@ using CYLATRO.Data.Contracts.TransferObjects.KundenVerwaltung.VatCheck;
 using CYLATRO.Wawi.Editors.Adressen.UstId;
 using CYLATRO.Wawi.Editors.Adressen.UstId.Controller;
 using CYLATRO.Wawi.Editors.Adressen.UstId.ViewModel;
+using CYLATRO.Infrastructure.Ioc;
+using CYLATRO.Wawi.Contracts.Windows;
+using CYLATRO.Wawi.Contracts.Windows.Dialog;
+using CYLATRO.Wawi.Editors.Contracts.Repository;
+using CYLATRO.Wawi.Editors.Core.Contracts.TransferObjects;
 using CYLATRO.Wawi.Editors.Properties;
 using CYLATRO.Wawi.Editors.Services;
 using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts;
+using CYLATRO.Wawi.Kundenverwaltung.Core.Contracts.Business.Historie;
+using CYLATRO.Wawi.UserManagement.Contracts;
 using VatService;
 
 namespace CYLATRO.Wawi.Editors.Tests;
@@ -73,6 +80,29 @@ public sealed class VatCheckTests : IDisposable
         Assert.NotEqual(Resources.Ustid_Abfrage_Result_NotChecked, _controller.ViewModel.UstidPruefungViewModel.Message);
         Assert.False(_controller.UstidPruefungViewModel.IsBusy);
         Assert.Empty(_stored);
+    }
+
+    [Fact]
+    public async Task The_address_editors_check_runs_in_the_dialog_and_the_editor_shows_its_result()
+    {
+        // The dialog shows the check; the user runs it once and closes the dialog.
+        var (window, _) = Fake<IDialogWindowService>.Create((_, args) =>
+        {
+            Task.Run(((UstIdPruefungDialogController)args[0]).DialogContentController.UstidPruefen).Wait();
+            return null;
+        });
+        var (resolver, _) = Fake<IInstanceResolver>.Create((_, _) => new UstIdPruefungDialogController(_controller));
+        var (firmen, _) = Fake<IFirmaDataGateway>.Create((_, args) => ((FirmaKey)args[0]).kFirma == 8 ? "DE123456789" : null);
+        var editor = AddressTests.Editor(dialogs: new UstIdValidationDialogService(window, Fake<IUserAccountService>.Create().Object,
+            resolver, firmen, Fake<IMessageWindowService>.Create().Object, Fake<IHistorieWriterService>.Create().Object));
+        editor.InitAdresse(new TypisierteAdresseDto { Firma = "ACME", UstId = "ATU12345678", Strasse = "Ring 1", Postleitzahl = "1010", Ort = "Wien", LandIso = "AT" });
+        editor.InitKundeKey(new KundeKey(42));
+        editor.Initialize();
+
+        await editor.UstidPruefen();
+
+        Assert.Equal((UstidPruefungStatus.Valid, Resources.Ustid_Abfrage_Result_Valid),
+            (editor.ViewModel.UstidPruefungViewModel.Status, editor.ViewModel.UstidPruefungViewModel.Message));
     }
 
     private static int FreePort()

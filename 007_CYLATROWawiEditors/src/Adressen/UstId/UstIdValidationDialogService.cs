@@ -81,10 +81,10 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId
 				switch (Validate(kundeKey, adresse, Resources.Ustid_Abfrage_AmtlicheBestaetigung, firmaKey))
 				{
 					case VatStatus.Valid:
-						viewModel.Status = UstidPruefungStatus.Valid;
+						viewModel.SetSuccess(DateTime.Now);
 						break;
 					case VatStatus.Invalid:
-						viewModel.Status = UstidPruefungStatus.Invalid;
+						viewModel.SetInvalid();
 						break;
 				}
 			}

@@ -16,5 +16,9 @@ namespace CYLATRO.Wawi.Editors.Adressen.UstId.ViewModel
 		/// Sets the message for a check that could not be run.
 		/// </summary>
 		void SetError(string message);
+
+		void SetSuccess(DateTime? validationDate);
+
+		void SetInvalid();
 	}
 }
