@@ -9,6 +9,7 @@ using CYLATRO.Wawi.Contracts.Mvcvm.Controller;
 using CYLATRO.Wawi.UserManagement;
 using CYLATRO.Wawi.UserManagement.Contracts;
 using CYLATRO.Wawi.Amazon.Contracts.Client;
+using CYLATRO.Wawi.Editors.Properties;
 using Microsoft.Extensions.Configuration;
 
 namespace CYLATRO.Wawi
@@ -41,6 +42,7 @@ namespace CYLATRO.Wawi
             servicePool.RegisterTypeInstance<IConfigurationRoot>(settings);
             servicePool.RegisterTypeInstance<IConfiguration>(settings);
             if (settings["Services:Repricer"] is { } repricer) RepricerClientSettings.BaseAddress = new Uri(repricer);
+            if (settings["Services:Vat"] is { } vat) Settings.Default["BzStServiceUrl"] = vat;
             servicePool.RegisterTypeInstance<IUserAccountService>(new UserAccountService(settings));
             servicePool.RegisterType<IControllerBuilder, ControllerBuilder>();
         }
