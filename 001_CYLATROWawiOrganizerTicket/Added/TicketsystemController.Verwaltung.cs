@@ -7,7 +7,7 @@ using LightInject;
 
 namespace CYLATRO.Wawi.Organizer.Ticket;
 
-/// <summary>The administration dialogs the main screen's commands open (status, signature, group visibility).</summary>
+/// <summary>The administration dialogs the main screen's commands open (status, signature, group visibility, mailboxes, allowed attachments).</summary>
 public sealed partial class TicketsystemController
 {
     [Inject]
@@ -29,6 +29,10 @@ public sealed partial class TicketsystemController
     }
 
     internal void OpenGruppensichtbarkeitenVerwaltung() => OpenDialog<GruppenBerechtigungsVerwaltung.GruppenBerechtigungenDialogController>();
+
+    internal void OpenPostfachVerwaltung() => OpenDialog<PostfachVerwaltung.TicketPostfachVerwaltungDialogController>();
+
+    internal void OpenAnhangWhitelist() => OpenDialog<AnhangWhitelist.AnhangWhitelistDialogController>();
 
     private void OpenDialog<TDialog>() where TDialog : class, IDialogController
     {

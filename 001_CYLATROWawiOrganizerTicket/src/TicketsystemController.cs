@@ -206,7 +206,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             ViewModel = new TicketsystemViewModel(
                 _ticketlistController.ViewModel,
                 _ticketListFilterController.ViewModel,
-                _filteringContainerController.ViewModel);
+                _filteringContainerController.ViewModel)
+            {
+                OpenStatusverwaltungCommand = new OpenStatusverwaltungCommand(this),
+                OpenSignaturverwaltungCommand = new OpenSignaturverwaltungCommand(this),
+                OpenGruppensichtbarkeitenVerwaltungCommand = new OpenGruppensichtbarkeitenVerwaltungCommand(this),
+                OpenPostfachVerwaltungCommand = new DelegateCommand(OpenPostfachVerwaltung),
+                OpenAnhangWhitelistCommand = new DelegateCommand(OpenAnhangWhitelist),
+            };
             // Exceptions thrown by message-bus handlers go to the global exception handler and are
             // not lost in the fire-and-forget async subscriptions.
             publisher.RegisterGlobalErrorHandler(HandleMessageBusError);

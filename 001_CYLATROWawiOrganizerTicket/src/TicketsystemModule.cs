@@ -8,6 +8,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
     using GruppenBerechtigungsVerwaltung;
     using GruppenBerechtigungsVerwaltung.Benutzergruppen;
     using GruppenBerechtigungsVerwaltung.Sichtbarkeiten;
+    using AnhangWhitelist;
     using Contracts;
     using Contracts.Vorgangserkennung;
     using CreateTicketDialog;
@@ -162,6 +163,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             typeRegistrar.RegisterType<SignaturVerwaltungController>();
             typeRegistrar.RegisterType<StatusVerwaltungDialogController>();
             typeRegistrar.RegisterType<StatusVerwaltungController>();
+            typeRegistrar.RegisterType<AnhangWhitelistDialogController>();
+            typeRegistrar.RegisterType<AnhangWhitelistController>();
             typeRegistrar.RegisterType<BenutzergruppenController>();
             typeRegistrar.RegisterType<SichtbarkeitenController>();
             typeRegistrar.RegisterType<GruppenBerechtigungenController>();

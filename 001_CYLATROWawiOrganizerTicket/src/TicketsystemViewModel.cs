@@ -35,6 +35,17 @@ namespace CYLATRO.Wawi.Organizer.Ticket
 
         public FilteringContainerViewModel FilteringContainerViewModel { get; }
 
+        /// <summary>The main screen's buttons to its administration dialogs.</summary>
+        public System.Windows.Input.ICommand? OpenStatusverwaltungCommand { get; init; }
+
+        public System.Windows.Input.ICommand? OpenSignaturverwaltungCommand { get; init; }
+
+        public System.Windows.Input.ICommand? OpenGruppensichtbarkeitenVerwaltungCommand { get; init; }
+
+        public System.Windows.Input.ICommand? OpenPostfachVerwaltungCommand { get; init; }
+
+        public System.Windows.Input.ICommand? OpenAnhangWhitelistCommand { get; init; }
+
         public string? InputChannelRefreshButtonContent
         {
             get => _inputChannelRefreshButtonContent;
