@@ -171,12 +171,6 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
             }
         }
 
-        /// <summary>
-        /// OnInitialize runs on a thread-pool thread here, so the list view initialisation and the
-        /// event subscriptions happen off the UI thread.
-        /// </summary>
-        protected override async Task OnInitializeAsync() => await Task.Run(OnInitialize).ConfigureAwait(true);
-
         protected override void OnInitialize()
         {
             _attachmentsListViewController.Initialize();

@@ -88,9 +88,6 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
 
         protected override async Task OnInitializeAsync()
         {
-            // Base initialisation runs before any account data is loaded.
-            OnInitialize();
-
             _accountList = await _accountService.LoadActive();
             ViewModel.AccountList = _accountList;
             // The first active account is preselected; selecting it loads its marketplaces. Without
