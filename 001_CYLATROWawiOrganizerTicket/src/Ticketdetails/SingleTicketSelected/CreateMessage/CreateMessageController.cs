@@ -224,11 +224,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
 					// as added in the change set and get saved straight back.
 					_concurrentDraftCollection.AppendDraftsUntracked(dataByMessage.Draft.Yield());
 				}
+
+				return dataByMessage;
 			}
 
-			// A freshly loaded draft is still returned as null here, so the caller builds the
-			// reply from the message; it is only restored on a later visit once the ticket is in
-			// _loadedDrafts.
+			// A draft dropped in memory since it was loaded is not restored; the caller builds the
+			// reply from the message.
 			return new MessageContentData(null, contents);
 		}
 
