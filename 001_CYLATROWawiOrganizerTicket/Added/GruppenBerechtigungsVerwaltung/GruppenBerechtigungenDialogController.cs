@@ -9,8 +9,7 @@ public sealed class GruppenBerechtigungenDialogController : DialogController<Gru
 {
     public GruppenBerechtigungenDialogController(GruppenBerechtigungenController contentController) : base(contentController)
     {
-        HeaderInformation.Title = Resources.Gruppenberechtigungen_Header_Titel;
-        HeaderInformation.SubTitle = Resources.Gruppenberechtigungen_Header_SubTitel;
+        HeaderInformation.Title = Resources.GruppenBerechtigungen_Sichtbarkeiten;
         HeaderInformation.DocumentationLink = Uri.TryCreate(Resources.Gruppenberechtigungen_Header_Doku, UriKind.Absolute, out var doku) ? doku : null;
         DialogCommands.Add(DialogCommandViewModel.SaveCommand(new DelegateCommand(() => DialogContentController.Save())));
         DialogCommands.Add(DialogCommandViewModel.CancelCommand());
