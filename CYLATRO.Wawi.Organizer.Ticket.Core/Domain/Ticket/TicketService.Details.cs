@@ -110,7 +110,10 @@ WHERE kNachrichtAnhang IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kAnhaeng
         internal const string SelectAttachmentFilesSql = @"SELECT bInhalt, cDateiname FROM Ticketsystem.tNachrichtAnhang
 WHERE kNachrichtAnhang IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kAnhaenge, ','))";
 
-        /// <summary>Moves messages, notes, calls, drafts and groups of the merged tickets to the kept one, then deletes the merged tickets.</summary>
+        /// <summary>
+        /// Moves messages, notes, calls and groups of the merged tickets to the kept one; deletes the drafts (with their files) and read marks of the
+        /// merged and the kept ticket, as the client drops their drafts; then deletes the merged tickets.
+        /// </summary>
         internal const string MergeSql = @"UPDATE Ticketsystem.tNachricht SET kTicket = @kZiel WHERE kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kQuellen, ','));
 UPDATE Ticketsystem.tNotiz SET kTicket = @kZiel WHERE kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kQuellen, ','));
 UPDATE Ticketsystem.tTelefonat SET kTicket = @kZiel WHERE kTicket IN (SELECT CAST(value AS INT) FROM STRING_SPLIT(@kQuellen, ','));
