@@ -8,9 +8,18 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Customer;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Draft;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.OutboundCommunication;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Filesystem;
+using CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments;
+using CYLATRO.Wawi.Organizer.Ticket.Shared.EmailAusgangskanalSelection;
+using CYLATRO.Wawi.Organizer.Ticket.Shared.TicketMailadresses;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateMessage;
+using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateMessage.OffeneSendungen;
+using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateNote;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.TicketDetails;
 using CYLATRO.Wawi.Organizer.Ticket.Tests.Dialogs;
+using Easy.MessageHub;
 using Xunit;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Tests.ListDetails;
@@ -147,6 +156,50 @@ public sealed class TicketDetailsTests : IDisposable
             restored.CcChannels.Single().ResponseAddress, restored.BccChannels.Single().ResponseAddress));
         Assert.Equal(("foto.jpg", 80), (restored.Attachments.Single().Attachment.File.GetFileName(), restored.Attachments.Single().Attachment.File.Key.Identifier));
         Assert.Equal(70, (int)_db.Commands(DraftService.DeleteSql).Single()["@kEntwurf"]);
+    }
+
+    [Fact]
+    public async Task Restored_note_draft_with_one_file_is_stored_again_with_it_once()
+    {
+        _db.Answer(DraftService.SelectSql, ["kEntwurf", "cInhalt", "cEmpfaenger", "cBetreff", "kEmailAusgangskanal", "nRichtung", "cTelefonnummer"],
+                [71, "<p>Rückruf</p>", null, null, 0, 0, null])
+            .Answer(DraftService.SelectAttachmentsSql, ["kDatei", "cDateiname", "cHash", "nGroesse"], [80, "angebot.pdf", "h", 3])
+            .Answer(FileService.SelectContentsSql, ["kDatei", "bInhalt"], [80, new byte[] { 1, 2, 3 }])
+            .Answer(DraftService.InsertSql, ["k"], [72])
+            .Answer("INSERT INTO Ticketsystem.tDatei", ["k"], [81]);
+        var user = new TestUserAccountService();
+        var attachments = new AttachmentsController(new FilesystemAccessService(), user, new TicketService(), new FakeListView<AttachmentViewModel>(),
+            new AttachmentViewModelFactory(), new FakeMessageWindowService(), null);
+        var notes = new CreateNoteController(new FilesystemAccessService(), user, new MessageHub(), new TicketService(), attachments, new AttachmentViewModelFactory(), null, null);
+        await notes.InitializeAsync();
+        notes.SetSelectedTicket(new CreateNoteModel(new TicketKey(7)));
+
+        notes.UpdateEditorContentsWith(new TicketKey(7));
+        notes.SynchronizeDraftsFromCurrentViewModelState();
+        notes.PersistDrafts();
+
+        Assert.Equal((72, 81), ((int)_db.Commands(DraftService.InsertAttachmentSql).Single()["@kEntwurf"], (int)_db.Commands(DraftService.InsertAttachmentSql).Single()["@kDatei"]));
+    }
+
+    [Fact]
+    public void First_answer_in_a_new_session_shows_the_stored_draft()
+    {
+        _db.Answer(DraftService.SelectSql, ["kEntwurf", "cInhalt", "cEmpfaenger", "cBetreff", "kEmailAusgangskanal", "nRichtung", "cTelefonnummer"],
+            [70, "<p>Sie kommt morgen.</p>", "to:eva@kunde.test", "AW: Lieferung fehlt", 3, 0, null]);
+        var user = new TestUserAccountService();
+        var attachments = new AttachmentsController(new FilesystemAccessService(), user, new TicketService(), new FakeListView<AttachmentViewModel>(),
+            new AttachmentViewModelFactory(), new FakeMessageWindowService(), null);
+        var answers = new CreateMessageController(new FilesystemAccessService(), user, new MessageHub(), new FakeDialogWindowService(_ => null), new SignaturenService(),
+            new FakeMessageWindowService(), null, null, new TicketService(), null, attachments, new AttachmentViewModelFactory(),
+            new EmailAusgangskanalSelectionController(new InMemoryMailboxStore()), new OffeneSendungenSelectionController(new OffeneSendungenService()));
+        var received = new TicketdetailsNachricht { Betreff = "Lieferung fehlt", Sendedatum = DateTime.Today };
+        answers.SetSelectedTicket(new CreateMessageModel(new TicketKey(7), "T000007", "Lieferung fehlt", received, false,
+            new TicketMailadressesModel(false, false, [], null, [received]), null));
+
+        answers.UpdateEditorContentsAndMessageDataWith(new TicketKey(7), null, received, new TicketService(), new FilesystemAccessService(), new AttachmentViewModelFactory(),
+            new TicketdetailsNachrichtMitInhalt { Nachricht = received, HtmlContentsVorVorgangserkennung = "<p>Wo bleibt sie?</p>" }, new AnhangWhitelistAggregate());
+
+        Assert.Equal(("<p>Sie kommt morgen.</p>", "AW: Lieferung fehlt"), (answers.ViewModel.HtmlContent, answers.ViewModel.Subject));
     }
 
     private sealed class FilesystemHash(string path)
