@@ -21,29 +21,29 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist
         public string Title { get; set; }
 
         /// <summary>Plain text of the newest message.</summary>
-        public string Content { get; set; }
+        public string? Content { get; set; }
 
         public int? TicketStatusKey { get; set; }
 
-        public string TicketStatusName { get; set; }
+        public string? TicketStatusName { get; set; }
 
         public TicketPriority TicketPriority { get; set; }
 
         public int? AssigneeKey { get; set; }
 
-        public string AssigneeFullName { get; set; }
+        public string? AssigneeFullName { get; set; }
 
         public int? CustomerKey { get; set; }
 
         public string CustomerName { get; set; }
 
-        public string Kundennummer { get; set; }
+        public string? Kundennummer { get; set; }
 
         public int? LieferantKey { get; set; }
 
-        public string LieferantName { get; set; }
+        public string? LieferantName { get; set; }
 
-        public string Lieferantennummer { get; set; }
+        public string? Lieferantennummer { get; set; }
 
         public int MessageCount { get; set; }
 

@@ -10,6 +10,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Ticketlist;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList.EntityFramework;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList.Search;
+using CYLATRO.Wawi.Organizer.Ticket.Tests.Dialogs;
 using CYLATRO.Wawi.UserManagement.Contracts;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
@@ -108,6 +109,24 @@ public sealed class TicketListQueryTests
         Assert.Equal(modus == TicketGelesenmodus.UmkehrungPerBenutzer, select.Contains("[NachrichtGelesenNutzer] = @"));
     }
 
+    [Fact]
+    public async Task List_reads_a_ticket_without_agent_customer_supplier_status_and_messages()
+    {
+        // One row of vTicketliste (no labels), its columns in the order the list query selects them; NULL where the view leaves them empty.
+        var row = Rows.Of(["TicketKey", "AssigneeFullName", "AssigneeKey", "Content", "CustomerKey", "CustomerName", "DatumNeuesteNachricht",
+            "Erstelldatum", "HasUnseenChanges", "IsInPaperbin", "Kundennummer", "LastMessageDirection", "LieferantKey", "LieferantName",
+            "Lieferantennummer", "MessageCount", "NachrichtGelesenNutzer", "ReminderDate", "TicketId", "TicketPriority", "TicketStatusKey",
+            "TicketStatusName", "Title", "TicketLabelKey", "ColorCode", "Displayname", "LabelKey", "LabelTicketKey"],
+            [5, null, null, null, null, "", DateTime.Today, DateTime.Today, true, false, null, 0, null, null, null, 0, 7, null, "T000005",
+                (byte)0, null, null, "Rechnung", null, null, null, null, null]);
+
+        var ticket = (await new TicketlisteModel().FilterTicketlisteAsync(new RecordingContext(row), Filter(),
+            new TicketlisteSorting(SortingColumn.Received, SortingDirection.Descending), TicketGelesenmodus.UmkehrungPerBenutzer, User.BenutzerKey)).Single();
+
+        Assert.Equal(("T000005", null, null, null, null, null, null), (ticket.TicketId, ticket.AssigneeFullName, ticket.Kundennummer, ticket.LieferantName,
+            ticket.Lieferantennummer, ticket.TicketStatusName, ticket.Content));
+    }
+
     private sealed class ListUser(BenutzerKey key) : IUserAccount
     {
         public BenutzerKey BenutzerKey => key;
@@ -116,17 +135,17 @@ public sealed class TicketListQueryTests
         public FirmaKey PrimaryBenutzerFirmaKey => null;
     }
 
-    /// <summary>The list's context with the server left out: opening is skipped, commands are recorded and answer empty.</summary>
-    private sealed class RecordingContext : TicketsystemEntityContext
+    /// <summary>The list's context with the server left out: opening is skipped, commands are recorded and answer the given rows (none by default).</summary>
+    private sealed class RecordingContext(DataTable rows = null) : TicketsystemEntityContext
     {
-        private readonly Recorder _recorder = new();
+        private readonly Recorder _recorder = new(rows ?? new DataTable());
 
         public List<string> Commands => _recorder.Commands;
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder) =>
             optionsBuilder.UseSqlServer("Server=127.0.0.1;Database=Wawi;Integrated Security=false").AddInterceptors(_recorder);
 
-        private sealed class Recorder : DbCommandInterceptor, IDbConnectionInterceptor
+        private sealed class Recorder(DataTable rows) : DbCommandInterceptor, IDbConnectionInterceptor
         {
             public List<string> Commands { get; } = new();
 
@@ -146,7 +165,7 @@ public sealed class TicketListQueryTests
                 InterceptionResult<DbDataReader> result, CancellationToken cancellationToken = default)
             {
                 Commands.Add(command.CommandText);
-                return ValueTask.FromResult(InterceptionResult<DbDataReader>.SuppressWithResult(new DataTable().CreateDataReader()));
+                return ValueTask.FromResult(InterceptionResult<DbDataReader>.SuppressWithResult(rows.CreateDataReader()));
             }
         }
     }
