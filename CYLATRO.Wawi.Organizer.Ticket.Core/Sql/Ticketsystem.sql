@@ -15,6 +15,10 @@ CREATE TABLE Ticketsystem.tStatus (
     nSortierung INT NOT NULL DEFAULT 0,
     nGeschlossen BIT NOT NULL DEFAULT 0);
 GO
+-- The standard statuses of a new database (new tickets and mail are filed under the first); the quick filters take the marked one as resolved.
+IF NOT EXISTS (SELECT 1 FROM Ticketsystem.tStatus)
+INSERT INTO Ticketsystem.tStatus (cName, nSortierung, nGeschlossen) VALUES (N'Offen', 1, 0), (N'In Bearbeitung', 2, 0), (N'Gelöst', 3, 1);
+GO
 IF OBJECT_ID(N'Ticketsystem.tEmailAusgangskanal') IS NULL
 CREATE TABLE Ticketsystem.tEmailAusgangskanal (
     kEmailAusgangskanal INT IDENTITY(1,1) NOT NULL PRIMARY KEY,

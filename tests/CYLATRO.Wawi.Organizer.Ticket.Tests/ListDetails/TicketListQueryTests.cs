@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations;
 using CYLATRO.Wawi.ListView.Contracts.Datasource.AdvancedSearch;
@@ -50,6 +51,30 @@ public sealed class TicketListQueryTests
     [InlineData(TicketListQuickFilter.GeloesteTickets, "WHERE EXISTS (SELECT 1 FROM Ticketsystem.tStatus s WHERE s.kStatus = t.kStatus AND s.nGeschlossen = 1)")]
     public void Each_quick_filter_becomes_its_own_query(TicketListQuickFilter quickFilter, string condition) =>
         Assert.EndsWith(condition, Filter(quickFilters: new[] { quickFilter }).QueryComponents.Last().QueryString);
+
+    [Fact]
+    public void Ticket_in_the_resolved_standard_status_is_found_by_the_resolved_quick_filter_and_not_by_the_open_one()
+    {
+        // The status row a ticket set to "Gelöst" has in a new database: the standard statuses the shipped schema script creates.
+        var script = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Sql", "Ticketsystem.sql"));
+        var seed = Regex.Match(script, @"INSERT INTO Ticketsystem\.tStatus \((.+)\) VALUES (.+);");
+        var columns = seed.Groups[1].Value.Split(", ");
+        var resolved = Regex.Matches(seed.Groups[2].Value, @"\((.+?)\)")
+            .Select(row => columns.Zip(row.Groups[1].Value.Split(", ")).ToDictionary(c => c.First, c => c.Second))
+            .Single(status => status["cName"] == "N'Gelöst'");
+
+        // A quick filter's query keeps the ticket when its status row does (EXISTS) or does not (NOT EXISTS) have column = value.
+        bool Finds(TicketListQuickFilter quickFilter)
+        {
+            var condition = Regex.Match(Filter(quickFilters: [quickFilter]).QueryComponents.Last().QueryString,
+                @"WHERE (NOT )?EXISTS \(SELECT 1 FROM Ticketsystem\.tStatus s WHERE s\.kStatus = t\.kStatus AND s\.(\w+) = (\w+)\)$");
+            Assert.True(condition.Success);
+            return (resolved[condition.Groups[2].Value] == condition.Groups[3].Value) != condition.Groups[1].Success;
+        }
+
+        Assert.True(Finds(TicketListQuickFilter.GeloesteTickets));
+        Assert.False(Finds(TicketListQuickFilter.OffeneTickets));
+    }
 
     [Fact]
     public void Saved_filter_adds_only_enabled_criteria_with_distinct_parameter_names()
