@@ -53,7 +53,7 @@ public sealed class ModuleRegistrationTests
     }
 
     /// <summary>The module configured on the program's container, with what the program and the other modules hand in.</summary>
-    private static (DiContainer Container, IReadOnlyList<Type> Registered) ConfigureModule()
+    internal static (DiContainer Container, IReadOnlyList<Type> Registered) ConfigureModule()
     {
         var container = DiContainer.Instance;
         container.RegisterTypeInstance<IInstanceResolver>(container);

@@ -79,7 +79,8 @@ public sealed class TicketChangesTests : IDisposable
     [Fact]
     public void Merge_keeps_the_last_selected_ticket_and_moves_the_others_into_it()
     {
-        new MergeTicketsCommand(new TicketService(), new FakeMessageWindowService(), _hub).Execute([Row(7), Row(8), Row(9)]);
+        var messages = new FakeMessageWindowService();
+        new MergeTicketsCommand(new TicketService(), messages, _hub).Execute([Row(7), Row(8), Row(9)]);
 
         var merge = _db.Commands(TicketService.MergeSql).Single();
         Assert.Equal((9, "7,8"), ((int)merge["@kZiel"], (string)merge["@kQuellen"]));
@@ -87,6 +88,7 @@ public sealed class TicketChangesTests : IDisposable
         var merged = _published.OfType<TicketsMergedMessage>().Single();
         Assert.Equal(9, merged.DestinationTicket.Identifier);
         Assert.Equal([7, 8], merged.TicketsToMerge.Select(k => k.Identifier));
+        Assert.StartsWith("Es werden 3 Tickets zusammengeführt.", messages.Shown.Single().Message);
     }
 
     [Fact]

@@ -14,6 +14,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Filesystem;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.EmailAusgangskanalSelection;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.TicketMailadresses;
+using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateMessage;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateMessage.OffeneSendungen;
 using CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.CreateNote;
@@ -179,6 +180,32 @@ public sealed class TicketDetailsTests : IDisposable
         notes.PersistDrafts();
 
         Assert.Equal((72, 81), ((int)_db.Commands(DraftService.InsertAttachmentSql).Single()["@kEntwurf"], (int)_db.Commands(DraftService.InsertAttachmentSql).Single()["@kDatei"]));
+    }
+
+    [Fact]
+    public async Task Saved_note_is_not_written_back_as_a_draft_by_the_next_draft_sync()
+    {
+        _db.Answer("t.nVonBenutzerErstellt", ["kTicket", "cTicketNummer", "cBetreff", "kStatus", "cStatus", "kBearbeiter", "cBearbeiter", "kKunde", "kLieferant",
+            "nPrioritaet", "nVonBenutzerErstellt"], [7, "T000007", "Lieferung fehlt", 2, "Offen", 1, "Agent", 0, 0, 3, false])
+            .Answer("n.kBenutzer, b.cName AS cBenutzer", ["kNachricht", "kTicket", "cBetreff", "cInhalt", "nRichtung", "dErstellt", "kEmailEingangskanal",
+                "kEmailAusgangskanal", "nEingebetteteBilderAnzeigen", "kBenutzer", "cBenutzer", "nHatAnhaenge"], [11, 7, "Lieferung fehlt", "Wo bleibt sie?", 0, Monday, 4, 3, false, 0, null, false])
+            .Answer("a.kNachrichtAdresse", ["kNachrichtAdresse", "kNachricht", "cEmail", "nTyp"], [1, 11, "eva@kunde.test", 0]);
+        var ticket = (await new TicketService().GetTicketDataForTicketSelectionChangedAsync(new HashSet<TicketKey> { new(7) }, _agent.Key)).Single();
+        var details = ModuleRegistrationTests.ConfigureModule().Container.GetInstance<SingleTicketSelectedController>();
+        await details.InitializeAsync();
+        // The history is laid out on WPF's dispatcher, which isn't here: selecting and saving stop there, once the ticket is taken and
+        // the note stored and its draft dropped.
+        Assert.Throws<TypeLoadException>(() => details.SetSelectedTicket(ticket));
+        details.ShowNoteEditor();
+        var note = (CreateNoteViewModel)details.ViewModel.CurrentDisplayViewModel;
+        note.ChangeDocumentData("<p>Rückruf vereinbart</p>");
+
+        await Assert.ThrowsAsync<TypeLoadException>(() => note.SaveCommand.ExecuteAsync(null));
+        details.SynchronizeDrafts();
+        details.Close();
+
+        Assert.Equal("<p>Rückruf vereinbart</p>", _db.Commands("INSERT INTO Ticketsystem.tNotiz (").Single()["@cInhalt"]);
+        Assert.DoesNotContain(_db.Commands(DraftService.InsertSql), draft => Equals(draft["@cInhalt"], "<p>Rückruf vereinbart</p>"));
     }
 
     [Fact]

@@ -57,7 +57,7 @@ public class MergeTicketsCommand : CommandBase<IReadOnlyCollection<TicketlisteEn
             var yesCommand = DialogCommandViewModel.YesCommand();
             var noCommand  = DialogCommandViewModel.NoCommand(isCancel: true);
 
-            var result = _messageWindowService.ShowCustomMessage(message: Resources.TicketZusammenfuehren_Popup_Bestaetigung_Text,
+            var result = _messageWindowService.ShowCustomMessage(message: string.Format(CultureInfo.CurrentCulture, Resources.TicketZusammenfuehren_Popup_Bestaetigung_Text, tickets.Count),
                                                         caption: Resources.TicketZusammenfuehren_Popup_Bestaetigung_Titel,
                                                         buttons: new[] { yesCommand }.Concat(second: new[] { noCommand }).ToArray(),
                                                         icon: MessageBoxIcon.Question);

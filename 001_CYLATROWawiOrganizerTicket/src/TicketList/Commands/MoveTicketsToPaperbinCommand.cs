@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -52,7 +53,7 @@ public sealed class MoveTicketsToPaperbinCommand : AsyncCommandBase<IReadOnlyCol
         // No is the default answer. The auto-hide key lets the user turn this prompt off, and the
         // "via UI" mode keeps it controllable from the interface.
         var result = _messageWindowService.ShowMessage(
-            message: Resources.TicketsInPapierkorbVerschieben_Dialog_Inhalt,
+            message: string.Format(CultureInfo.CurrentCulture, Resources.TicketsInPapierkorbVerschieben_Dialog_Inhalt, tickets.Count),
             caption: Resources.ToolBar_TicketsLoeschen_Text,
             buttons: MessageBoxButton.YesNo,
             icon: MessageBoxIcon.QuestionMark,

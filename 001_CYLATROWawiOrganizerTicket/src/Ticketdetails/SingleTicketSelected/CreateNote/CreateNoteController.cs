@@ -210,6 +210,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
         public void DropCurrentDraft()
         {
             RemoveDraftForCurrentTicket();
+            InitializeViewContents();
         }
 
         ValidationResult ITicketItemDisplayController.ValidateViewModel() => ValidateViewModel();
