@@ -52,11 +52,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket
         {
             get
             {
-                string[] nameParts = AgentName.Split(' ');
+                string[] nameParts = AgentName.Trim().Split(' ');
                 if (nameParts.Length < 2)
                 {
                     // An empty AgentName makes First() throw; a null name fails already in Split.
-                    return AgentName.First().ToString();
+                    return nameParts[0].First().ToString();
                 }
 
                 string nameSegmentOne = nameParts.First();

@@ -35,15 +35,15 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared
         {
             get
             {
-                // Splits on single spaces only, so a double space yields an empty part; a name
-                // whose first or last part is empty throws on First().
-                string[] names = AgentName.Split(' ');
+                // Splits the trimmed name on single spaces, so a double space yields an empty
+                // middle part, which is skipped.
+                string[] names = AgentName.Trim().Split(' ');
 
                 // A one-word name gives one initial, for example "Anna" gives "A"; an empty name
                 // throws here.
                 if (names.Length < 2)
                 {
-                    return AgentName.First().ToString(CultureInfo.CurrentCulture);
+                    return names[0].First().ToString(CultureInfo.CurrentCulture);
                 }
 
                 string first = names.First();
