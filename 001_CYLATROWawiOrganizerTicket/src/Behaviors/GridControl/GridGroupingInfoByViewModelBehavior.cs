@@ -34,6 +34,16 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Behaviors.GridControl
             base.SubscribeForEvents(target);
         }
 
+        protected override void UnsubscribeFromEvents(DevExpress.Xpf.Grid.GridControl target)
+        {
+            foreach (var subscription in _messageBusSubscriptions)
+            {
+                _publisher.Unsubscribe(subscription);
+            }
+            _messageBusSubscriptions.Clear();
+            base.UnsubscribeFromEvents(target);
+        }
+
         private void SortingInfoOnCollectionChanged(GridGroupingRequestedMessage gridGroupingRequestedMessage)
         {
             // Empty grouping info removes a single grouping, but only when its grouped column has
