@@ -108,15 +108,19 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Behaviors.RichEditControl
                 return;
             }
 
+            bool isInitialFocus = _awaitingFocusGain;
             _awaitingFocusGain = false;
 
             FocusManager.SetFocusedElement(this, this.AssociatedObject);
             Keyboard.Focus(this.AssociatedObject);
             this.AssociatedObject.Focus();
             this.AssociatedObject.ShowCaret();
-            // Places the caret at the document start so typing begins at the top instead of
-            // wherever loading left it.
-            this.AssociatedObject.Document.CaretPosition = this.AssociatedObject.Document.Range.Start;
+            // On the initial focus only, places the caret at the document start so typing begins
+            // at the top instead of wherever loading left it.
+            if (isInitialFocus)
+            {
+                this.AssociatedObject.Document.CaretPosition = this.AssociatedObject.Document.Range.Start;
+            }
             this.AssociatedObject.FocusKeyCodeTextBox();
         }
 

@@ -91,13 +91,19 @@ public class AutoFocusRichEditControlBehavior : Framework.UI.WPF.Behaviors.Behav
         // flag stays set until both hold.
         if (AssociatedObject.IsLoaded && AssociatedObject.IsVisible)
         {
+            var isInitialFocus = _awaitingFocusGain;
             _awaitingFocusGain = false;
 
             FocusManager.SetFocusedElement(this, AssociatedObject);
             Keyboard.Focus(AssociatedObject);
             AssociatedObject.Focus();
             AssociatedObject.ShowCaret();
-            AssociatedObject.Document.CaretPosition = AssociatedObject.Document.Range.Start;
+            // Only the first focus puts the caret at the document start; a reclaimed focus keeps it.
+            if (isInitialFocus)
+            {
+                AssociatedObject.Document.CaretPosition = AssociatedObject.Document.Range.Start;
+            }
+
             AssociatedObject.FocusKeyCodeTextBox();
         }
     }
