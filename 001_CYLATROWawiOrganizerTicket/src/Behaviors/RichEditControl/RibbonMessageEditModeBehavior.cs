@@ -83,9 +83,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Behaviors.RichEditControl
         if (existingUpdateAction != null)
           target.RibbonActions.Remove(existingUpdateAction);
 
-        // Each shared static UpdateAction instance is added to every control this behavior is
-        // attached to.
-        target.RibbonActions.Add(updateAction);
+        // A separate copy of each shared static UpdateAction definition is added to every control
+        // this behavior is attached to.
+        target.RibbonActions.Add(new UpdateAction
+        {
+          ElementName = updateAction.ElementName,
+          Property = updateAction.Property,
+          Value = updateAction.Value
+        });
       }
     }
   }
