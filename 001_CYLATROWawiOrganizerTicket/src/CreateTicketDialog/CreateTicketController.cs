@@ -292,6 +292,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog
                 {
                     var attachment = _attachmentsChangeTrackingCollection.Single(x => x.File.Hash == uploadedFileViewModel.Hash);
                     _attachmentsChangeTrackingCollection.Remove(attachment);
+                    _initialAttachments.RemoveAll(x => x.File.Hash == uploadedFileViewModel.Hash);
                     // The ticket's initial message is kept in step with the tracked collection, so
                     // the domain model and the change set list the same attachments.
                     var initialMessageAttachment = _associatedTicket.GetInitialMessage().Attachments.Single(x => uploadedFileViewModel.Hash == x.File.Hash);

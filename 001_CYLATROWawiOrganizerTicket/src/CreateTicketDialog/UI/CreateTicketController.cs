@@ -137,7 +137,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI
 				// show up as added in the change set; later removals then appear as deleted.
 				_attachmentsChangeTrackingCollection.AddUntracked(attachment);
 				// Kept separately so OnFileAdded can reject files that match an initial attachment
-				// even after it was removed from the tracked collection.
+				// still on the ticket.
 				_initialAttachments.Add(attachment);
 				var viewModel = attachmentViewModelFactory.CreateInitialForEditTicketDialog(attachment.File.Key, attachment.AttachmentKey, attachment.File.Name, attachment.File.Extension, attachment.IstFreigegeben, attachment.File.Hash, false, attachment.FreigabeStatus == FreigabeStatus.Flagged, attachment.FreigabeStatus == FreigabeStatus.LockedForDownload);
 				_fileUploadControlController.AddAttachment(viewModel);
@@ -367,6 +367,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI
 				{
 					var hochgeladenerAnhang = _attachmentsChangeTrackingCollection.Single(x => string.Equals(x.File.Hash, uploadedFileViewModel.Hash, StringComparison.Ordinal));
 					_attachmentsChangeTrackingCollection.Remove(hochgeladenerAnhang);
+					_initialAttachments.RemoveAll(x => string.Equals(x.File.Hash, uploadedFileViewModel.Hash, StringComparison.Ordinal));
 
 					// Removing a file whose hash matches a tracked attachment also removes the
 					// matching attachment from the initial message; Single throws if the message
@@ -382,8 +383,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.CreateTicketDialog.UI
 			foreach (var uploadedFileViewModel in e)
 			{
 				// A file is accepted only if its hash is neither tracked now nor among the
-				// attachments the ticket was opened with, so re-adding an existing file creates no
-				// duplicate.
+				// attachments the ticket was opened with and still holds, so re-adding an existing
+				// file creates no duplicate.
 				if (_attachmentsChangeTrackingCollection.All(x => !string.Equals(uploadedFileViewModel.Hash, x.File.Hash, StringComparison.Ordinal)) &&
 					_initialAttachments.All(x => !string.Equals(x.File.Hash, uploadedFileViewModel.Hash, StringComparison.Ordinal)))
 				{
