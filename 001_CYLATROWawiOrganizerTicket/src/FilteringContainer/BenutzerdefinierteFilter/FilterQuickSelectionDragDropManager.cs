@@ -87,14 +87,25 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.BenutzerdefinierteFil
             }
 
             FilterViewModel removedItem = e.TargetRow as FilterViewModel;
-            // The target index is looked up once before any move, so each dragged row in turn is
-            // moved to that same index.
-            var insertIndex = accountDataSource.IndexOf(removedItem);
+            // The target index is looked up again before each move, so the dragged rows keep their
+            // order on the chosen side of the target row.
+            var insertAfter = e.DropTargetType == DropTargetType.InsertRowsAfter;
+            var anchorItem = removedItem;
             var draggedItems = e.DraggedRows.OfType<FilterViewModel>().ToList();
 
             foreach (var draggedItem in draggedItems)
             {
                 var currentIndex = accountDataSource.IndexOf(draggedItem);
+                var insertIndex = accountDataSource.IndexOf(anchorItem) + (insertAfter ? 1 : 0);
+                if (currentIndex < insertIndex)
+                {
+                    insertIndex--;
+                }
+
+                if (insertAfter)
+                {
+                    anchorItem = draggedItem;
+                }
                 // Move is applied in place on the list, so a bound grid shows the new order before
                 // DropCommand runs.
                 accountDataSource.Move(currentIndex, insertIndex);
