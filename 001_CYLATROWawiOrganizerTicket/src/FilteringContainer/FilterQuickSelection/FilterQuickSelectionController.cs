@@ -140,7 +140,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.FilterQuickSelection
         {
             if (AddOrEditFilterInDialog(filterViewModel, out var filterAfterDialog))
             {
-                SaveUpdatedFilters(new List<FilterViewModel> { filterAfterDialog });
+                SaveUpdatedFilters(_listViewController.DataSource
+                    .Select(x => x.Key == filterAfterDialog.Key ? filterAfterDialog : x).ToList());
                 RefreshFilters();
                 // The refresh replaces the view model instances, so the edited filter must be
                 // selected again by key.
@@ -232,7 +233,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.FilterQuickSelection
         /// <summary>
         /// Loads the current user's saved ticket filters and rebuilds view models from them. The
         /// lookups go into the option data sources, so those must be filled first, which
-        /// OnInitializeAsync does in parallel. A stored value with no matching option becomes null
+        /// OnInitializeAsync does before loading the filters. A stored value with no matching option becomes null
         /// or is dropped from the collection.
         /// </summary>
         private IEnumerable<FilterViewModel> GetFilters()
@@ -399,9 +400,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.FilterQuickSelection
         #endregion
 
         /// <summary>
-        /// All option sources and the filter list load concurrently. GetFilters reads the option
-        /// sources when it runs, so lookups performed before those sources finish loading can come
-        /// back empty.
+        /// All option sources load concurrently, and the filter list loads after them. GetFilters
+        /// reads the option sources when it runs, so they must be filled first.
         /// </summary>
         protected override async Task OnInitializeAsync()
         {
@@ -412,8 +412,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.FilterQuickSelection
                 _ticketReadItemsDatasource.RefreshDataAsync(),
                 base.OnInitializeAsync(),
                 _availableStatusesListViewController.DataSource.RefreshDataAsync(),
-                _availablePrioritiesListViewController.DataSource.RefreshDataAsync(),
-                _listViewController.DataSource.RefreshDataAsync());
+                _availablePrioritiesListViewController.DataSource.RefreshDataAsync());
+            await _listViewController.DataSource.RefreshDataAsync();
         }
 
 
