@@ -72,9 +72,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilteringContainer.LabelTree
 				if (draggedLabels.All(x => x.ParentKey == targetLabel.ParentKey))
 					return;
 
-				// If every dragged label is top level or the target is top level, a null target
+				// If the target is top level, a null target
 				// moves the labels to the top level.
-				var dragAndTargetLabelHaveSameParent = draggedLabels.TrueForAll(x => x.ParentKey == LabelKey.NoParent.Identifier) || targetLabel.ParentKey == LabelKey.NoParent.Identifier;
+				var dragAndTargetLabelHaveSameParent = targetLabel.ParentKey == LabelKey.NoParent.Identifier;
 				if (dragAndTargetLabelHaveSameParent)
 				{
 					targetLabel = null;
