@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
@@ -363,7 +364,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
                 // RFC 5322 caps a header line at 998 characters, so the mask lets the free part of
                 // the subject grow only to what fits after the prefix; e.g. prefix "(4711) " is 7
                 // chars, leaving 991.
-                ViewModel.SubjectMask = ticketPrefix + ".{0," + (998 - ticketPrefix.Length) + "}";
+                ViewModel.SubjectMask = Regex.Escape(ticketPrefix) + ".{0," + (998 - ticketPrefix.Length) + "}";
 
                 SetResponseChannelToLastIncoming();
             }
