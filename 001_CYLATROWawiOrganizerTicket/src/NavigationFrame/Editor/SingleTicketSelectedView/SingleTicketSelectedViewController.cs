@@ -182,8 +182,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
                 }
                 else
                 {
-                    // When sending fails, an error box is shown and the message editor is cleared
-                    // anyway; because success is false, drafts are kept and the editor stays open.
+                    // When sending fails, an error box is shown and the message editor keeps its
+                    // input; because success is false, drafts are kept and the editor stays open.
                     success = await _createMessageViewController.SaveInputAsync();
                     if (!success)
                     {
@@ -193,8 +193,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
                             MessageBoxButton.Ok,
                             MessageBoxIcon.Error);
                     }
-
-                    _createMessageViewController.ResetViewModel();
+                    else
+                    {
+                        _createMessageViewController.ResetViewModel();
+                    }
                 }
             }
 
