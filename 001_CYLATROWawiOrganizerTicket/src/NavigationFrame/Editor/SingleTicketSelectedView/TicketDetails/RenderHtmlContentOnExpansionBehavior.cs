@@ -68,6 +68,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
                 Mode = BindingMode.TwoWay
             };
             BindingOperations.SetBinding(AssociatedObject, LayoutGroup.IsCollapsedProperty, binding);
+            if (!AssociatedObject.IsCollapsed)
+            {
+                OnExpanded(AssociatedObject, System.EventArgs.Empty);
+            }
         }
 
         protected override void OnDataContextDetached(TicketItemViewModel detachedContext)
