@@ -54,6 +54,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
         /// </summary>
         private readonly List<Guid> _messageBusSubscriptions = new List<Guid>();
         private readonly StatusService _statusService;
+        private bool _isRefreshingUi;
 
         internal TicketInformationsViewController(
             IDialogWindowService dialogWindowService,
@@ -138,7 +139,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
         /// </summary>
         private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (sender is TicketInformationsViewModel viewModel)
+            if (sender is TicketInformationsViewModel viewModel && !_isRefreshingUi)
             {
                 switch (e.PropertyName)
                 {
@@ -247,9 +248,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
 
         /// <summary>
         /// Copies the single selected ticket into the view. Setting SelectedPriority and
-        /// SelectedStatus raises PropertyChanged, which runs UpdateToSelectedPriority and
-        /// UpdateToSelectedStatus and so saves the ticket and publishes change messages. With zero
-        /// or several tickets nothing is updated.
+        /// SelectedStatus raises PropertyChanged, which is ignored during the refresh, so nothing
+        /// is saved or published. With zero or several tickets nothing is updated.
         /// </summary>
         internal void RefreshUi()
         {
@@ -265,13 +265,21 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
                         x.Key == singleCurrentlySelectedTicket.AgentModel.Key)
                     : null;
 
-                ViewModel.SelectedPriority =
-                    ViewModel.AvailablePriorities.FirstOrDefault(x =>
-                        x.Priority == singleCurrentlySelectedTicket.Priority);
+                _isRefreshingUi = true;
+                try
+                {
+                    ViewModel.SelectedPriority =
+                        ViewModel.AvailablePriorities.FirstOrDefault(x =>
+                            x.Priority == singleCurrentlySelectedTicket.Priority);
 
-                ViewModel.SelectedStatus =
-                    ViewModel.AvailableStatuses.FirstOrDefault(x =>
-                        Equals(singleCurrentlySelectedTicket.Status, x.GetModel()));
+                    ViewModel.SelectedStatus =
+                        ViewModel.AvailableStatuses.FirstOrDefault(x =>
+                            Equals(singleCurrentlySelectedTicket.Status, x.GetModel()));
+                }
+                finally
+                {
+                    _isRefreshingUi = false;
+                }
 
                 // Resets the customer control too, so a customer from the previously shown ticket
                 // does not stay visible.
