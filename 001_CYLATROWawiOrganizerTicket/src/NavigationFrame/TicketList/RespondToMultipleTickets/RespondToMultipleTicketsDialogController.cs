@@ -60,7 +60,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.RespondToMult
                 DialogContentController.ViewModel.ResponseSubject,
                 DialogContentController.ViewModel.ResponseText,
                 DialogContentController.ViewModel.UpdateStatusAfterwards,
-                DialogContentController.ViewModel.SelectedStatus.GetModel());
+                DialogContentController.ViewModel.SelectedStatus?.GetModel());
         }
 
         internal void SetTicketStatusToUpdateTo(StatusKey status)
