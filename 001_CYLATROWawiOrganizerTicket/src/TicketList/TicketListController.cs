@@ -146,9 +146,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 			// announced only once.
 			var ticketKeysToUpdate =
 				new HashSet<TicketKey>(_ticketHeaderListViewController.ViewModel.SelectedItems.Select(x => new TicketKey(x.TicketKey)));
-			// ConfigureAwait(false) means the message is published off the UI thread, so
-			// subscribers that touch the UI must marshal themselves.
-			await _ticketService.UpdateTicketStatusAsync(ticketKeysToUpdate, status.Key).ConfigureAwait(false);
+			// ConfigureAwait(true) keeps the publish below on the calling UI context.
+			await _ticketService.UpdateTicketStatusAsync(ticketKeysToUpdate, status.Key).ConfigureAwait(true);
 			_publisher.Publish(new TicketStatusChangedMessage(ticketKeysToUpdate, status.Key, status.Name));
 		}
 

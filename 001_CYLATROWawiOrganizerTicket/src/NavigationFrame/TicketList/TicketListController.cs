@@ -199,8 +199,8 @@ public sealed class TicketListController : WawiContentControllerBase<TicketListV
     public async Task UpdateStatusOnSelectedItemsAsync(StatusViewModel status)
     {
         var ticketKeysToUpdate = new HashSet<TicketKey>(_ticketHeaderListViewController.ViewModel.SelectedItems.Select(x => new TicketKey(x.TicketKey)));
-        // ConfigureAwait(false) means the publish below may run on a worker thread.
-        await _ticketService.UpdateTicketStatusAsync(ticketKeysToUpdate, status.Key).ConfigureAwait(false);
+        // ConfigureAwait(true) keeps the publish below on the calling UI context.
+        await _ticketService.UpdateTicketStatusAsync(ticketKeysToUpdate, status.Key).ConfigureAwait(true);
 
         _publisher.Publish(new TicketStatusChangedMessage(ticketKeysToUpdate, status.Key, status.Name));
     }
