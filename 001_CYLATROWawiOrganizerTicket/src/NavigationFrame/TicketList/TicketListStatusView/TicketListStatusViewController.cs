@@ -152,17 +152,16 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.TicketListSta
                     // Single throws if no status item carries this identifier, for example when
                     // the channel never got a started entry and the lookup fell back to
                     // Guid.Empty.
-                    var itemToUpdate = _currentlyActiveProcesses.Single(statusItemViewModel => statusItemViewModel.Identifier == statusItemIdentifier);
-
                     ExecuteAction.OnUIThread(() =>
                                              {
+                                                 var itemToUpdate = _currentlyActiveProcesses.Single(statusItemViewModel => statusItemViewModel.Identifier == statusItemIdentifier);
                                                  // The failed entry replaces the running one instead
-                                                 // of being edited in place, and it keeps the same
-                                                 // identifier and exception command, so the next
-                                                 // Started message can still find and clear it.
+                                                 // of being edited in place; it keeps the exception
+                                                 // command but takes the empty identifier, so the next
+                                                 // Started message can find and clear it.
                                                  _currentlyActiveProcesses.Remove(itemToUpdate);
                                                  _currentlyActiveProcesses.Add(new TicketListStatusItemViewModel(itemToUpdate.OpenExceptionCommand,
-                                                                                                                 itemToUpdate.Identifier,
+                                                                                                                 Guid.Empty,
                                                                                                                  string.Format(Resources.TicketListe_MailSync_Fehler, inputChannelCollectingEnded.PostfachName),
                                                                                                                  itemText,
                                                                                                                  TicketListStatusItemStatus.Failed)
@@ -274,7 +273,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.TicketListSta
                                              // channel still counts as running until its entry is
                                              // removed.
                                              _currentlyActiveProcesses.Add(new TicketListStatusItemViewModel(itemToUpdate.OpenExceptionCommand,
-                                                                                                             itemToUpdate.Identifier,
+                                                                                                             Guid.Empty,
                                                                                                              string.Format(Resources.TicketListe_MailSync_Fehler, inputChannelCollectingFailed.PostfachName),
                                                                                                              inputChannelCollectingFailed.Exception?.Message,
                                                                                                              TicketListStatusItemStatus.Failed)
@@ -313,6 +312,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.TicketListSta
                     return;
                 }
 
+                var newGuid = Guid.NewGuid();
+                // The key is added under the lock before the UI action is queued, so a second
+                // Started message for the same channel is turned away by the check above.
+                _eingangskanalToStatusItemDictionary.Add(inputChannelCollectingStarted.EingangskanalKey, newGuid);
+
                 ExecuteAction.OnUIThread(() =>
                                          {
                                              // This clears entries whose identifier is Guid.Empty.
@@ -321,12 +325,6 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList.TicketListSta
                                              _currentlyActiveProcesses.Where(statusItemViewModel => statusItemViewModel.Identifier == Guid.Empty).ToList()
                                                  .ForEach(ticketListStatusItemViewModel => { RemoveStatusItem(ticketListStatusItemViewModel, skipVisibilityUpdate: true); });
 
-                                             var newGuid = Guid.NewGuid();
-                                             // The key is added inside the queued UI action. A
-                                             // Started message for the same channel that arrives
-                                             // before that action runs passes the check above
-                                             // again.
-                                             _eingangskanalToStatusItemDictionary.Add(inputChannelCollectingStarted.EingangskanalKey, newGuid);
                                              _currentlyActiveProcesses.Add(new TicketListStatusItemViewModel(new OpenExceptionCommand(this),
                                                                                                              newGuid,
                                                                                                              string.Format(CultureInfo.CurrentUICulture, Resources.TicketListe_MailSync_WirdAbgerufen, inputChannelCollectingStarted.PostfachName),
