@@ -310,8 +310,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
 		{
 			CodeGuard.ArgumentNotNull(contents, nameof(contents));
 
-			// ConfigureAwait(false) means the editor update below may run off the UI thread.
-			await this._userSignatures.RefreshDataAsync().ConfigureAwait(false);
+			// ConfigureAwait(true) keeps the editor update below on the captured context.
+			await this._userSignatures.RefreshDataAsync().ConfigureAwait(true);
 			if (this._currentSelectedTicket != null)
 			{
 				// Rebuilds the editor so that the refreshed signature is applied; an existing

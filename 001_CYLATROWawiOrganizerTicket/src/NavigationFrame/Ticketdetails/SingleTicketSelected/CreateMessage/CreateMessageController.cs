@@ -389,9 +389,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
         {
             CodeGuard.ArgumentNotNull(contents, nameof(contents));
 
-            // ConfigureAwait(false) lets the following editor update continue off the captured
-            // context.
-            await this._userSignatures.RefreshDataAsync().ConfigureAwait(false);
+            // ConfigureAwait(true) keeps the following editor update on the captured context.
+            await this._userSignatures.RefreshDataAsync().ConfigureAwait(true);
             if (_currentSelectedTicket != null)
             {
                 this.UpdateEditorContentsAndMessageDataWith(this._currentSelectedTicket.Key, this._currentSelectedTicket.KundeKey,
