@@ -17,10 +17,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 
 			foreach (var draftAttachment in draft.Attachments)
 			{
-				// Each attachment is written to the temp folder under its own file name. Two
-				// drafts with the same file name overwrite each other's temp file, and an existing
-				// file of that name is replaced.
-				var path = Path.Combine(Path.GetTempPath(), draftAttachment.Attachment.File.GetFileName());
+				// Each attachment is written under its own file name into a new folder of its own
+				// inside the temp folder. Attachments with the same file name therefore keep
+				// separate temp files.
+				var directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+				Directory.CreateDirectory(directory);
+				var path = Path.Combine(directory, draftAttachment.Attachment.File.GetFileName());
 				var fileContents = GetFileContents(ticketService, draftAttachment);
 				File.WriteAllBytes(path, fileContents);
 
