@@ -400,9 +400,15 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
 		protected override void OnClosing()
 		{
 			// Reply drafts are stored on closing, like the note and call drafts.
-			PersistDrafts();
-			_messageBusSubscriptions.ForEach(_messageBus.Unsubscribe);
-			base.OnClosing();
+			try
+			{
+				PersistDrafts();
+			}
+			finally
+			{
+				_messageBusSubscriptions.ForEach(_messageBus.Unsubscribe);
+				base.OnClosing();
+			}
 		}
 
 		public ValidationResult ValidateViewModel()

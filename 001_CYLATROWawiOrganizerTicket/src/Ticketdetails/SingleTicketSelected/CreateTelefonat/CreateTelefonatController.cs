@@ -154,12 +154,17 @@ public sealed class CreateTelefonatController
     {
         // Drafts are persisted before unsubscribing, so merge or delete messages can still prune
         // drafts up to the save.
-        this.PersistDrafts();
+        try
+        {
+            this.PersistDrafts();
+        }
+        finally
+        {
+            _messageBus.Unsubscribe(_ticketsMergedSubscriptionGuid);
+            _messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
 
-        _messageBus.Unsubscribe(_ticketsMergedSubscriptionGuid);
-        _messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
-
-        base.OnClosing();
+            base.OnClosing();
+        }
     }
 
     internal ValidationResult ValidateViewModel()

@@ -185,10 +185,16 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 			// Drafts are persisted first, while the current user and the services can still be
 			// reached. Unsubscribing afterwards stops merge and delete messages from arriving once
 			// the panel is closed.
-			PersistDrafts();
-			_messageBus.Unsubscribe(_ticketsMergedMessageSubscriptionGuid);
-			_messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
-			base.OnClosing();
+			try
+			{
+				PersistDrafts();
+			}
+			finally
+			{
+				_messageBus.Unsubscribe(_ticketsMergedMessageSubscriptionGuid);
+				_messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
+				base.OnClosing();
+			}
 		}
 
 		public void InitializeViewContents()

@@ -123,10 +123,16 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
         {
             // Drafts are saved before unsubscribing, so merge or delete messages can still prune
             // the collection right up to that point.
-            PersistDrafts();
-            _messageBus.Unsubscribe(_ticketsMergedSubscriptionGuid);
-            _messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
-            base.OnClosing();
+            try
+            {
+                PersistDrafts();
+            }
+            finally
+            {
+                _messageBus.Unsubscribe(_ticketsMergedSubscriptionGuid);
+                _messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
+                base.OnClosing();
+            }
         }
 
         internal ValidationResult ValidateViewModel()

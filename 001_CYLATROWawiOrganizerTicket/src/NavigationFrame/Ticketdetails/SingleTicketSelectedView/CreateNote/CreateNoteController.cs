@@ -167,10 +167,16 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 		/// </summary>
 		protected override void OnClosing()
 		{
-			PersistDrafts();
-			_messageBus.Unsubscribe(_ticketsMergedMessageSubscriptionGuid);
-			_messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
-			base.OnClosing();
+			try
+			{
+				PersistDrafts();
+			}
+			finally
+			{
+				_messageBus.Unsubscribe(_ticketsMergedMessageSubscriptionGuid);
+				_messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
+				base.OnClosing();
+			}
 		}
 
 		public void InitializeViewContents()

@@ -206,10 +206,16 @@ public class CreateTelefonatController : WawiContentControllerBase<CreateTelefon
     /// </summary>
     protected override void OnClosing()
     {
-        PersistDrafts();
-        _messageBus.Unsubscribe(_ticketsMergedSubscriptionGuid);
-        _messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
-        base.OnClosing();
+        try
+        {
+            PersistDrafts();
+        }
+        finally
+        {
+            _messageBus.Unsubscribe(_ticketsMergedSubscriptionGuid);
+            _messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
+            base.OnClosing();
+        }
     }
 
     internal CYLATRO.Mvvm.Validation.ValidationResult ValidateViewModel()
