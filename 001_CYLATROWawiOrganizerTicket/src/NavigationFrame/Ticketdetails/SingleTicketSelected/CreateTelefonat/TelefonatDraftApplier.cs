@@ -20,9 +20,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 
             foreach (var attachment in draft.Attachments)
             {
-                // The file goes to the temp folder under its own file name, so two attachments
-                // with the same name overwrite each other there.
-                var file = Path.Combine(Path.GetTempPath(), attachment.Attachment.File.GetFileName());
+                // The file goes to its own new folder in the temp folder under its own file name, so two attachments
+                // with the same name do not overwrite each other there.
+                var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                Directory.CreateDirectory(folder);
+                var file = Path.Combine(folder, attachment.Attachment.File.GetFileName());
                 var fileContents = GetFileContents(ticketService, attachment);
                 File.WriteAllBytes(file, fileContents);
 
