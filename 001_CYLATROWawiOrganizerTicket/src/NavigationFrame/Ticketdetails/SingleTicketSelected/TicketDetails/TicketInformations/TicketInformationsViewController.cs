@@ -89,7 +89,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
          // The field is copied to a local once so a concurrent change of the selection cannot swap
          // the ticket between the null check and the key comparison.
          TicketInformationsModel currentSelectedTicket = _currentSelectedTicket;
-         if (currentSelectedTicket == null || obj.TicketKeys == null || obj.NeuerBearbeiter == null)
+         if (currentSelectedTicket == null || obj.TicketKeys == null)
             return;
          // Bus messages cover every ticket changed anywhere; only a message that lists the
          // selected ticket's key may touch this panel.
