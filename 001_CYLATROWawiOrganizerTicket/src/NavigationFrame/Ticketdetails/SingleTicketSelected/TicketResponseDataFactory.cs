@@ -81,16 +81,15 @@ internal class TicketResponseDataFactory
     }
 
     /// <summary>
-    /// Unlike the caller, this does not guard Cc or Bcc against null, so a null selection throws
-    /// here.
+    /// Like the caller, this treats a null Cc or Bcc selection as an empty list.
     /// </summary>
     private static ResponseChannel GetOtherMatchingResponseChannel(CreateMessageViewModel createMessageViewModel, string adress)
     {
         var toResponseChannel = ((ResponseChannelViewModel)createMessageViewModel.SelectedResponseChannel).GetResponseChannelModel();
-        var ccResponseChannels = createMessageViewModel.SelectedCopyChannels.OfType<ResponseChannelViewModel>()
-            .Select(x => x.GetResponseChannelModel()).ToList();
-        var bccResponseChannels = createMessageViewModel.SelectedBlindCopyChannels.OfType<ResponseChannelViewModel>()
-            .Select(x => x.GetResponseChannelModel()).ToList();
+        var ccResponseChannels = createMessageViewModel.SelectedCopyChannels?.OfType<ResponseChannelViewModel>()
+            .Select(x => x.GetResponseChannelModel()).ToList() ?? new List<ResponseChannel>();
+        var bccResponseChannels = createMessageViewModel.SelectedBlindCopyChannels?.OfType<ResponseChannelViewModel>()
+            .Select(x => x.GetResponseChannelModel()).ToList() ?? new List<ResponseChannel>();
         // Search order is Cc, then Bcc, then To, so with duplicates the first Cc match wins.
         var allPossibleResponseChannels = ccResponseChannels
             .Concat(bccResponseChannels)
