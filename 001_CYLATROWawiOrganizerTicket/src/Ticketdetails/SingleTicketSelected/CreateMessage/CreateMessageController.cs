@@ -177,10 +177,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
 		{
 			this._offeneSendungenSelectionController.RefreshData(kundeKey);
 
-			// An in-memory draft wins over everything else and returns before the response
-			// channels are refreshed.
+			// An in-memory draft wins over everything else; the response channels are refreshed
+			// for the new ticket before it is restored.
 			if (_concurrentDraftCollection.TryGetDraft(ticketKey, out var existingDraft))
 			{
+				_availableResponseChannelsDatasource.RefreshData();
 				MessageDraftApplier.RestoreDraft(ticketService, filesystemAccessService, existingDraft, ViewModel, factory);
 				return;
 			}

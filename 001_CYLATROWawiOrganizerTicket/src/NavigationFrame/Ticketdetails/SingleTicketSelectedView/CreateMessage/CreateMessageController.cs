@@ -205,6 +205,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 			// A draft already in memory takes priority over anything in storage.
 			if (_concurrentDraftCollection.TryGetDraft(ticketKey, out MessageDraft draft))
 			{
+				_availableResponseChannelsDatasource.RefreshData();
 				MessageDraftApplier.RestoreDraft(ticketService, filesystemAccessService, draft, ViewModel, factory);
 			} else
 			{
@@ -244,6 +245,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 					// Added as untracked. A draft that was only loaded does not count as added, so
 					// PersistDrafts does not write it back unchanged.
 					_concurrentDraftCollection.AppendDraftsUntracked(loadedDraftAndMessage.Draft.Yield());
+					return new MessageContentData(loadedDraftAndMessage.Draft, contents);
 				}
 			}
 
