@@ -65,13 +65,15 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
             viewModel.FileUploadControlViewModel.ClearAttachments();
             foreach (var draftAttachment in draft.Attachments)
             {
-                // Files are written to the temp folder under their own name, so two attachments
-                // with the same name overwrite each other there.
-                var path = Path.Combine(Path.GetTempPath(), draftAttachment.Attachment.File.GetFileName());
+                // Files are written under their own name to a separate folder inside the temp folder,
+                // so two attachments with the same name do not overwrite each other there.
+                var directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                var path = Path.Combine(directory, draftAttachment.Attachment.File.GetFileName());
                 var content = GetFileContent(ticketService, draftAttachment);
 
                 // Attachments whose content cannot be found are skipped without notice.
                 if (content == null) continue;
+                Directory.CreateDirectory(directory);
                 File.WriteAllBytes(path, content);
                 viewModel.FileUploadControlViewModel.AddAttachment(attachmentsFactory.CreateAttachmentForExistingDraft(
                     path,
