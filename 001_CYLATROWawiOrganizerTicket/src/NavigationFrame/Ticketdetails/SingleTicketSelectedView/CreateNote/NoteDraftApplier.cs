@@ -10,8 +10,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 	{
 		/// <summary>
 		/// Overwrites the editor text and replaces every attachment with the draft's attachments.
-		/// Each file is written to the temp folder under its own file name, so attachments with the
-		/// same name overwrite one another there.
+		/// Each file is written under its own file name into a separate folder inside the temp folder,
+		/// so attachments with the same name do not overwrite one another there.
 		/// </summary>
 		internal static void ApplyTo(TicketService ticketService, IFilesystemAccessService filesystemAccessService, NoteDraft draft,
 			CreateNoteViewModel viewModel, AttachmentViewModelFactory attachmentsFactory)
@@ -21,7 +21,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 
 			foreach (var draftAttachment in draft.Attachments)
 			{
-				var filepath = Path.Combine(Path.GetTempPath(), draftAttachment.Attachment.File.GetFileName());
+				var directory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+				var filepath = Path.Combine(directory, draftAttachment.Attachment.File.GetFileName());
 				var fileContents = GetFileContents(ticketService, draftAttachment);
 				File.WriteAllBytes(filepath, fileContents);
 
