@@ -23,9 +23,10 @@ internal static class TelefonatDraftApplier
 
         foreach (var draftAttachment in draft.Attachments)
         {
-            // The temporary path uses only the file name, so two attachments with the same name
-            // overwrite each other's file.
-            var temporaryFilePath = Path.Combine(Path.GetTempPath(), draftAttachment.Attachment.File.GetFileName());
+            // Each attachment gets its own temporary folder, so attachments with the same name
+            // keep separate files.
+            var temporaryDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var temporaryFilePath = Path.Combine(temporaryDirectory, draftAttachment.Attachment.File.GetFileName());
 
             var fileContents = GetFileContents(ticketService, draftAttachment);
             File.WriteAllBytes(temporaryFilePath, fileContents);
