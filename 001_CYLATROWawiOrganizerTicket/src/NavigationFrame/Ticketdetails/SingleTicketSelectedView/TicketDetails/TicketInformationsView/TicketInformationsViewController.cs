@@ -101,8 +101,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
             // the same ticket, even if the selection changes while the handler runs.
             var currentSelectedTicket = _currentSelectedTicket;
             if (currentSelectedTicket == null ||
-                obj.TicketKeys == null ||
-                obj.NeuerBearbeiter == null)
+                obj.TicketKeys == null)
             {
                 return;
             }
