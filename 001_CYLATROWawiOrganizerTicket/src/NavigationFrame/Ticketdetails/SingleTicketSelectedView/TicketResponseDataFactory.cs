@@ -106,9 +106,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
         {
             var selectedResponseChannel = ((ResponseChannelViewModel)createMessageViewModel.SelectedResponseChannel).GetResponseChannelModel();
             IEnumerable<ResponseChannel?> selectedCopyChannels = createMessageViewModel.SelectedCopyChannels
-                .OfType<ResponseChannelViewModel>().Select(x => x.GetResponseChannelModel()).ToList();
+                ?.OfType<ResponseChannelViewModel>().Select(x => x.GetResponseChannelModel()).ToList() ?? new List<ResponseChannel>();
             IEnumerable<ResponseChannel?> selectedBlindCopyViewModels = createMessageViewModel.SelectedBlindCopyChannels
-                .OfType<ResponseChannelViewModel>().Select(x => x.GetResponseChannelModel()).ToList();
+                ?.OfType<ResponseChannelViewModel>().Select(x => x.GetResponseChannelModel()).ToList() ?? new List<ResponseChannel>();
             return selectedCopyChannels
                 .Concat(selectedBlindCopyViewModels)
                 .Concat(selectedResponseChannel.YieldToArray())
