@@ -54,9 +54,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachListe
 		private void HandleTicketPostfachListViewControllerCurrentItemChanged(
 			ItemSelectionChangedEventArgs<PostfachListViewModel> eventArgs)
 		{
-			// Passes null when nothing or more than one row is selected, since SingleOrDefault
-			// returns default for an empty selection and throws for several.
-			SelectedPostfachChanged?.Invoke(eventArgs.ItemsSelectedAfter.SingleOrDefault());
+			// Passes null when nothing or more than one row is selected; only a single selected
+			// row is passed on.
+			var selectedItems = eventArgs.ItemsSelectedAfter.Take(2).ToList();
+			SelectedPostfachChanged?.Invoke(selectedItems.Count == 1 ? selectedItems[0] : null);
 		}
 
 		internal void DeletePostfach(IList<PostfachListViewModel> postfachListViewModels)
