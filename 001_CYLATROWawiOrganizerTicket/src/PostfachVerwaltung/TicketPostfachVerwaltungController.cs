@@ -33,6 +33,7 @@ public sealed class TicketPostfachVerwaltungController
     : WawiContentControllerBase<TicketPostfachVerwaltungViewModel>
 {
     private readonly MailerOAuthService _mailerOAuthService = new();
+    private readonly List<OAuthTokenKey> _oauthTokenKeysOfDeletedSavedPostfaecher = new();
     private readonly PostfachListeViewController _postfachListeViewController;
     private readonly IMessageWindowService _messageWindowService;
     private readonly PostfachEditViewController _postfachEditViewController;
@@ -80,7 +81,7 @@ public sealed class TicketPostfachVerwaltungController
 
     /// <summary>
     /// Only outgoing mailboxes with OAuth and a real token key have a stored token, so only those
-    /// are cleared before their rows are removed.
+    /// are cleared: new ones at once, saved ones once the deletion has been saved.
     /// </summary>
     public void DeletePostfach(IList<PostfachListViewModel> postfaecher)
     {
@@ -89,7 +90,14 @@ public sealed class TicketPostfachVerwaltungController
             if (postfach.PostfachModel.AuthentificationMode == AuthentificationMode.Oauth &&
                 postfach.PostfachModel.OauthTokenKey != OAuthTokenKey.None)
             {
-                RemoveOauthToken(postfach.PostfachModel.OauthTokenKey);
+                if (((EmailAusgangskanalModel)postfach.PostfachModel).Key.IsNew())
+                {
+                    RemoveOauthToken(postfach.PostfachModel.OauthTokenKey);
+                }
+                else
+                {
+                    _oauthTokenKeysOfDeletedSavedPostfaecher.Add(postfach.PostfachModel.OauthTokenKey);
+                }
             }
         }
 
@@ -123,6 +131,13 @@ public sealed class TicketPostfachVerwaltungController
             foreach (var newOauthPostfach in newOauthPostfaecherOnClose)
             {
                 RemoveOauthToken(newOauthPostfach.OauthTokenKey);
+            }
+        }
+        else
+        {
+            foreach (var oauthTokenKey in _oauthTokenKeysOfDeletedSavedPostfaecher)
+            {
+                RemoveOauthToken(oauthTokenKey);
             }
         }
 
