@@ -78,14 +78,15 @@ internal sealed class RespondToMultipleTicketsUiService : IRespondToMultipleTick
         // With no loadable tickets no dialog is shown at all.
         if (currentUsersTicketRecipientViewModelList.Any())
         {
-            // The controller is disposed when this method returns, right after Show is called.
-            using var multipleTicketsDialogController = new InstanceResolver().GetInstance<RespondToMultipleTicketsDialogController>();
+            // The controller stays alive after Show returns, because the non-modal dialog keeps using
+            // it; it is disposed once the dialog closes.
+            var multipleTicketsDialogController = new InstanceResolver().GetInstance<RespondToMultipleTicketsDialogController>();
             var ticketStatus = StatusService.GetAll()
                 .Select(ticketStatus => new TicketStatusViewModel(ticketStatus)).ToList();
             // The original key set is passed on, not only the keys of the tickets that were
             // loaded.
             multipleTicketsDialogController.SetDialogData(currentUsersTicketRecipientViewModelList, ticketStatus, ticketKeys);
-            _dialogWindowService.Show(multipleTicketsDialogController);
+            _dialogWindowService.Show(multipleTicketsDialogController, onDialogResultChanged: _ => multipleTicketsDialogController.Dispose());
         }
     }
 }

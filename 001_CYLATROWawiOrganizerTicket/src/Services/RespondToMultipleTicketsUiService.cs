@@ -62,15 +62,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Services {
             var items = GetViewModelsFromSelectedTicketsForMultiResponse(tickets);
             if (items.Any()) {
 
-                // The controller is resolved per call and disposed as soon as the dialog window
-                // returns from Show.
-                using (var dialogController = new InstanceResolver().GetInstance<RespondToMultipleTicketsDialogController>()) {
-                    var statusViewmodels = StatusService.GetAll().Select(ticketStatus => new TicketStatusViewModel(ticketStatus)).ToList();
-                    // The original key set goes to the dialog, not just the keys of the tickets
-                    // that were actually loaded.
-                    dialogController.SetDialogData(items, statusViewmodels, ticketKeys);
-                    _dialogWindowService.Show(dialogController);
-                }
+                // The controller is resolved per call; Show does not wait for the dialog, so the
+                // controller is disposed once the dialog closes.
+                var dialogController = new InstanceResolver().GetInstance<RespondToMultipleTicketsDialogController>();
+                var statusViewmodels = StatusService.GetAll().Select(ticketStatus => new TicketStatusViewModel(ticketStatus)).ToList();
+                // The original key set goes to the dialog, not just the keys of the tickets
+                // that were actually loaded.
+                dialogController.SetDialogData(items, statusViewmodels, ticketKeys);
+                _dialogWindowService.Show(dialogController, onDialogResultChanged: _ => dialogController.Dispose());
             }
         }
 
