@@ -96,8 +96,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket
 					}
 				}
 				// Runs whether or not the reply was confirmed, so the controller is released once
-				// the dialog closes by any command. It is also under a using in
-				// RespondToSelectedTickets, so it can be disposed twice.
+				// the dialog closes by any command. This is the only place where it is
+				// disposed.
 				dialogController.Dispose();
 			};
 		}
@@ -240,7 +240,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
 			// With no tickets found, no dialog is shown at all.
 			if (viewModels.Any())
 			{
-				using var dialogController = new InstanceResolver().GetInstance<RespondToMultipleTicketsDialogController>();
+				var dialogController = new InstanceResolver().GetInstance<RespondToMultipleTicketsDialogController>();
 				var availableTicketStatuseModels = StatusService.GetAll().Select(ticketStatus => new TicketStatusViewModel(ticketStatus)).ToList();
 				dialogController.SetDialogData(viewModels, availableTicketStatuseModels, ticketKeys);
 
