@@ -1,6 +1,7 @@
 namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
 {
     using System;
+    using System.Diagnostics;
     using System.Threading;
     using global::CYLATRO.Wawi.Organizer.Ticket.Contracts.Vorgangserkennung;
 
@@ -10,9 +11,19 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
 
         public void Start(int period, IAnsprechpartnererkennungWorker ansprechpartnererkennungWorker)
         {
-            // async void is needed to match the timer callback signature; an exception from the
-            // worker escapes to the thread pool instead of being caught here.
-            async void TimerCallback(object unknown) => await ansprechpartnererkennungWorker.ErkenneAnsprechpartnerFromWorkloadAsync().ConfigureAwait(true);
+            // async void is needed to match the timer callback signature, so an exception from the
+            // worker is caught and traced here instead of escaping to the thread pool.
+            async void TimerCallback(object unknown)
+            {
+                try
+                {
+                    await ansprechpartnererkennungWorker.ErkenneAnsprechpartnerFromWorkloadAsync().ConfigureAwait(true);
+                }
+                catch (Exception ex)
+                {
+                    Trace.TraceError(ex.ToString());
+                }
+            }
 
             // A due time of 0 runs the first job immediately. After that it runs every period
             // milliseconds even if the previous run has not finished, and calling Start again

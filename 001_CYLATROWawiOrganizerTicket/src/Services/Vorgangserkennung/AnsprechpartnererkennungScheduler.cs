@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Threading;
 using CYLATRO.Wawi.Organizer.Ticket.Contracts.Vorgangserkennung;
 
@@ -13,7 +15,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Services.Vorgangserkennung {
                 async _ => {
                     // The worker's busy flag makes ticks that overlap a running pass return at
                     // once.
-                    await ansprechpartnererkennungWorker.ErkenneAnsprechpartnerFromWorkloadAsync().ConfigureAwait(true);
+                    try {
+                        await ansprechpartnererkennungWorker.ErkenneAnsprechpartnerFromWorkloadAsync().ConfigureAwait(true);
+                    }
+                    catch (Exception ex) {
+                        Trace.TraceError(ex.ToString());
+                    }
                 },
                 null,
                 0,
