@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Vorgangserkennung;
 
@@ -19,7 +20,11 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Services.Vorgangserkennung {
             // earlier timer running.
             _timer = new Timer(
                 async _ => {
-                    await vorgangserkennungWorker.ErkenneVorgaengeFromWorkloadAsync().ConfigureAwait(true);
+                    try {
+                        await vorgangserkennungWorker.ErkenneVorgaengeFromWorkloadAsync().ConfigureAwait(true);
+                    } catch (Exception) {
+                        // A failed pass is retried on the next period.
+                    }
                 },
                 null,
                 0,
