@@ -148,11 +148,18 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.Attachments
             var docName = $"vorgang_{vorgang.Vorgangsbezeichnung}";
             // ConfigureAwait(true) resumes on the UI thread, which the flag reset, the command
             // refresh and the list update below need. If the save throws, the flag and the loading
-            // animation are not reset.
-            var documentPath = await _servicedeskCoreConnectorService.SaveVorgangToHardDriveAsync(vorgang, dir, docName).ConfigureAwait(true);
-            _isVorgangsCreationActive = false;
-            RaiseCanExecuteChangedForCommands();
-            StopLoadingAnimation();
+            // animation are reset all the same.
+            string documentPath;
+            try
+            {
+                documentPath = await _servicedeskCoreConnectorService.SaveVorgangToHardDriveAsync(vorgang, dir, docName).ConfigureAwait(true);
+            }
+            finally
+            {
+                _isVorgangsCreationActive = false;
+                RaiseCanExecuteChangedForCommands();
+                StopLoadingAnimation();
+            }
             // The generated file in the temp folder is then added like any file picked from disk,
             // with a hash and the same events.
             AddAttachmentsFromHardDrive(new[] { documentPath }, _attachmentsViewModelFactory);

@@ -168,14 +168,19 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.AttachmentsControl
 			var fileName = "vorgang_" + vorgang.Vorgangsbezeichnung;
 			// The file name is built as "vorgang_" plus the designation, e.g. "vorgang_" +
 			// "AB-100" gives "vorgang_AB-100". It is placed in the user's temp folder.
-			var createdFile = await AusgabeConnector.SaveVorgangToHardDrive(vorgang, tempPath, fileName, cylatroCore.Classes.Ausgabe.AusgabeController.Instance.Execute);
-
-			// The flag is cleared only after the awaited save returns. If the save throws, the
-			// flag stays set, the attach buttons stay disabled and the loading animation keeps
-			// running.
-			_isVorgangsCreationActive = false;
-			RaiseCanExecuteChangedForCommands();
-			StopLoadingAnimation();
+			string createdFile;
+			try
+			{
+				createdFile = await AusgabeConnector.SaveVorgangToHardDrive(vorgang, tempPath, fileName, cylatroCore.Classes.Ausgabe.AusgabeController.Instance.Execute);
+			}
+			finally
+			{
+				// The flag is cleared after the awaited save returns or throws, so the attach
+				// buttons are enabled again and the loading animation stops in both cases.
+				_isVorgangsCreationActive = false;
+				RaiseCanExecuteChangedForCommands();
+				StopLoadingAnimation();
+			}
 
 			// Only the single file written to the temp folder is attached, through the same path
 			// as a drop or a file dialog pick, so it gets a hash and becomes an added attachment
@@ -204,7 +209,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.AttachmentsControl
 		/// </summary>
 		protected override async Task OnInitializeAsync()
 		{
-			await Task.Run(() => base.OnInitialize());
+			await Task.Run(() => OnInitialize());
 		}
 
 		protected override void OnInitialize()
@@ -289,10 +294,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.AttachmentsControl
 
 		private void RemoveAttachment(AttachmentViewModel obj)
 		{
-			// An item is taken out of the list view and its handler is removed, but it stays in
-			// the change tracking collection. GetAddedAttachments can therefore still return
-			// attachments that were removed.
+			// An item is taken out of the list view and the change tracking collection, and its
+			// handler is removed.
 			_attachmentsListViewController.Remove(obj);
+			_attachmentsChangeTrackingCollection.Remove(obj);
 			obj.RemoveRequested -= OnRemoveRequested;
 			OnFilesRemoved(new List<AttachmentViewModel>
 			{ obj
