@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.ViewModels;
@@ -18,7 +19,7 @@ public class GruppenControl : Control
 	/// The default collection in metadata is one instance shared by every GruppenControl that never
 	/// sets ItemsSource.
 	/// </summary>
-	public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(ObservableCollection<CheckableGruppeViewModel>), typeof(GruppenControl), new PropertyMetadata(new ObservableCollection<CheckableGruppeViewModel>()));
+	public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(ObservableCollection<CheckableGruppeViewModel>), typeof(GruppenControl), new PropertyMetadata(new ObservableCollection<CheckableGruppeViewModel>(), OnItemsSourceChanged));
 	public static readonly DependencyProperty ViewProperty = DependencyProperty.Register(nameof(View), typeof(GruppenControlViewType), typeof(GruppenControl), new PropertyMetadata(GruppenControlViewType.Extended));
 	public static readonly DependencyPropertyKey FirstItemTextProperty = DependencyProperty.RegisterReadOnly("FirstItemText", typeof(string), typeof(GruppenControl), new PropertyMetadata(string.Empty));
 	public static readonly DependencyPropertyKey FirstItemBackgroundProperty = DependencyProperty.RegisterReadOnly("FirstItemBackground", typeof(Brush), typeof(GruppenControl), new PropertyMetadata(Brushes.Transparent));
@@ -29,13 +30,26 @@ public class GruppenControl : Control
 	public ObservableCollection<CheckableGruppeViewModel> ItemsSource
 	{
 		get => (ObservableCollection<CheckableGruppeViewModel>)GetValue(ItemsSourceProperty);
-		set
-		{
-			// The first-item values are derived only here in the CLR setter; a binding or style
-			// sets the value without passing through this code, so they stay unchanged then.
-			SetValue(ItemsSourceProperty, value);
+		set => SetValue(ItemsSourceProperty, value);
+	}
 
-			if (value.Any())
+	private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+	{
+		var control = (GruppenControl)d;
+		if (e.OldValue is ObservableCollection<CheckableGruppeViewModel> oldItems)
+			oldItems.CollectionChanged -= control.OnItemsCollectionChanged;
+		if (e.NewValue is ObservableCollection<CheckableGruppeViewModel> newItems)
+			newItems.CollectionChanged += control.OnItemsCollectionChanged;
+		control.UpdateFirstItem(e.NewValue as ObservableCollection<CheckableGruppeViewModel>);
+	}
+
+	private void OnItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => UpdateFirstItem(ItemsSource);
+
+	// The first-item values are derived here whenever the value or its items change, whether it
+	// is set in code, by a binding or by a style.
+	private void UpdateFirstItem(ObservableCollection<CheckableGruppeViewModel> value)
+	{
+			if (value != null && value.Any())
 			{
 				SetValue(FirstItemTextProperty, value.First().DisplayText);
 				// If the colour string does not give a solid brush, the previous background is
@@ -58,7 +72,6 @@ public class GruppenControl : Control
 				SetValue(FirstItemBackgroundProperty, Brushes.Transparent);
 				SetValue(FirstItemTooltipProperty, string.Empty);
 			}
-		}
 	}
 
 	public string FirstItemTooltip
