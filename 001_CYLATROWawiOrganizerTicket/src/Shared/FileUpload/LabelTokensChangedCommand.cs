@@ -36,9 +36,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.FileUpload
                 ? new List<LabelModel>()
                 : oldLabels.TrueForAll(label => label is LabelModel) ? oldLabels.Cast<LabelModel>().ToList() : oldLabels.TrueForAll(ticketLabelViewModel => ticketLabelViewModel is HierarchicalLabelViewModel) ? oldLabels.Cast<HierarchicalLabelViewModel>().Select(ticketLabelViewModel => ticketLabelViewModel.GetModel()).ToList() : new List<LabelModel>();
 
-            // This also reads OldValue, so both arguments passed below are built from the same
-            // source.
-            var oldLabelsCausingChange = !(((EditValueChangedEventArgsConverterResult)commandParameter).OldValue is List<object> labelCausingChange)
+            // This reads NewValue, so the second argument passed below holds the labels after the
+            // edit.
+            var oldLabelsCausingChange = !(((EditValueChangedEventArgsConverterResult)commandParameter).NewValue is List<object> labelCausingChange)
                 ? new List<LabelModel>()
                 : labelCausingChange.TrueForAll(label => label is LabelModel) ? labelCausingChange.Cast<LabelModel>().ToList() : labelCausingChange.TrueForAll(ticketLabelViewModel => ticketLabelViewModel is HierarchicalLabelViewModel) ? labelCausingChange.Cast<HierarchicalLabelViewModel>().Select(ticketLabelViewModel => ticketLabelViewModel.GetModel()).ToList() : new List<LabelModel>();
 
