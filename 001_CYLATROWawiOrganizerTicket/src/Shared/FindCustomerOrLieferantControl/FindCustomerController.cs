@@ -124,21 +124,26 @@ public sealed class FindCustomerController : WawiContentControllerBase<FindCusto
 
         _isCreatingCustomer = true;
 
-        var kundeKey = await _kundeBearbeitenDialogService.CreateNewKundeAsync(
-            new KundeBearbeitenPresets { Email = responseChannelAddress }).ConfigureAwait(true);
-        // An empty key means no customer was created, so nothing is linked.
-        if (kundeKey != KundeKey.Empty)
+        try
         {
-            var kundeModel = _customerService.GetCustomer(kundeKey);
-            if (kundeModel is not null)
+            var kundeKey = await _kundeBearbeitenDialogService.CreateNewKundeAsync(
+                new KundeBearbeitenPresets { Email = responseChannelAddress }).ConfigureAwait(true);
+            // An empty key means no customer was created, so nothing is linked.
+            if (kundeKey != KundeKey.Empty)
             {
-                CommitContact(kundeModel);
+                var kundeModel = _customerService.GetCustomer(kundeKey);
+                if (kundeModel is not null)
+                {
+                    CommitContact(kundeModel);
+                }
             }
         }
-
-        // An exception from the dialog or lookup skips this reset, and later calls then return at
-        // once.
-        _isCreatingCustomer = false;
+        finally
+        {
+            // The flag is reset even when the dialog or lookup throws, so later calls can open it
+            // again.
+            _isCreatingCustomer = false;
+        }
     }
 
     internal bool CanCreateKunde() =>
