@@ -2,6 +2,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.GruppenControl;
 
 using System;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -32,7 +33,7 @@ public class GruppenControl : Control
         ItemsSourceProperty = DependencyProperty.Register(nameof(ItemsSource),
                                                                 typeof(ObservableCollection<CheckableGruppeViewModel>),
                                                                 typeof(GruppenControl),
-                                                                new PropertyMetadata(new ObservableCollection<CheckableGruppeViewModel>()));
+                                                                new PropertyMetadata(new ObservableCollection<CheckableGruppeViewModel>(), OnItemsSourceChanged));
 
         // A control starts in the extended view unless View is set.
         ViewProperty = DependencyProperty.Register(nameof(View),
@@ -67,11 +68,25 @@ public class GruppenControl : Control
     public ObservableCollection<CheckableGruppeViewModel> ItemsSource
     {
         get => (ObservableCollection<CheckableGruppeViewModel>) GetValue(ItemsSourceProperty);
-        set
-        {
-            SetValue(ItemsSourceProperty, value);
+        set => SetValue(ItemsSourceProperty, value);
+    }
+
+    private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+    {
+        var control = (GruppenControl) d;
+        if (e.OldValue is ObservableCollection<CheckableGruppeViewModel> oldItems)
+            oldItems.CollectionChanged -= control.OnItemsCollectionChanged;
+        if (e.NewValue is ObservableCollection<CheckableGruppeViewModel> newItems)
+            newItems.CollectionChanged += control.OnItemsCollectionChanged;
+        control.UpdateFirstItem(e.NewValue as ObservableCollection<CheckableGruppeViewModel>);
+    }
+
+    private void OnItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => UpdateFirstItem(ItemsSource);
+
+    private void UpdateFirstItem(ObservableCollection<CheckableGruppeViewModel> value)
+    {
             // Any() needs a non-null collection.
-            if (value.Any())
+            if (value is not null && value.Any())
             {
                 // For groups A, B, C this gives FirstItemText "A" and a tooltip of "B" and "C" on
                 // separate lines.
@@ -101,7 +116,6 @@ public class GruppenControl : Control
                 SetValue(FirstItemBackgroundProperty, Brushes.Transparent);
                 SetValue(FirstItemTooltipProperty, string.Empty);
             }
-        }
     }
 
     public string FirstItemTooltip
