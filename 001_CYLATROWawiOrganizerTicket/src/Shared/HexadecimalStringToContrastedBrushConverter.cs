@@ -15,9 +15,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared
             object parameter,
             CultureInfo culture)
         {
-            // A null value or a value of another type throws here, unlike the plain colour
-            // converter, which falls back to transparent.
-            var color = (value as HexadecimalColor).ColorString.HexadecimalStringToColor();
+            // A null value or a value of another type falls back to transparent, like the plain
+            // colour converter.
+            var colorString = (value as HexadecimalColor)?.ColorString;
+            var color = colorString != null ? colorString.HexadecimalStringToColor() : Colors.Transparent;
             // Gives a brush in the contrast colour of the group colour, for text drawn on top of
             // that colour.
             var brush = new SolidColorBrush(color.ContrastColor());

@@ -11,9 +11,9 @@ public class HexadecimalStringToContrastedBrushConverter : IValueConverter
 {
 	public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 	{
-		// Expects a HexadecimalColor; a null or other value makes the cast null and throws when
-		// ColorString is read.
-		SolidColorBrush solidColorBrush = new SolidColorBrush(((value as HexadecimalColor).ColorString).HexadecimalStringToColor().ContrastColor());
+		// Expects a HexadecimalColor; a null or other value has no colour string and falls back
+		// to transparent.
+		SolidColorBrush solidColorBrush = new SolidColorBrush(((value as HexadecimalColor)?.ColorString).HexadecimalStringToColor().ContrastColor());
 		solidColorBrush.Freeze();
 		return solidColorBrush;
 	}
