@@ -2,6 +2,7 @@ using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Organizer.Ticket.NavBarGroup;
 using System;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -24,20 +25,34 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.LabelsControl
             nameof(ItemsSource),
             typeof(ObservableCollection<HierarchicalLabelViewModel>),
             typeof(LabelsControl),
-            new PropertyMetadata(new ObservableCollection<HierarchicalLabelViewModel>()));
+            new PropertyMetadata(new ObservableCollection<HierarchicalLabelViewModel>(), OnItemsSourceChanged));
+
+        private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var control = (LabelsControl)d;
+            if (e.OldValue is ObservableCollection<HierarchicalLabelViewModel> oldValue)
+                CollectionChangedEventManager.RemoveHandler(oldValue, control.OnItemsSourceCollectionChanged);
+            if (e.NewValue is ObservableCollection<HierarchicalLabelViewModel> newValue)
+                CollectionChangedEventManager.AddHandler(newValue, control.OnItemsSourceCollectionChanged);
+            control.UpdateSummary();
+        }
+
+        private void OnItemsSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => UpdateSummary();
 
         public ObservableCollection<HierarchicalLabelViewModel> ItemsSource
         {
             get => (ObservableCollection<HierarchicalLabelViewModel>)GetValue(ItemsSourceProperty);
-            set
-            {
-                // The summary properties are computed only in this CLR setter. Values set through
-                // bindings or styles skip it, and later changes to the collection are not
-                // reflected.
-                SetValue(ItemsSourceProperty, value);
+            set => SetValue(ItemsSourceProperty, value);
+        }
 
-                // A null value throws here.
-                if (value.Any())
+        private void UpdateSummary()
+        {
+            var value = ItemsSource;
+            {
+                // The summary properties are recomputed whenever ItemsSource or its contents change.
+
+                // A null value is shown like an empty collection.
+                if (value != null && value.Any())
                 {
                     SetValue(FirstItemTextProperty, value.First().DisplayText);
                     SetValue(FirstItemBackgroundProperty, value.First().ColorAsBrush);
