@@ -150,7 +150,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared
                 .Concat(customerMailAddresses)
                 .Concat(supplierEmailAddresses)
                 .DistinctBy(responseChannelViewModel => responseChannelViewModel.Receiver)
-                .OrderBy(x => ReferenceEquals(x, latestRelevant))
+                .OrderByDescending(x => ReferenceEquals(x, latestRelevant))
                 .ThenBy(x => GetDomainFromMailadress(x.Receiver))
                 .ThenBy(x => GetLocalPartFromMailadress(x.Receiver))
                 .ToList();

@@ -139,13 +139,13 @@ internal sealed class TicketMailadressesDataSource
             : x.GetResponseChannelModel().Key == _ticket.NeuesteNachrichtAbsenderAntwortkanalKey);
 
         // Duplicates by receiver keep the first source in this order: messages, draft, customer,
-        // supplier. OrderBy on a bool puts the latest relevant channel last, then sorts by domain
-        // and local part.
+        // supplier. OrderByDescending on a bool puts the latest relevant channel first, then sorts
+        // by domain and local part.
         return thisTickedResponseChannels.Concat(responseChannelsFromDraft)
             .Concat(kundenMailAdressen)
             .Concat(lieferantenMailAdressen)
             .DistinctBy(responseChannelViewModel => responseChannelViewModel.Receiver)
-            .OrderBy(x => x == latestRelevant)
+            .OrderByDescending(x => x == latestRelevant)
             .ThenBy(x => GetDomainFromMailadress(x.Receiver))
             .ThenBy(x => GetLocalPartFromMailadress(x.Receiver));
     }
