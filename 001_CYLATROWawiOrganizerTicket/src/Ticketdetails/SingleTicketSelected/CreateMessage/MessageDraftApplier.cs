@@ -53,13 +53,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
             viewModel.FileUploadControlViewModel.ClearAttachments();
             foreach (MessageDraftAttachment draftAttachment in draft.Attachments)
             {
-                // Files share the temp folder by name, so two attachments with the same name
-                // overwrite each other.
-                string tempFile = Path.Combine(Path.GetTempPath(), draftAttachment.Attachment.File.GetFileName());
+                // Each file gets its own temp subfolder, so attachments with the same name
+                // keep separate files.
+                string tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), draftAttachment.Attachment.File.GetFileName());
                 byte[] fileContent = GetFileContent(ticketService, draftAttachment);
                 // Attachments whose contents cannot be found are skipped silently.
                 if (fileContent != null)
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(tempFile));
                     File.WriteAllBytes(tempFile, fileContent);
                     viewModel.FileUploadControlViewModel.AddAttachment(attachmentsFactory.CreateAttachmentForExistingDraft(tempFile, filesystemAccessService.GetFileHash(tempFile), true));
                 }
