@@ -92,7 +92,12 @@ public class InsertContentToCreateMessageRichEditBehavior : BehaviorWithDataCont
 		}
 
 		// Removing before adding keeps the handler attached once even if the same control is
-		// assigned again. A null new value would throw here.
+		// assigned again. A null new value leaves nothing attached.
+		if (newRichEditControl == null)
+		{
+			return;
+		}
+
 		newRichEditControl.DocumentLoaded -= behavior.HandleDocumentLoaded;
 		newRichEditControl.DocumentLoaded += behavior.HandleDocumentLoaded;
 	}
