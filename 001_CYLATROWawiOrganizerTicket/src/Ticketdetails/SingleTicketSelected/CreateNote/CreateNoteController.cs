@@ -177,10 +177,16 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
         /// </summary>
         protected override void OnClosing()
         {
-            PersistDrafts();
-            _messageBus.Unsubscribe(_ticketsMergedMessageSubscriptionGuid);
-            _messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
-            base.OnClosing();
+            try
+            {
+                PersistDrafts();
+            }
+            finally
+            {
+                _messageBus.Unsubscribe(_ticketsMergedMessageSubscriptionGuid);
+                _messageBus.Unsubscribe(_ticketsDeletedMessageSubscriptionGuid);
+                base.OnClosing();
+            }
         }
 
         public void InitializeViewContents()
