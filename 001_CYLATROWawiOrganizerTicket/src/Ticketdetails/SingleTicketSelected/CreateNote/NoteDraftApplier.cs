@@ -16,9 +16,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
             viewModel.FileUploadControlViewModel.ClearAttachments();
             foreach (var draftAttachment in draft.Attachments)
             {
-                // The temp file is named after the attachment only. Two drafts with the same file
-                // name share this path, and the later write replaces the earlier one.
-                var tempFilePath = Path.Combine(Path.GetTempPath(), draftAttachment.Attachment.File.GetFileName());
+                // The temp file is named after the attachment and placed in its own folder, so
+                // attachments with the same file name keep separate paths.
+                var tempDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"))).FullName;
+                var tempFilePath = Path.Combine(tempDirectory, draftAttachment.Attachment.File.GetFileName());
 
                 var fileContents = GetFileContents(ticketService, draftAttachment);
                 // The bytes are written to disk because the attachment view model and the hash
