@@ -33,9 +33,10 @@ internal static class TelefonatDraftApplier
 
         foreach (var draftAttachment in draft.Attachments)
         {
-            // Files go to the temp folder under their original name. Two attachments with the same
-            // name overwrite each other, and any existing temp file is replaced.
-            var fileLocation = Path.Combine(Path.GetTempPath(), draftAttachment.Attachment.File.GetFileName());
+            // Files go to their own folder in the temp folder under their original name, so two
+            // attachments with the same name are kept apart.
+            var fileDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var fileLocation = Path.Combine(fileDirectory, draftAttachment.Attachment.File.GetFileName());
             var fileContents = GetFileContents(ticketService, draftAttachment);
             File.WriteAllBytes(fileLocation, fileContents);
             // The hash is taken from the file just written, so it matches the restored bytes.
