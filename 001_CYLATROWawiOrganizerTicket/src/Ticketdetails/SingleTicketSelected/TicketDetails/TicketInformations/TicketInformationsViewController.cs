@@ -110,8 +110,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Ticke
             var currentSelectedTicket = _selectedTicket;
 
             if (currentSelectedTicket is null
-                || obj.TicketKeys is null
-                || obj.NeuerBearbeiter is null)
+                || obj.TicketKeys is null)
             {
                 return;
             }
@@ -213,15 +212,22 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Ticke
             // request was raised.
             var status = ViewModel.SelectedStatus;
 
-            if (ticket is null)
+            if (ticket is null || status is null)
             {
                 return;
             }
 
             // ConfigureAwait(false) lets the publish after the save run off the UI thread, so
             // subscribers that touch the view must marshal themselves.
-            await UpdateToSelectedStatusAsync(ticket, status.StatusKey, status.DisplayValue)
-                .ConfigureAwait(false);
+            try
+            {
+                await UpdateToSelectedStatusAsync(ticket, status.StatusKey, status.DisplayValue)
+                    .ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                // A failed save publishes nothing; the handler has no caller to report to.
+            }
         }
 
         private IEnumerable<TicketStatusViewModel> GetStatuses() => StatusService.GetAll()
@@ -303,9 +309,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Ticke
             {
                 _findCustomerController.RemoveContactName();
                 // With neither customer nor supplier, the reply address comes from the sender of
-                // the newest message; First() throws if the ticket has no messages.
+                // the newest message; without messages the address is null.
                 _findCustomerController.SetResponseChannelAddress(currentSelectedTicket.Nachrichten
-                    .OrderByDescending(x => x.Erstelldatum).First().AbsenderMailAdresse);
+                    .OrderByDescending(x => x.Erstelldatum).FirstOrDefault()?.AbsenderMailAdresse);
             }
         }
 
@@ -363,7 +369,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Ticke
         {
             var ticketKeysToUpdate = new HashSet<TicketKey>(1) { ticket.Key };
             // A null agent clears the assignment; the message then carries null, and the agent
-            // handler here ignores it.
+            // handler here clears the selection.
             _ticketService.UpdateTicketBearbeiter(ticketKeysToUpdate, agentModel?.Key);
 
             _publisher.Publish(new TicketBearbeiterChangedMessage(ticketKeysToUpdate, agentModel));

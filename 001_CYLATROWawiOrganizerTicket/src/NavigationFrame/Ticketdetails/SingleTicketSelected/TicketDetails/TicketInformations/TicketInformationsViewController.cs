@@ -226,10 +226,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
             return;
          }
          // Without a customer or supplier the reply address falls back to the sender of the newest
-         // message; First throws if the ticket has no messages.
+         // message; without messages the address is null.
          _findCustomerController.RemoveContactName();
          _findCustomerController.SetResponseChannelAddress(currentSelectedTicket.Nachrichten.OrderByDescending(x => x.Erstelldatum)
-                                                              .First().AbsenderMailAdresse);
+                                                              .FirstOrDefault()?.AbsenderMailAdresse);
       }
       internal void SetCurrentUserAsAgentForCurrentSelectedTicket()
       {

@@ -263,7 +263,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
             else
             {
                 _findCustomerController.RemoveContactName();
-                _findCustomerController.SetResponseChannelAddress(currentSelectedTicket.Nachrichten.OrderByDescending(x => x.Erstelldatum).First().AbsenderMailAdresse);
+                _findCustomerController.SetResponseChannelAddress(currentSelectedTicket.Nachrichten.OrderByDescending(x => x.Erstelldatum).FirstOrDefault()?.AbsenderMailAdresse);
             }
         }
 
