@@ -630,7 +630,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                     return;
                 }
 
-                await HandleOneOrMoreTicketsSelectedAsync(new HashSet<TicketlisteEntity> { item }, selectedTicketsForDetails, _ticketService, _singleTicketSelectedController).ConfigureAwait(false);
+                await HandleOneOrMoreTicketsSelectedAsync(new HashSet<TicketlisteEntity> { item }, new HashSet<TicketKey>(), _ticketService, _singleTicketSelectedController).ConfigureAwait(false);
             }
         }
 
@@ -781,6 +781,15 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             _singleTicketSelectedController.Close();
 
             _processLocker.StopTimer();
+            _processLocker.SessionLockActivated -= HandleSessionLockActivatedAsync;
+            _processLocker.SessionLockDeactivated -= HandleSessionLockDeactivated;
+            _uiRefreshTimer.Dispose();
+            foreach (var subscription in _messageBusSubscriptions)
+            {
+                _publisher.Unsubscribe(subscription);
+            }
+
+            _messageBusSubscriptions.Clear();
 
             base.OnClosing();
         }
