@@ -81,13 +81,18 @@ internal sealed class DbFillByQueryCommand : IDbFillCommand
             command.Parameters.Add(parameter);
         }
             
-        // Result is captured first so the parameters can be detached before returning.
-        var result = connection.Fill(_entities, command, _missingPropertiesAction, ResultSetReaderStrategyLocator.Instance.SingleResultSet);
+        try
+        {
+            // Result is captured first so the parameters can be detached before returning.
+            var result = connection.Fill(_entities, command, _missingPropertiesAction, ResultSetReaderStrategyLocator.Instance.SingleResultSet);
 
-        // IDataParameter's can only be added to one IDbCommand instance at a time
-        command.Parameters.Clear();
-
-        // If Fill throws, Clear is never reached and the parameters stay attached to this command.
-        return result;
+            return result;
+        }
+        finally
+        {
+            // IDataParameter's can only be added to one IDbCommand instance at a time
+            // Clear also runs if Fill throws, so the parameters never stay attached to this command.
+            command.Parameters.Clear();
+        }
     }
 }
