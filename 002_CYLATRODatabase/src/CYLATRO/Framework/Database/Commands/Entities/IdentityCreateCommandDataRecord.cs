@@ -104,6 +104,7 @@ internal sealed class IdentityCreateCommandDataRecord : EntitiesDbCommandBase, I
         parameter.SqlDbType = SqlDbType.Structured;
         // TypeName must name the table type the procedure declares for its parameter.
         parameter.TypeName = storedProcedureMapping.ParameterTypeName;
+        command.Parameters.Add(parameter);
 
         // Use QueryMultipleResultSets to read all result tables returned by the sp
         var ids = connection.Query<IdentityModel>(command, new DbQueryParameters
