@@ -50,11 +50,18 @@ namespace CYLATRO.Database.Commands.Entities
                 command.Parameters.Add(parameter);
             }
 
-            int result = connection.Fill(_entities, command, _missingPropertiesAction, ResultSetReaderStrategyLocator.Instance.SingleResultSet);
-            // Clearing releases the parameter objects from this command so the same instances can
-            // be added to another command on a later Execute; an exception in Fill skips this
-            // step.
-            command.Parameters.Clear();
+            int result;
+            try
+            {
+                result = connection.Fill(_entities, command, _missingPropertiesAction, ResultSetReaderStrategyLocator.Instance.SingleResultSet);
+            }
+            finally
+            {
+                // Clearing releases the parameter objects from this command so the same instances can
+                // be added to another command on a later Execute; this step also runs when Fill
+                // throws.
+                command.Parameters.Clear();
+            }
             return result;
         }
     }
