@@ -67,6 +67,7 @@ namespace CYLATRO.Database.Commands.Entities
             upsertEntitiesParameter.Value = sqlDataRecords;
             upsertEntitiesParameter.SqlDbType = SqlDbType.Structured;
             upsertEntitiesParameter.TypeName = storedProcedureMapping.ParameterTypeName;
+            command.Parameters.Add(upsertEntitiesParameter);
 
             // All result sets are read, so the procedure may return the keys in any of them.
             var identities = connection.Query<IdentityModel>(command, new DbQueryParameters(){MultipleResultSets = ResultSetReaders.MultipleResultSetsOption.All}, timeout: timeout, logging: logging);
