@@ -47,8 +47,10 @@ namespace CYLATRO.Database.Commands.Entities
             var queryText = new StringBuilder();
 
             var insertColumns = ColumnMappings.Where(mapping => !mapping.Column.IsKeyColumn).Select(mapping => mapping.Column.EscapedColumnName);
-            // Match columns are not updated, since they are equal on both sides anyway.
+            // Match columns are not updated, since they are equal on both sides anyway, unless none
+            // else remain; then one is set to itself so matched rows still yield an output row.
             var updateColumns = ColumnMappings.Where(mapping => !mapping.Column.IsKeyColumn).Select(mapping => mapping.Column.EscapedColumnName).Except(_matchColumns).ToList();
+            if (updateColumns.Count == 0) updateColumns = insertColumns.Intersect(_matchColumns).Take(1).ToList();
             queryText.AppendLine("DECLARE @Identities TABLE ([DbLayerSorting] INT NOT NULL, [Id] INT NOT NULL);");
             // HOLDLOCK keeps the match check and the insert atomic against concurrent inserts of
             // the same row.

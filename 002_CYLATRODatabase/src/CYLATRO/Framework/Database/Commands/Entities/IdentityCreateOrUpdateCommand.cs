@@ -52,8 +52,9 @@ internal sealed class IdentityCreateOrUpdateCommand : IdentityCreateCommand
 
         var updateMappings = ColumnMappings.Where(mapping => !mapping.Column.IsKeyColumn).Select(mapping => mapping.Column.EscapedColumnName);
         // Match columns are left out of the UPDATE SET list because they are equal on both sides
-        // once a row has matched.
+        // once a row has matched, unless none else remain; then one is set to itself.
         var insertMappings = ColumnMappings.Where(mapping => !mapping.Column.IsKeyColumn).Select(mapping => mapping.Column.EscapedColumnName).Except(_matchColumns).ToList();
+        if (insertMappings.Count == 0) insertMappings = updateMappings.Intersect(_matchColumns).Take(1).ToList();
 
         // OUTPUT goes into a table variable so the ids can be returned sorted by source position
         // rather than in the order MERGE emits them.
