@@ -25,9 +25,9 @@ namespace CYLATRO.Database.Converter
 
             if (value is DateTimeOffset alsoDTO)
             {
-                // A read DateTimeOffset becomes a string in the current culture's "G" format;
-                // ConvertBack expects a string of that kind.
-                return alsoDTO.ToString("G");
+                // A read DateTimeOffset becomes a string in the current culture's "G" format
+                // followed by its offset; ConvertBack expects a string of that kind.
+                return alsoDTO.ToString();
             }
 
             return value;
@@ -47,10 +47,10 @@ namespace CYLATRO.Database.Converter
             {
                 try
                 {
-                    var dt = DateTime.Parse(s);
-                    // The offset comes from the local zone at that date, so daylight saving
-                    // periods get their own offset.
-                    return new DateTimeOffset(dt, TimeZoneInfo.Local.GetUtcOffset(dt));
+                    var dt = DateTimeOffset.Parse(s);
+                    // An offset in the string is kept; without one, the offset comes from the
+                    // local zone at that date, so daylight saving periods get their own offset.
+                    return dt;
                 }
                 catch
                 {
