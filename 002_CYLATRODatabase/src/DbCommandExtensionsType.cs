@@ -51,7 +51,7 @@ namespace CYLATRO.Database
 
             // The reader is opened here, but rows are read lazily. Nothing past this call runs
             // until the caller enumerates the result. The reader and command are disposed at the
-            // end of the loop or when a step fails.
+            // end of the loop, when a step fails or when the caller stops enumerating.
             return ReadItems<T>(command.ExecuteReader(cancellationToken, timeout, logging),
                                 mapper,
                                 multipleResultSets,
@@ -129,6 +129,8 @@ namespace CYLATRO.Database
                                                    IPersistenceManager persistenceManager,
                                                    CancellationToken cancellationToken, ILog logger) where T : new()
         {
+            using var readerScope = reader;
+            using var commandScope = command;
             var numRows = 0;
 
             // Columns are taken by name up to the visible field count, so hidden key columns added
