@@ -63,7 +63,7 @@ namespace CYLATRO.Database
 
         /// <summary>
         /// The parameters struct shares its builder with the copy, so setting ConnectionTest here
-        /// also changes the caller's connection string.
+        /// also changes the caller's connection string until the test ends.
         /// </summary>
         public static void TestConnection(DbConnectionParameters parameters)
         {
@@ -72,9 +72,16 @@ namespace CYLATRO.Database
                 ConnectionTest = true
             };
 
-            using (var connection = new SqlConnection(connectionParameters.ConnectionString))
+            try
             {
-                connection.ExecuteScalar<int>("SELECT 1", timeout: 7200);
+                using (var connection = new SqlConnection(connectionParameters.ConnectionString))
+                {
+                    connection.ExecuteScalar<int>("SELECT 1", timeout: 7200);
+                }
+            }
+            finally
+            {
+                connectionParameters.ConnectionTest = false;
             }
         }
 
