@@ -43,12 +43,11 @@ namespace CYLATRO.Database.Entities.Dbo
         {
             get => new EbaySiteKey(this.SiteId);
 
-            // Unlike the other key setters, this one reads kEbaySite without checking value for
-            // null.
+            // Like the other non-nullable key setters, a null key stores the default site id.
             set => this.Set(
                 kEbaySite => this.SiteId = kEbaySite,
                 this.SiteId,
-                value.kEbaySite,
+                (value != null ? value.kEbaySite : (int?)null) ?? default,
                 nameof(this.EbaySiteKey));
         }
 
