@@ -173,9 +173,8 @@ namespace CYLATRO.Database.Entities.Dbo
         /// <inheritdoc/>
         public override int Id
         {
-            // Unlike the other key-backed ids, this getter has no null check, so reading Id before
-            // a key is assigned throws a NullReferenceException.
-            get { return this.GutschriftPosKey.kGutschriftPos; }
+            // A missing key reads as 0, so an unsaved position reports Id 0.
+            get { return this.GutschriftPosKey?.kGutschriftPos ?? 0; }
             set { this.GutschriftPosKey = new GutschriftPosKey(value); }
         }
 
@@ -191,7 +190,7 @@ namespace CYLATRO.Database.Entities.Dbo
         /// <inheritdoc/>
         public override int GutschriftId
         {
-            // Like Id, this reads the key without a null check, so a position without a
+            // Unlike Id, this reads the key without a null check, so a position without a
             // GutschriftKey throws on read rather than returning 0.
             get { return this.GutschriftKey.kGutschrift; }
             set { this.GutschriftKey = new GutschriftKey(value); }
