@@ -45,7 +45,7 @@ namespace CYLATRO.Database.Entities.Dbo
 			{
 				if(Set(ref _variationWertKey, value))
 				{
-					MarkDirty(nameof(VariationWertKey));
+					MarkDirty(nameof(EigenschaftWertId));
 				}
 			}
 		}
@@ -78,7 +78,7 @@ namespace CYLATRO.Database.Entities.Dbo
 		/// </summary>
 		public override int Id
 		{
-			get => GutschriftEigenschaftKey.kGutschriftEigenschaft;
+			get => GutschriftEigenschaftKey?.kGutschriftEigenschaft ?? default;
 			set => GutschriftEigenschaftKey = new(value);
 		}
 
