@@ -62,7 +62,8 @@ namespace CYLATRO.Database.Entities.Dbo
         {
             get
             {
-                // Throws NullReferenceException when no key has been assigned yet.
+                // Reads as 0 when no key has been assigned yet.
+                if (RechnungsAdresseKey == null) return 0;
                 return RechnungsAdresseKey.kRechnungsAdresse;
             }
             set
