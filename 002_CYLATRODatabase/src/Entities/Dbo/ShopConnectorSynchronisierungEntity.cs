@@ -46,8 +46,8 @@ namespace CYLATRO.Database.Entities.Dbo
         {
             get
             {
-                // Throws NullReferenceException while no key is set.
-                return ShopKey.kShop;
+                // Returns 0 while no key is set.
+                return ShopKey == null ? 0 : ShopKey.kShop;
             }
             set
             {
