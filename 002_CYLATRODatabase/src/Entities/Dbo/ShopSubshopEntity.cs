@@ -54,7 +54,7 @@ namespace CYLATRO.Database.Entities.Dbo
 		public override int Id
         {
             // Id is held only in the key object; the base field _id is not written here, so CopyTo
-            // in the base class copies a stale _id.
+            // below copies it through this property.
             get => ShopSubshopKey?.kShopSubshop ?? 0; 
             set => ShopSubshopKey = new ShopSubshopKey(value);
         }
@@ -79,5 +79,15 @@ namespace CYLATRO.Database.Entities.Dbo
             get => Gesperrt == 1;
             set => Gesperrt = value ? (byte)1 : (byte)0;
         }       
+
+        /// <summary>
+        /// Copies the keys too, as Id and ShopId are held in them.
+        /// </summary>
+        protected override void CopyTo(ShopSubshopEntityBase entity)
+        {
+            base.CopyTo(entity);
+            entity.Id = Id;
+            entity.ShopId = ShopId;
+        }
     }
 }
