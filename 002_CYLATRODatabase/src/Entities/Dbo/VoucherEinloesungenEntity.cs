@@ -51,7 +51,7 @@ namespace CYLATRO.Database.Entities.Dbo
         public override int AuftragId
         {
             get => _auftragKey?.kAuftrag ?? 0;
-            set => _auftragKey = new VerkaufAuftragKey(value);
+            set => AuftragKey = new VerkaufAuftragKey(value);
         }
 
         private VerkaufAuftragPositionKey _auftragPositionKey;
