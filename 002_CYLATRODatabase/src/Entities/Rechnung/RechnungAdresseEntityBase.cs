@@ -320,8 +320,8 @@ namespace CYLATRO.Database.Entities.Rechnung
 		/// <param name="entity">The object to be copied.</param>
 		protected virtual void CopyTo(RechnungAdresseEntityBase entity)
 		{
-			entity._rechnungId = _rechnungId;
-			entity._kundeId = _kundeId;
+			entity.RechnungId = RechnungId;
+			entity.KundeId = KundeId;
 			entity._firma = _firma;
 			entity._anrede = _anrede;
 			entity._titel = _titel;
