@@ -326,9 +326,9 @@ namespace CYLATRO.Database.Entities.Rechnung
         {
             get
             {
-                // Id is read straight from RechnungKey with no null check, so reading it before a
-                // key is set fails; setting Id always replaces the key with a new RechnungKey.
-                return RechnungKey.kRechnung;
+                // Id is read from RechnungKey and gives the default id while no key is set;
+                // setting Id always replaces the key with a new RechnungKey.
+                return RechnungKey?.kRechnung ?? default(int);
             }
 
             set
