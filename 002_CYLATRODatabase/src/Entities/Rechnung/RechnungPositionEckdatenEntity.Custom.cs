@@ -23,9 +23,9 @@ namespace CYLATRO.Database.Entities.Rechnung
 
         public override int RechnungPositionId
         {
-            // Unlike the delivery note link, there is no null check: reading the id before a key
-            // is assigned throws.
-            get { return RechnungPositionKey.kRechnungPosition; }
+            // Like the delivery note link, reading the id before a key
+            // is assigned returns 0.
+            get { return RechnungPositionKey == null ? 0 : RechnungPositionKey.kRechnungPosition; }
             set
             {
                 RechnungPositionKey = new RechnungPositionKey(value);
