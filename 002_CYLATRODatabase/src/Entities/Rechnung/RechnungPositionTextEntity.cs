@@ -34,5 +34,14 @@ namespace CYLATRO.Database.Entities.Rechnung
         /// Reports pending changes, including changes made only through the typed key.
         /// </summary>
         public bool IsChanged => IsDirty();
+
+        /// <summary>
+        /// Copies the key too, as RechnungPositionId is held in it.
+        /// </summary>
+        protected override void CopyTo(RechnungPositionTextEntityBase entity)
+        {
+            base.CopyTo(entity);
+            entity.RechnungPositionId = RechnungPositionId;
+        }
     }
 }
