@@ -33,7 +33,7 @@ namespace CYLATRO.Database.Entities.Verkauf
         {
             get
             {
-                return AuftragStornogrundKey.kAuftragStornogrund;
+                return AuftragStornogrundKey?.kAuftragStornogrund ?? default(int);
             }
             set
             {
