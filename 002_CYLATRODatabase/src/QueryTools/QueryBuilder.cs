@@ -19,19 +19,13 @@ namespace CYLATRO.Database.QueryTools
 
 
 		/// <summary>
-		/// The cache key is the alias argument and does not include useTableNameAsAlias. A call
-		/// with the flag false after a call with it true, using the same alias, returns the cached
-		/// list with the table-name prefix.
+		/// The cache key is the alias finally used as the column prefix, so calls that differ in
+		/// useTableNameAsAlias are cached apart.
 		/// </summary>
 		public static string GetColumnsToSelect<T>(string tableAlias = "", bool useTableNameAsAlias = true)
 		{
 			var entityType = typeof(T);
 
-			if (ColumnSelectorCache.TryGetValue((entityType, tableAlias), out var columnsToSelect))
-			{
-				return columnsToSelect;
-			}
-			
 			string tableAliasFinal;
 			// A blank alias falls back to the bare table name without the schema, so the columns
 			// read "Table.Col".
@@ -44,8 +38,13 @@ namespace CYLATRO.Database.QueryTools
 				tableAliasFinal = tableAlias;
 			}
 
+			if (ColumnSelectorCache.TryGetValue((entityType, tableAliasFinal), out var columnsToSelect))
+			{
+				return columnsToSelect;
+			}
+
 			columnsToSelect = GetColumns(entityType, tableAliasFinal);
-			ColumnSelectorCache.AddOrUpdate((entityType, tableAlias), columnsToSelect, (x, y) => columnsToSelect);
+			ColumnSelectorCache.AddOrUpdate((entityType, tableAliasFinal), columnsToSelect, (x, y) => columnsToSelect);
 
 			return columnsToSelect;
 		}
