@@ -219,10 +219,10 @@ namespace CYLATRO.Database.QueryTools
 
             foreach (DataColumn dataColumn in dataTable.Columns)
             {
-                // Column names are written without quoting. They must match the DataTable names
+                // Column names are written in brackets. They must match the DataTable names
                 // exactly, because bulk copy maps columns by name.
                 lines.Add(
-                    dataColumn.ColumnName + " "
+                    QuoteTableName(dataColumn.ColumnName) + " "
                                           + GetColumnSqlType(dataColumn.DataType) + " "
                                           + GetColumnNullable(dataColumn) + " "
                                           + GetPrimaryKey(dataColumn, primaryKeyColumn));
@@ -294,8 +294,9 @@ namespace CYLATRO.Database.QueryTools
             
             DataColumn primaryKeyColumn = null;
             // Only a simple member access like x => x.Id sets a key. A boxed value-type member
-            // arrives wrapped in a conversion, so it is not a MemberExpression and no key is set.
-            if (primaryKeyExpression != null && primaryKeyExpression.Body is MemberExpression body)
+            // arrives wrapped in a conversion, which is unwrapped to reach the member access.
+            var keyBody = primaryKeyExpression?.Body is UnaryExpression unary ? unary.Operand : primaryKeyExpression?.Body;
+            if (primaryKeyExpression != null && keyBody is MemberExpression body)
             {
                 var propertyName = body.Member.Name;
 
