@@ -241,9 +241,12 @@ namespace CYLATRO.Database.Relations
 				}
 
 				// Bei 1:n-Relationen die Commands rekursiv starten
-				DeleteRelations(TypeMappingLocator.Instance.GetFor(relation.Relation.ChildType),
-					StringJoin(joins.ToString(), additionalJoins, Environment.NewLine),
-					Math.Min(maxDepth - 1, relation.Relation.MaxDepth));
+				if (maxDepth > 0)
+				{
+					DeleteRelations(TypeMappingLocator.Instance.GetFor(relation.Relation.ChildType),
+						StringJoin(joins.ToString(), additionalJoins, Environment.NewLine),
+						Math.Min(maxDepth - 1, relation.Relation.MaxDepth));
+				}
 			}
 
 			// 1:1-Relationen im aktuellen Typ-Mapping-Objekt werden gelöscht, wenn sie in die Beziehung eingebunden sind
