@@ -139,7 +139,13 @@ namespace CYLATRO.Database.Relations
                 //items from, if GetList is not applied to the relation.
                 foreach (var item in items)
                 {
-                    var children = GetList(relation.Property.GetValue(item), relation.Relation.ChildType);
+                    var value = relation.Property.GetValue(item);
+                    if (value == null)
+                    {
+                        continue;
+                    }
+
+                    var children = GetList(value, relation.Relation.ChildType);
 
                     object parentId = parentProperty.Property.GetValue(item);
                     //The child that are already in the database must be removed if not existing in the child list
