@@ -51,8 +51,8 @@ namespace CYLATRO.Database.Relations
             public string Alias { get; }
 
             /// <summary>
-            /// The alias wins when present, so later references use the alias rather than the first
-            /// part of the declared name.
+            /// The alias wins when present, so later references use the alias rather than the
+            /// declared name.
             /// </summary>
             public string Name
             {
@@ -63,7 +63,7 @@ namespace CYLATRO.Database.Relations
                         return Alias;
                     }
 
-                    return FirstPart;
+                    return string.IsNullOrEmpty(SecondPart) ? FirstPart : SecondPart;
                 }
             }
 
