@@ -100,6 +100,10 @@ namespace CYLATRO.Database.Repositories.Dbo
                 // One parameter per id, named by position; the same list is passed to every
                 // statement below.
                 var parameters = shopIds.Select((id, index) => DbValue.Create($"@p{index}", id)).ToList();
+                if (parameters.Count == 0)
+                {
+                    return;
+                }
                 // For ids 7 and 9 this gives "@p0, @p1", which is placed into each IN list.
                 string shops = string.Join(", ", parameters.Select(p => p.ParameterName));
                 
