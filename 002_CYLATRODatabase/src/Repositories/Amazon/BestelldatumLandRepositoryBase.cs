@@ -60,7 +60,7 @@ namespace CYLATRO.Database.Repositories.Amazon
             var rt = new List<BestelldatumLandEntity>();
             foreach (var ab in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {               
-                rt.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<BestelldatumLandEntity>( $"WHERE tBestelldatumLand.kUser IN ({string.Join(" ,", ab)})"));
+                rt.AddRange(GetConnection().FindAllWhere<BestelldatumLandEntity>( $"WHERE tBestelldatumLand.kUser IN ({string.Join(" ,", ab)})"));
             }
             
             return rt;

@@ -51,7 +51,7 @@ namespace CYLATRO.Database.Repositories.BenutzerVerwaltung
 
 			foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<BenutzerFirmaEntity>("WHERE tBenutzerFirma.kBenutzer IN (" + string.Join(" ,", chunk) + ")"));
+				results.AddRange(GetConnection().FindAllWhere<BenutzerFirmaEntity>("WHERE tBenutzerFirma.kBenutzer IN (" + string.Join(" ,", chunk) + ")"));
 			}
 
 			return results;
@@ -63,7 +63,7 @@ namespace CYLATRO.Database.Repositories.BenutzerVerwaltung
 
 			foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<BenutzerFirmaEntity>("WHERE tBenutzerFirma.kFirma IN (" + string.Join(" ,", chunk) + ")"));
+				results.AddRange(GetConnection().FindAllWhere<BenutzerFirmaEntity>("WHERE tBenutzerFirma.kFirma IN (" + string.Join(" ,", chunk) + ")"));
 			}
 
 			return results;
@@ -75,7 +75,7 @@ namespace CYLATRO.Database.Repositories.BenutzerVerwaltung
 
 			foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<BenutzerFirmaEntity>("WHERE tBenutzerFirma.kMandant IN (" + string.Join(" ,", chunk) + ")"));
+				results.AddRange(GetConnection().FindAllWhere<BenutzerFirmaEntity>("WHERE tBenutzerFirma.kMandant IN (" + string.Join(" ,", chunk) + ")"));
 			}
 
 			return results;

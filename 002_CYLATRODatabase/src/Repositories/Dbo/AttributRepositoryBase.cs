@@ -56,7 +56,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var records = new List<AttributEntity>();
             foreach (var enumeratedKeys in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                records.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AttributEntity>("WHERE tAttribut.kFeldTyp IN (" + String.Join(" ,", enumeratedKeys) + ")"));
+                records.AddRange(GetConnection().FindAllWhere<AttributEntity>("WHERE tAttribut.kFeldTyp IN (" + String.Join(" ,", enumeratedKeys) + ")"));
             }
             return records;
         }

@@ -58,7 +58,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var records = new List<AttributShopEntity>();
             foreach (var enumeratedKeys in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                records.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AttributShopEntity>("WHERE tAttributShop.kAttribut IN (" + String.Join(" ,", enumeratedKeys) + ")"));
+                records.AddRange(GetConnection().FindAllWhere<AttributShopEntity>("WHERE tAttributShop.kAttribut IN (" + String.Join(" ,", enumeratedKeys) + ")"));
             }
             return records;
         }
@@ -73,7 +73,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var records = new List<AttributShopEntity>();
             foreach (var enumeratedKeys in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                records.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AttributShopEntity>("WHERE tAttributShop.kShop IN (" + String.Join(" ,", enumeratedKeys) + ")"));
+                records.AddRange(GetConnection().FindAllWhere<AttributShopEntity>("WHERE tAttributShop.kShop IN (" + String.Join(" ,", enumeratedKeys) + ")"));
             }
             return records;
         }

@@ -58,7 +58,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var records = new List<AttributSpracheEntity>();
             foreach (var enumeratedKeys in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                records.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AttributSpracheEntity>("WHERE tAttributSprache.kAttribut IN (" + String.Join(" ,", enumeratedKeys) + ")"));
+                records.AddRange(GetConnection().FindAllWhere<AttributSpracheEntity>("WHERE tAttributSprache.kAttribut IN (" + String.Join(" ,", enumeratedKeys) + ")"));
             }
             return records;
         }
@@ -73,7 +73,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var records = new List<AttributSpracheEntity>();
             foreach (var enumeratedKeys in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                records.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AttributSpracheEntity>("WHERE tAttributSprache.kSprache IN (" + String.Join(" ,", enumeratedKeys) + ")"));
+                records.AddRange(GetConnection().FindAllWhere<AttributSpracheEntity>("WHERE tAttributSprache.kSprache IN (" + String.Join(" ,", enumeratedKeys) + ")"));
             }
             return records;
         }

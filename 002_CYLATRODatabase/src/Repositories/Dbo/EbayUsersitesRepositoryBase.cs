@@ -44,7 +44,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<EbayUsersitesEntity> FindByEbayuserId(IEnumerable<int> keys) {
 			var results = new List<EbayUsersitesEntity>();
 			foreach (var pageOfIds in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<EbayUsersitesEntity>($"WHERE ebay_usersites.kEbayuser IN ({string.Join(" ,", pageOfIds)})"));
+				results.AddRange(GetConnection().FindAllWhere<EbayUsersitesEntity>($"WHERE ebay_usersites.kEbayuser IN ({string.Join(" ,", pageOfIds)})"));
 			}
 			return results;
 		}
@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<EbayUsersitesEntity> FindBySiteId(IEnumerable<int> keys) {
 			var results = new List<EbayUsersitesEntity>();
 			foreach (var pageOfIds in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<EbayUsersitesEntity>($"WHERE ebay_usersites.SiteId IN ({string.Join(" ,", pageOfIds)})"));
+				results.AddRange(GetConnection().FindAllWhere<EbayUsersitesEntity>($"WHERE ebay_usersites.SiteId IN ({string.Join(" ,", pageOfIds)})"));
 			}
 			return results;
 		}

@@ -44,7 +44,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<EbayUsertexteEntity> FindByEbayUserId(IEnumerable<int> keys) {
 			var results = new List<EbayUsertexteEntity>();
 			foreach (var pageOfIds in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<EbayUsertexteEntity>($"WHERE ebay_usertexte.kEbayUser IN ({string.Join(" ,", pageOfIds)})"));
+				results.AddRange(GetConnection().FindAllWhere<EbayUsertexteEntity>($"WHERE ebay_usertexte.kEbayUser IN ({string.Join(" ,", pageOfIds)})"));
 			}
 			return results;
 		}

@@ -44,7 +44,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<EinheitSpracheEntity> FindByEinheitId(IEnumerable<int> keys) {
 			var results = new List<EinheitSpracheEntity>();
 			foreach (var pageOfIds in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<EinheitSpracheEntity>($"WHERE tEinheitSprache.kEinheit IN ({string.Join(" ,", pageOfIds)})"));
+				results.AddRange(GetConnection().FindAllWhere<EinheitSpracheEntity>($"WHERE tEinheitSprache.kEinheit IN ({string.Join(" ,", pageOfIds)})"));
 			}
 			return results;
 		}
@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<EinheitSpracheEntity> FindBySpracheId(IEnumerable<int> keys) {
 			var results = new List<EinheitSpracheEntity>();
 			foreach (var pageOfIds in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<EinheitSpracheEntity>($"WHERE tEinheitSprache.kSprache IN ({string.Join(" ,", pageOfIds)})"));
+				results.AddRange(GetConnection().FindAllWhere<EinheitSpracheEntity>($"WHERE tEinheitSprache.kSprache IN ({string.Join(" ,", pageOfIds)})"));
 			}
 			return results;
 		}

@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<GutschriftPosEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschriftPosEntity>(@"WHERE tGutschriftPos.tArtikel_kArtikel IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<GutschriftPosEntity>(@"WHERE tGutschriftPos.tArtikel_kArtikel IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }
@@ -66,7 +66,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<GutschriftPosEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschriftPosEntity>(@"WHERE tGutschriftPos.tGutschrift_kGutschrift IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<GutschriftPosEntity>(@"WHERE tGutschriftPos.tGutschrift_kGutschrift IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }
@@ -80,7 +80,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<GutschriftPosEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschriftPosEntity>(@"WHERE tGutschriftPos.kBestellPos IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<GutschriftPosEntity>(@"WHERE tGutschriftPos.kBestellPos IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }

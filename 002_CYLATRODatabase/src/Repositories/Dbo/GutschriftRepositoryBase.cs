@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<GutschriftEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschriftEntity>(@"WHERE tgutschrift.kKunde IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<GutschriftEntity>(@"WHERE tgutschrift.kKunde IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }
@@ -66,7 +66,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<GutschriftEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschriftEntity>(@"WHERE tgutschrift.kSprache IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<GutschriftEntity>(@"WHERE tgutschrift.kSprache IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }
@@ -80,7 +80,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<GutschriftEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschriftEntity>(@"WHERE tgutschrift.kBenutzer IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<GutschriftEntity>(@"WHERE tgutschrift.kBenutzer IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }

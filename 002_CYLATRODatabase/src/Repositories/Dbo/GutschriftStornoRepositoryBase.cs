@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<GutschriftStornoEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschriftStornoEntity>(@"WHERE tGutschriftStorno.kStornoGutschrift IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<GutschriftStornoEntity>(@"WHERE tGutschriftStorno.kStornoGutschrift IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }

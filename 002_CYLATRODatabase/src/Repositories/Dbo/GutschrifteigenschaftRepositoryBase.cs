@@ -44,7 +44,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<GutschrifteigenschaftEntity> FindByEigenschaftWertId(IEnumerable<int> keys) {
 			var results = new List<GutschrifteigenschaftEntity>();
 			foreach (var pageOfIds in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschrifteigenschaftEntity>($"WHERE tgutschrifteigenschaft.kEigenschaftWert IN ({string.Join(" ,", pageOfIds)})"));
+				results.AddRange(GetConnection().FindAllWhere<GutschrifteigenschaftEntity>($"WHERE tgutschrifteigenschaft.kEigenschaftWert IN ({string.Join(" ,", pageOfIds)})"));
 			}
 			return results;
 		}
@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<GutschrifteigenschaftEntity> FindByGutschriftPosId(IEnumerable<int> keys) {
 			var results = new List<GutschrifteigenschaftEntity>();
 			foreach (var pageOfIds in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-				results.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<GutschrifteigenschaftEntity>($"WHERE tgutschrifteigenschaft.kGutschriftPos IN ({string.Join(" ,", pageOfIds)})"));
+				results.AddRange(GetConnection().FindAllWhere<GutschrifteigenschaftEntity>($"WHERE tgutschrifteigenschaft.kGutschriftPos IN ({string.Join(" ,", pageOfIds)})"));
 			}
 			return results;
 		}

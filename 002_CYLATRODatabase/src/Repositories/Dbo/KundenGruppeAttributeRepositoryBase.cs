@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<KundenGruppeAttributeEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<KundenGruppeAttributeEntity>(@"WHERE tKundenGruppeAttribute.kKundenGruppe IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<KundenGruppeAttributeEntity>(@"WHERE tKundenGruppeAttribute.kKundenGruppe IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }

@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             var list = new List<KundenGruppeEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                list.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<KundenGruppeEntity>(@"WHERE tKundenGruppe.kKundenDrucktext IN (" + string.Join(@" ,", chunk) + ")"));
+                list.AddRange(GetConnection().FindAllWhere<KundenGruppeEntity>(@"WHERE tKundenGruppe.kKundenDrucktext IN (" + string.Join(@" ,", chunk) + ")"));
             }
             return list;
         }

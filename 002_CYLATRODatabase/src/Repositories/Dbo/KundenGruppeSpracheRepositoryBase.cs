@@ -54,7 +54,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<KundenGruppeSpracheEntity> FindByKundenGruppeId(IEnumerable<int> keys) {
             var resultSet = new List<KundenGruppeSpracheEntity>();
             foreach (var batch in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-                resultSet.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere<KundenGruppeSpracheEntity>("WHERE tKundenGruppeSprache.kKundenGruppe IN (" + string.Join(" ,", batch) + ")"));
+                resultSet.AddRange( GetConnection().FindAllWhere<KundenGruppeSpracheEntity>("WHERE tKundenGruppeSprache.kKundenGruppe IN (" + string.Join(" ,", batch) + ")"));
             }
             return resultSet;
         }

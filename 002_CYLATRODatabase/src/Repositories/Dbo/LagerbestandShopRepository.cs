@@ -36,7 +36,7 @@ namespace CYLATRO.Database.Repositories.Dbo
                 // Each batch's int ids are joined with " ," into the IN list. Rows are appended
                 // batch after batch, with no sorting across batches.
                 resultSet.AddRange(
-                    DbConnectionManager.Current.GetDbConnection().FindAllWhere<LagerbestandShopEntity>(
+                    GetConnection().FindAllWhere<LagerbestandShopEntity>(
                         "WHERE tLagerbestandShop.kShop IN (" + string.Join(" ,", batch) + ")"));
             }
 

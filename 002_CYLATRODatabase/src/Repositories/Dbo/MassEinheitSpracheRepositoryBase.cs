@@ -54,7 +54,7 @@ namespace CYLATRO.Database.Repositories.Dbo {
         public IList<MassEinheitSpracheEntity> FindByMassEinheitId(IEnumerable<int> keys) {
             var resultSet = new List<MassEinheitSpracheEntity>();
             foreach (var batch in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-                resultSet.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere<MassEinheitSpracheEntity>("WHERE tMassEinheitSprache.kMassEinheit IN (" + string.Join(" ,", batch) + ")"));
+                resultSet.AddRange( GetConnection().FindAllWhere<MassEinheitSpracheEntity>("WHERE tMassEinheitSprache.kMassEinheit IN (" + string.Join(" ,", batch) + ")"));
             }
             return resultSet;
         }

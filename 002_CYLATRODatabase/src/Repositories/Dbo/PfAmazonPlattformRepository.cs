@@ -35,7 +35,7 @@ namespace CYLATRO.Database.Repositories.Dbo
                 // appended in batch order, and an empty key list returns an empty list with no
                 // query.
                 resultSet.AddRange(
-                    DbConnectionManager.Current.GetDbConnection().FindAllWhere<PfAmazonPlattformEntity>(
+                    GetConnection().FindAllWhere<PfAmazonPlattformEntity>(
                         "WHERE pf_amazon_plattform.kPlattform IN (" + string.Join(" ,", batch) + ")"));
             }
 

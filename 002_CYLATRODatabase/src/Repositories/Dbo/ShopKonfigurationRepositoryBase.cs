@@ -76,7 +76,7 @@ namespace CYLATRO.Database.Repositories.Dbo
 
             foreach (var items in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection()
+                result.AddRange(GetConnection()
                     .FindAllWhere<ShopKonfigurationEntity>($"WHERE tShopKonfiguration.kShop IN ({String.Join<int>(" ,", items)})"));
             }
 

@@ -76,7 +76,7 @@ namespace CYLATRO.Database.Repositories.Dbo
 
             foreach (var items in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection()
+                result.AddRange(GetConnection()
                     .FindAllWhere<ShopKundenGruppeEntity>($"WHERE tShopKundenGruppe.kWebShop IN ({String.Join<int>(" ,", items)})"));
             }
 
@@ -90,7 +90,7 @@ namespace CYLATRO.Database.Repositories.Dbo
 
             foreach (var items in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection()
+                result.AddRange(GetConnection()
                     .FindAllWhere<ShopKundenGruppeEntity>($"WHERE tShopKundenGruppe.kKundenGruppe IN ({String.Join<int>(" ,", items)})"));
             }
 

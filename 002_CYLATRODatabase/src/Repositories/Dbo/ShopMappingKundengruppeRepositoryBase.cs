@@ -76,7 +76,7 @@ namespace CYLATRO.Database.Repositories.Dbo
 
             foreach (var items in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection()
+                result.AddRange(GetConnection()
                     .FindAllWhere<ShopMappingKundengruppeEntity>($"WHERE tShopMappingKundengruppe.kKundengruppe IN ({String.Join<int>(" ,", items)})"));
             }
 
@@ -90,7 +90,7 @@ namespace CYLATRO.Database.Repositories.Dbo
 
             foreach (var items in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection()
+                result.AddRange(GetConnection()
                     .FindAllWhere<ShopMappingKundengruppeEntity>($"WHERE tShopMappingKundengruppe.kShop IN ({String.Join<int>(" ,", items)})"));
             }
 

@@ -62,7 +62,7 @@ namespace CYLATRO.Database.Repositories.Dbo
         {
             var result = new List<ShopEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShopEntity>($"WHERE tShop.kFirma IN ({string.Join(" ,", chunk)})"));
+                result.AddRange(GetConnection().FindAllWhere<ShopEntity>($"WHERE tShop.kFirma IN ({string.Join(" ,", chunk)})"));
             return result;
         }
     }

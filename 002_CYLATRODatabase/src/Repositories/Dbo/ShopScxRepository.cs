@@ -42,7 +42,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             // 650 distinct ids run as 300, 300 and 50. An empty input runs no query and returns an
             // empty list.
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShopScxEntity>($"WHERE tShopScx.kShop IN ({string.Join(" ,", chunk)})"));
+                result.AddRange(GetConnection().FindAllWhere<ShopScxEntity>($"WHERE tShopScx.kShop IN ({string.Join(" ,", chunk)})"));
             return result;
         }
 

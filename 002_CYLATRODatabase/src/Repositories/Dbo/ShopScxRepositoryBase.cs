@@ -72,7 +72,7 @@ namespace CYLATRO.Database.Repositories.Dbo
         {
             var result = new List<ShopScxEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShopScxEntity>($"WHERE tShopScx.kChannel IN ({string.Join(" ,", chunk)})"));
+                result.AddRange(GetConnection().FindAllWhere<ShopScxEntity>($"WHERE tShopScx.kChannel IN ({string.Join(" ,", chunk)})"));
             return result;
         }
     }

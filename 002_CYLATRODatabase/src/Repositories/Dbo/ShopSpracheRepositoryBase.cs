@@ -62,14 +62,14 @@ namespace CYLATRO.Database.Repositories.Dbo
         {
             var result = new List<ShopSpracheEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShopSpracheEntity>($"WHERE tShopSprache.kWebShop IN ({string.Join(" ,", chunk)})"));
+                result.AddRange(GetConnection().FindAllWhere<ShopSpracheEntity>($"WHERE tShopSprache.kWebShop IN ({string.Join(" ,", chunk)})"));
             return result;
         }
         public IList<ShopSpracheEntity> FindBySpracheId(IEnumerable<int> keys)
         {
             var result = new List<ShopSpracheEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShopSpracheEntity>($"WHERE tShopSprache.kSprache IN ({string.Join(" ,", chunk)})"));
+                result.AddRange(GetConnection().FindAllWhere<ShopSpracheEntity>($"WHERE tShopSprache.kSprache IN ({string.Join(" ,", chunk)})"));
             return result;
         }
     }

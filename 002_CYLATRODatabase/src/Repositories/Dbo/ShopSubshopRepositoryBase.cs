@@ -61,7 +61,7 @@ namespace CYLATRO.Database.Repositories.Dbo
         {
             var result = new List<ShopSubshopEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShopSubshopEntity>($"WHERE tShopSubshop.kShop IN ({string.Join(" ,", chunk)})"));
+                result.AddRange(GetConnection().FindAllWhere<ShopSubshopEntity>($"WHERE tShopSubshop.kShop IN ({string.Join(" ,", chunk)})"));
             return result;
         }
     }

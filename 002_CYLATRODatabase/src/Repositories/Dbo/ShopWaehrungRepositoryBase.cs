@@ -62,14 +62,14 @@ namespace CYLATRO.Database.Repositories.Dbo
         {
             var result = new List<ShopWaehrungEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShopWaehrungEntity>($"WHERE tShopWaehrung.kWebShop IN ({string.Join(" ,", chunk)})"));
+                result.AddRange(GetConnection().FindAllWhere<ShopWaehrungEntity>($"WHERE tShopWaehrung.kWebShop IN ({string.Join(" ,", chunk)})"));
             return result;
         }
         public IList<ShopWaehrungEntity> FindByWaehrungId(IEnumerable<int> keys)
         {
             var result = new List<ShopWaehrungEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShopWaehrungEntity>($"WHERE tShopWaehrung.kWaehrung IN ({string.Join(" ,", chunk)})"));
+                result.AddRange(GetConnection().FindAllWhere<ShopWaehrungEntity>($"WHERE tShopWaehrung.kWaehrung IN ({string.Join(" ,", chunk)})"));
             return result;
         }
     }

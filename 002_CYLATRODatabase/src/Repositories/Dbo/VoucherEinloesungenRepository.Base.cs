@@ -101,7 +101,7 @@ namespace CYLATRO.Database.Repositories.Dbo
                 // Uses the ambient DbConnectionManager connection, not this repository's
                 // GetConnection, so the constructor's connection is not used here. Keys are ints,
                 // joined as literals into the IN list.
-                var list = DbConnectionManager.Current.GetDbConnection().FindAllWhere<VoucherEinloesungenEntity>(
+                var list = GetConnection().FindAllWhere<VoucherEinloesungenEntity>(
                     "WHERE tVoucherEinloesungen.kAuftrag IN (" + string.Join(" ,", chunk) + ")");
 
                 // Each row matches exactly one key, so deduplicated keys give no duplicate rows.
@@ -130,7 +130,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
                 // Runs on the ambient connection from DbConnectionManager.Current.
-                var list = DbConnectionManager.Current.GetDbConnection().FindAllWhere<VoucherEinloesungenEntity>(
+                var list = GetConnection().FindAllWhere<VoucherEinloesungenEntity>(
                     "WHERE tVoucherEinloesungen.kAuftragPosition IN (" + string.Join(" ,", chunk) + ")");
 
                 result.AddRange(list);
@@ -157,7 +157,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             // Empty input returns an empty list without a round trip.
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                var list = DbConnectionManager.Current.GetDbConnection().FindAllWhere<VoucherEinloesungenEntity>(
+                var list = GetConnection().FindAllWhere<VoucherEinloesungenEntity>(
                     "WHERE tVoucherEinloesungen.kZahlung IN (" + string.Join(" ,", chunk) + ")");
 
                 result.AddRange(list);
@@ -183,7 +183,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             List<VoucherEinloesungenEntity> result = new List<VoucherEinloesungenEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                var list = DbConnectionManager.Current.GetDbConnection().FindAllWhere<VoucherEinloesungenEntity>(
+                var list = GetConnection().FindAllWhere<VoucherEinloesungenEntity>(
                     "WHERE tVoucherEinloesungen.kZahlungGegenbuchung IN (" + string.Join(" ,", chunk) + ")");
 
                 result.AddRange(list);
@@ -209,7 +209,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             List<VoucherEinloesungenEntity> result = new List<VoucherEinloesungenEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                var list = DbConnectionManager.Current.GetDbConnection().FindAllWhere<VoucherEinloesungenEntity>(
+                var list = GetConnection().FindAllWhere<VoucherEinloesungenEntity>(
                     "WHERE tVoucherEinloesungen.kZahlungsart IN (" + string.Join(" ,", chunk) + ")");
 
                 result.AddRange(list);

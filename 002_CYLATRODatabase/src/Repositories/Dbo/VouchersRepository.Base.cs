@@ -98,7 +98,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             {
                 // Queries the ambient DbConnectionManager connection rather than the one this
                 // instance was built with.
-                var list = DbConnectionManager.Current.GetDbConnection().FindAllWhere<VouchersEntity>(
+                var list = GetConnection().FindAllWhere<VouchersEntity>(
                     "WHERE tVouchers.kZahlungsart IN (" + string.Join(" ,", chunk) + ")");
 
                 result.AddRange(list);
@@ -126,7 +126,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
                 // Integer keys are concatenated as literals into the IN list.
-                var list = DbConnectionManager.Current.GetDbConnection().FindAllWhere<VouchersEntity>(
+                var list = GetConnection().FindAllWhere<VouchersEntity>(
                     "WHERE tVouchers.kArtikelGutschein IN (" + string.Join(" ,", chunk) + ")");
 
                 result.AddRange(list);

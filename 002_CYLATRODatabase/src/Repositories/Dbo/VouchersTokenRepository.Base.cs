@@ -97,7 +97,7 @@ namespace CYLATRO.Database.Repositories.Dbo
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
                 // Runs on the ambient DbConnectionManager connection, not this repository's own.
-                var list = DbConnectionManager.Current.GetDbConnection().FindAllWhere<VouchersTokenEntity>(
+                var list = GetConnection().FindAllWhere<VouchersTokenEntity>(
                     "WHERE tVouchersToken.kVouchers IN (" + string.Join(" ,", chunk) + ")");
 
                 result.AddRange(list);

@@ -47,7 +47,7 @@ namespace CYLATRO.Database.Repositories.Ebay
             var records = new List<EbayItemProductComplianceEntity>();
             foreach (var enumeratedKeys in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                records.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<EbayItemProductComplianceEntity>("WHERE tEbayItemProductCompliance.kItem IN (" + String.Join(" ,", enumeratedKeys) + ")"));
+                records.AddRange(GetConnection().FindAllWhere<EbayItemProductComplianceEntity>("WHERE tEbayItemProductCompliance.kItem IN (" + String.Join(" ,", enumeratedKeys) + ")"));
             }
             return records;
         }

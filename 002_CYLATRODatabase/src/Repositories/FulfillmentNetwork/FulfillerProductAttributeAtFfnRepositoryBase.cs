@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.FulfillmentNetwork
             
             foreach (var query in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                    result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<Entities.FulfillmentNetwork.FulfillerProductAttributeAtFfnEntity>("WHERE tFulfillerProductAttributeAtFfn.kProductRef IN (" + string.Join(" ,", query) + ")")); 
+                    result.AddRange(GetConnection().FindAllWhere<Entities.FulfillmentNetwork.FulfillerProductAttributeAtFfnEntity>("WHERE tFulfillerProductAttributeAtFfn.kProductRef IN (" + string.Join(" ,", query) + ")")); 
             }
 
             return result;

@@ -54,7 +54,7 @@ namespace CYLATRO.Database.Repositories.Kategorien
 
 			foreach (var keySet in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				items.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<KategorieEntity>($"WHERE tkategorie.kOberKategorie IN ({String.Join(" ,", keySet)})"));
+				items.AddRange(GetConnection().FindAllWhere<KategorieEntity>($"WHERE tkategorie.kOberKategorie IN ({String.Join(" ,", keySet)})"));
 			}
 
 			return items;

@@ -52,7 +52,7 @@ namespace CYLATRO.Database.Repositories.Kategorien
             
             foreach (var query in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                    result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<Entities.Kategorien.KategorieSpracheEntity>("WHERE tKategorieSprache.kKategorie IN (" + string.Join(" ,", query) + ")")); 
+                    result.AddRange(GetConnection().FindAllWhere<Entities.Kategorien.KategorieSpracheEntity>("WHERE tKategorieSprache.kKategorie IN (" + string.Join(" ,", query) + ")")); 
             }
 
             return result;

@@ -62,7 +62,7 @@ namespace CYLATRO.Database.Repositories.Kategorien
 
 			foreach (var keySet in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				items.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<KategorieartikelEntity>($"WHERE tkategorieartikel.kArtikel IN ({String.Join(" ,", keySet)})"));
+				items.AddRange(GetConnection().FindAllWhere<KategorieartikelEntity>($"WHERE tkategorieartikel.kArtikel IN ({String.Join(" ,", keySet)})"));
 			}
 
 			return items;
@@ -74,7 +74,7 @@ namespace CYLATRO.Database.Repositories.Kategorien
 
 			foreach (var keySet in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				items.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<KategorieartikelEntity>($"WHERE tkategorieartikel.kKategorie IN ({String.Join(" ,", keySet)})"));
+				items.AddRange(GetConnection().FindAllWhere<KategorieartikelEntity>($"WHERE tkategorieartikel.kKategorie IN ({String.Join(" ,", keySet)})"));
 			}
 
 			return items;

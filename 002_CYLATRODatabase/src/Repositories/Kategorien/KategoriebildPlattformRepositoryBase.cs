@@ -64,7 +64,7 @@ namespace CYLATRO.Database.Repositories.Kategorien
 
 			foreach (var keySet in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				items.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<KategoriebildPlattformEntity>($"WHERE tKategoriebildPlattform.kBild IN ({String.Join(" ,", keySet)})"));
+				items.AddRange(GetConnection().FindAllWhere<KategoriebildPlattformEntity>($"WHERE tKategoriebildPlattform.kBild IN ({String.Join(" ,", keySet)})"));
 			}
 
 			return items;

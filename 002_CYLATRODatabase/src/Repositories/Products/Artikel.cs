@@ -70,7 +70,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kSteuerklasse IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kSteuerklasse IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -80,7 +80,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kVersandklasse IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kVersandklasse IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -90,7 +90,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kVaterArtikel IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kVaterArtikel IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -100,7 +100,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kWarengruppe IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kWarengruppe IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -110,7 +110,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kHersteller IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kHersteller IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -120,7 +120,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kLieferStatus IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kLieferStatus IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -130,7 +130,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kMassEinheit IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kMassEinheit IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -140,7 +140,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kGrundPreisEinheit IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kGrundPreisEinheit IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -150,7 +150,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kVPEEinheit IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kVPEEinheit IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -160,7 +160,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kVerkaufsEinheit IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kVerkaufsEinheit IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}
@@ -170,7 +170,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kBenutzerLetzteAenderung IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelEntity>("WHERE tArtikel.kBenutzerLetzteAenderung IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}

@@ -63,7 +63,7 @@ namespace CYLATRO.Database.Repositories.Products
 						var entities = new List<ArtikelBeschreibungEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ArtikelBeschreibungEntity>("WHERE tArtikelBeschreibung.kArtikel IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<ArtikelBeschreibungEntity>("WHERE tArtikelBeschreibung.kArtikel IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}

@@ -84,7 +84,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungAdresseEntity> result = new List<RechnungAdresseEntity>();
 			foreach (List<Int32> c in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungAdresseEntity>("WHERE tRechnungAdresse.kRechnung IN (" + string.Join(" ,", c) + ")"));
+				result.AddRange(GetConnection().FindAllWhere<RechnungAdresseEntity>("WHERE tRechnungAdresse.kRechnung IN (" + string.Join(" ,", c) + ")"));
 			}
 
 			return result;

@@ -84,7 +84,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungAusgabeDateienEntity> result = new List<RechnungAusgabeDateienEntity>();
 			foreach (List<Int32> c in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungAusgabeDateienEntity>("WHERE tRechnungAusgabeDateien.kRechnung IN (" + string.Join(" ,", c) + ")"));
+				result.AddRange(GetConnection().FindAllWhere<RechnungAusgabeDateienEntity>("WHERE tRechnungAusgabeDateien.kRechnung IN (" + string.Join(" ,", c) + ")"));
 			}
 
 			return result;

@@ -84,7 +84,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungEckdatenEntity> result = new List<RechnungEckdatenEntity>();
 			foreach (List<Int32> c in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungEckdatenEntity>("WHERE tRechnungEckdaten.kRechnung IN (" + string.Join(" ,", c) + ")"));
+				result.AddRange(GetConnection().FindAllWhere<RechnungEckdatenEntity>("WHERE tRechnungEckdaten.kRechnung IN (" + string.Join(" ,", c) + ")"));
 			}
 
 			return result;

@@ -84,7 +84,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungFileEntity> result = new List<RechnungFileEntity>();
 			foreach (List<Int32> c in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungFileEntity>("WHERE tRechnungFile.kRechnung IN (" + string.Join(" ,", c) + ")"));
+				result.AddRange(GetConnection().FindAllWhere<RechnungFileEntity>("WHERE tRechnungFile.kRechnung IN (" + string.Join(" ,", c) + ")"));
 			}
 
 			return result;
@@ -98,7 +98,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungFileEntity> result = new List<RechnungFileEntity>();
 			foreach (List<Int32> c in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungFileEntity>("WHERE tRechnungFile.kFile IN (" + string.Join(" ,", c) + ")"));
+				result.AddRange(GetConnection().FindAllWhere<RechnungFileEntity>("WHERE tRechnungFile.kFile IN (" + string.Join(" ,", c) + ")"));
 			}
 
 			return result;

@@ -57,7 +57,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungLieferscheinPositionEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungLieferscheinPositionEntity>(string.Concat("WHERE tRechnungLieferscheinPosition.kRechnungPosition IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungLieferscheinPositionEntity>(string.Concat("WHERE tRechnungLieferscheinPosition.kRechnungPosition IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }
@@ -67,7 +67,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungLieferscheinPositionEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungLieferscheinPositionEntity>(string.Concat("WHERE tRechnungLieferscheinPosition.kLieferscheinPosition IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungLieferscheinPositionEntity>(string.Concat("WHERE tRechnungLieferscheinPosition.kLieferscheinPosition IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }

@@ -56,7 +56,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungPositionEckdatenEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungPositionEckdatenEntity>(string.Concat("WHERE tRechnungPositionEckdaten.kRechnungPosition IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungPositionEckdatenEntity>(string.Concat("WHERE tRechnungPositionEckdaten.kRechnungPosition IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }

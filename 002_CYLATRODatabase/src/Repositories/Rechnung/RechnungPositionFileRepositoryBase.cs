@@ -56,7 +56,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungPositionFileEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungPositionFileEntity>(string.Concat("WHERE tRechnungPositionFile.kRechnungPosition IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungPositionFileEntity>(string.Concat("WHERE tRechnungPositionFile.kRechnungPosition IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }
@@ -66,7 +66,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungPositionFileEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungPositionFileEntity>(string.Concat("WHERE tRechnungPositionFile.kRechnung IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungPositionFileEntity>(string.Concat("WHERE tRechnungPositionFile.kRechnung IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }
@@ -76,7 +76,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungPositionFileEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungPositionFileEntity>(string.Concat("WHERE tRechnungPositionFile.kFile IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungPositionFileEntity>(string.Concat("WHERE tRechnungPositionFile.kFile IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }

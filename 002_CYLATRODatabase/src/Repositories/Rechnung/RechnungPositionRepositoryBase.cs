@@ -56,7 +56,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungPositionEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungPositionEntity>(string.Concat("WHERE tRechnungPosition.kRechnung IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungPositionEntity>(string.Concat("WHERE tRechnungPosition.kRechnung IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }
@@ -66,7 +66,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungPositionEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungPositionEntity>(string.Concat("WHERE tRechnungPosition.kAuftragPosition IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungPositionEntity>(string.Concat("WHERE tRechnungPosition.kAuftragPosition IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }
@@ -76,7 +76,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungPositionEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungPositionEntity>(string.Concat("WHERE tRechnungPosition.kSteuerschluessel IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungPositionEntity>(string.Concat("WHERE tRechnungPosition.kSteuerschluessel IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }
@@ -86,7 +86,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
             var buffer = new List<RechnungPositionEntity>();
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                buffer.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungPositionEntity>(string.Concat("WHERE tRechnungPosition.kSteuerklasse IN (", string.Join<int>(" ,", chunk), ")")));
+                buffer.AddRange(GetConnection().FindAllWhere<RechnungPositionEntity>(string.Concat("WHERE tRechnungPosition.kSteuerklasse IN (", string.Join<int>(" ,", chunk), ")")));
             }
             return buffer;
         }

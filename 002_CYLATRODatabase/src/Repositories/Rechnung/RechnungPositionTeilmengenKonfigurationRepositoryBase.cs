@@ -54,7 +54,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungPositionTeilmengenKonfigurationEntity> entities = new List<RechnungPositionTeilmengenKonfigurationEntity>();
 
 			foreach ( List<int> chunk in keys.Distinct().InSetsOf( 300 ).Select( c => c.ToList() ) )
-				entities.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere< RechnungPositionTeilmengenKonfigurationEntity >( "WHERE tRechnungPositionTeilmengenKonfiguration." +
+				entities.AddRange( GetConnection().FindAllWhere< RechnungPositionTeilmengenKonfigurationEntity >( "WHERE tRechnungPositionTeilmengenKonfiguration." +
 					"kDimension IN (" + string.Join( " ,", chunk ) + ")" ) );
 
 			return entities;
@@ -65,7 +65,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungPositionTeilmengenKonfigurationEntity> entities = new List<RechnungPositionTeilmengenKonfigurationEntity>();
 
 			foreach ( List<int> chunk in keys.Distinct().InSetsOf( 300 ).Select( c => c.ToList() ) )
-				entities.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere< RechnungPositionTeilmengenKonfigurationEntity >( "WHERE tRechnungPositionTeilmengenKonfiguration." +
+				entities.AddRange( GetConnection().FindAllWhere< RechnungPositionTeilmengenKonfigurationEntity >( "WHERE tRechnungPositionTeilmengenKonfiguration." +
 					"kRechnungPosition IN (" + string.Join( " ,", chunk ) + ")" ) );
 
 			return entities;
@@ -76,7 +76,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungPositionTeilmengenKonfigurationEntity> entities = new List<RechnungPositionTeilmengenKonfigurationEntity>();
 
 			foreach ( List<int> chunk in keys.Distinct().InSetsOf( 300 ).Select( c => c.ToList() ) )
-				entities.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere< RechnungPositionTeilmengenKonfigurationEntity >( "WHERE tRechnungPositionTeilmengenKonfiguration." +
+				entities.AddRange( GetConnection().FindAllWhere< RechnungPositionTeilmengenKonfigurationEntity >( "WHERE tRechnungPositionTeilmengenKonfiguration." +
 					"kMassEinheit IN (" + string.Join( " ,", chunk ) + ")" ) );
 
 			return entities;

@@ -53,7 +53,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungPositionTeilmengenEntity> entities = new List<RechnungPositionTeilmengenEntity>();
 
 			foreach ( List<int> chunk in keys.Distinct().InSetsOf( 300 ).Select( c => c.ToList() ) )
-				entities.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere< RechnungPositionTeilmengenEntity >( "WHERE tRechnungPositionTeilmengen." +
+				entities.AddRange( GetConnection().FindAllWhere< RechnungPositionTeilmengenEntity >( "WHERE tRechnungPositionTeilmengen." +
 					"kRechnungPosition IN (" + string.Join( " ,", chunk ) + ")" ) );
 
 			return entities;

@@ -53,7 +53,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungPositionTextEntity> entities = new List<RechnungPositionTextEntity>();
 
 			foreach ( List<int> chunk in keys.Distinct().InSetsOf( 300 ).Select( c => c.ToList() ) )
-				entities.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere< RechnungPositionTextEntity >( "WHERE tRechnungPositionText." +
+				entities.AddRange( GetConnection().FindAllWhere< RechnungPositionTextEntity >( "WHERE tRechnungPositionText." +
 					"kRechnungPosition IN (" + string.Join( " ,", chunk ) + ")" ) );
 
 			return entities;

@@ -53,7 +53,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungEntity> entities = new List<RechnungEntity>();
 
 			foreach ( List<int> chunk in keys.Distinct().InSetsOf( 300 ).Select( c => c.ToList() ) )
-				entities.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere< RechnungEntity >( "WHERE tRechnung." +
+				entities.AddRange( GetConnection().FindAllWhere< RechnungEntity >( "WHERE tRechnung." +
 					"kPlattform IN (" + string.Join( " ,", chunk ) + ")" ) );
 
 			return entities;
@@ -64,7 +64,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungEntity> entities = new List<RechnungEntity>();
 
 			foreach ( List<int> chunk in keys.Distinct().InSetsOf( 300 ).Select( c => c.ToList() ) )
-				entities.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere< RechnungEntity >( "WHERE tRechnung." +
+				entities.AddRange( GetConnection().FindAllWhere< RechnungEntity >( "WHERE tRechnung." +
 					"kVersandArt IN (" + string.Join( " ,", chunk ) + ")" ) );
 
 			return entities;

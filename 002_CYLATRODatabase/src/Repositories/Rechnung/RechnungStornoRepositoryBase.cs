@@ -51,7 +51,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 			List<RechnungStornoEntity> entities = new List<RechnungStornoEntity>();
 
 			foreach ( List<int> chunk in keys.Distinct().InSetsOf( 300 ).Select( c => c.ToList() ) )
-				entities.AddRange( DbConnectionManager.Current.GetDbConnection().FindAllWhere< RechnungStornoEntity >( "WHERE tRechnungStorno." +
+				entities.AddRange( GetConnection().FindAllWhere< RechnungStornoEntity >( "WHERE tRechnungStorno." +
 					"kStornoGutschrift IN (" + string.Join( " ,", chunk ) + ")" ) );
 
 			return entities;

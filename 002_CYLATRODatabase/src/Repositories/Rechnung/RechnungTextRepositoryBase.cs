@@ -57,7 +57,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 						var entities = new List<RechnungTextEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungTextEntity>("WHERE tRechnungText.kRechnung IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<RechnungTextEntity>("WHERE tRechnungText.kRechnung IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}

@@ -64,7 +64,7 @@ namespace CYLATRO.Database.Repositories.Rechnung
 						var entities = new List<RechnungZahlungsinfoEntity>();
 						foreach (var idList in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 						{
-							entities.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<RechnungZahlungsinfoEntity>("WHERE tRechnungZahlungsinfo.kRechnung IN (" + string.Join(" ,", idList) + ")"));
+							entities.AddRange(GetConnection().FindAllWhere<RechnungZahlungsinfoEntity>("WHERE tRechnungZahlungsinfo.kRechnung IN (" + string.Join(" ,", idList) + ")"));
 						}
 						return entities;
 					}

@@ -96,7 +96,7 @@ namespace CYLATRO.Database.Repositories.Report
 			List<VorlageEntity> result = new List<VorlageEntity>();
 			foreach (List<Int32> c in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<VorlageEntity>("WHERE tVorlage.kVorlagenset IN (" + string.Join(" ,", c) + ")"));
+				result.AddRange(GetConnection().FindAllWhere<VorlageEntity>("WHERE tVorlage.kVorlagenset IN (" + string.Join(" ,", c) + ")"));
 			}
 
 			return result;

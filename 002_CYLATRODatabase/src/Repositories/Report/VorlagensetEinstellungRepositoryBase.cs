@@ -96,7 +96,7 @@ namespace CYLATRO.Database.Repositories.Report
 			List<VorlagensetEinstellungEntity> result = new List<VorlagensetEinstellungEntity>();
 			foreach (List<Int32> c in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
 			{
-				result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<VorlagensetEinstellungEntity>("WHERE tVorlagensetEinstellung.kVorlagenset IN (" + string.Join(" ,", c) + ")"));
+				result.AddRange(GetConnection().FindAllWhere<VorlagensetEinstellungEntity>("WHERE tVorlagensetEinstellung.kVorlagenset IN (" + string.Join(" ,", c) + ")"));
 			}
 
 			return result;

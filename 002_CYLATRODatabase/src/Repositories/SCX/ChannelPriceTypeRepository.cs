@@ -70,7 +70,7 @@ namespace CYLATRO.Database.Repositories.SCX
 
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ChannelPriceTypeEntity>(
+                result.AddRange(GetConnection().FindAllWhere<ChannelPriceTypeEntity>(
                     @"WHERE tChannelPriceType.kChannel IN (" + string.Join(" ,", chunk) + ")")
                 );
             }
@@ -84,7 +84,7 @@ namespace CYLATRO.Database.Repositories.SCX
 
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ChannelPriceTypeEntity>(
+                result.AddRange(GetConnection().FindAllWhere<ChannelPriceTypeEntity>(
                     @"WHERE tChannelPriceType.kShop IN (" + string.Join(" ,", chunk) + ")")
                 );
             }
@@ -98,7 +98,7 @@ namespace CYLATRO.Database.Repositories.SCX
 
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ChannelPriceTypeEntity>(
+                result.AddRange(GetConnection().FindAllWhere<ChannelPriceTypeEntity>(
                     @"WHERE tChannelPriceType.kKundenGruppe IN (" + string.Join(" ,", chunk) + ")")
                 );
             }

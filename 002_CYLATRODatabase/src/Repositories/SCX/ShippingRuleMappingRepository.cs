@@ -37,7 +37,7 @@ namespace CYLATRO.Database.Repositories.SCX
 
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShippingRuleMappingEntity>(
+                result.AddRange(GetConnection().FindAllWhere<ShippingRuleMappingEntity>(
                     @"WHERE tShippingRuleMapping.kShop IN (" + string.Join(" ,", chunk) + ")")
                 );
             }

@@ -37,7 +37,7 @@ namespace CYLATRO.Database.Repositories.SCX
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
                 result.AddRange(
-                    DbConnectionManager.Current.GetDbConnection().Query<ShippingRuleEntity>(
+                    GetConnection().Query<ShippingRuleEntity>(
                     @"SELECT
 	tShippingRule.kShippingRule,
 	tShippingRule.kChannel,
@@ -103,7 +103,7 @@ WHERE tShopScx.kShop IN (" + string.Join(" ,", chunk) + ")")
 
             foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ShippingRuleEntity>(
+                result.AddRange(GetConnection().FindAllWhere<ShippingRuleEntity>(
                     @"WHERE tShippingRule.kChannel IN (" + string.Join(" ,", chunk) + ")")
                 );
             }

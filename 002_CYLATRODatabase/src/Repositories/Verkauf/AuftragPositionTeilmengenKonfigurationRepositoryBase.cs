@@ -58,7 +58,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
       foreach (var subset in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
       {
-        result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AuftragPositionTeilmengenKonfigurationEntity>("WHERE tAuftragPositionTeilmengenKonfiguration.kDimension IN (" + string.Join(" ,", subset) + ")"));
+        result.AddRange(GetConnection().FindAllWhere<AuftragPositionTeilmengenKonfigurationEntity>("WHERE tAuftragPositionTeilmengenKonfiguration.kDimension IN (" + string.Join(" ,", subset) + ")"));
       }
 
       return result;
@@ -75,7 +75,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
       foreach (var subset in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
       {
-        result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AuftragPositionTeilmengenKonfigurationEntity>("WHERE tAuftragPositionTeilmengenKonfiguration.kAuftragPosition IN (" + string.Join(" ,", subset) + ")"));
+        result.AddRange(GetConnection().FindAllWhere<AuftragPositionTeilmengenKonfigurationEntity>("WHERE tAuftragPositionTeilmengenKonfiguration.kAuftragPosition IN (" + string.Join(" ,", subset) + ")"));
       }
 
       return result;
@@ -92,7 +92,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
       foreach (var subset in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
       {
-        result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AuftragPositionTeilmengenKonfigurationEntity>("WHERE tAuftragPositionTeilmengenKonfiguration.kMassEinheit IN (" + string.Join(" ,", subset) + ")"));
+        result.AddRange(GetConnection().FindAllWhere<AuftragPositionTeilmengenKonfigurationEntity>("WHERE tAuftragPositionTeilmengenKonfiguration.kMassEinheit IN (" + string.Join(" ,", subset) + ")"));
       }
 
       return result;

@@ -57,7 +57,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
       foreach (var subset in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
       {
-        result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AuftragPositionTeilmengenEntity>("WHERE tAuftragPositionTeilmengen.kAuftragPosition IN (" + string.Join(" ,", subset) + ")"));
+        result.AddRange(GetConnection().FindAllWhere<AuftragPositionTeilmengenEntity>("WHERE tAuftragPositionTeilmengen.kAuftragPosition IN (" + string.Join(" ,", subset) + ")"));
       }
 
       return result;

@@ -58,7 +58,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
       foreach (var subset in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
       {
-        result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AuftragRechnungEntity>("WHERE tAuftragRechnung.kAuftrag IN (" + string.Join(" ,", subset) + ")"));
+        result.AddRange(GetConnection().FindAllWhere<AuftragRechnungEntity>("WHERE tAuftragRechnung.kAuftrag IN (" + string.Join(" ,", subset) + ")"));
       }
 
       return result;
@@ -75,7 +75,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
       foreach (var subset in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
       {
-        result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AuftragRechnungEntity>("WHERE tAuftragRechnung.kRechnung IN (" + string.Join(" ,", subset) + ")"));
+        result.AddRange(GetConnection().FindAllWhere<AuftragRechnungEntity>("WHERE tAuftragRechnung.kRechnung IN (" + string.Join(" ,", subset) + ")"));
       }
 
       return result;

@@ -56,7 +56,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
       foreach (var subset in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
       {
-        result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AuftragkostenEntity>("WHERE tAuftragkosten.kAuftragPosition IN (" + string.Join(" ,", subset) + ")"));
+        result.AddRange(GetConnection().FindAllWhere<AuftragkostenEntity>("WHERE tAuftragkosten.kAuftragPosition IN (" + string.Join(" ,", subset) + ")"));
       }
 
       return result;
@@ -73,7 +73,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
       foreach (var subset in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
       {
-        result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<AuftragkostenEntity>("WHERE tAuftragkosten.kSettlementPos IN (" + string.Join(" ,", subset) + ")"));
+        result.AddRange(GetConnection().FindAllWhere<AuftragkostenEntity>("WHERE tAuftragkosten.kSettlementPos IN (" + string.Join(" ,", subset) + ")"));
       }
 
       return result;

@@ -38,7 +38,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
 
         foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
         {
-            result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<ExterneRechnungPositionEntity>($"WHERE vExterneRechnungPosition.kExterneRechnung IN ({string.Join(" ,", chunk)})"));
+            result.AddRange(GetConnection().FindAllWhere<ExterneRechnungPositionEntity>($"WHERE vExterneRechnungPosition.kExterneRechnung IN ({string.Join(" ,", chunk)})"));
         }
 
         return result;}

@@ -85,7 +85,7 @@ namespace CYLATRO.Database.Repositories.WMS {
       public IList<SerialNumberEntity> FindByWarenlagerId(IEnumerable<int> keys) {
          var list = new List<SerialNumberEntity>();
          foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-            list.AddRange(DbConnectionManager.Current.GetDbConnection()
+            list.AddRange(GetConnection()
                .FindAllWhere<SerialNumberEntity>($"WHERE tSerialNumber.kWarenlager IN ({string.Join(" ,", chunk)})"));
          }
          return list;
@@ -97,7 +97,7 @@ namespace CYLATRO.Database.Repositories.WMS {
       public IList<SerialNumberEntity> FindByArtikelId(IEnumerable<int> keys) {
          var list = new List<SerialNumberEntity>();
          foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-            list.AddRange(DbConnectionManager.Current.GetDbConnection()
+            list.AddRange(GetConnection()
                .FindAllWhere<SerialNumberEntity>($"WHERE tSerialNumber.kArtikel IN ({string.Join(" ,", chunk)})"));
          }
          return list;
@@ -109,7 +109,7 @@ namespace CYLATRO.Database.Repositories.WMS {
       public IList<SerialNumberEntity> FindByWarenlagerEingangId(IEnumerable<int> keys) {
          var list = new List<SerialNumberEntity>();
          foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-            list.AddRange(DbConnectionManager.Current.GetDbConnection()
+            list.AddRange(GetConnection()
                .FindAllWhere<SerialNumberEntity>($"WHERE tSerialNumber.kWarenlagerEingang IN ({string.Join(" ,", chunk)})"));
          }
          return list;
@@ -121,7 +121,7 @@ namespace CYLATRO.Database.Repositories.WMS {
       public IList<SerialNumberEntity> FindByPicklistePosId(IEnumerable<int> keys) {
          var list = new List<SerialNumberEntity>();
          foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList())) {
-            list.AddRange(DbConnectionManager.Current.GetDbConnection()
+            list.AddRange(GetConnection()
                .FindAllWhere<SerialNumberEntity>($"WHERE tSerialNumber.kPicklistePos IN ({string.Join(" ,", chunk)})"));
          }
          return list;
