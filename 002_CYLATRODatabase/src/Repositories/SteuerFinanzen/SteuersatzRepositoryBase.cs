@@ -63,7 +63,7 @@ namespace CYLATRO.Database.Repositories.SteuerFinanzen
 
         foreach (var chunk in keys.Distinct().InSetsOf(300).Select(c => c.ToList()))
         {
-            result.AddRange(DbConnectionManager.Current.GetDbConnection().FindAllWhere<SteuersatzEntity>($"WHERE tSteuersatz.kSteuerzone IN ({string.Join(" ,", chunk)})"));
+            result.AddRange(GetConnection().FindAllWhere<SteuersatzEntity>($"WHERE tSteuersatz.kSteuerzone IN ({string.Join(" ,", chunk)})"));
         }
 
         return result;}
