@@ -63,7 +63,7 @@ namespace CYLATRO.Database.Repositories.Verkauf
                 .InSetsOf(300)
                 .Select(c => c.ToList()))
             {
-                result.AddRange(DbConnectionManager.Current.GetDbConnection()
+                result.AddRange(GetConnection()
                     .FindAllWhere<AuftragStornoEntity>(
                         $"WHERE tAuftragStorno.kAuftragStornogrund IN ({string.Join(" ,", chunk)})"));
             }
