@@ -96,7 +96,7 @@ WHERE   tEingangsrechnung.nStatus = 5
     /// <returns>die Eingangsrechnungspositionen</returns>
     public IEnumerable<Eingangsrechnungsposition> FindByLieferantenBestellungPosId(IEnumerable<int> lieferantenBestellungPosIds)
     {
-        // The order line join is on the order id, so every invoice line of an order that contains
+        // The order line match is on the order id, so every invoice line of an order that contains
         // any requested order line is returned, not only lines for that position.
         foreach (var batch in lieferantenBestellungPosIds.InSetsOf(100))
         {
@@ -124,14 +124,18 @@ LEFT JOIN
     WHERE tEingangsrechnungzusatzkosten.nGLD > 0
     GROUP BY tEingangsrechnungPosZusatzkosten.kEingangsrechnungPos
 ) AS Zusatzkosten ON Zusatzkosten.kEingangsrechnungPos = tEingangsrechnungPos.kEingangsrechnungPos
-JOIN dbo.tLieferantenBestellungPos 
-	ON tLieferantenBestellungPos.kLieferantenBestellung = tEingangsrechnungPos.kLieferantenbestellung
 WHERE   
     tEingangsrechnung.nStatus = 5 
     AND tEingangsrechnung.nDeleted = 0 
     AND tEingangsrechnungPos.fMenge <> 0.0 
     AND tEingangsrechnungPos.kArtikel <> 0
-    AND tLieferantenBestellungPos.kLieferantenBestellungPos IN (" + string.Join(",", batch) + ");"
+    AND EXISTS
+    (
+        SELECT 1
+        FROM dbo.tLieferantenBestellungPos
+        WHERE tLieferantenBestellungPos.kLieferantenBestellung = tEingangsrechnungPos.kLieferantenbestellung
+            AND tLieferantenBestellungPos.kLieferantenBestellungPos IN (" + string.Join(",", batch) + @")
+    );"
             )) yield return lbPosition;
         }
     }
