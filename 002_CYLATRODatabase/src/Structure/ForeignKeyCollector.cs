@@ -50,8 +50,8 @@ JOIN sys.all_columns ON sys.all_columns.object_id = sys.all_objects.object_id AN
 WHERE sys.extended_properties.class IN (1, 6)";
 
             // Only properties named LlForeignKey, compared case-insensitively, are parsed; the
-            // query runs on the current managed connection, not the one passed in.
-            var props = DbConnectionExtensionsType.Query<Property>(DbConnectionManager.Current.GetDbConnection(), query).Where(prop => string.Equals(prop.Name, "LlForeignKey", StringComparison.OrdinalIgnoreCase)).ToList();
+            // query runs on the connection passed in.
+            var props = DbConnectionExtensionsType.Query<Property>(connection, query).Where(prop => string.Equals(prop.Name, "LlForeignKey", StringComparison.OrdinalIgnoreCase)).ToList();
 
             foreach (var prop in props)
             {
