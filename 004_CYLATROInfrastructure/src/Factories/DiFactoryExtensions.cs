@@ -14,7 +14,7 @@ namespace CYLATRO.Infrastructure.Factories
 
             // Try-adds keep existing registrations, so calling this more than once or after custom
             // registrations does not override them.
-            serviceCollection.TryAddSingleton(typeof(IDynamicRuntimeFactory<>), typeof(DynamicRuntimeFactory<>));
+            serviceCollection.TryAddScoped(typeof(IDynamicRuntimeFactory<>), typeof(DynamicRuntimeFactory<>));
             serviceCollection.TryAddTransient<IActivatorFactory, ActivatorFactory>();
 
             return serviceCollection;

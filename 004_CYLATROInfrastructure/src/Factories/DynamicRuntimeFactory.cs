@@ -7,7 +7,7 @@ namespace CYLATRO.Infrastructure.Factories;
 
 /// <summary>
 /// Caches one compiled constructor factory per combination of argument types; the cache lives as
-/// long as the singleton.
+/// long as the scope that resolved it.
 /// </summary>
 internal sealed class DynamicRuntimeFactory<T> : IDynamicRuntimeFactory<T>
 {
