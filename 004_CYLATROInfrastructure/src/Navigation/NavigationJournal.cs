@@ -93,9 +93,8 @@ namespace CYLATRO.Infrastructure.Navigation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ContainsNavigationTarget(Uri navigationTarget)
         {
-            // This expects a current entry, which is null after Clear and before the first
-            // RecordNavigation.
-            return this.CurrentEntry.Uri.Equals(navigationTarget) || this.BackNavigationHistory.Any(nav => nav.Uri.Equals(navigationTarget));
+            // The current entry is null after Clear and before the first RecordNavigation.
+            return (this.CurrentEntry != null && this.CurrentEntry.Uri.Equals(navigationTarget)) || this.BackNavigationHistory.Any(nav => nav.Uri.Equals(navigationTarget));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
