@@ -30,25 +30,35 @@ internal class SqlAppLock : IDisposable
 
         SqlAppLock self = new(connection, lockId);
 
-        connection.Open();
+        int result;
 
-        var command = new SqlCommand("sp_getapplock", self._connection)
+        try
         {
-            CommandType = CommandType.StoredProcedure,
-            CommandTimeout = (int)timeout.TotalSeconds
-        };
+            connection.Open();
 
-        command.Parameters.AddWithValue("Resource", self.LockId);
-        command.Parameters.AddWithValue("LockMode", "Exclusive");
-        command.Parameters.AddWithValue("LockOwner", "Session");
-        command.Parameters.AddWithValue("LockTimeout", (int)timeout.TotalMilliseconds);
+            var command = new SqlCommand("sp_getapplock", self._connection)
+            {
+                CommandType = CommandType.StoredProcedure,
+                CommandTimeout = (int)timeout.TotalSeconds
+            };
 
-        var returnValue = command.Parameters.Add("ReturnValue", SqlDbType.Int);
-        returnValue.Direction = ParameterDirection.ReturnValue;
+            command.Parameters.AddWithValue("Resource", self.LockId);
+            command.Parameters.AddWithValue("LockMode", "Exclusive");
+            command.Parameters.AddWithValue("LockOwner", "Session");
+            command.Parameters.AddWithValue("LockTimeout", (int)timeout.TotalMilliseconds);
 
-        command.ExecuteNonQuery();
+            var returnValue = command.Parameters.Add("ReturnValue", SqlDbType.Int);
+            returnValue.Direction = ParameterDirection.ReturnValue;
 
-        int result = (int)returnValue.Value;
+            command.ExecuteNonQuery();
+
+            result = (int)returnValue.Value;
+        }
+        catch
+        {
+            connection.Dispose();
+            throw;
+        }
 
         // sp_getapplock returns a negative code for timeout, cancel, deadlock or error; the
         // connection is closed before throwing.
