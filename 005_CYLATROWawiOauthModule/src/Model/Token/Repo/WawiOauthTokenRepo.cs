@@ -66,8 +66,8 @@ internal class WawiOauthTokenRepo(IConnectionProvider connectionProvider) : IOAu
         using IDbConnection connection = _connectionProvider.Aquire();
         OauthTokenDbo dbo = OauthTokenDboMapper.ToDbo(_crypto.Encrypt(entity));
         connection.Create([dbo]);
-        // The returned token is built from the stored, still-encrypted dbo and is not decrypted.
-        return OauthTokenDboMapper.ToToken(dbo);
+        // The returned token is built from the stored dbo and decrypted.
+        return _crypto.Decrypt(OauthTokenDboMapper.ToToken(dbo));
     }
 
     public IOAuthToken AddOrUpdate(IOAuthToken entity)
@@ -75,7 +75,7 @@ internal class WawiOauthTokenRepo(IConnectionProvider connectionProvider) : IOAu
         using IDbConnection connection = _connectionProvider.Aquire();
         OauthTokenDbo dbo = OauthTokenDboMapper.ToDbo(_crypto.Encrypt(entity));
         connection.CreateOrUpdate([dbo], constraint: null);
-        return OauthTokenDboMapper.ToToken(dbo);
+        return _crypto.Decrypt(OauthTokenDboMapper.ToToken(dbo));
     }
 
     public void Delete(OAuthTokenKey key)
@@ -91,7 +91,7 @@ internal class WawiOauthTokenRepo(IConnectionProvider connectionProvider) : IOAu
         using IDbConnection connection = _connectionProvider.Aquire();
         OauthTokenDbo dbo = OauthTokenDboMapper.ToDbo(_crypto.Encrypt(entity));
         connection.Update([dbo]);
-        return OauthTokenDboMapper.ToToken(dbo);
+        return _crypto.Decrypt(OauthTokenDboMapper.ToToken(dbo));
     }
 
     public IEnumerable<IOAuthToken> GetByConfiguration(string configId)
