@@ -19,9 +19,9 @@ namespace CYLATRO.Domain.Base
         [CanBeNull]
         public FieldInfo GetField([NotNull] Type type, [NotNull] string memberName)
         {
-            // Key uses the short type name, so two types with the same name in different
-            // namespaces share one entry.
-            var fieldName = type.Name + "." + memberName;
+            // Key uses the assembly-qualified type name, so types with the same short name in
+            // different namespaces get separate entries.
+            var fieldName = (type.AssemblyQualifiedName ?? type.Name) + "." + memberName;
             FieldInfo fieldInfo;
             lock (_fieldInfos)
                 if (_fieldInfos.TryGetValue(fieldName, out fieldInfo))
