@@ -64,7 +64,12 @@ namespace CYLATRO.Domain.Base.Collections
     protected override void SetItem(int index, T item)
     {
       CheckConstraint(item);
+      var oldItem = this[index];
       base.SetItem(index, item);
+      if (!Contains(oldItem))
+      {
+        DisconnectItem(oldItem);
+      }
       ConnectItem(item);
     }
     protected abstract bool CheckConstraint(T item1, T item2);
