@@ -125,8 +125,13 @@ namespace CYLATRO.Domain.Base.Collections
         {
             // The entry at index is still in the list during the check, so a clash with the entry
             // being replaced also rejects.
+            var oldItem = this[index];
             CheckConstraint(item); //Einfach alle Einträge überprüfen, da noch nicht klar ist, was der neue Eintrag für die Liste bedeutet
             base.SetItem(index, item);
+            if (!Contains(oldItem))
+            {
+                DisconnectItem(oldItem);
+            }
             ConnectItem(item);
         }
 
