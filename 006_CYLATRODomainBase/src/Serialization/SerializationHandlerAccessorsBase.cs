@@ -38,7 +38,7 @@ namespace CYLATRO.Domain.Base.Serialization
         {
             // The caller must size values to at least Count.
             for (var i = 0; i < _accessors.Length; i++)
-                values[i] = _accessors[i]
+                values[i] = _accessors[i]?
                     .Read(@object);
         }
     }
