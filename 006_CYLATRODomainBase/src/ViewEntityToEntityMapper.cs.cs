@@ -41,7 +41,7 @@ namespace CYLATRO.Domain.Base
                 // recorded as changes.
                 if (!viewDirtyProperties.Any(x => x.Name == entityProperty.Name && x.PropertyType == entityProperty.PropertyType))
                 {
-                    entityProperty.GetSetMethod(true).Invoke(newEntity, new[] { viewProperty.GetValue(viewEntity) });
+                    entityProperty.GetSetMethod(true)?.Invoke(newEntity, new[] { viewProperty.GetValue(viewEntity) });
                 }
             }
 
