@@ -98,8 +98,8 @@ internal class HistorieListViewModel : DeprecatedViewModelBase
                 return true;
             }
 
-            // A null item text is passed as is to IndexOf.
-            return CultureInfo.CurrentCulture.CompareInfo.IndexOf(item.Text, _searchText, CompareOptions.IgnoreCase) >= 0;
+            // An entry with a null text never matches a non-blank search.
+            return item.Text is not null && CultureInfo.CurrentCulture.CompareInfo.IndexOf(item.Text, _searchText, CompareOptions.IgnoreCase) >= 0;
         }
 
         /// <summary>
