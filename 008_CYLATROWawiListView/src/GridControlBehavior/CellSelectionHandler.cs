@@ -46,14 +46,12 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
                 // One lookup per field value, all awaited together; an empty value list yields an
                 // empty selection.
                 var taskList = selectingFieldValues.Select(fieldValue => _gridControlSelectionBehavior.GetRowHandleByFieldValueAsync(idFieldName, fieldValue));
-                // The continuation is scheduled without a captured context, so the selection here
-                // can run off the thread that started the request.
-                await Task.WhenAll(taskList).ContinueWith(t =>
-                {
-                    // Negative handles are dropped, so values that match no row are ignored
-                    // instead of being passed on for selection.
-                    _gridControlSelectionBehavior.SelectByRowHandles(t.Result.Where(result => result >= 0).ToArray());
-                });
+                // ConfigureAwait(true) resumes on the captured context, so the selection that
+                // follows is applied on the thread that started the request.
+                var fieldValueRowHandles = await Task.WhenAll(taskList).ConfigureAwait(true);
+                // Negative handles are dropped, so values that match no row are ignored
+                // instead of being passed on for selection.
+                _gridControlSelectionBehavior.SelectByRowHandles(fieldValueRowHandles.Where(result => result >= 0).ToArray());
             }
         }
 
