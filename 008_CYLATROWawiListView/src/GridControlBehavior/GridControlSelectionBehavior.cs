@@ -227,7 +227,7 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
             // The view model's state is pushed into the grid first, so the grid's selection read
             // back next already includes it. The view model is then told about that selection.
             SynchronizeSelectionAndAttachedGrid(selectionSynchronizer, AssociatedObject);
-            var selectedObjects = AssociatedObject.SelectedItems?.OfType<object>().ToArray();
+            var selectedObjects = AssociatedObject.SelectedItems?.OfType<object>().ToArray() ?? new object[0];
             SynchronizeSelectionAndSender(selectionSynchronizer, selectedObjects);
         }
 
