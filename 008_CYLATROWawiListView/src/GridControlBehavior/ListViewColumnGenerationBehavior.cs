@@ -365,6 +365,8 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
 						HideColumnContentTemplate, userAccountService);
 					currentSortInfo = GetSortInfos(dataContext.DefaultLayout, currentSortInfo);
 				}
+
+				_layoutNeedsReevaluation = false;
 			}
 
 			// Sorting runs after the dynamic columns are added back, so sort entries can refer to
