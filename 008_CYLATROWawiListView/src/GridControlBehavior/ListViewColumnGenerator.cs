@@ -137,7 +137,7 @@ public static class ListViewColumnGenerator
             // width, visibility, sorting, grouping and order come from the saved layout and are
             // not touched.
             case ColumnAnnotationProcess.LayoutRestore:
-                var needsEditTemplateSelector = gridControl.FindResource("CharBoolCheckbox") as DataTemplate;
+                var needsEditTemplateSelector = gridControl.TryFindResource("CharBoolCheckbox") as DataTemplate;
 
                 foreach (var itemProperty in itemProperties)
                 {
