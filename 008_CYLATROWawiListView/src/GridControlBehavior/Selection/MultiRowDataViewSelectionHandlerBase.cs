@@ -166,10 +166,10 @@ internal abstract class MultiRowDataViewSelectionHandlerBase : ISelectionHandler
         // The handler is detached while the selection is synchronised, so that selection changes
         // made during synchronisation do not re-enter this method.
         DisableSelectionChangedHandler();
-        // ConfigureAwait(false) lets EnableSelectionChangedHandler run off the UI thread, where it
+        // ConfigureAwait(true) keeps EnableSelectionChangedHandler on the UI thread, where it
         // subscribes to a GridControl event.
         await SynchronizeSelectedItemsWithDatacontextAsync(GridControl, e.ControllerRow)
-            .ConfigureAwait(false);
+            .ConfigureAwait(true);
         EnableSelectionChangedHandler();
     }
 
