@@ -91,6 +91,11 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
             }
         }
 
+        private async void SelectAndObserve(IEnumerable<object?> involvedItems, object? fieldValue, string? idFieldName, GridControl gridControl)
+        {
+            await Select(involvedItems, fieldValue, idFieldName, gridControl);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void HandleSelectionRequest(ItemSelectionRequestEventArgs e, GridControl gridControl)
         {
@@ -98,9 +103,9 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
             {
                 case SelectionMethod.First:
                 case SelectionMethod.Fallback:
-                    // The returned task is not awaited, so this method returns before the
-                    // selection is applied, and exceptions from Select stay on the discarded task.
-                    Select(e.InvolvedItems, e.FieldValue, e.IdFieldName, gridControl).ConfigureAwait(false);
+                    // The selection is applied asynchronously, so this method may return before it
+                    // completes; exceptions from Select are raised on the calling context.
+                    SelectAndObserve(e.InvolvedItems, e.FieldValue, e.IdFieldName, gridControl);
                     break;
                 case SelectionMethod.FirstRow:
                     SelectionBehavior.SelectFirst(gridControl);
