@@ -28,9 +28,13 @@ namespace CYLATRO.Wawi.ListView.GridControlBehavior
             {
                 case SelectionMethod.First:
                 case SelectionMethod.Fallback:
-                    // Not awaited, so the NotSupportedException for more than one item lands on
-                    // the discarded task instead of reaching the caller.
-                    Select(e.InvolvedItems, e.FieldValue, e.IdFieldName, gridControl).ConfigureAwait(false);
+                    // Not awaited; the NotSupportedException for more than one item is raised before
+                    // the first await, so it is rethrown here from the already faulted task.
+                    var selectTask = Select(e.InvolvedItems, e.FieldValue, e.IdFieldName, gridControl);
+                    if (selectTask.IsFaulted)
+                    {
+                        selectTask.GetAwaiter().GetResult();
+                    }
 
                     break;
                 case SelectionMethod.FirstRow:
