@@ -212,7 +212,7 @@ internal class ListViewController<TItem> : WawiContentControllerBase<ListViewMod
     {
         if (restoreSelection)
         {
-            var previouslySelectedItems = ViewModel.SelectedItems;
+            var previouslySelectedItems = ViewModel.SelectedItems.ToList();
 
             DataSource.RefreshData();
 
@@ -230,7 +230,7 @@ internal class ListViewController<TItem> : WawiContentControllerBase<ListViewMod
         // selection list.
         var previouslySelectedItems = ViewModel.SelectedItems.ToList();
 
-        await DataSource.RefreshDataAsync(cancellationToken).ConfigureAwait(false);
+        await DataSource.RefreshDataAsync(cancellationToken);
 
         if (restoreSelection)
         {
@@ -526,16 +526,15 @@ internal sealed class ListViewEqualityComparer<TItem> : IEqualityComparer<TItem>
 
     internal IReadOnlyList<TItem> GetMatchesByKeyColumn(IList<TItem> source, IList<TItem> lookup)
     {
-        var firstSourceValueByKey = source.ToDictionary(x => _keyColumns.First().GetValue(x), v => v);
-        var firstLookupValueByKey = lookup.ToDictionary(x => _keyColumns.First().GetValue(x), v => v);
+        var firstLookupKeys = new HashSet<object?>(lookup.Select(x => _keyColumns.First().GetValue(x)));
 
         var result = new List<TItem>();
 
-        foreach (var keyValuePair in firstSourceValueByKey)
+        foreach (var item in source)
         {
-            if (firstLookupValueByKey.ContainsKey(keyValuePair.Key))
+            if (firstLookupKeys.Contains(_keyColumns.First().GetValue(item)))
             {
-                result.Add(keyValuePair.Value);
+                result.Add(item);
             }
         }
 
