@@ -614,9 +614,9 @@ internal sealed class GridLayoutFactory
 
     private static int? GetGroupIndexFromColumn(ColumnBase column)
     {
-        // Grouping has to be explicitly allowed (DefaultBoolean.True). A column left at Default or
-        // False yields null even if it reports IsGrouped.
-        if (column is GridColumn gridColumn && gridColumn.AllowGrouping == DevExpress.Utils.DefaultBoolean.True && gridColumn.IsGrouped)
+        // Grouping must not be explicitly disabled (DefaultBoolean.False). A column set to False
+        // yields null even if it reports IsGrouped.
+        if (column is GridColumn gridColumn && gridColumn.AllowGrouping != DevExpress.Utils.DefaultBoolean.False && gridColumn.IsGrouped)
         {
             return gridColumn.GroupIndex;
         }
