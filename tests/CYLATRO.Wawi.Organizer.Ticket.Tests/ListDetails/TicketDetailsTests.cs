@@ -183,6 +183,25 @@ public sealed class TicketDetailsTests : IDisposable
     }
 
     [Fact]
+    public async Task Restored_note_draft_keeps_two_files_of_the_same_name_apart()
+    {
+        _db.Answer(DraftService.SelectSql, ["kEntwurf", "cInhalt", "cEmpfaenger", "cBetreff", "kEmailAusgangskanal", "nRichtung", "cTelefonnummer"],
+                [71, "<p>Rückruf</p>", null, null, 0, 0, null])
+            .Answer(DraftService.SelectAttachmentsSql, ["kDatei", "cDateiname", "cHash", "nGroesse"], [80, "angebot.pdf", "h", 3], [81, "angebot.pdf", "i", 2])
+            .Answer(FileService.SelectContentsSql, p => Equals(p["@kDateien"], "80")
+                ? Rows.Of(["kDatei", "bInhalt"], [80, new byte[] { 1, 2, 3 }]) : Rows.Of(["kDatei", "bInhalt"], [81, new byte[] { 4, 5 }]));
+        var user = new TestUserAccountService();
+        var attachments = new AttachmentsController(new FilesystemAccessService(), user, new TicketService(), new FakeListView<AttachmentViewModel>(),
+            new AttachmentViewModelFactory(), new FakeMessageWindowService(), null);
+        var notes = new CreateNoteController(new FilesystemAccessService(), user, new MessageHub(), new TicketService(), attachments, new AttachmentViewModelFactory(), null, null);
+        await notes.InitializeAsync();
+
+        notes.UpdateEditorContentsWith(new TicketKey(7));
+
+        Assert.Equal([[1, 2, 3], [4, 5]], notes.ViewModel.FileUploadControlViewModel.GetAttachments().Select(a => File.ReadAllBytes(a.FilePath)));
+    }
+
+    [Fact]
     public async Task Saved_note_is_not_written_back_as_a_draft_by_the_next_draft_sync()
     {
         _db.Answer("t.nVonBenutzerErstellt", ["kTicket", "cTicketNummer", "cBetreff", "kStatus", "cStatus", "kBearbeiter", "cBearbeiter", "kKunde", "kLieferant",
