@@ -77,6 +77,19 @@ public sealed class TicketChangesTests : IDisposable
     }
 
     [Fact]
+    public void Assignee_removed_in_the_list_is_cleared_in_the_details()
+    {
+        var controller = new TicketInformationsViewController(new FakeDialogWindowService(_ => null), new TestUserAccountService(), _hub, new NoRecognition(),
+            new TicketService(), new NoCustomerEditor(), new CustomerService());
+        controller.SetCurrentSelectedTicket(new TicketInformationsModel(new TicketKey(7), null, null, null, TicketPriority.Low, new StatusKey(2), [], []));
+        controller.ViewModel.SelectedAgent = new Shared.ViewModels.AssigneeViewModel(new Core.Contracts.Shared.User(new BenutzerKey(1), "Agent"));
+
+        new RemoveAgentCommand(new TicketService(), _hub).Execute([Row(7)]);
+
+        Assert.Null(controller.ViewModel.SelectedAgent);
+    }
+
+    [Fact]
     public void Merge_keeps_the_last_selected_ticket_and_moves_the_others_into_it()
     {
         var messages = new FakeMessageWindowService();
