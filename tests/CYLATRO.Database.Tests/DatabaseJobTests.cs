@@ -232,6 +232,17 @@ public class DatabaseJobTests
             insert => Assert.Equal(3, insert["@kWartungsDaten"]));
     }
 
+    [Fact]
+    public void SmartSync_saves_a_new_parent_whose_child_list_is_null()
+    {
+        var db = new FakeConnection { Respond = _ => FakeConnection.Rows(new[] { "Id" }, new object[] { 7 }) };
+        var parent = new TestEltern { Kinder = null };
+
+        db.SmartSync(new List<TestEltern> { parent });
+
+        Assert.Equal(7, parent.Id);
+    }
+
     [Theory]
     [InlineData(1000, new[] { 999, 1 })]
     [InlineData(600, new[] { 501, 99 })]
