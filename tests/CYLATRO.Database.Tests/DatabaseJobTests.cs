@@ -194,6 +194,22 @@ public class DatabaseJobTests
     }
 
     [Fact]
+    public void An_id_changed_through_its_key_property_is_written_on_update()
+    {
+        var db = new FakeConnection { Respond = c => c.CommandText.StartsWith("SELECT") ? FakeConnection.Rows(new[] { "kVoucherEinloesungen", "kAuftrag", "kGutschriftEigenschaft", "kEigenschaftWert" }, new object[] { 4, 10, 5, 20 }) : 1 };
+        var einloesung = db.Query<VoucherEinloesungenEntity>("SELECT * FROM dbo.tVoucherEinloesungen").Single();
+        var eigenschaft = db.Query<GutschrifteigenschaftEntity>("SELECT * FROM dbo.tgutschrifteigenschaft").Single();
+        einloesung.AuftragId = 11;
+        eigenschaft.EigenschaftWertId = 21;
+
+        new VoucherEinloesungenRepository(db, false).Update(new[] { einloesung });
+        new GutschrifteigenschaftRepository(db, false).Update(new[] { eigenschaft });
+
+        Assert.Equal((11, 4), (db.Statements[2]["@kAuftrag_0"], db.Statements[2]["@kVoucherEinloesungen_0"]));
+        Assert.Equal((21, 5), (db.Statements[3]["@kEigenschaftWert_0"], db.Statements[3]["@kGutschriftEigenschaft_0"]));
+    }
+
+    [Fact]
     public void SmartSync_of_a_tracked_list_deletes_updates_and_creates_what_changed()
     {
         var db = new FakeConnection();
