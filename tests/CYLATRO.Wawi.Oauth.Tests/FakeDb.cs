@@ -32,7 +32,7 @@ internal sealed class FakeDb : IConnectionProvider
         return table;
     }
 
-    private sealed class Connection(FakeDb db) : IDbConnection
+    private sealed class Connection(FakeDb db) : IDbConnection, ICloneable
     {
         public string ConnectionString { get; set; } = "fake";
         public int ConnectionTimeout => 30;
@@ -45,6 +45,7 @@ internal sealed class FakeDb : IConnectionProvider
         public IDbCommand CreateCommand() => new Command(db) { Connection = this };
         public void Open() => State = ConnectionState.Open;
         public void Dispose() => Close();
+        public object Clone() => new Connection(db);
     }
 
     private sealed class Command(FakeDb db) : IDbCommand

@@ -107,6 +107,16 @@ public class TokenTests
     }
 
     [Fact]
+    public void A_renewed_token_is_handed_back_in_plain_text()
+    {
+        var stored = new OauthToken(false, new OAuthTokenKey(1), "mock", new OauthAuthorization(DateTime.UtcNow, "a1", "r1", null), false);
+
+        var token = new WawiOauthTokenRepo(new FakeDb()).Update(stored, new OauthAuthorization(DateTime.UtcNow, "a2", "r2", null));
+
+        Assert.Equal(("a2", "r2"), (token.AccessToken, token.RefreshToken));
+    }
+
+    [Fact]
     public void A_configuration_with_two_stored_tokens_is_not_updated()
     {
         var db = new FakeDb();
