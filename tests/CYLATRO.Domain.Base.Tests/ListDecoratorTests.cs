@@ -78,6 +78,18 @@ public class ListDecoratorTests
         Assert.Equal(3, list.Create(i => new Position { Number = i }).Number);
     }
 
+    [Fact]
+    public void Constraint_list_no_longer_checks_an_item_it_replaced()
+    {
+        var replaced = new Position { Number = 1 };
+        var list = new ConstraintList<Position>(new List<Position> { replaced, new Position { Number = 2 } });
+
+        list[0] = new Position { Number = 3 };
+        replaced.Number = 2;
+
+        Assert.Equal(2, replaced.Number);
+    }
+
     [Theory]
     [InlineData(1, 2, true)]
     [InlineData(0, 5, false)]
