@@ -150,6 +150,22 @@ public sealed class MailboxManagementTests : IDisposable
         Assert.Equal(false, updates[8]);
     }
 
+    [Fact]
+    public async Task A_saved_oauth_mailbox_deleted_and_the_dialog_closed_unsaved_keeps_its_token()
+    {
+        _store.Ausgangskanaele.Add(new EmailAusgangskanalModel { Key = new EmailAusgangskanalKey(6), Name = "OAuth", AuthentificationMode = AuthentificationMode.Oauth, OauthTokenKey = new OAuthTokenKey(44) });
+        var list = new FakeListView<PostfachListViewModel>();
+        var controller = new TicketPostfachVerwaltungController(_messages, _hub, new TestUserAccountService(), new FakeDialogWindowService(_ => null),
+            new SendEmailService(), list, _store);
+        var dialog = new TicketPostfachVerwaltungDialogController(controller, _hub);
+        await dialog.InitializeAsync();
+
+        controller.ViewModel.PostfachListViewModel.DeletePostfachCommand.Execute(list.DataSource.ToList());
+        dialog.Close();
+
+        Assert.DoesNotContain(44, _oauth.Removed);
+    }
+
     [Theory]
     [InlineData(Protocol.Imap, TestMailServer.Imap, "imaptest", TestMailServer.Password, true)]
     [InlineData(Protocol.Pop3, TestMailServer.Pop3, "poptest", "falsch", false)]
