@@ -152,6 +152,21 @@ public sealed class CreateTicketDialogTests : IDisposable
         Assert.Equal(new[] { 7 }, _vorgangserkennung.Pushed.Select(k => k.Identifier));
     }
 
+    [Fact]
+    public void Initial_attachment_removed_and_added_again_in_the_edit_dialog_stays_on_the_ticket()
+    {
+        File.WriteAllBytes(_file, new byte[] { 1, 2, 3 });
+        _inDialog = (_, attachments) =>
+        {
+            attachments.ViewModel.ListViewModel.DataSource.Single().Commands.RemoveAttachmentCommand.Execute(null);
+            attachments.AddAttachments(new[] { new AttachmentViewModelFactory().CreateAttachmentFromFileOnHardDisk(_file, new FilesystemAccessService().GetFileHash(_file), true) });
+        };
+
+        CreateService().OpenEditTicketDialog(new TestUserAccountService(), new TicketKey(7));
+
+        Assert.Equal(new byte[] { 1, 2, 3 }, Stored(CreateTicketFromDialogService.InsertAttachmentSql)["@bInhalt"]);
+    }
+
     private CreateOrEditTicketDialogService CreateService()
     {
         var user = new TestUserAccountService();
