@@ -267,18 +267,17 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
 			}
 			else if (base.ViewModel.IsMessageEditorVisible)
 			{
-				(bool wasSuccessful, IReadOnlyList<EnsureOutputChannelExistsResult> results) featureAvailableMaybeWithCreation = _ensureOutputChannelExistsService.DefaultOutputChannelAvailable(standardPostausgangRequired: false);
+				var (wasSuccessful, results) = _ensureOutputChannelExistsService.DefaultOutputChannelAvailable(standardPostausgangRequired: false);
 				// Checking for the default output channel can create one as a side effect. The
 				// editor's channel combobox is refreshed whenever a channel was created, even if
 				// the check as a whole failed.
-				var (wasSuccessful2, results2) = featureAvailableMaybeWithCreation;
-				if (results2.Any((EnsureOutputChannelExistsResult x) => x == EnsureOutputChannelExistsResult.AusgangskanalWurdeAngelegt))
+				if (results.Any((EnsureOutputChannelExistsResult x) => x == EnsureOutputChannelExistsResult.AusgangskanalWurdeAngelegt))
 				{
 					_createMessageController.RefreshAusgangskanaeleCombobox();
 				}
 				// If no output channel is available, the save is skipped without a message here
 				// and the editor stays open with its draft.
-				if (wasSuccessful2)
+				if (wasSuccessful)
 				{
 					SaveMessageDataResult resultAfterSaving = await SaveMessageDataAsync(_createMessageController.ViewModel);
 					success = resultAfterSaving == SaveMessageDataResult.Success;
@@ -453,18 +452,16 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
 		/// </summary>
 		internal void TryReplyToMessage()
 		{
-			TicketService ticketService2 = _ticketService;
 			TicketForUi currentTicket = _currentTicket;
 			TicketKey key = currentTicket.Key;
 			IUserAccount currentUser = _userAccountService.CurrentUser;
-			IAnhangWhitelistAggregate anhangWhitelistAggregate = _anhangWhitelistAggregate;
 			TicketAggregate updatedTicketAggregate;
-			if (!ticketService2.TryUpdateBearbeiterForAnswering(key, currentUser.BenutzerKey))
+			if (!_ticketService.TryUpdateBearbeiterForAnswering(key, currentUser.BenutzerKey))
 			{
 				User existingAgent = AgentService.GetCurrentAgentOfTicket(key);
 				if (existingAgent == null)
 				{
-					ticketService2.ForceUpdateBearbeiterForAnswering(key, currentUser.BenutzerKey);
+					_ticketService.ForceUpdateBearbeiterForAnswering(key, currentUser.BenutzerKey);
 				}
 				else
 				{
@@ -474,15 +471,15 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected
 					{
 						return;
 					}
-					ticketService2.ForceUpdateBearbeiterForAnswering(key, currentUser.BenutzerKey);
+					_ticketService.ForceUpdateBearbeiterForAnswering(key, currentUser.BenutzerKey);
 				}
 			}
 			// The ticket is reloaded after the assignee changes so that listeners and the editor
 			// see the new Bearbeiter. SingleOrDefault gives null if the ticket is not returned,
 			// and ShowMessageEditor's guard then throws.
-			updatedTicketAggregate = ticketService2.GetTickets(new HashSet<TicketKey>(1) { key }, currentUser, anhangWhitelistAggregate).SingleOrDefault();
+			updatedTicketAggregate = _ticketService.GetTickets(new HashSet<TicketKey>(1) { key }, currentUser, _anhangWhitelistAggregate).SingleOrDefault();
 			RaiseBearbeiterChanged(updatedTicketAggregate);
-			ShowMessageEditor(updatedTicketAggregate, currentTicket, anhangWhitelistAggregate);
+			ShowMessageEditor(updatedTicketAggregate, currentTicket, _anhangWhitelistAggregate);
 		}
 
 		private void RaiseBearbeiterChanged(TicketAggregate ticket)
