@@ -326,17 +326,17 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             {
                 // The selection is read again because the refresh can remove or replace it. With
                 // no selection left, the message check is skipped.
-                var currentlySelectedTicket2 = _ticketlistController.GetSelectedTicket();
-                if (currentlySelectedTicket2 != null)
+                var selectedTicketAfterRefresh = _ticketlistController.GetSelectedTicket();
+                if (selectedTicketAfterRefresh != null)
                 {
-                    if (messageCountBefore != currentlySelectedTicket2.MessageCount)
+                    if (messageCountBefore != selectedTicketAfterRefresh.MessageCount)
                     {
                         await SetUiStateAsync(
                                 UseCaseInformation.CreateUseCaseInformation(
                                     UiUseCase.AddMessageToTicket,
                                     new HashSet<TicketKey>
                                     {
-                                        new TicketKey(currentlySelectedTicket2.TicketKey)
+                                        new TicketKey(selectedTicketAfterRefresh.TicketKey)
                                     }))
                             .ConfigureAwait(false);
                     }
