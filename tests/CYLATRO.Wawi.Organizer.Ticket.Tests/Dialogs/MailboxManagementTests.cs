@@ -78,7 +78,7 @@ public sealed class MailboxManagementTests : IDisposable
 
         neu.Name = "Neu";
         neu.Serveraddress = "127.0.0.1";
-        neu.Serverport = 10143;
+        neu.Serverport = TestMailServer.Imap;
         neu.Username = "imaptest";
         neu.Password = "geheim";
         neu.EmailAddress = "imaptest@localhost";
@@ -93,7 +93,7 @@ public sealed class MailboxManagementTests : IDisposable
         var ausgang = Assert.IsType<AusgangspostfachViewModel>(controller.ViewModel.PostfachEditViewModel.CurrentViewModel);
         ausgang.Name = "Info";
         ausgang.Serveraddress = "127.0.0.1";
-        ausgang.Serverport = 10025;
+        ausgang.Serverport = TestMailServer.Smtp;
         ausgang.Username = "smtptest";
         ausgang.Password = "geheim";
         ausgang.Standard = true;
