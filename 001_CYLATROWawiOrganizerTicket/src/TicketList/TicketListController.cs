@@ -100,7 +100,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 			_respondToMultipleTicketsUiService = respondToMultipleTicketsUiService;
 			_ticketHeaderListViewController    = ticketHeaderListViewController;
 			_ticketHeaderListViewController.DataSource =
-				(IDataSource<TicketlisteEntity>)ObservableDataSource<TicketlisteEntity>.CreateWithAsyncRefreshFunction(GetTicketsAsync);
+				ObservableDataSource<TicketlisteEntity>.CreateWithAsyncRefreshFunction(GetTicketsAsync);
 			_ticketlisteModel                 = ticketlisteModel;
 			_ticketService                    = ticketService;
 			_ensureOutputChannelExistsService = ensureOutputChannelExistsService;

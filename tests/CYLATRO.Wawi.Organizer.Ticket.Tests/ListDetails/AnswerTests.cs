@@ -121,7 +121,7 @@ public sealed class AnswerTests : IDisposable
 
         Assert.Equal(2, (await ReceivedMailsAsync(token, 2)).Count);
         Assert.Equal([7, 8], _db.Commands("INSERT INTO Ticketsystem.tNachricht (kTicket, cBetreff, cInhalt").Select(c => (int)c["@kTicket"]));
-        Assert.All(_db.Commands(AddMessageService.UpdateTicketSql), c => Assert.Equal(expectedStatus, (int?)(c["@kStatus"] as int?)));
+        Assert.All(_db.Commands(AddMessageService.UpdateTicketSql), c => Assert.Equal(expectedStatus, c["@kStatus"] as int?));
     }
 
     private static ResponseChannel To(string address) => new(new AntwortkanalKey(), OutputChannelType.Email, address, Availability.None);

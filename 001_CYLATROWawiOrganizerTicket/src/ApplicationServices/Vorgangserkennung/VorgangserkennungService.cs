@@ -39,7 +39,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.Vorgangserkennung
 
             // One batch session is shared by all reads and the save, so the queries and writes
             // below run against the same connection.
-            using (var connection = ((DbSessionBase)DbConnectionManager.Current.GetDatabaseConnection()).BeginBatch())
+            using (var connection = DbConnectionManager.Current.GetDatabaseConnection().BeginBatch())
             {
                 var kundenContracts = new List<NachrichtKontakt>();
                 var lieferantenContracts = new List<NachrichtKontakt>();

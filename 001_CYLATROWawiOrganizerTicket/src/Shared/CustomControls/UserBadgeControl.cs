@@ -47,6 +47,6 @@ public class UserBadgeControl : Control
 		BadgeForegroundBrushProperty = DependencyProperty.Register("BadgeForegroundBrush", typeof(Brush), typeof(UserBadgeControl), new PropertyMetadata((object)null));
 		BadgeTooltipProperty = DependencyProperty.Register("BadgeTooltip", typeof(string), typeof(UserBadgeControl), new PropertyMetadata((object)null));
 		BadgeTextProperty = DependencyProperty.Register("BadgeText", typeof(string), typeof(UserBadgeControl), new PropertyMetadata((object)null));
-		FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(UserBadgeControl), (PropertyMetadata)new FrameworkPropertyMetadata((object)typeof(UserBadgeControl)));
+		FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(UserBadgeControl), new FrameworkPropertyMetadata(typeof(UserBadgeControl)));
 	}
 }

@@ -126,7 +126,7 @@ public sealed class CreateTelefonatController
 
     private void ResetValidation()
     {
-        ((ValidateableObjectBase)this.ViewModel).ClearError();
+        this.ViewModel.ClearError();
     }
 
     /// <inheritdoc/>
