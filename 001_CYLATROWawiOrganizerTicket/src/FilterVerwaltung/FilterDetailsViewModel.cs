@@ -100,25 +100,21 @@ namespace CYLATRO.Wawi.Organizer.Ticket.FilterVerwaltung
                 // twice in it, so the filter's selections must come from these same lists.
                 foreach (StatusKey selectedStatus in checkedStatuses)
                 {
-                    // Local copy so each lambda captures its own loop value.
-                    StatusKey selectedStatus1 = selectedStatus;
-                    this.AvailableStatusesListViewController.DataSource.Single(x => x.StatusKey == selectedStatus1)
+                    this.AvailableStatusesListViewController.DataSource.Single(x => x.StatusKey == selectedStatus)
                         .IsChecked = true;
                 }
 
                 foreach (TicketPriority selectedPriority in checkedPriorities)
                 {
-                    TicketPriority selectedPriority1 = selectedPriority;
-                    this.AvailablePrioritiesListViewController.DataSource.Single(x => x.Priority == selectedPriority1)
+                    this.AvailablePrioritiesListViewController.DataSource.Single(x => x.Priority == selectedPriority)
                         .IsChecked = true;
                 }
 
                 foreach (var selectedLabelKey in checkedLabels)
                 {
-                    var selectedLabelKey1 = selectedLabelKey;
                     // Labels are matched by key, not by instance, so a filter loaded with its own
                     // label objects still marks the shared items.
-                    this.AvailableLabelsDatasource.Single(x => x.Key == selectedLabelKey1).IsChecked = true;
+                    this.AvailableLabelsDatasource.Single(x => x.Key == selectedLabelKey).IsChecked = true;
                 }
             }
         }
