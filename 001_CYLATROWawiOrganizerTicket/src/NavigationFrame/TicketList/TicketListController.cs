@@ -383,9 +383,9 @@ public sealed class TicketListController : WawiContentControllerBase<TicketListV
             _customerService.GetCustomers(kundenKeysToResolve).ToDictionary(x => x.KundeKey, v => v);
         var supplierModelLookup = LieferantenService.Get(lieferantenKeysToResolve).ToDictionary(x => x.LieferantKey, v => v);
         var updated = false;
-        foreach (var ticketsMitAnsprechpartner1 in ticketsMitAnsprechpartner)
+        foreach (var ticketMitAnsprechpartner in ticketsMitAnsprechpartner)
         {
-            var ticketKey = ticketsMitAnsprechpartner1.Ticket;
+            var ticketKey = ticketMitAnsprechpartner.Ticket;
             var ticketListEntity = GetVisibleTicketItem(ticketKey);
             // Tickets that are not among the loaded rows are skipped. They show current data the
             // next time the list is loaded.
@@ -396,18 +396,18 @@ public sealed class TicketListController : WawiContentControllerBase<TicketListV
 
             // A contact key that the service did not return is skipped, and that row keeps its
             // previous value.
-            if (ticketsMitAnsprechpartner1.Kunde != null
-                && customerModelLookup.TryGetValue(ticketsMitAnsprechpartner1.Kunde, out var resolvedKunde))
+            if (ticketMitAnsprechpartner.Kunde != null
+                && customerModelLookup.TryGetValue(ticketMitAnsprechpartner.Kunde, out var resolvedKunde))
             {
-                ticketListEntity.SetCustomer(ticketsMitAnsprechpartner1.Kunde.kKunde,
+                ticketListEntity.SetCustomer(ticketMitAnsprechpartner.Kunde.kKunde,
                     _kontaktModelDisplayNameResolver.GetDisplayName(resolvedKunde), resolvedKunde.Nummer);
                 updated = true;
             }
 
-            if (ticketsMitAnsprechpartner1.Lieferant != null
-                && supplierModelLookup.TryGetValue(ticketsMitAnsprechpartner1.Lieferant, out var resolvedLieferant))
+            if (ticketMitAnsprechpartner.Lieferant != null
+                && supplierModelLookup.TryGetValue(ticketMitAnsprechpartner.Lieferant, out var resolvedLieferant))
             {
-                ticketListEntity.SetLieferant(ticketsMitAnsprechpartner1.Lieferant.kLieferant,
+                ticketListEntity.SetLieferant(ticketMitAnsprechpartner.Lieferant.kLieferant,
                     _kontaktModelDisplayNameResolver.GetDisplayName(resolvedLieferant), resolvedLieferant.Nummer);
                 updated = true;
             }
