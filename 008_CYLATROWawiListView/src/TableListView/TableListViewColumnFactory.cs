@@ -400,17 +400,17 @@ internal sealed class TableListViewColumnFactory
 		{
 			return DefaultBoolean.False;
 		}
-		bool flag = IsColumnIntendedToBeChanged(propertyAttributes, customizationForColumn, userAccountService);
+		bool isIntendedToBeChanged = IsColumnIntendedToBeChanged(propertyAttributes, customizationForColumn, userAccountService);
 		// GetSetMethod(nonPublic: true) is non-null here only when CanWrite is true, because the
 		// || short-circuits on a property without a setter.
-		bool flag2 = !property.CanWrite || !property.GetSetMethod(nonPublic: true).IsPublic;
+		bool hasNoPublicSetter = !property.CanWrite || !property.GetSetMethod(nonPublic: true).IsPublic;
 		// A column meant to be editable but backed by a non-public or absent setter is treated as
 		// a programming error rather than silently made read-only.
-		if (flag && flag2)
+		if (isIntendedToBeChanged && hasNoPublicSetter)
 		{
 			throw new InvalidOperationException("Property is not settable due to missing public setter.");
 		}
-		if (!flag)
+		if (!isIntendedToBeChanged)
 		{
 			return DefaultBoolean.False;
 		}
