@@ -16,7 +16,7 @@ namespace CYLATRO.Database
     /// </summary>
     internal static class DbHelperExtensions
     {
-        internal static IDbCommand BuildCommand(this IDbConnection connection, string query, object parameters = null, int timeout = 7200, CancellationToken cancellationToken = default)
+        internal static IDbCommand BuildCommand(this IDbConnection connection, string query, object parameters = null, int timeout = Sql.DefaultTimeout, CancellationToken cancellationToken = default)
             => DbConnectionHelpers.BuildCommand(connection, query, parameters, timeout, cancellationToken);
 
         internal static void AdjustTimeout(this IDbCommand command, int timeout)
@@ -31,10 +31,10 @@ namespace CYLATRO.Database
         internal static IDbDataParameter[][] AddAnonymousParameter(this IDbCommand command, IEnumerable<IEnumerable> values, string[] prefixes)
             => DbCommandHelpers.AddAnonymousParameter(command, values, prefixes);
 
-        internal static IDataReader ExecuteReader(this IDbCommand command, CancellationToken cancellationToken, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static IDataReader ExecuteReader(this IDbCommand command, CancellationToken cancellationToken, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
             => DbCommandHelpers.ExecuteReader(command, cancellationToken, timeout, logging);
 
-        internal static Task<SqlDataReader> ExecuteReaderAsync(this IDbCommand command, CancellationToken cancellationToken, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static Task<SqlDataReader> ExecuteReaderAsync(this IDbCommand command, CancellationToken cancellationToken, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
             => DbCommandHelpers.ExecuteReaderAsync(command, cancellationToken, timeout, logging);
 
         internal static IEnumerable<IDbValue> ParseParameters(this object value)

@@ -67,7 +67,7 @@ internal class DatabaseResult : IDatabaseResult
         return hasNextResult;
     }
 
-    public IEnumerable<T> QueryLazy<T>(MissingPropertiesAction missingPropertiesAction = MissingPropertiesAction.Ignore, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default) where T : new()
+    public IEnumerable<T> QueryLazy<T>(MissingPropertiesAction missingPropertiesAction = MissingPropertiesAction.Ignore, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default) where T : new()
     {
         if (IsDisposed)
         {
@@ -124,7 +124,7 @@ internal class DatabaseResult : IDatabaseResult
         LatencySimluatorLocator.Instance.Get().SimulateLatency();
     }
 
-    public int QueryScalarInt(CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+    public int QueryScalarInt(CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
     {
         if (IsDisposed)
         {
@@ -158,7 +158,7 @@ internal class DatabaseResult : IDatabaseResult
         }
     }
 
-    public T QueryScalar<T>(CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+    public T QueryScalar<T>(CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
     {
         if (IsDisposed)
         {

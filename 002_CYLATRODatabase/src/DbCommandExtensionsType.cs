@@ -28,7 +28,7 @@ namespace CYLATRO.Database
                                                 IColumnMapper mapper,
                                                 IResultSetReaderStrategy multipleResultSets,
                                                 CancellationToken cancellationToken = default,
-                                                int timeout = 7200,
+                                                int timeout = Sql.DefaultTimeout,
                                                 DbLoggingOptions logging = DbLoggingOptions.Default) where T : new()
         {
             if (command == null)
@@ -70,7 +70,7 @@ namespace CYLATRO.Database
                                                               IColumnMapper mapper,
                                                               IResultSetReaderStrategy multipleResultSets,
                                                               CancellationToken cancellationToken = default,
-                                                              int timeout = 7200,
+                                                              int timeout = Sql.DefaultTimeout,
                                                               DbLoggingOptions logging = DbLoggingOptions.Default) where T : new()
         {
             if (command == null)
@@ -335,7 +335,7 @@ namespace CYLATRO.Database
         /// if FillItems throws before it disposes the reader itself.
         /// </summary>
         internal static int Fill(this IDbCommand command, IDbResult target, IColumnMapper mapper, IResultSetReaderStrategy multipleResultSets, CancellationToken cancellationToken = default,
-                                 int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+                                 int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (command == null)
             {
@@ -366,7 +366,7 @@ namespace CYLATRO.Database
         }
 
         internal static Task<int> FillAsync(this IDbCommand command, IDbResult target, IColumnMapper mapper, IResultSetReaderStrategy multipleResultSets,
-                                            CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+                                            CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (command == null)
             {

@@ -33,7 +33,7 @@ namespace CYLATRO.Database
             // the requested value is the 7200-second default; e.g. a command already set to 60
             // keeps 60 when 7200 is passed, but a command at 30 gets 7200, and any other requested
             // value always overwrites.
-            if (command.CommandTimeout == 30 || timeout != 7200)
+            if (command.CommandTimeout == 30 || timeout != Sql.DefaultTimeout)
             {
                 command.CommandTimeout = timeout;
             }
@@ -132,7 +132,7 @@ namespace CYLATRO.Database
                     .ToArray();
         }
 
-        internal static int ExecuteNonQuery(IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static int ExecuteNonQuery(IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (command == null)
             {
@@ -171,7 +171,7 @@ namespace CYLATRO.Database
             }
         }
 
-        internal static async Task<int> ExecuteNonQueryAsync(IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static async Task<int> ExecuteNonQueryAsync(IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (command == null)
             {
@@ -209,7 +209,7 @@ namespace CYLATRO.Database
             }
         }
 
-        internal static T ExecuteScalar<T>(IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static T ExecuteScalar<T>(IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (command == null)
             {
@@ -245,7 +245,7 @@ namespace CYLATRO.Database
             }
         }
 
-        internal static async Task<T> ExecuteScalarAsync<T>(IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static async Task<T> ExecuteScalarAsync<T>(IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (command == null)
             {
@@ -277,7 +277,7 @@ namespace CYLATRO.Database
             }
         }
 
-        internal static DataTable ExecuteDataTable(IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static DataTable ExecuteDataTable(IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (command == null)
             {
@@ -319,7 +319,7 @@ namespace CYLATRO.Database
             }
         }
 
-        internal static IDataReader ExecuteReader(IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static IDataReader ExecuteReader(IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (command == null)
             {
@@ -353,7 +353,7 @@ namespace CYLATRO.Database
             }
         }
 
-        internal static async Task<SqlDataReader> ExecuteReaderAsync(IDbCommand command, CancellationToken token = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        internal static async Task<SqlDataReader> ExecuteReaderAsync(IDbCommand command, CancellationToken token = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
 
             if (command == null)

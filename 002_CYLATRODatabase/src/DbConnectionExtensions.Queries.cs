@@ -24,7 +24,7 @@ namespace CYLATRO.Database
             string query)
             where T : new()
         {
-            return Query<T>(connection, query, parameters: null, queryParameters: default, timeout: 7200, loggingOptions: DbLoggingOptions.Default);
+            return Query<T>(connection, query, parameters: null, queryParameters: default, timeout: Sql.DefaultTimeout, loggingOptions: DbLoggingOptions.Default);
         }
 
         public static IList<T> Query<T>(this IDbConnection connection,
@@ -45,7 +45,7 @@ namespace CYLATRO.Database
             MultipleResultSetsOption multipleResultSets)
             where T : new()
         {
-            return Query<T>(connection, query, parameters, new DbQueryParameters { MissingPropertiesAction = missingPropertiesAction, MultipleResultSets = multipleResultSets }, timeout: 7200, loggingOptions: DbLoggingOptions.Default);
+            return Query<T>(connection, query, parameters, new DbQueryParameters { MissingPropertiesAction = missingPropertiesAction, MultipleResultSets = multipleResultSets }, timeout: Sql.DefaultTimeout, loggingOptions: DbLoggingOptions.Default);
         }
 
         public static IList<T> Query<T>(this IDbConnection connection,
@@ -56,14 +56,14 @@ namespace CYLATRO.Database
         {
             // The parameter array is cast to object so that this calls the object-parameters
             // overload instead of recursing into a params overload.
-            return Query<T>(connection, query, (object)parameters, new DbQueryParameters { MissingPropertiesAction = missingPropertiesAction, MultipleResultSets = multipleResultSets }, timeout: 7200, loggingOptions: DbLoggingOptions.Default);
+            return Query<T>(connection, query, (object)parameters, new DbQueryParameters { MissingPropertiesAction = missingPropertiesAction, MultipleResultSets = multipleResultSets }, timeout: Sql.DefaultTimeout, loggingOptions: DbLoggingOptions.Default);
         }
 
         public static IList<T> Query<T>(this IDbConnection connection,
             string query,
             object parameters,
             DbQueryParameters queryParameters = default,
-            int timeout = 7200,
+            int timeout = Sql.DefaultTimeout,
             DbLoggingOptions loggingOptions = DbLoggingOptions.Default)
             where T : new()
         {
@@ -86,19 +86,19 @@ namespace CYLATRO.Database
                 MissingPropertiesAction = missingPropertiesAction,
                 MultipleResultSets = multipleResultSets
             };
-            return Query<T>(connection, command, queryParameters, timeout: 7200, logging: DbLoggingOptions.Default);
+            return Query<T>(connection, command, queryParameters, timeout: Sql.DefaultTimeout, logging: DbLoggingOptions.Default);
         }
 
         public static IList<T> Query<T>(this IDbConnection connection,
             IDbCommand command) where T : new()
         {
-            return Query<T>(connection, command, default, 7200, DbLoggingOptions.Default);
+            return Query<T>(connection, command, default, Sql.DefaultTimeout, DbLoggingOptions.Default);
         }
 
         public static IList<T> Query<T>(this IDbConnection connection,
             IDbCommand command,
             DbQueryParameters queryParameters = default,
-            int timeout = 7200,
+            int timeout = Sql.DefaultTimeout,
             DbLoggingOptions logging = DbLoggingOptions.Default)
             where T : new()
         {
@@ -108,7 +108,7 @@ namespace CYLATRO.Database
 
             // Binds the command to the connection before it runs. The 7200 here is separate from
             // the timeout argument, which is passed on to the command query below.
-            DbConnectionExtensions.AssignCommand(connection, command, 7200);
+            DbConnectionExtensions.AssignCommand(connection, command, Sql.DefaultTimeout);
             return DbConnectionHelpers.Execute(connection, () =>
             {
                 // ToList buffers every row while the connection helper is still in charge, so the
@@ -121,7 +121,7 @@ namespace CYLATRO.Database
             IDbCommand command,
             DbQueryParameters queryParameters = default,
             CancellationToken cancellationToken = default,
-            int timeout = 7200,
+            int timeout = Sql.DefaultTimeout,
             DbLoggingOptions logging = DbLoggingOptions.Default)
             where T : new()
         {
@@ -141,7 +141,7 @@ namespace CYLATRO.Database
             var columnMapper = ColumnMapperFactory.Instance.Create(queryParameters.MissingPropertiesAction, typeAdapter.ColumnMappings);
             var resultSetReaderStrategy = ResultSetReaderStrategyLocator.Instance.GetFor(queryParameters.MultipleResultSets);
 
-            DbConnectionExtensions.AssignCommand(connection, command, 7200);
+            DbConnectionExtensions.AssignCommand(connection, command, Sql.DefaultTimeout);
 
             // Rows are produced as the caller enumerates. The argument checks above still run at
             // call time, because this method is not itself an iterator.
@@ -196,7 +196,7 @@ namespace CYLATRO.Database
             var columnMapper = ColumnMapperFactory.Instance.Create(queryParameters.MissingPropertiesAction, typeAdapter.ColumnMappings);
             var resultSetReaderStrategy = ResultSetReaderStrategyLocator.Instance.GetFor(queryParameters.MultipleResultSets);
 
-            DbConnectionExtensions.AssignCommand(connection, command, 7200);
+            DbConnectionExtensions.AssignCommand(connection, command, Sql.DefaultTimeout);
             return DbConnectionHelpers.ExecuteAsync(connection, () =>
             {
                 return DbCommandExtensionsType.QueryAllAsync<T>(command, columnMapper, resultSetReaderStrategy);
@@ -436,7 +436,7 @@ namespace CYLATRO.Database
         ///</remarks>
         public static void Update<T>(this IDbConnection connection,
             IEnumerable<T> items,
-            int timeout = 7200,
+            int timeout = Sql.DefaultTimeout,
             DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection == null)
@@ -479,7 +479,7 @@ namespace CYLATRO.Database
                 {
                     // This overload always uses the 7200 timeout and default logging, because it
                     // takes no timeout or logging arguments.
-                    batchCommandBuilder.GetUpdateCommand(items).Execute(db, 7200, DbLoggingOptions.Default);
+                    batchCommandBuilder.GetUpdateCommand(items).Execute(db, Sql.DefaultTimeout, DbLoggingOptions.Default);
                 }, cancellationToken).ConfigureAwait(false);
             }
         }
@@ -489,7 +489,7 @@ namespace CYLATRO.Database
         /// </summary>
         public static void Create<T>(this IDbConnection connection,
             IEnumerable<T> items,
-            int timeout = 7200,
+            int timeout = Sql.DefaultTimeout,
             DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             using (var db = connection.GetBatch())
@@ -520,7 +520,7 @@ namespace CYLATRO.Database
                 // token.
                 await Task.Factory.StartNew(() =>
                     {
-                        batchCommandBuilder.GetCreateCommand(items).Execute(db, 7200, DbLoggingOptions.Default);
+                        batchCommandBuilder.GetCreateCommand(items).Execute(db, Sql.DefaultTimeout, DbLoggingOptions.Default);
                     }
                 );
             }
@@ -545,7 +545,7 @@ namespace CYLATRO.Database
                 var batchCommandBuilder = DbCommandFactoryLocator.Instance.GetQueryForEntity<T>();
                 await Task.Run(() =>
                 {
-                    batchCommandBuilder.GetCreateCommand(items).Execute(db, 7200, DbLoggingOptions.Default);
+                    batchCommandBuilder.GetCreateCommand(items).Execute(db, Sql.DefaultTimeout, DbLoggingOptions.Default);
                 }, cancellationToken).ConfigureAwait(false);
             }
         }
@@ -573,7 +573,7 @@ namespace CYLATRO.Database
                 var batchCommandBuilder = DbCommandFactoryLocator.Instance.GetQueryForEntity<T>();
                 // A null constraint passes null column names, which leaves it to the command
                 // builder to choose the match columns.
-                batchCommandBuilder.GetCreateOrUpdateCommand(items, constraint?.ColumnNames).Execute(db, 7200, DbLoggingOptions.Default);
+                batchCommandBuilder.GetCreateOrUpdateCommand(items, constraint?.ColumnNames).Execute(db, Sql.DefaultTimeout, DbLoggingOptions.Default);
             }
         }
 
@@ -597,7 +597,7 @@ namespace CYLATRO.Database
                 var batchCommandBuilder = DbCommandFactoryLocator.Instance.GetQueryForEntity<T>();
                 await Task.Run(() =>
                 {
-                    batchCommandBuilder.GetCreateOrUpdateCommand(items, constraint?.ColumnNames).Execute(db, 7200, DbLoggingOptions.Default);
+                    batchCommandBuilder.GetCreateOrUpdateCommand(items, constraint?.ColumnNames).Execute(db, Sql.DefaultTimeout, DbLoggingOptions.Default);
                 }, cancellationToken).ConfigureAwait(false);
             }
         }

@@ -10,7 +10,7 @@ namespace CYLATRO.Database
 {
     public static class DbConnectionExtensions
     {
-        public static int ExecuteNonQuery(this IDbConnection connection, string query, object? parameters = null, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static int ExecuteNonQuery(this IDbConnection connection, string query, object? parameters = null, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -23,12 +23,12 @@ namespace CYLATRO.Database
             }
 
             using var command =
-                connection.BuildCommand(query, parameters, 7200, CancellationToken.None);
+                connection.BuildCommand(query, parameters, Sql.DefaultTimeout, CancellationToken.None);
 
             return DbConnectionHelpers.Execute(connection, () => DbCommandHelpers.ExecuteNonQuery(command, cancellationToken, timeout, logging));
         }
 
-        public static int ExecuteNonQuery(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static int ExecuteNonQuery(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -67,7 +67,7 @@ namespace CYLATRO.Database
             }
 
             using var command =
-               connection.BuildCommand(query, parameters, 7200, CancellationToken.None);
+               connection.BuildCommand(query, parameters, Sql.DefaultTimeout, CancellationToken.None);
             return await DbConnectionHelpers.ExecuteAsync(connection, () => DbCommandHelpers.ExecuteNonQueryAsync(command, cancellationToken), cancellationToken).ConfigureAwait(false);
         }
 
@@ -76,7 +76,7 @@ namespace CYLATRO.Database
             return connection.ExecuteNonQueryAsync(command, CancellationToken.None);
         }
 
-        public static Task<int> ExecuteNonQueryAsync(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static Task<int> ExecuteNonQueryAsync(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -92,7 +92,7 @@ namespace CYLATRO.Database
             return DbConnectionHelpers.ExecuteAsync(connection, () => DbCommandHelpers.ExecuteNonQueryAsync(command, cancellationToken, timeout, logging), cancellationToken);
         }
 
-        public static T ExecuteScalar<T>(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static T ExecuteScalar<T>(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -118,7 +118,7 @@ namespace CYLATRO.Database
             return connection.ExecuteScalarAsync<T>(query, parameters, CancellationToken.None);
         }
 
-        public static T ExecuteScalar<T>(this IDbConnection connection, string query, object? parameters = null, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static T ExecuteScalar<T>(this IDbConnection connection, string query, object? parameters = null, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -130,11 +130,11 @@ namespace CYLATRO.Database
                 throw new ArgumentException("Value cannot be null or empty.", nameof(query));
             }
 
-            using var command = connection.BuildCommand(query, parameters, 7200, CancellationToken.None);
+            using var command = connection.BuildCommand(query, parameters, Sql.DefaultTimeout, CancellationToken.None);
             return DbConnectionHelpers.Execute(connection, () => DbCommandHelpers.ExecuteScalar<T>(command, cancellationToken, timeout, logging));
         }
 
-        public static async Task<T> ExecuteScalarAsync<T>(this IDbConnection connection, string query, object? parameters, CancellationToken cancellationToken, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static async Task<T> ExecuteScalarAsync<T>(this IDbConnection connection, string query, object? parameters, CancellationToken cancellationToken, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -147,7 +147,7 @@ namespace CYLATRO.Database
             }
 
             using var command =
-                connection.BuildCommand(query, parameters, 7200, CancellationToken.None);
+                connection.BuildCommand(query, parameters, Sql.DefaultTimeout, CancellationToken.None);
 
             return await DbConnectionHelpers.ExecuteAsync(connection, () => DbCommandHelpers.ExecuteScalarAsync<T>(command, cancellationToken, timeout, logging), cancellationToken).ConfigureAwait(false);
         }
@@ -168,7 +168,7 @@ namespace CYLATRO.Database
             return DbConnectionHelpers.Execute(connection, () => DbCommandHelpers.ExecuteNonQuery(command));
         }
 
-        public static Task<T> ExecuteScalarAsync<T>(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static Task<T> ExecuteScalarAsync<T>(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -185,7 +185,7 @@ namespace CYLATRO.Database
         }
 
         [Obsolete]
-        public static DataTable ExecuteDataTable(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static DataTable ExecuteDataTable(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -222,7 +222,7 @@ namespace CYLATRO.Database
             return DbConnectionHelpers.Execute(connection, () => DbCommandHelpers.ExecuteDataTable(command));
         }
 
-        public static IDataReader ExecuteReader(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public static IDataReader ExecuteReader(this IDbConnection connection, IDbCommand command, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             if (connection is null)
             {
@@ -298,7 +298,7 @@ namespace CYLATRO.Database
             return new DatabaseResult(command);
         }
 
-        public static IDbCommand CreateCommand(this IDbConnection connection, string query, int timeout = 7200)
+        public static IDbCommand CreateCommand(this IDbConnection connection, string query, int timeout = Sql.DefaultTimeout)
         {
             if (connection is null)
             {
@@ -427,7 +427,7 @@ namespace CYLATRO.Database
         /// <summary>
         /// Sets the Connection and Transaction for the command.
         /// </summary>
-        public static void AssignCommand(this IDbConnection connection, IDbCommand command, int timeout = 7200)
+        public static void AssignCommand(this IDbConnection connection, IDbCommand command, int timeout = Sql.DefaultTimeout)
         {
             if (connection is null)
             {

@@ -159,7 +159,7 @@ ORDER BY xed.value('@timestamp', 'datetime') DESC
 ";
             try
             {
-                var report = connection.ExecuteScalar<string>(sqlQuery, timeout: 7200, logging: DbLoggingOptions.Default);
+                var report = connection.ExecuteScalar<string>(sqlQuery, timeout: Sql.DefaultTimeout, logging: DbLoggingOptions.Default);
 
                 return String.IsNullOrEmpty(report) ? "Kein Deadlock-Report verfügbar" : report;
             }
@@ -411,7 +411,7 @@ ORDER BY xed.value('@timestamp', 'datetime') DESC
             IDbConnection connection,
             string query,
             object parameters = null,
-            int timeout = 7200,
+            int timeout = Sql.DefaultTimeout,
             CancellationToken cancellationToken = default)
         {
             if (connection == null) throw new ArgumentNullException(nameof(connection));
@@ -420,7 +420,7 @@ ORDER BY xed.value('@timestamp', 'datetime') DESC
             command.AdjustTimeout(timeout);
             // AdjustTimeout is applied to the timeout argument, while AssignCommand is always
             // given 7200.
-            connection.AssignCommand(command, 7200);
+            connection.AssignCommand(command, Sql.DefaultTimeout);
             command.Transaction = connection.GetCurrentTransaction();
             command.CommandType = CommandType.Text;
             command.CommandText = query;

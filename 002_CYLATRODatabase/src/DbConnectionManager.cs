@@ -76,7 +76,7 @@ namespace CYLATRO.Database
             {
                 using (var connection = new SqlConnection(connectionParameters.ConnectionString))
                 {
-                    connection.ExecuteScalar<int>("SELECT 1", timeout: 7200);
+                    connection.ExecuteScalar<int>("SELECT 1", timeout: Sql.DefaultTimeout);
                 }
             }
             finally
@@ -151,7 +151,7 @@ namespace CYLATRO.Database
 
                 using (var connection = new SqlConnection(ConnectionString))
                 {
-                    connection.ExecuteScalar<int>("SELECT 1", timeout: 7200);
+                    connection.ExecuteScalar<int>("SELECT 1", timeout: Sql.DefaultTimeout);
                 }
             }
             finally
@@ -168,7 +168,7 @@ namespace CYLATRO.Database
 
                 using (var connection = new SqlConnection(ConnectionString))
                 {
-                    await connection.ExecuteScalarAsync<int>("SELECT 1", parameters: null, cancellationToken: cancellationToken, timeout: 7200);
+                    await connection.ExecuteScalarAsync<int>("SELECT 1", parameters: null, cancellationToken: cancellationToken, timeout: Sql.DefaultTimeout);
                 }
             }
             finally

@@ -16,11 +16,11 @@ namespace CYLATRO.Database
         /// The timeout defaults to 7200, read as seconds if passed to a command timeout; 7200
         /// seconds is two hours.
         /// </summary>
-        IEnumerable<T> QueryLazy<T>(MissingPropertiesAction missingPropertiesAction = MissingPropertiesAction.Ignore, CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default) where T : new();
-        T QueryScalar<T>(CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default);
+        IEnumerable<T> QueryLazy<T>(MissingPropertiesAction missingPropertiesAction = MissingPropertiesAction.Ignore, CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default) where T : new();
+        T QueryScalar<T>(CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default);
         /// <summary>
         /// QueryScalarInt is the int form of QueryScalar with the same defaults.
         /// </summary>
-        int QueryScalarInt(CancellationToken cancellationToken = default, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default);
+        int QueryScalarInt(CancellationToken cancellationToken = default, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default);
     }
 }

@@ -114,7 +114,7 @@ namespace CYLATRO.Database.Repositories
 		{
 			// The timeout of 7200 applies to the whole batch, so large lists of entities can run
 			// long without being cut off.
-			return _commandFactory.GetUpdateCommand(entities).Execute(GetConnection(), 7200, DbLoggingOptions.Default);
+			return _commandFactory.GetUpdateCommand(entities).Execute(GetConnection(), Sql.DefaultTimeout, DbLoggingOptions.Default);
 		}
 
 		/// <summary>
@@ -126,7 +126,7 @@ namespace CYLATRO.Database.Repositories
 		{
 			// Uses the same long timeout as Update, since a create can cover a whole list of
 			// entities.
-			return _commandFactory.GetCreateCommand(entities).Execute(GetConnection(), 7200, DbLoggingOptions.Default);
+			return _commandFactory.GetCreateCommand(entities).Execute(GetConnection(), Sql.DefaultTimeout, DbLoggingOptions.Default);
 		}
 
 		/// <summary>

@@ -21,7 +21,7 @@ namespace CYLATRO.Database.Commands.Entities
         {
         }
 
-        public int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             // Saving events fire before any SQL is run. Accept-changes and Saved fire only after
             // every chunk has succeeded.
@@ -72,7 +72,7 @@ namespace CYLATRO.Database.Commands.Entities
             return Entities.Count;
         }
 
-        protected abstract void ExecuteChunk(IDatabaseConnection connection, int startOfLastChunk, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default);
+        protected abstract void ExecuteChunk(IDatabaseConnection connection, int startOfLastChunk, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default);
         protected abstract TableValuesConstructorBuilder.OperationMode OperationMode { get; }
         protected abstract ColumnMapping[] ColumnMappings { get; }
     }

@@ -12,7 +12,7 @@ namespace CYLATRO.Database.Commands.Entities
             _commands = commands;
         }
 
-        public int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             // Runs the chunk commands one after another and sums their results. A failure stops
             // the rest, leaving earlier chunks already run.

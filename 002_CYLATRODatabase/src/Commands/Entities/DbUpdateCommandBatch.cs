@@ -15,7 +15,7 @@ namespace CYLATRO.Database.Commands.Entities
             _commands = commands;
         }
 
-        public int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             // Sum stops at the first command that throws; earlier updates are not undone here.
             return _commands.Sum(command => command.Execute(connection, timeout, logging));

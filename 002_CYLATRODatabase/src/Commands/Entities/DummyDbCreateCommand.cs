@@ -11,7 +11,7 @@ namespace CYLATRO.Database.Commands.Entities
         {
         }
 
-        public int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             // Zero rows affected.
             return 0;

@@ -5,6 +5,6 @@ namespace CYLATRO.Database.Commands.Entities
         /// <summary>
         /// Returns the count from execution, usually rows affected.
         /// </summary>
-        int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default);
+        int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default);
     }
 }

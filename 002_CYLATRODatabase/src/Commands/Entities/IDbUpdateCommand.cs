@@ -5,6 +5,6 @@ namespace CYLATRO.Database.Commands.Entities
         /// <summary>
         /// Same timeout and logging defaults as the create command.
         /// </summary>
-        int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default);
+        int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default);
     }
 }

@@ -37,7 +37,7 @@ namespace CYLATRO.Database.Commands.Entities
             ColumnMappings = TypeMapping.ColumnMappings.Where(mapping => !mapping.Column.IsKeyColumn && !mapping.Column.NoColumnModes.HasFlag(NoColumnModes.NoWrite) && mapping.NestingDepth == 0).ToArray();
         }
 
-        protected override void ExecuteChunk(IDatabaseConnection connection, int startOfLastChunk, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        protected override void ExecuteChunk(IDatabaseConnection connection, int startOfLastChunk, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             var command = connection.CreateCommand();
             command.CommandType = CommandType.Text;

@@ -32,7 +32,7 @@ namespace CYLATRO.Database.Commands.Entities
             _identityConverter = keyColumn == null ? null : ValueConverterLocator.Instance.GetConverter(keyColumn.Column.Converter, keyColumn.Property.PropertyType);
         }
 
-        public int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             var command = connection.CreateCommand();
             command.CommandType = CommandType.Text;

@@ -40,7 +40,7 @@ namespace CYLATRO.Database.Commands.Entities
             TvcBuilder.IncludeUniqueIdentifier = true;
         }
 
-        protected override void ExecuteChunk(IDatabaseConnection connection, int startOfLastChunk, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        protected override void ExecuteChunk(IDatabaseConnection connection, int startOfLastChunk, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             var command = connection.CreateCommand();
             command.CommandType = CommandType.Text;

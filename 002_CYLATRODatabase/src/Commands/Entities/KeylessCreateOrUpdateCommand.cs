@@ -47,7 +47,7 @@ namespace CYLATRO.Database.Commands.Entities
             }
         }
         
-        protected override void ExecuteChunk(IDatabaseConnection connection, int startOfLastChunk, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        protected override void ExecuteChunk(IDatabaseConnection connection, int startOfLastChunk, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             IDbCommand command = connection.CreateCommand();
             command.CommandType = CommandType.Text;

@@ -24,7 +24,7 @@ namespace CYLATRO.Database.Commands.Entities
             _identitySerializationHandler = DataSerializationHandlerLocator.Instance.GetFor(Type, new[] { TypeMapping.KeyColumns.Single().Property.Name });
         }
 
-        public int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             object[] identityData = new object[1];
 

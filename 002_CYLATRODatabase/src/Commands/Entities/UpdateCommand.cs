@@ -28,7 +28,7 @@ namespace CYLATRO.Database.Commands.Entities
             _identitySerializationHandler = DataSerializationHandlerLocator.Instance.GetFor(Type, TypeMapping.KeyColumns.Select(mapping => mapping.Property.Name).ToArray());
         }
 
-        public int Execute(IDatabaseConnection connection, int timeout = 7200, DbLoggingOptions logging = DbLoggingOptions.Default)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             List<IColumnInfo> idColumns = TypeMapping.KeyColumns.Select(mapping => mapping.Column)
                                                       .ToList();

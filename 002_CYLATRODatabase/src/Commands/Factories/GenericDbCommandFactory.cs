@@ -11,7 +11,7 @@ namespace CYLATRO.Database.Commands.Factories
         /// The default timeout of 7200 seconds is two hours. It is settable, so one shared instance
         /// changes it for every later caller.
         /// </summary>
-        public int Timeout { get; set; } = 7200;
+        public int Timeout { get; set; } = Sql.DefaultTimeout;
 
         private GenericDbCommandFactory()
         {

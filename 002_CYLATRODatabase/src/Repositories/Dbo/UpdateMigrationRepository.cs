@@ -24,7 +24,7 @@ namespace CYLATRO.Database.Repositories.Dbo
         {
             // Wraps the single entity in a sequence for the connection's batch create, with a
             // 7200-second timeout so long-running writes are not cut off early.
-            GetConnection().Create(entity.Yield(), 7200, DbLoggingOptions.Default);
+            GetConnection().Create(entity.Yield(), Sql.DefaultTimeout, DbLoggingOptions.Default);
         }
 
     }

@@ -35,7 +35,7 @@ namespace CYLATRO.Database.Repositories.Ebay
             // the default before it is cancelled.
             return this.GetConnection().Query<EbayItemCustomPoliciesEntity>(@"SELECT * 
 FROM Ebay.vEbayItemCustomPolicies
-WHERE vEbayItemCustomPolicies.kItem = @ItemId", new { ItemId = itemId }, default(DbQueryParameters), 7200, DbLoggingOptions.Default); 
+WHERE vEbayItemCustomPolicies.kItem = @ItemId", new { ItemId = itemId }, default(DbQueryParameters), Sql.DefaultTimeout, DbLoggingOptions.Default); 
         }
     }
 }
