@@ -110,7 +110,7 @@ public static class ColumnInfoExtensions
             case SqlDbType.Decimal:
                 // Every decimal column is fixed at precision 25 and scale 13, whatever the real
                 // column declares.
-                sqlMetaData = new SqlMetaData(columnInfo.ColumnName, columnInfo.SqlDbType, 25, 13);
+                sqlMetaData = new SqlMetaData(columnInfo.ColumnName, columnInfo.SqlDbType, Sql.ConstMetaDataDecimalColumnDefaultPrecision, Sql.ConstMetaDataDecimalColumnDefaultScale);
                 break;
             default:
                 sqlMetaData = new SqlMetaData(columnInfo.ColumnName, columnInfo.SqlDbType);

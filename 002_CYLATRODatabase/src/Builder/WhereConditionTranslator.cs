@@ -837,7 +837,7 @@ namespace CYLATRO.Database.Builder
                         case TypeCode.Decimal:
                             // Floating and decimal values become decimal(25,13): 12 integer digits
                             // and 13 fractional digits.
-                            metaData = new Microsoft.SqlServer.Server.SqlMetaData(string.Empty, SqlDbType.Decimal, 25, 13);
+                            metaData = new Microsoft.SqlServer.Server.SqlMetaData(string.Empty, SqlDbType.Decimal, Sql.ConstMetaDataDecimalColumnDefaultPrecision, Sql.ConstMetaDataDecimalColumnDefaultScale);
                             typeName = "linq.TYPE_decimal";
                             break;
                         case TypeCode.Empty:
