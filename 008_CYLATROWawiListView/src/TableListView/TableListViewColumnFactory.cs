@@ -321,7 +321,7 @@ internal sealed class TableListViewColumnFactory
 		{
 			var sortDirection = listViewSortDirectionAttribute.DefaultSortDirection;
 			// Any non-zero direction value is read as descending.
-			if ((int)sortDirection != 0)
+			if (sortDirection != ListSortDirection.Ascending)
 			{
 				return ColumnSortOrder.Descending;
 			}
