@@ -30,14 +30,14 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
         private void ApplyColumnChangesToControl(IColumnCollection gridColumns, List<ColumnViewModel> gridColumnViewModels)
         {
             ColumnBase[] array = gridColumns.OfType<ColumnBase>().ToArray();
-            foreach (ColumnViewModel columnViewModel in gridColumnViewModels.OrderBy<ColumnViewModel, int>((Func<ColumnViewModel, int>) (m => m.Sort)).ToList<ColumnViewModel>())
+            foreach (ColumnViewModel columnViewModel in gridColumnViewModels.OrderBy<ColumnViewModel, int>(m => m.Sort).ToList<ColumnViewModel>())
             {
-                ColumnBase gridColumnByDisplayName = ((IEnumerable<ColumnBase>) array).FirstOrDefault<ColumnBase>((Func<ColumnBase, bool>) (x => x.FieldName == columnViewModel.FieldName));
-                if ((object) gridColumnByDisplayName != null)
+                ColumnBase gridColumnByDisplayName = array.FirstOrDefault<ColumnBase>(x => x.FieldName == columnViewModel.FieldName);
+                if (gridColumnByDisplayName != null)
                 {
                     // A custom header wins; with no custom name the original display name is
                     // shown.
-                    gridColumnByDisplayName.Header = (object) columnViewModel.CustomColumnName ?? (object) columnViewModel.DisplayColumnName;
+                    gridColumnByDisplayName.Header = columnViewModel.CustomColumnName ?? columnViewModel.DisplayColumnName;
                     gridColumnByDisplayName.Visible = columnViewModel.IsVisible;
                     gridColumnByDisplayName.VisibleIndex = columnViewModel.Sort;
                     gridColumnByDisplayName.Width = (GridColumnWidth) columnViewModel.Width;
@@ -45,7 +45,7 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
                     GridColumnOptions.SetDisplayFormatString(gridColumnByDisplayName, columnViewModel.DisplayFormat);
                 }
                 else
-                    LayoutTranslator.LayoutLogger.DebugFormat("{0} could not be found in Layout", (object) columnViewModel.FieldName);
+                    LayoutTranslator.LayoutLogger.DebugFormat("{0} could not be found in Layout", columnViewModel.FieldName);
             }
         }
 
@@ -63,7 +63,7 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
             // called.
             gridControl.BeginColumnsUpdateForGrid();
             GridColumnCollection columns = gridControl.Columns;
-            this.ApplyColumnChangesToControl((IColumnCollection) columns, columnViewModelList);
+            this.ApplyColumnChangesToControl(columns, columnViewModelList);
             GridLayout layout = ListViewLayoutGenerator.GetLayout(gridControl);
             gridControl.EndColumnsUpdateForGrid();
             return layout;
@@ -88,7 +88,7 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
             List<ColumnViewModel> columnViewModelList = new List<ColumnViewModel>();
             foreach (KeyValuePair<string, GridLayoutColumn> keyValuePair in defaultLayout.Columns.ToList<KeyValuePair<string, GridLayoutColumn>>())
             {
-                GridLayoutColumn gridLayoutColumn1 = (GridLayoutColumn) null;
+                GridLayoutColumn gridLayoutColumn1 = null;
                 if (layoutSchema.Columns.ContainsKey(keyValuePair.Key))
                     gridLayoutColumn1 = layoutSchema.Columns[keyValuePair.Key];
                 string key = keyValuePair.Key;
@@ -113,7 +113,7 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
                 columnViewModel2.Width = width.Equals(double.NaN) ? 100.0 : columnData.Width;
                 // SelectedFormat stays null when no available format matches the stored format
                 // string.
-                columnViewModel2.SelectedFormat = availableFormats.FirstOrDefault<ColumnDisplayFormatValueViewModel>((Func<ColumnDisplayFormatValueViewModel, bool>) (x => x.FormatString == columnData.DisplayFormat));
+                columnViewModel2.SelectedFormat = availableFormats.FirstOrDefault<ColumnDisplayFormatValueViewModel>(x => x.FormatString == columnData.DisplayFormat);
                 ColumnViewModel columnViewModel3 = columnViewModel2;
                 columnViewModelList1.Add(columnViewModel3);
             }
@@ -128,7 +128,7 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
         {
             GridControl gridControl = new GridControl()
             {
-                View = (DataViewBase) new TableView()
+                View = new TableView()
                 {
                     BestFitArea = DevExpress.Xpf.Grid.BestFitArea.All,
                     AllowBestFit = true
