@@ -57,13 +57,11 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
           List<ColumnViewModel> columnSet,
           GridLayout defaultLayout)
         {
-            List<ColumnViewModel> columnViewModelList = columnSet;
             GridControl gridControl = LayoutTranslator.CreateLayoutTranslationControl(defaultLayout);
             // Column changes are batched; the layout is read before EndColumnsUpdateForGrid is
             // called.
             gridControl.BeginColumnsUpdateForGrid();
-            GridColumnCollection columns = gridControl.Columns;
-            this.ApplyColumnChangesToControl(columns, columnViewModelList);
+            this.ApplyColumnChangesToControl(gridControl.Columns, columnSet);
             GridLayout layout = ListViewLayoutGenerator.GetLayout(gridControl);
             gridControl.EndColumnsUpdateForGrid();
             return layout;
@@ -99,23 +97,20 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
                 string customColumnName = columnData.Header ?? keyValuePair.Value.Header;
                 IList<ColumnDisplayFormatValueViewModel> availableFormats = this._displayFormatValueViewModelFactory.GetAvailableFormats();
                 bool isColumnGeneratedDynamically = ListViewLayoutGenerator.IsDynamicColumn(columnData) || ListViewColumnGenerator.IsDynamicGeneratedColumn(key);
-                List<ColumnViewModel> columnViewModelList1 = columnViewModelList;
                 ColumnViewModel columnViewModel1 = new ColumnViewModel(key, availableFormats, isColumnGeneratedDynamically, columnData.ShowInColumnChooser);
                 columnViewModel1.DisplayColumnName = displayColumnName;
                 columnViewModel1.IsVisible = columnData.Visible;
                 columnViewModel1.CustomColumnName = customColumnName;
-                ColumnViewModel columnViewModel2 = columnViewModel1;
                 // A VisibleIndex of -1 becomes 9999 so those columns sort after every placed
                 // column, e.g. indexes 0, 1, -1 give Sort 0, 1, 9999.
-                columnViewModel2.Sort = columnData.VisibleIndex == -1 ? 9999 : columnData.VisibleIndex;
+                columnViewModel1.Sort = columnData.VisibleIndex == -1 ? 9999 : columnData.VisibleIndex;
                 double width = columnData.Width;
                 // A NaN width becomes 100. Equals is used because NaN == NaN is false.
-                columnViewModel2.Width = width.Equals(double.NaN) ? 100.0 : columnData.Width;
+                columnViewModel1.Width = width.Equals(double.NaN) ? 100.0 : columnData.Width;
                 // SelectedFormat stays null when no available format matches the stored format
                 // string.
-                columnViewModel2.SelectedFormat = availableFormats.FirstOrDefault<ColumnDisplayFormatValueViewModel>(x => x.FormatString == columnData.DisplayFormat);
-                ColumnViewModel columnViewModel3 = columnViewModel2;
-                columnViewModelList1.Add(columnViewModel3);
+                columnViewModel1.SelectedFormat = availableFormats.FirstOrDefault<ColumnDisplayFormatValueViewModel>(x => x.FormatString == columnData.DisplayFormat);
+                columnViewModelList.Add(columnViewModel1);
             }
             return columnViewModelList;
         }
