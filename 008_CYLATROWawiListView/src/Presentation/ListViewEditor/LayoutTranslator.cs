@@ -86,31 +86,31 @@ namespace CYLATRO.Wawi.ListView.Presentation.ListViewEditor
             List<ColumnViewModel> columnViewModelList = new List<ColumnViewModel>();
             foreach (KeyValuePair<string, GridLayoutColumn> keyValuePair in defaultLayout.Columns.ToList<KeyValuePair<string, GridLayoutColumn>>())
             {
-                GridLayoutColumn gridLayoutColumn1 = null;
+                GridLayoutColumn savedColumn = null;
                 if (layoutSchema.Columns.ContainsKey(keyValuePair.Key))
-                    gridLayoutColumn1 = layoutSchema.Columns[keyValuePair.Key];
+                    savedColumn = layoutSchema.Columns[keyValuePair.Key];
                 string key = keyValuePair.Key;
-                GridLayoutColumn columnData = gridLayoutColumn1 ?? keyValuePair.Value;
+                GridLayoutColumn columnData = savedColumn ?? keyValuePair.Value;
                 // A saved column without a header or original header falls back to the default
                 // column's value.
                 string displayColumnName = columnData.OriginalHeader ?? keyValuePair.Value.OriginalHeader;
                 string customColumnName = columnData.Header ?? keyValuePair.Value.Header;
                 IList<ColumnDisplayFormatValueViewModel> availableFormats = this._displayFormatValueViewModelFactory.GetAvailableFormats();
                 bool isColumnGeneratedDynamically = ListViewLayoutGenerator.IsDynamicColumn(columnData) || ListViewColumnGenerator.IsDynamicGeneratedColumn(key);
-                ColumnViewModel columnViewModel1 = new ColumnViewModel(key, availableFormats, isColumnGeneratedDynamically, columnData.ShowInColumnChooser);
-                columnViewModel1.DisplayColumnName = displayColumnName;
-                columnViewModel1.IsVisible = columnData.Visible;
-                columnViewModel1.CustomColumnName = customColumnName;
+                ColumnViewModel columnViewModel = new ColumnViewModel(key, availableFormats, isColumnGeneratedDynamically, columnData.ShowInColumnChooser);
+                columnViewModel.DisplayColumnName = displayColumnName;
+                columnViewModel.IsVisible = columnData.Visible;
+                columnViewModel.CustomColumnName = customColumnName;
                 // A VisibleIndex of -1 becomes 9999 so those columns sort after every placed
                 // column, e.g. indexes 0, 1, -1 give Sort 0, 1, 9999.
-                columnViewModel1.Sort = columnData.VisibleIndex == -1 ? 9999 : columnData.VisibleIndex;
+                columnViewModel.Sort = columnData.VisibleIndex == -1 ? 9999 : columnData.VisibleIndex;
                 double width = columnData.Width;
                 // A NaN width becomes 100. Equals is used because NaN == NaN is false.
-                columnViewModel1.Width = width.Equals(double.NaN) ? 100.0 : columnData.Width;
+                columnViewModel.Width = width.Equals(double.NaN) ? 100.0 : columnData.Width;
                 // SelectedFormat stays null when no available format matches the stored format
                 // string.
-                columnViewModel1.SelectedFormat = availableFormats.FirstOrDefault<ColumnDisplayFormatValueViewModel>(x => x.FormatString == columnData.DisplayFormat);
-                columnViewModelList.Add(columnViewModel1);
+                columnViewModel.SelectedFormat = availableFormats.FirstOrDefault<ColumnDisplayFormatValueViewModel>(x => x.FormatString == columnData.DisplayFormat);
+                columnViewModelList.Add(columnViewModel);
             }
             return columnViewModelList;
         }
