@@ -28,7 +28,7 @@ namespace CYLATRO.Database.Repositories.Dbo
         #region Internal methods
         protected virtual T Get<T>(System.Int32 gutschriftId) where T : GutschriftStornoEntity, new()
         {
-            return GetConnection().Query<T>("SELECT TOP(1) * FROM [dbo].[tGutschriftStorno] WHERE [kGutschrift]=@gutschriftId", MissingPropertiesAction.Ignore, MultipleResultSetsOption.Single, new SqlParameter("@gutschriftId", SqlDbType.Int, 4) { Value = (object)gutschriftId }).FirstOrDefault();
+            return GetConnection().Query<T>("SELECT TOP(1) * FROM [dbo].[tGutschriftStorno] WHERE [kGutschrift]=@gutschriftId", MissingPropertiesAction.Ignore, MultipleResultSetsOption.Single, new SqlParameter("@gutschriftId", SqlDbType.Int, 4) { Value = gutschriftId }).FirstOrDefault();
         }
         #endregion
 

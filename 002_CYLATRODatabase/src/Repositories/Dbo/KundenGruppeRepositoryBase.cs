@@ -28,7 +28,7 @@ namespace CYLATRO.Database.Repositories.Dbo
         #region Internal methods
         protected virtual T Get<T>(System.Int32 id) where T : KundenGruppeEntity, new()
         {
-            return GetConnection().Query<T>("SELECT TOP(1) * FROM [dbo].[tKundenGruppe] WHERE [kKundenGruppe]=@id", MissingPropertiesAction.Ignore, MultipleResultSetsOption.Single, new SqlParameter("@id", SqlDbType.Int, 4) { Value = (object)id }).FirstOrDefault();
+            return GetConnection().Query<T>("SELECT TOP(1) * FROM [dbo].[tKundenGruppe] WHERE [kKundenGruppe]=@id", MissingPropertiesAction.Ignore, MultipleResultSetsOption.Single, new SqlParameter("@id", SqlDbType.Int, 4) { Value = id }).FirstOrDefault();
         }
         #endregion
 

@@ -56,7 +56,7 @@ SELECT DISTINCT tSteuersatz.fSteuersatz
 FROM dbo.tSteuerzone
 JOIN dbo.tSteuersatz ON tSteuerzone.kSteuerzone = tSteuersatz.kSteuerzone
 WHERE tSteuerzone.kFirma IN ({list})", array);
-        result.AddRange((IEnumerable<SteuersatzEntity>) batchResults);
+        result.AddRange(batchResults);
       }
 
       // An empty key sequence runs no query and returns an empty list.
