@@ -311,7 +311,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 			{
                 // Null clears the key. Any value, zero included, creates a new key, so
                 // VersandArtId then reads null if that key IsNullOrNew.
-                VersandartKey = value.HasValue ? new VersandartKey(value.Value) : (VersandartKey)null;
+                VersandartKey = value.HasValue ? new VersandartKey(value.Value) : null;
 			}
         }
 		#endregion ForeignKey
@@ -355,7 +355,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 			{
                 // Setting null clears the key; any value builds a new BenutzerKey. The key's
                 // setter then marks BenutzerId dirty only when the key actually changes.
-                BenutzerKey = value.HasValue ? new BenutzerKey(value.Value) : (BenutzerKey)null;
+                BenutzerKey = value.HasValue ? new BenutzerKey(value.Value) : null;
 			}
 		}
 
@@ -371,7 +371,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 
 			set
 			{
-                KundeKey = value.HasValue ? new KundeKey(value.Value) : (KundeKey)null;
+                KundeKey = value.HasValue ? new KundeKey(value.Value) : null;
 			}
 		}
 
@@ -387,7 +387,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 
 			set
 			{
-                FirmaHistoryKey = value.HasValue ? new FirmaHistoryKey(value.Value) : (FirmaHistoryKey)null;
+                FirmaHistoryKey = value.HasValue ? new FirmaHistoryKey(value.Value) : null;
 			}
 		}
 
@@ -403,7 +403,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 
 			set
 			{
-                ZahlungsartKey = value.HasValue ? new ZahlungsartKey(value.Value) : (ZahlungsartKey)null;
+                ZahlungsartKey = value.HasValue ? new ZahlungsartKey(value.Value) : null;
 			}
 		}
 
@@ -419,7 +419,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 
 			set
 			{
-                SpracheKey = value.HasValue ? new SpracheKey(value.Value) : (SpracheKey)null;
+                SpracheKey = value.HasValue ? new SpracheKey(value.Value) : null;
 			}
 		}
 
@@ -435,7 +435,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 
 			set
 			{
-                FarbeKey = value.HasValue ? new FarbeKey(value.Value) : (FarbeKey)null;
+                FarbeKey = value.HasValue ? new FarbeKey(value.Value) : null;
 			}
 		}
 
@@ -470,7 +470,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 
 			set
 			{
-                KundenGruppeKey = value.HasValue ? new KundenGruppeKey(value.Value) : (KundenGruppeKey)null;
+                KundenGruppeKey = value.HasValue ? new KundenGruppeKey(value.Value) : null;
 			}
 		}
 
@@ -488,7 +488,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 
 			set
 			{
-                PlattformKey = value.HasValue ? new PlattformKey(value.Value) : (PlattformKey)null;
+                PlattformKey = value.HasValue ? new PlattformKey(value.Value) : null;
 			}
 		}
 
@@ -506,7 +506,7 @@ namespace CYLATRO.Database.Entities.Rechnung
 
 			set
 			{
-                ShopKey = value.HasValue ? new ShopKey(value.Value) : (ShopKey)null;
+                ShopKey = value.HasValue ? new ShopKey(value.Value) : null;
 			}
 		}
 		#endregion RelationshipAjusters
