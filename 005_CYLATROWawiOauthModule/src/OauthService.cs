@@ -153,7 +153,7 @@ internal class OauthService : IOAuthService
 			// Refresh when too little time is left, e.g. ValidUntil 10:05 UTC, now 10:04 and a
 			// 2-minute minimum leaves 1 minute, so it refreshes; an expired token gives a negative
 			// span.
-			if (((IOAuthAuthorization)token).ValidUntil - DateTime.UtcNow >= minimumValidTime)
+			if (token.ValidUntil - DateTime.UtcNow >= minimumValidTime)
 			{
 				return token;
 			}
@@ -198,7 +198,7 @@ internal class OauthService : IOAuthService
 		// check uses the fresh value.
 		bool IsTokenStillValid()
 		{
-			return ((IOAuthAuthorization)token).ValidUntil - DateTime.UtcNow >= minimumValidTime;
+			return token.ValidUntil - DateTime.UtcNow >= minimumValidTime;
 		}
 		if (token.Invalid)
 		{
