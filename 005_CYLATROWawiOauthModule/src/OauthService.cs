@@ -164,7 +164,7 @@ internal class OauthService : IOAuthService
 				// A successful refresh always stores a valid token under the same key and
 				// ConfigId.
 				OauthToken updatedToken = new OauthToken(isEncrypted: false, token.Key, token.ConfigId, auth, invalid: false);
-				using (TransactionScope scope2 = new TransactionScope(TransactionScopeOption.Suppress))
+				using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Suppress))
 				{
 					_tokenRepo.Update(updatedToken);
 				}
@@ -173,7 +173,7 @@ internal class OauthService : IOAuthService
 			catch (RefreshTokenRevokedException)
 			{
 				// Only revocation is announced; an expired refresh token is just marked invalid.
-				using (TransactionScope scope3 = new TransactionScope(TransactionScopeOption.Suppress))
+				using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Suppress))
 				{
 					_tokenRepo.InvalidateToken(token.Key, OAuthTokenInvalidationReason.RefreshTokenRevoked);
 					_messageHub.Publish(new OAuthRefreshTokenRevokedMessage(token.ConfigId));
@@ -183,7 +183,7 @@ internal class OauthService : IOAuthService
 			}
 			catch (InvalidRefreshTokenException)
 			{
-				using (TransactionScope scope4 = new TransactionScope(TransactionScopeOption.Suppress))
+				using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Suppress))
 				{
 					_tokenRepo.InvalidateToken(token.Key, OAuthTokenInvalidationReason.RefreshTokenExpired);
 				}
@@ -219,7 +219,7 @@ internal class OauthService : IOAuthService
 			{
 				IOAuthAuthorization auth = _loginService.RefreshSync(config, token);
 				OauthToken updatedToken = new OauthToken(isEncrypted: false, token.Key, token.ConfigId, auth, invalid: false);
-				using (TransactionScope scope2 = new TransactionScope(TransactionScopeOption.Suppress))
+				using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Suppress))
 				{
 					_tokenRepo.Update(updatedToken);
 				}
@@ -227,7 +227,7 @@ internal class OauthService : IOAuthService
 			}
 			catch (RefreshTokenRevokedException)
 			{
-				using (TransactionScope scope3 = new TransactionScope(TransactionScopeOption.Suppress))
+				using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Suppress))
 				{
 					_tokenRepo.InvalidateToken(token.Key, OAuthTokenInvalidationReason.RefreshTokenRevoked);
 					_messageHub.Publish(new OAuthRefreshTokenRevokedMessage(token.ConfigId));
@@ -236,7 +236,7 @@ internal class OauthService : IOAuthService
 			}
 			catch (InvalidRefreshTokenException)
 			{
-				using (TransactionScope scope4 = new TransactionScope(TransactionScopeOption.Suppress))
+				using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Suppress))
 				{
 					_tokenRepo.InvalidateToken(token.Key, OAuthTokenInvalidationReason.RefreshTokenExpired);
 				}
