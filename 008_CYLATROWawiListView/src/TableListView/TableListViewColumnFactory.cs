@@ -140,10 +140,10 @@ internal sealed class TableListViewColumnFactory
 				// an index at or above the new one, and inserts after it. Example: placed indexes
 				// [3, 5], new column 4 gives candidates {5}, so it goes after 5; with no candidate
 				// it goes first. Index 0 or negative always goes to the end.
-				GridColumn gridColumn2 = linkedList.Where((GridColumn x) => x.VisibleIndex >= gridColumn.VisibleIndex).OrderByDescending((GridColumn t) => t.VisibleIndex).FirstOrDefault();
-				if (gridColumn2 != null)
+				GridColumn precedingColumn = linkedList.Where((GridColumn x) => x.VisibleIndex >= gridColumn.VisibleIndex).OrderByDescending((GridColumn t) => t.VisibleIndex).FirstOrDefault();
+				if (precedingColumn != null)
 				{
-					LinkedListNode<GridColumn> linkedListNode = linkedList.Find(gridColumn2);
+					LinkedListNode<GridColumn> linkedListNode = linkedList.Find(precedingColumn);
 					linkedList.AddAfter(linkedListNode, gridColumn);
 				}
 				else

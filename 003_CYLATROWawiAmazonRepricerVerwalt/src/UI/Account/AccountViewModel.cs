@@ -167,10 +167,10 @@ namespace CYLATRO.Wawi.Amazon.Repricer.Verwaltung.UI.Account
             var boundary = GetFirstMatchingBoundaryBySkuCount(offerCount);
             // With no matching boundary these are null, so the range shows as " - " and the cost
             // is blank.
-            var bound = boundary?.LowerBound;
-            var bound1 = boundary?.UpperBound;
+            var lowerBound = boundary?.LowerBound;
+            var upperBound = boundary?.UpperBound;
             var cost = boundary == null ? (float?)null : boundary.Cost;
-            return string.Format(RepricerAccountResources.MessageBox_Marktplatzaktivierung_ZuErwartendeKosten, offerCount, $"{bound} - {bound1}", cost, _repricerMarketplaceCost.Currency);
+            return string.Format(RepricerAccountResources.MessageBox_Marktplatzaktivierung_ZuErwartendeKosten, offerCount, $"{lowerBound} - {upperBound}", cost, _repricerMarketplaceCost.Currency);
         }
 
         /// <summary>

@@ -71,10 +71,10 @@ internal class AuthorizeController : WawiContentControllerBase<AuthorizeViewMode
                 case AuthorizationUserAgentResultType.Success:
                     // The handler is copied first because CloseSuccessfully unsubscribes itself
                     // from this event.
-                    Action onCompleted1 = this.OnCompleted;
-                    if (onCompleted1 == null)
+                    Action onCompleted = this.OnCompleted;
+                    if (onCompleted == null)
                         break;
-                    onCompleted1();
+                    onCompleted();
                     break;
                 case AuthorizationUserAgentResultType.Timeout:
                     this.ViewModel.ChildViewModel = new TimeoutViewModel();
