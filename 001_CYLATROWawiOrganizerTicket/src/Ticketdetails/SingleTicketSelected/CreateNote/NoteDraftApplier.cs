@@ -18,7 +18,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Ticketdetails.SingleTicketSelected.Creat
             {
                 // The temp file is named after the attachment and placed in its own folder, so
                 // attachments with the same file name keep separate paths.
-                var tempDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"))).FullName;
+                var tempDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
                 var tempFilePath = Path.Combine(tempDirectory, draftAttachment.Attachment.File.GetFileName());
 
                 var fileContents = GetFileContents(ticketService, draftAttachment);
