@@ -58,13 +58,13 @@ internal sealed class OAuthMachineToMachineService : IOAuthMachineToMachineServi
         string content = await result.Content.ReadAsStringAsync(ct).ConfigureAwait(false);
         if (!result.IsSuccessStatusCode)
         {
-            string message2 =
+            string errorMessage =
                 string.Format(
                     System.Globalization.CultureInfo.InvariantCulture,
                     "{0}\n{1}",
                     result.StatusCode,
                     content);
-            throw new AuthorizationException("verification_fail", message2);
+            throw new AuthorizationException("verification_fail", errorMessage);
         }
 
         TokenResult response = JsonConvert.DeserializeObject<TokenResult>(content)!;
@@ -88,13 +88,13 @@ internal sealed class OAuthMachineToMachineService : IOAuthMachineToMachineServi
 
         if (!result.IsSuccessStatusCode)
         {
-            string message2 =
+            string errorMessage =
                 string.Format(
                     System.Globalization.CultureInfo.InvariantCulture,
                     "{0}\n{1}",
                     result.StatusCode,
                     content);
-            throw new AuthorizationException("verification_fail", message2);
+            throw new AuthorizationException("verification_fail", errorMessage);
         }
 
         // The same token parsing as RequestAsync, with a synchronous send and read.
