@@ -99,14 +99,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor.SingleTicketSelec
 
         protected override Task OnInitializeAsync()
         {
-            Task task1 = _ticketItemsDatasource.RefreshDataAsync();
-            Task task2 = _ticketInformationsController.InitializeAsync();
-            Task task3 = base.OnInitializeAsync();
+            Task refreshItems = _ticketItemsDatasource.RefreshDataAsync();
+            Task initializeInformations = _ticketInformationsController.InitializeAsync();
+            Task initializeBase = base.OnInitializeAsync();
             // Runs synchronously after the data source refresh has started, so the channel lists
             // must be loaded before GetTicketItems reads them or the lookups there would throw on
             // null.
             ForceRefreshPostfaecher();
-            return Task.WhenAll(task1, task2, task3);
+            return Task.WhenAll(refreshItems, initializeInformations, initializeBase);
         }
 
         /// <summary>
