@@ -18,7 +18,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
 		{
 			// The parameter names the property to read, and wrapped records are read through
 			// OriginalRow. A null value or parameter, or a row still loading, yields null.
-			object obj = value == null || value is NotLoadedObject || parameter == null ? null : (!(value is ReadonlyThreadSafeProxyForObjectFromAnotherThread objectFromAnotherThread) ? TypeDescriptor.GetProperties(value)[parameter.ToString()].GetValue(value) : TypeDescriptor.GetProperties((object)objectFromAnotherThread.OriginalRow)[parameter.ToString()].GetValue((object)objectFromAnotherThread.OriginalRow));
+			object obj = value == null || value is NotLoadedObject || parameter == null ? null : (!(value is ReadonlyThreadSafeProxyForObjectFromAnotherThread objectFromAnotherThread) ? TypeDescriptor.GetProperties(value)[parameter.ToString()].GetValue(value) : TypeDescriptor.GetProperties(objectFromAnotherThread.OriginalRow)[parameter.ToString()].GetValue(objectFromAnotherThread.OriginalRow));
 			// The inner converter also receives that null.
 			if (InnerConverter != null)
 				return InnerConverter.Convert(obj, targetType, parameter, culture);
