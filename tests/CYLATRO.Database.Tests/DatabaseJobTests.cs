@@ -4,6 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using CYLATRO.Database.Annotations;
+using CYLATRO.Database.Entities;
+using CYLATRO.Database.Entities.Amazon;
 using CYLATRO.Database.Entities.Dbo;
 using CYLATRO.Database.Entities.Ebay;
 using CYLATRO.Database.Entities.Report;
@@ -34,6 +36,16 @@ public class DatabaseJobTests
     private static string Hidden(string text) => DefaultObfuscator.Instance.Obfuscate(text);
 
     private static int RowsIn(string sql) => Regex.Matches(sql, @"(VALUES |^)\(@", RegexOptions.Multiline).Count;
+
+    /// <summary>
+    /// Copies the entity into a new instance through the entities' copy mechanism (its interface is internal).
+    /// </summary>
+    private static T CopyOf<T>(T entity) where T : EntityBase, new()
+    {
+        var copy = new T();
+        typeof(EntityBase).GetInterface("ICloneableEntity").GetMethod("CopyTo").Invoke(entity, new object[] { copy });
+        return copy;
+    }
 
     [Fact]
     public void Connection_parameters_build_the_connection_string_and_the_manager_takes_them()
@@ -207,6 +219,12 @@ public class DatabaseJobTests
 
         Assert.Equal((11, 4), (db.Statements[2]["@kAuftrag_0"], db.Statements[2]["@kVoucherEinloesungen_0"]));
         Assert.Equal((21, 5), (db.Statements[3]["@kEigenschaftWert_0"], db.Statements[3]["@kGutschriftEigenschaft_0"]));
+    }
+
+    [Fact]
+    public void A_copied_entity_keeps_the_ids_held_in_its_keys()
+    {
+        Assert.Equal(5, CopyOf(new AmazonbestellpositionVCSZuordnungEntity { RechnungPositionId = 5 }).RechnungPositionId);
     }
 
     [Fact]

@@ -24,5 +24,14 @@ namespace CYLATRO.Database.Entities.Amazon
                 RechnungPositionKey = value.HasValue ? new RechnungPositionKey(value.Value) : null;
             }
         }
+
+        /// <summary>
+        /// Copies the key too, as RechnungPositionId is held in it.
+        /// </summary>
+        protected override void CopyTo(AmazonbestellpositionVCSZuordnungEntityBase entity)
+        {
+            base.CopyTo(entity);
+            entity.RechnungPositionId = RechnungPositionId;
+        }
     }
 }
