@@ -225,6 +225,8 @@ public class DatabaseJobTests
     public void A_copied_entity_keeps_the_ids_held_in_its_keys()
     {
         Assert.Equal(5, CopyOf(new AmazonbestellpositionVCSZuordnungEntity { RechnungPositionId = 5 }).RechnungPositionId);
+        var gutschrift = CopyOf(new GutschriftEntity { Id = 3, RechnungId = 4, PlattformId = 6 });
+        Assert.Equal((3, 4, 6), (gutschrift.Id, gutschrift.RechnungId, gutschrift.PlattformId));
     }
 
     [Fact]

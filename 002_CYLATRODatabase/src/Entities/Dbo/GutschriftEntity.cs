@@ -130,5 +130,23 @@ namespace CYLATRO.Database.Entities.Dbo
         }
 
         #endregion
+
+        /// <summary>
+        /// Copies the keys too, as Id and the foreign key ids are held in them. Without a
+        /// GutschriftKey, Id can't be read, so the copy gets none either.
+        /// </summary>
+        protected override void CopyTo(GutschriftEntityBase entity)
+        {
+            base.CopyTo(entity);
+            if (GutschriftKey != null)
+                entity.Id = Id;
+            entity.RechnungId = RechnungId;
+            entity.KundeId = KundeId;
+            entity.FirmaId = FirmaId;
+            entity.SpracheId = SpracheId;
+            entity.BenutzerId = BenutzerId;
+            entity.RechnungsAdresseId = RechnungsAdresseId;
+            entity.PlattformId = PlattformId;
+        }
     }
 }
