@@ -227,6 +227,8 @@ public class DatabaseJobTests
         Assert.Equal(5, CopyOf(new AmazonbestellpositionVCSZuordnungEntity { RechnungPositionId = 5 }).RechnungPositionId);
         var gutschrift = CopyOf(new GutschriftEntity { Id = 3, RechnungId = 4, PlattformId = 6 });
         Assert.Equal((3, 4, 6), (gutschrift.Id, gutschrift.RechnungId, gutschrift.PlattformId));
+        var scx = CopyOf(new ShopScxEntity { ShopId = 7, VersandartId = 8 });
+        Assert.Equal((7, (int?)8), (scx.ShopId, scx.VersandartId));
     }
 
     [Fact]

@@ -68,5 +68,15 @@ namespace CYLATRO.Database.Entities.Dbo
             // A null id clears the key; any other value wraps it in a new key.
             set => VersandartKey = value == null ? null : new VersandartKey(value.Value);
         }
+
+        /// <summary>
+        /// Copies the keys too, as ShopId and VersandartId are held in them.
+        /// </summary>
+        protected override void CopyTo(ShopScxEntityBase entity)
+        {
+            base.CopyTo(entity);
+            entity.ShopId = ShopId;
+            entity.VersandartId = VersandartId;
+        }
     }
 }
