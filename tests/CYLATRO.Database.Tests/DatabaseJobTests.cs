@@ -229,6 +229,7 @@ public class DatabaseJobTests
         Assert.Equal((3, 4, 6), (gutschrift.Id, gutschrift.RechnungId, gutschrift.PlattformId));
         var scx = CopyOf(new ShopScxEntity { ShopId = 7, VersandartId = 8 });
         Assert.Equal((7, (int?)8), (scx.ShopId, scx.VersandartId));
+        Assert.Equal(9, CopyOf(new ZahlungsartEntity { Id = 9 }).Id);
     }
 
     [Fact]

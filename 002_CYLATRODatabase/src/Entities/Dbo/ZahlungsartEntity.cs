@@ -36,5 +36,14 @@ namespace CYLATRO.Database.Entities.Dbo
             // Setting Id replaces the whole key object.
             set { this.ZahlungsartKey = new CYLATRO.Data.Contracts.Keys.ZahlungsartKey(value); }
         }
+
+        /// <summary>
+        /// Copies the key too, as Id is held in it.
+        /// </summary>
+        protected override void CopyTo(ZahlungsartEntityBase entity)
+        {
+            base.CopyTo(entity);
+            entity.Id = this.Id;
+        }
     }
 }
