@@ -8,6 +8,7 @@ using CYLATRO.Database.Entities;
 using CYLATRO.Database.Entities.Amazon;
 using CYLATRO.Database.Entities.Dbo;
 using CYLATRO.Database.Entities.Ebay;
+using CYLATRO.Database.Entities.Rechnung;
 using CYLATRO.Database.Entities.Report;
 using CYLATRO.Database.Maintenance;
 using CYLATRO.Database.Repositories;
@@ -230,6 +231,7 @@ public class DatabaseJobTests
         var scx = CopyOf(new ShopScxEntity { ShopId = 7, VersandartId = 8 });
         Assert.Equal((7, (int?)8), (scx.ShopId, scx.VersandartId));
         Assert.Equal(9, CopyOf(new ZahlungsartEntity { Id = 9 }).Id);
+        Assert.Equal(10, CopyOf(new RechnungTextEntity { RechnungId = 10 }).RechnungId);
     }
 
     [Fact]

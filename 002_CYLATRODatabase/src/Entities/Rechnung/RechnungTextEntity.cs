@@ -33,5 +33,16 @@ namespace CYLATRO.Database.Entities.Rechnung
         public bool IsEmpty => string.IsNullOrWhiteSpace(Rechnungstext) && string.IsNullOrWhiteSpace(Anmerkung) && string.IsNullOrWhiteSpace(Hinweis);
 
         public bool IsChanged => IsDirty();
+
+        /// <summary>
+        /// Copies the key too, as RechnungId is held in it. Without a key, RechnungId can't be
+        /// read, so the copy gets none either.
+        /// </summary>
+        protected override void CopyTo(RechnungTextEntityBase entity)
+        {
+            base.CopyTo(entity);
+            if (RechnungKey != null)
+                entity.RechnungId = RechnungId;
+        }
     }
 }
