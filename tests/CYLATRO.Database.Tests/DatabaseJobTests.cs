@@ -10,6 +10,7 @@ using CYLATRO.Database.Entities.Dbo;
 using CYLATRO.Database.Entities.Ebay;
 using CYLATRO.Database.Entities.Rechnung;
 using CYLATRO.Database.Entities.Report;
+using CYLATRO.Database.Entities.Verkauf;
 using CYLATRO.Database.Maintenance;
 using CYLATRO.Database.Repositories;
 using CYLATRO.Database.Repositories.Dbo;
@@ -232,6 +233,8 @@ public class DatabaseJobTests
         Assert.Equal((7, (int?)8), (scx.ShopId, scx.VersandartId));
         Assert.Equal(9, CopyOf(new ZahlungsartEntity { Id = 9 }).Id);
         Assert.Equal(10, CopyOf(new RechnungTextEntity { RechnungId = 10 }).RechnungId);
+        var kosten = CopyOf(new AuftragkostenEntity { Id = 11, AuftragId = 12, AuftragPositionId = 13 });
+        Assert.Equal((11, 12, (int?)13), (kosten.Id, kosten.AuftragId, kosten.AuftragPositionId));
     }
 
     [Fact]

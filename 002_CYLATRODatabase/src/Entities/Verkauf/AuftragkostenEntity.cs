@@ -70,5 +70,19 @@ namespace CYLATRO.Database.Entities.Verkauf
             // unchecked.
             get { return (Auftragkostentyp)Kostentyp; }
         }
+
+        /// <summary>
+        /// Copies the keys too, as the ids are held in them. An id whose key is not set can't be
+        /// read, so the copy gets no key for it either.
+        /// </summary>
+        protected override void CopyTo(AuftragkostenEntityBase entity)
+        {
+            base.CopyTo(entity);
+            if (AuftragkostenKey != null)
+                entity.Id = Id;
+            if (AuftragKey != null)
+                entity.AuftragId = AuftragId;
+            entity.AuftragPositionId = AuftragPositionId;
+        }
     }
 }
