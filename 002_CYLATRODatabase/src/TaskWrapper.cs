@@ -29,9 +29,9 @@ namespace CYLATRO.Database
                     errorCleanupCode?.Invoke(exc);
                     tcs.SetException(exc);
                 }
-                else if (successCleanupCode != null)
+                else
                 {
-                    tcs.SetResult(successCleanupCode(t.Result));
+                    tcs.SetResult(successCleanupCode != null ? successCleanupCode(t.Result) : default);
                 }
 
                 item?.Dispose();

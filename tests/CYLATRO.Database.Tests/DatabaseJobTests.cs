@@ -348,6 +348,16 @@ public class DatabaseJobTests
     }
 
     [Fact]
+    public void A_wrapped_task_without_success_code_completes_when_its_task_does()
+    {
+        var wrap = typeof(DbConnectionManager).Assembly.GetType("CYLATRO.Database.TaskWrapper").GetMethod("WrapTask").MakeGenericMethod(typeof(int), typeof(int));
+
+        var wrapped = (Task<int>)wrap.Invoke(null, new object[] { Task.FromResult(1), null, null, null, null });
+
+        Assert.True(wrapped.Wait(TimeSpan.FromSeconds(5)));
+    }
+
+    [Fact]
     public void Delete_with_relations_returns_the_number_of_deleted_rows()
     {
         var db = new FakeConnection { Respond = c => c.CommandText.StartsWith("DELETE") ? 3 : null };
