@@ -235,6 +235,7 @@ public class DatabaseJobTests
         Assert.Equal(10, CopyOf(new RechnungTextEntity { RechnungId = 10 }).RechnungId);
         var kosten = CopyOf(new AuftragkostenEntity { Id = 11, AuftragId = 12, AuftragPositionId = 13 });
         Assert.Equal((11, 12, (int?)13), (kosten.Id, kosten.AuftragId, kosten.AuftragPositionId));
+        Assert.Equal("neu", CopyOf(new RechnungPositionTextEntity { Hinweis = "neu" }).Hinweis);
     }
 
     [Fact]

@@ -36,12 +36,14 @@ namespace CYLATRO.Database.Entities.Rechnung
         public bool IsChanged => IsDirty();
 
         /// <summary>
-        /// Copies the key too, as RechnungPositionId is held in it.
+        /// Copies the key too, as RechnungPositionId is held in it. Without a key,
+        /// RechnungPositionId can't be read, so the copy gets none either.
         /// </summary>
         protected override void CopyTo(RechnungPositionTextEntityBase entity)
         {
             base.CopyTo(entity);
-            entity.RechnungPositionId = RechnungPositionId;
+            if (RechnungPositionKey != null)
+                entity.RechnungPositionId = RechnungPositionId;
         }
     }
 }
