@@ -704,30 +704,34 @@ namespace CYLATRO.Wawi.Organizer.Ticket.TicketList
 			FilterModel selectedFilter, IList<TicketListQuickFilter> selectedQuickFilter, bool paperbinRequested,
 			SortingColumn sortingCriteriaSelectedSortingColumn, SortingDirection sortingCriteriaSelectedSortingDirection)
 		{
-			// Overlapping refresh requests are dropped, not queued; the caller must ask again
-			// after the running refresh finishes to apply a newer filter.
-			if (RefreshIsInProgress)
-			{
-				return;
-			}
-
-			// The previous load is cancelled before the new filter is stored, so a slow earlier
-			// query sees its token cancelled and does not overwrite rows for the new filter.
+			// A request made while a refresh runs cancels that refresh and loads with its own
+			// filter. The previous load is cancelled before the new filter is stored, so a slow
+			// earlier query sees its token cancelled and does not overwrite rows for the new filter.
 			_currentCancellationTokenSource?.Cancel(false);
 			_currentTicketFilter = new TicketlisteFilter(selectedGruppen,
 				currentFilterString, selectedFilter, selectedQuickFilter, paperbinRequested, _userAccountService.CurrentUser);
 			_currentTicketSorting =
 				new TicketlisteSorting(sortingCriteriaSelectedSortingColumn, sortingCriteriaSelectedSortingDirection);
-			_currentCancellationTokenSource = new CancellationTokenSource();
+			var cancellationTokenSource = new CancellationTokenSource();
+			_currentCancellationTokenSource = cancellationTokenSource;
 			RefreshIsInProgress = true;
 
 			try
 			{
-				await _ticketHeaderListViewController.RefreshDataAsync(true, _currentCancellationTokenSource.Token).ConfigureAwait(false);
+				await _ticketHeaderListViewController.RefreshDataAsync(true, cancellationTokenSource.Token).ConfigureAwait(false);
+			}
+			catch (OperationCanceledException) when (cancellationTokenSource.IsCancellationRequested)
+			{
+				// Superseded by a newer refresh, which shows its own rows.
 			}
 			finally
 			{
-				RefreshIsInProgress = false;
+				// Only the newest refresh clears the flag; a superseded one ends while the newer
+				// one still loads.
+				if (_currentCancellationTokenSource == cancellationTokenSource)
+				{
+					RefreshIsInProgress = false;
+				}
 			}
 		}
 

@@ -1,6 +1,8 @@
 using System.Data;
+using System.Reflection;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Ticketlist;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Customer;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Filesystem;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Lieferant;
@@ -8,6 +10,8 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticketlist;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Workflow;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.FindCustomerOrLieferantControl;
+using CYLATRO.Wawi.Organizer.Ticket.TicketList;
+using CYLATRO.Wawi.Organizer.Ticket.TicketList.EntityFramework;
 using Xunit;
 
 namespace CYLATRO.Wawi.Organizer.Ticket.Tests.ListDetails;
@@ -46,6 +50,44 @@ public sealed class ListServicesTests : IDisposable
         Assert.StartsWith("SET XACT_ABORT ON;\nBEGIN TRANSACTION;", _connection.Executed[2].Sql.Replace("\r", ""));
         Assert.EndsWith("COMMIT TRANSACTION;", _connection.Executed[2].Sql);
         Assert.Equal("4,9", _connection.Executed[2].Parameters["@kTickets"]);
+    }
+
+    [Fact]
+    public async Task Sorting_changed_while_the_list_loads_cancels_that_load_and_loads_with_the_new_sorting()
+    {
+        var model = new SlowFirstLoad();
+        var container = ModuleRegistrationTests.ConfigureModule().Container;
+        var ctor = typeof(TicketListController).GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance).Single();
+        var list = (TicketListController)ctor.Invoke(ctor.GetParameters()
+            .Select(p => p.ParameterType == typeof(ITicketlisteModel) ? model : container.IsTypeRegistered(p.ParameterType) ? container.GetInstance(p.ParameterType) : null)
+            .ToArray());
+
+        var first = list.RefreshTicketListAsync(null, [], null, [], false, SortingColumn.Received, SortingDirection.Descending);
+        await list.RefreshTicketListAsync(null, [], null, [], false, SortingColumn.TicketNr, SortingDirection.Ascending);
+        await first;
+
+        Assert.Equal([SortingColumn.Received, SortingColumn.TicketNr], model.Sortings);
+        Assert.False(list.RefreshIsInProgress);
+    }
+
+    /// <summary>The first load waits (up to 5 s) until it is cancelled; later loads answer at once with no rows.</summary>
+    private sealed class SlowFirstLoad : ITicketlisteModel
+    {
+        public List<SortingColumn> Sortings { get; } = new();
+
+        public async Task<IList<TicketlisteEntity>> FilterTicketlisteAsync(ITicketsystemEntityContext context, ITicketlisteFilter ticketlisteFilter,
+            TicketlisteSorting ticketlisteSorting, TicketGelesenmodus gelesenmodus, BenutzerKey benutzerKey, CancellationToken cancellationToken = default)
+        {
+            Sortings.Add(ticketlisteSorting.RequestedSortingColumn);
+            if (Sortings.Count == 1)
+            {
+                await Task.Delay(TimeSpan.FromSeconds(5), cancellationToken);
+            }
+
+            return new List<TicketlisteEntity>();
+        }
+
+        public ITicketsystemEntityContext CreateContext() => null;
     }
 
     [Fact]

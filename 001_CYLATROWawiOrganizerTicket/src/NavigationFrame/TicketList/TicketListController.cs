@@ -783,15 +783,9 @@ public sealed class TicketListController : WawiContentControllerBase<TicketListV
         FilterModel selectedFilter, IList<TicketListQuickFilter> selectedQuickFilter, bool paperbinRequested,
         SortingColumn sortingCriteriaSelectedSortingColumn, SortingDirection sortingCriteriaSelectedSortingDirection)
     {
-        // Only one refresh runs at a time. A request made while a refresh is in progress is
-        // dropped, not queued, so the filter passed with it is not applied.
-        if (RefreshIsInProgress)
-        {
-            return;
-        }
-
-        // The previous token is cancelled before the filter fields are replaced, so a query still
-        // running on the old token returns nothing.
+        // A request made while a refresh is in progress cancels that refresh and loads with its
+        // own filter. The previous token is cancelled before the filter fields are replaced, so a
+        // query still running on the old token returns nothing.
         _currentCancellationTokenSource?.Cancel(false);
         _currentTicketFilter = new TicketlisteFilter(selectedGruppen, currentFilterString, selectedFilter,
             selectedQuickFilter, paperbinRequested, _userAccountService.CurrentUser);
@@ -800,20 +794,29 @@ public sealed class TicketListController : WawiContentControllerBase<TicketListV
 
         // A new token source is created for every refresh. GetTicketsAsync reads it through the
         // field, so it must be set before RefreshDataAsync is called.
-        _currentCancellationTokenSource = new CancellationTokenSource();
+        var cancellationTokenSource = new CancellationTokenSource();
+        _currentCancellationTokenSource = cancellationTokenSource;
         RefreshIsInProgress = true;
 
         try
         {
             await _ticketHeaderListViewController.RefreshDataAsync(clearCacheBeforeRefresh: true,
-                    _currentCancellationTokenSource.Token)
+                    cancellationTokenSource.Token)
                 .ConfigureAwait(false);
+        }
+        catch (OperationCanceledException) when (cancellationTokenSource.IsCancellationRequested)
+        {
+            // Superseded by a newer refresh, which shows its own rows.
         }
         finally
         {
-            // The loading flag is reset in finally, so a failed or cancelled refresh does not
-            // leave selection handling and later refreshes blocked.
-            RefreshIsInProgress = false;
+            // The loading flag is reset in finally, so a failed refresh does not leave selection
+            // handling blocked. Only the newest refresh resets it; a superseded one ends while the
+            // newer one still loads.
+            if (_currentCancellationTokenSource == cancellationTokenSource)
+            {
+                RefreshIsInProgress = false;
+            }
         }
     }
 
