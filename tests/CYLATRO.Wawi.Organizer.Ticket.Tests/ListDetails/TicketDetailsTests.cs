@@ -228,6 +228,19 @@ public sealed class TicketDetailsTests : IDisposable
     }
 
     [Fact]
+    public void Switching_between_the_phone_call_editor_and_the_history_tells_bindings_the_editor_visibility()
+    {
+        var details = ModuleRegistrationTests.ConfigureModule().Container.GetInstance<SingleTicketSelectedController>();
+        var changed = new List<string>();
+        details.ViewModel.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+
+        details.ShowTelefonatEditor();
+        details.ShowMessages();
+
+        Assert.Equal(2, changed.Count(name => name == nameof(SingleTicketSelectedViewModel.IsTelefonatEditorVisible)));
+    }
+
+    [Fact]
     public void First_answer_in_a_new_session_shows_the_stored_draft()
     {
         _db.Answer(DraftService.SelectSql, ["kEntwurf", "cInhalt", "cEmpfaenger", "cBetreff", "kEmailAusgangskanal", "nRichtung", "cTelefonnummer"],

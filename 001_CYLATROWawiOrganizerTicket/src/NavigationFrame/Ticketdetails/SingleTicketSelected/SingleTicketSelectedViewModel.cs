@@ -17,7 +17,15 @@ public sealed class SingleTicketSelectedViewModel : WawiViewModelBase
     public IDeprecatedViewModel CurrentDisplayViewModel
     {
         get => _currentDisplayViewModel;
-        set => SetField(ref _currentDisplayViewModel, value);
+        set
+        {
+            SetField(ref _currentDisplayViewModel, value);
+            // The editor visibility flags derive from this value, so bindings on them must be told
+            // separately.
+            RaisePropertyChanged(nameof(IsNoteEditorVisible));
+            RaisePropertyChanged(nameof(IsMessageEditorVisible));
+            RaisePropertyChanged(nameof(IsTelefonatEditorVisible));
+        }
     }
 
     /// <summary>
