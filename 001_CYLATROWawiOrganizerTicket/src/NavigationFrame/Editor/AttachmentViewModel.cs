@@ -19,11 +19,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Editor
 		{
 			this.TicketAttachment = ticketAttachment;
 			this.Thumbnail = thumbnail;
+			// IsNew is set first, because the file name of a new attachment is taken from its path.
+			this.IsNew = ticketAttachment.File.Key.IsNew();
 			this.EntireFilePath = this.GetEntireFilePath();
 			this.FileNameWithExtension = this.GetFileNameWithExtension();
 			// Size is shown as stored with a "kB" suffix and is not converted.
 			this.FileSize = string.Format("{0} kB", ticketAttachment.File.Size);
-			this.IsNew = ticketAttachment.File.Key.IsNew();
 		}
 
 		public OpenAttachmentCommand OpenAttachmentCommand { get; private set; }
