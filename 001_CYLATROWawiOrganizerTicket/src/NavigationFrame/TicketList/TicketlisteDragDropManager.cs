@@ -124,9 +124,15 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.TicketList
             // row; null and empty DraggingRows both count as nothing selected.
             if (!(this.ViewInfo.DropTargetRow is CheckableGruppeViewModel) || items == null || items.Count == 0)
             {
-                // Only the forbidden case is written here; when the drop is allowed, the destiny
-                // is left as it already is.
                 this.ViewInfo.SetValue(DragDropAction.DestinyProperty, DragDropDestiny.NoDrop);
+            }
+            else
+            {
+                // An allowed drop is written on every update, so a valid group re-enables it after
+                // a forbidden row, and Control switches between replacing (move text) and keeping
+                // (add text) the groups.
+                this.ViewInfo.SetValue(DragDropAction.DestinyProperty,
+                    TicketListDragDropModifiers.UserWantsToReplaceGruppen() ? DragDropDestiny.TicketObjects : DragDropDestiny.TicketGroups);
             }
         }
 
