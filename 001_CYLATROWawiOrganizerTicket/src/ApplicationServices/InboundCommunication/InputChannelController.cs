@@ -238,14 +238,14 @@ namespace CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication
             }
 
             RaiseInputChannelCollectingStarted(inputChannel.AssociatedPostfachKey, inputChannel.PostfachName);
-            // Corrupt messages and tickets of this mailbox are deleted before new mails are
-            // fetched.
-            _ticketService.DeleteCorruptMessagesOfPostfach(inputChannel.AssociatedPostfachKey);
-            await _ticketService.DeleteCorruptTicketsOfPostfachAsync(inputChannel.AssociatedPostfachKey)
-                .ConfigureAwait(false);
-
             try
             {
+                // Corrupt messages and tickets of this mailbox are deleted before new mails are
+                // fetched.
+                _ticketService.DeleteCorruptMessagesOfPostfach(inputChannel.AssociatedPostfachKey);
+                await _ticketService.DeleteCorruptTicketsOfPostfachAsync(inputChannel.AssociatedPostfachKey)
+                    .ConfigureAwait(false);
+
                 CreatedAndUpdatedTickets resultingTickets = await inputChannel
                     .GetNewMessagesAsync(RaiseInputChannelCollectingUpdated, currentUser).ConfigureAwait(false);
 

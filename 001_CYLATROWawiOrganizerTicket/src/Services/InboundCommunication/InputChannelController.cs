@@ -221,15 +221,14 @@ public class InputChannelController : Mvvm.Controller.ControllerBase
 
         RaiseInputChannelCollectingStarted(inputChannel.AssociatedPostfachKey,
             inputChannel.PostfachName);
-        // Corrupt messages and tickets of this mailbox are removed before new mail is fetched.
-        // These calls sit outside the try, so if they throw, the running marker stays set.
-        _ticketService.DeleteCorruptMessagesOfPostfach(inputChannel.AssociatedPostfachKey);
-        await _ticketService
-            .DeleteCorruptTicketsOfPostfachAsync(inputChannel.AssociatedPostfachKey)
-            .ConfigureAwait(false);
-
         try
         {
+            // Corrupt messages and tickets of this mailbox are removed before new mail is fetched.
+            _ticketService.DeleteCorruptMessagesOfPostfach(inputChannel.AssociatedPostfachKey);
+            await _ticketService
+                .DeleteCorruptTicketsOfPostfachAsync(inputChannel.AssociatedPostfachKey)
+                .ConfigureAwait(false);
+
             var resultingTickets =
                 await inputChannel.GetNewMessagesAsync(RaiseInputChannelCollectingUpdated, currentUser)
                     .ConfigureAwait(false);
