@@ -206,7 +206,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                     subject: subject,
                     creator: new User(_userAccountService.CurrentUser.BenutzerKey, _userAccountService.CurrentUser.UserDisplayName),
                     createdAt: System.DateTime.Now,
-                    removedAt: System.DateTime.Now,
+                    removedAt: null,
                     emailIncomingChannel: null,
                     outputChannelKey: null);
 
