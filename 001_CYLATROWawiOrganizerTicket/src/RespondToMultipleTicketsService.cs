@@ -68,8 +68,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             TicketAggregate ticket,
             ICollection<EmailAusgangskanalModel> allOutputChannels)
         {
-            // MaxBy on a ticket with no incoming messages can yield null, and the key lookup below
-            // would then throw.
+            // MaxBy on a ticket with no incoming messages yields null; the Standard channel is
+            // taken then.
             var mostRecentIncomingMessage = ticket.Messages
                 .Where(message => message.Direction == MessageDirection.Incoming)
                 .MaxBy(message => message.CreationDate);
@@ -77,7 +77,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             var emailAusgangskanalModel =
                 allOutputChannels.FirstOrDefault(
                     emailAusgangskanalModel =>
-                        emailAusgangskanalModel.Key.Identifier == mostRecentIncomingMessage.EmailAusgangskanalKey?.Identifier)
+                        emailAusgangskanalModel.Key.Identifier == mostRecentIncomingMessage?.EmailAusgangskanalKey?.Identifier)
                 ?? allOutputChannels.Single(emailAusgangskanalModel => emailAusgangskanalModel.Standard);
 
             string username = emailAusgangskanalModel.Username;
