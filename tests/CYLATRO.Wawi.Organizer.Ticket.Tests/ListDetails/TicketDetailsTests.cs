@@ -87,6 +87,18 @@ public sealed class TicketDetailsTests : IDisposable
     }
 
     [Fact]
+    public void Last_order_of_a_customer_without_orders_cannot_be_opened()
+    {
+        var recent = new Ticketdetails.SingleTicketSelected.TicketDetails.RecentMetadata.RecentMetadataController(null);
+
+        recent.InitializeData(new KundeKey(5), new TicketdetailsRecentCustomerData { Kundennummer = "K-5" });
+
+        Assert.True(recent.ViewModel.OpenKundeCommand.CanExecute(null));
+        Assert.False(recent.ViewModel.OpenAuftragCommand.CanExecute(null));
+        Assert.False(recent.ViewModel.OpenLieferscheinCommand.CanExecute(null));
+    }
+
+    [Fact]
     public void Note_is_stored_with_its_file_and_read_back()
     {
         var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "angebot.pdf");

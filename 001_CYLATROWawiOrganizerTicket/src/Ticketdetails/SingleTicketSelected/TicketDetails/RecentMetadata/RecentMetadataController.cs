@@ -20,22 +20,22 @@ public sealed class RecentMetadataController : WawiContentControllerBase<RecentM
         IVorgangsDispatcher dispatcher)
     {
         _dispatcher = dispatcher;
-        DelegateCommand openAuftragCommand = new(OpenAuftrag);
-        DelegateCommand openKundeCommand = new(OpenKunde);
-        DelegateCommand openLieferscheinCommand = new(OpenLieferschein);
+        DelegateCommand openAuftragCommand = new(OpenAuftrag, () => ViewModel.BestellungKeyLetzterAuftrag != null);
+        DelegateCommand openKundeCommand = new(OpenKunde, () => ViewModel.KundeKeyLetzterAuftrag != null);
+        DelegateCommand openLieferscheinCommand = new(OpenLieferschein, () => ViewModel.LieferscheinKeyLetzterAuftrag != null);
         ViewModel = new RecentMetadataViewModel(openAuftragCommand, openKundeCommand, openLieferscheinCommand);
     }
 
     /// <summary>
-    /// Throws if no delivery-note key is loaded, for example after ClearData, because the key is
-    /// dereferenced directly.
+    /// Its command is disabled while no delivery-note key is loaded, for example after ClearData.
     /// </summary>
     private void OpenLieferschein() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Sendungsnummer, ViewModel.LieferscheinKeyLetzterAuftrag.kLieferschein.ToString()));
 
     private void OpenKunde() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Kundennummer, ViewModel.KundeKeyLetzterAuftrag.kKunde.ToString()));
 
     /// <summary>
-    /// Depends on BestellungKeyLetzterAuftrag being set; it is null when the customer has no order.
+    /// Depends on BestellungKeyLetzterAuftrag being set; it is null when the customer has no order,
+    /// and the command is disabled then.
     /// </summary>
     private void OpenAuftrag() => _dispatcher.OpenVorgang(new VorgangsDefintion(VorgangsTyp.Auftrag, ViewModel.BestellungKeyLetzterAuftrag.kAuftrag.ToString()));
 

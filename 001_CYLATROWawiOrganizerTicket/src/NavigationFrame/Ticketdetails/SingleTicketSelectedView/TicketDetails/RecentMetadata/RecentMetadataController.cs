@@ -19,15 +19,15 @@ namespace CYLATRO.Wawi.Organizer.Ticket.NavigationFrame.Ticketdetails.SingleTick
 		public RecentMetadataController(IVorgangsDispatcher dispatcher)
 		{
 			_dispatcher = dispatcher;
-			var openAuftragCommand = new DelegateCommand(OpenAuftrag);
-			var openKundeCommand = new DelegateCommand(OpenKunde);
-			var openLieferscheinCommand = new DelegateCommand(OpenLieferschein);
+			var openAuftragCommand = new DelegateCommand(OpenAuftrag, () => ViewModel.BestellungKeyLetzterAuftrag != null);
+			var openKundeCommand = new DelegateCommand(OpenKunde, () => ViewModel.KundeKeyLetzterAuftrag != null);
+			var openLieferscheinCommand = new DelegateCommand(OpenLieferschein, () => ViewModel.LieferscheinKeyLetzterAuftrag != null);
 			ViewModel = new RecentMetadataViewModel(openAuftragCommand, openKundeCommand, openLieferscheinCommand);
 		}
 
 		/// <summary>
-		/// Requires InitializeData to have set the delivery note key, which ClearData sets to null.
-		/// The numeric key reaches the dispatcher as text.
+		/// Requires InitializeData to have set the delivery note key, which ClearData sets to null;
+		/// its command is disabled until then. The numeric key reaches the dispatcher as text.
 		/// </summary>
 		private void OpenLieferschein()
 		{
