@@ -307,9 +307,12 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit
                 // On failure the token key currently held by the view model is removed. If the
                 // failure came before the assignment above, that key is still OAuthTokenKey.None.
                 _mailerOAuthService.RemoveOauthToken(ausgangspostfachViewModel.OauthTokenKey);
-                _messageWindowService.ShowMessage(e.Message, Resources.Postfachverwaltung_VerbindungTesten_MessageBox_UnbekannterFehler,
+                // After LoginAsync's ConfigureAwait(false) this may run off the UI thread, so the
+                // message box is marshalled back to it.
+                await ExecuteAction.OnUIThreadAsync<DialogResult>(() => _messageWindowService.ShowMessage(e.Message, Resources.Postfachverwaltung_VerbindungTesten_MessageBox_UnbekannterFehler,
                                                   buttons: MessageBoxButton.Ok,
-                                                  icon: MessageBoxIcon.Warning);
+                                                  icon: MessageBoxIcon.Warning))
+                       .ConfigureAwait(continueOnCapturedContext: false);
             }
             finally
             {

@@ -245,7 +245,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEditView
                 {
                     var oauthConfig = _ticketPostfachOauthService.CreateOauthConfig(ausgangspostfachViewModel.SelectedOauthProvider.Provider, ausgangspostfachViewModel.Name);
                     var authorization = _ticketPostfachOauthService.GetAuthorization(oauthConfig.Id);
-                    var tokenKey = await _ticketPostfachOauthService.LoginAsync(authorization, oauthConfig.Id).ConfigureAwait(false);
+                    var tokenKey = await _ticketPostfachOauthService.LoginAsync(authorization, oauthConfig.Id);
                     ausgangspostfachViewModel.EmailAddress = _ticketPostfachOauthService.GetEmailFromAuthorization(authorization);
                     ausgangspostfachViewModel.OauthTokenKey = tokenKey.Key;
                     ausgangspostfachViewModel.Serveraddress = oauthConfig.ServerAdress;
