@@ -236,6 +236,7 @@ public class DatabaseJobTests
         var kosten = CopyOf(new AuftragkostenEntity { Id = 11, AuftragId = 12, AuftragPositionId = 13 });
         Assert.Equal((11, 12, (int?)13), (kosten.Id, kosten.AuftragId, kosten.AuftragPositionId));
         Assert.Equal("neu", CopyOf(new RechnungPositionTextEntity { Hinweis = "neu" }).Hinweis);
+        Assert.Equal(14, CopyOf(new ShopVoucherCloudEntity { ShopId = 14 }).ShopId);
     }
 
     [Fact]

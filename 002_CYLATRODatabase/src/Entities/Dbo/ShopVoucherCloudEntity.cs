@@ -33,5 +33,15 @@ namespace CYLATRO.Database.Entities.Dbo
 				}
 			}
 		}
+
+		/// <summary>
+		/// Copies the key too, as ShopId is held in it.
+		/// </summary>
+		protected override void CopyTo(EntityBase item)
+		{
+			base.CopyTo(item);
+			if (item is ShopVoucherCloudEntityBase entity)
+				entity.ShopId = ShopId;
+		}
 	}
 }
