@@ -237,6 +237,8 @@ public class DatabaseJobTests
         Assert.Equal((11, 12, (int?)13), (kosten.Id, kosten.AuftragId, kosten.AuftragPositionId));
         Assert.Equal("neu", CopyOf(new RechnungPositionTextEntity { Hinweis = "neu" }).Hinweis);
         Assert.Equal(14, CopyOf(new ShopVoucherCloudEntity { ShopId = 14 }).ShopId);
+        var voucher = CopyOf(new VoucherEinloesungenEntity { Id = 15, AuftragId = 16, ZahlungsartId = 17 });
+        Assert.Equal((15, 16, (int?)17), (voucher.Id, voucher.AuftragId, voucher.ZahlungsartId));
     }
 
     [Fact]

@@ -145,5 +145,19 @@ namespace CYLATRO.Database.Entities.Dbo
             get => this.ZahlungsartKey.IsNullOrNew() ? null : (int?)ZahlungsartKey.kZahlungsart;
             set => this.ZahlungsartKey = value.HasValue ? new ZahlungsartKey(value.Value) : null;
         }
+
+        /// <summary>
+        /// Copies the keys too, as the ids are held in them.
+        /// </summary>
+        protected override void CopyTo(VoucherEinloesungenEntityBase entity)
+        {
+            base.CopyTo(entity);
+            entity.Id = Id;
+            entity.AuftragId = AuftragId;
+            entity.AuftragPositionId = AuftragPositionId;
+            entity.ZahlungId = ZahlungId;
+            entity.ZahlungGegenbuchungId = ZahlungGegenbuchungId;
+            entity.ZahlungsartId = ZahlungsartId;
+        }
     }
 }
