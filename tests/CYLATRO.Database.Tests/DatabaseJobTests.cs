@@ -239,6 +239,8 @@ public class DatabaseJobTests
         Assert.Equal(14, CopyOf(new ShopVoucherCloudEntity { ShopId = 14 }).ShopId);
         var voucher = CopyOf(new VoucherEinloesungenEntity { Id = 15, AuftragId = 16, ZahlungsartId = 17 });
         Assert.Equal((15, 16, (int?)17), (voucher.Id, voucher.AuftragId, voucher.ZahlungsartId));
+        Assert.Equal(18, CopyOf(new RechnungStornierbarEntity { RechnungId = 18 }).RechnungId);
+        Assert.Equal("A1", CopyOf(new RechnungStornierbarEntity { Rechnungsnr = "A1" }).Rechnungsnr);
     }
 
     [Fact]

@@ -28,5 +28,16 @@ namespace CYLATRO.Database.Entities.Rechnung
             get => RechnungKey.kRechnung;
             set => RechnungKey = new RechnungKey(value);
         }
+
+        /// <summary>
+        /// Copies the key too, as RechnungId is held in it. Without a key, RechnungId can't be
+        /// read, so the copy gets none either.
+        /// </summary>
+        protected override void CopyTo(RechnungStornierbarEntityBase entity)
+        {
+            base.CopyTo(entity);
+            if (RechnungKey != null)
+                entity.RechnungId = RechnungId;
+        }
     }
 }
