@@ -241,6 +241,8 @@ public class DatabaseJobTests
         Assert.Equal((15, 16, (int?)17), (voucher.Id, voucher.AuftragId, voucher.ZahlungsartId));
         Assert.Equal(18, CopyOf(new RechnungStornierbarEntity { RechnungId = 18 }).RechnungId);
         Assert.Equal("A1", CopyOf(new RechnungStornierbarEntity { Rechnungsnr = "A1" }).Rechnungsnr);
+        var eigenschaft = CopyOf(new GutschrifteigenschaftEntity { Id = 19, GutschriftPosId = 20 });
+        Assert.Equal((19, (int?)20), (eigenschaft.Id, eigenschaft.GutschriftPosId));
     }
 
     [Fact]

@@ -104,5 +104,17 @@ namespace CYLATRO.Database.Entities.Dbo
 
 		#region new entity logic
 		#endregion new entity logic
+
+		/// <summary>
+		/// Copies the keys too, as the ids are held in them.
+		/// </summary>
+		protected override void CopyTo(GutschrifteigenschaftEntityBase entity)
+		{
+			base.CopyTo(entity);
+			entity.Id = Id;
+			entity.EigenschaftWertId = EigenschaftWertId;
+			entity.GutschriftPosId = GutschriftPosId;
+			entity.ArtikelId = ArtikelId;
+		}
 	}
 }
