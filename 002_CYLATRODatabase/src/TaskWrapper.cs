@@ -15,23 +15,32 @@ namespace CYLATRO.Database
 
             task.ContinueWith(t =>
             {
-                if (t.IsCanceled)
+                try
                 {
-                    cancellationCleanupCode?.Invoke();
-                    tcs.SetCanceled();
-                }
-                else if (t.IsFaulted)
-                {
-                    // Defensive fallback; the failed task's aggregate exception is passed on
-                    // unwrapped.
-                    var exc = t.Exception ?? new Exception("Unknown exception");
+                    if (t.IsCanceled)
+                    {
+                        cancellationCleanupCode?.Invoke();
+                        tcs.SetCanceled();
+                    }
+                    else if (t.IsFaulted)
+                    {
+                        // Defensive fallback; the failed task's aggregate exception is passed on
+                        // unwrapped.
+                        var exc = t.Exception ?? new Exception("Unknown exception");
 
-                    errorCleanupCode?.Invoke(exc);
-                    tcs.SetException(exc);
+                        errorCleanupCode?.Invoke(exc);
+                        tcs.SetException(exc);
+                    }
+                    else
+                    {
+                        tcs.SetResult(successCleanupCode != null ? successCleanupCode(t.Result) : default);
+                    }
                 }
-                else
+                catch (Exception e)
                 {
-                    tcs.SetResult(successCleanupCode != null ? successCleanupCode(t.Result) : default);
+                    // A cleanup callback threw: the result fails with its exception instead of never
+                    // completing.
+                    tcs.TrySetException(e);
                 }
 
                 item?.Dispose();

@@ -366,6 +366,18 @@ public class DatabaseJobTests
     }
 
     [Fact]
+    public async Task A_wrapped_task_whose_cleanup_code_throws_fails_and_disposes_its_item()
+    {
+        var wrap = typeof(DbConnectionManager).Assembly.GetType("CYLATRO.Database.TaskWrapper").GetMethod("WrapTask").MakeGenericMethod(typeof(int), typeof(int));
+        var item = new MemoryStream();
+
+        var wrapped = (Task<int>)wrap.Invoke(null, new object[] { Task.FromResult(1), new Func<int, int>(_ => throw new InvalidOperationException()), null, null, item });
+
+        await Assert.ThrowsAsync<InvalidOperationException>(() => wrapped.WaitAsync(TimeSpan.FromSeconds(5)));
+        Assert.True(SpinWait.SpinUntil(() => !item.CanRead, TimeSpan.FromSeconds(5)));
+    }
+
+    [Fact]
     public void Delete_with_relations_returns_the_number_of_deleted_rows()
     {
         var db = new FakeConnection { Respond = c => c.CommandText.StartsWith("DELETE") ? 3 : null };
