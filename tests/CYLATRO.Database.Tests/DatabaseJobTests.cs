@@ -403,6 +403,23 @@ public class DatabaseJobTests
         Assert.Equal(1, db.Statements[1].Parameters.Count(p => p.Key == "@id"));
     }
 
+    [Fact]
+    public void Great_grandchild_queries_join_back_to_the_filtered_root_in_find_all_and_find_last()
+    {
+        var db = new FakeConnection
+        {
+            Respond = c => c.CommandText.Contains("FROM\n\t[dbo].[tTestBlatt]") ? null
+                : c.CommandText.Contains("FROM\n\t[dbo].[tTestZweig]") ? FakeConnection.Rows(new[] { "kTestZweig", "kTestAst" }, new object[] { 3, 5 })
+                : c.CommandText.Contains("FROM\n\t[dbo].[tTestAst]") ? FakeConnection.Rows(new[] { "kTestAst", "kTestBaum" }, new object[] { 5, 7 })
+                : FakeConnection.Rows(new[] { "kTestBaum" }, new object[] { 7 })
+        };
+
+        db.Select<TestBaum>().Where("tTestBaum.kTestBaum = @id", new { id = 7 }).FindAll();
+        db.Select<TestBaum>().Where("tTestBaum.kTestBaum = @id", new { id = 7 }).FindLast();
+
+        Assert.All(new[] { db.Statements[3].Text, db.Statements[7].Text }, blatt => Assert.Matches(@"(?s)FROM\s+\[dbo\]\.\[tTestBlatt\].*JOIN \[dbo\]\.\[tTestBaum\] AS \[tTestBaum\] ON \[tTestBaum\]\.\[kTestBaum\] = \[tTestAst\]\.\[kTestBaum\]", blatt));
+    }
+
     [Theory]
     [InlineData("128 KB", 131072L)]
     [InlineData("3 GB", 3221225472L)]
@@ -421,6 +438,52 @@ public class DatabaseJobTests
 
         [Relation("Kinder", "kTestEltern", "kTestEltern", false, 1)]
         public IList<TestKind> Kinder { get; set; } = new List<TestKind>();
+    }
+
+    [Table("tTestBaum", Schema = "dbo")]
+    public class TestBaum
+    {
+        [Column("kTestBaum", TypeName = "int"), Key]
+        public int Id { get; set; }
+
+        [Relation("Aeste", "kTestBaum", "kTestBaum", false, 5)]
+        public IList<TestAst> Aeste { get; set; } = new List<TestAst>();
+    }
+
+    [Table("tTestAst", Schema = "dbo")]
+    public class TestAst
+    {
+        [Column("kTestAst", TypeName = "int"), Key]
+        public int Id { get; set; }
+
+        [Column("kTestBaum", TypeName = "int")]
+        public int BaumId { get; set; }
+
+        [Relation("Zweige", "kTestAst", "kTestAst", false, 5)]
+        public IList<TestZweig> Zweige { get; set; } = new List<TestZweig>();
+    }
+
+    [Table("tTestZweig", Schema = "dbo")]
+    public class TestZweig
+    {
+        [Column("kTestZweig", TypeName = "int"), Key]
+        public int Id { get; set; }
+
+        [Column("kTestAst", TypeName = "int")]
+        public int AstId { get; set; }
+
+        [Relation("Blaetter", "kTestZweig", "kTestZweig", false, 5)]
+        public IList<TestBlatt> Blaetter { get; set; } = new List<TestBlatt>();
+    }
+
+    [Table("tTestBlatt", Schema = "dbo")]
+    public class TestBlatt
+    {
+        [Column("kTestBlatt", TypeName = "int"), Key]
+        public int Id { get; set; }
+
+        [Column("kTestZweig", TypeName = "int")]
+        public int ZweigId { get; set; }
     }
 
     [Table("tTestKind", Schema = "dbo")]

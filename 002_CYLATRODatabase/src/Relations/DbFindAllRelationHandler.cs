@@ -206,8 +206,9 @@ namespace CYLATRO.Database.Relations
                 }
 
                 // The loaded children become the parents of the next level, with the remaining
-                // depth capped by the relation's own MaxDepth.
-                FillRelations(result, joins.ToString(), Math.Min(maxDepth - 1, relation.Relation.MaxDepth));
+                // depth capped by the relation's own MaxDepth; this level's joins go before the
+                // earlier levels' ones, which refer to them.
+                FillRelations(result, joins.ToString() + additionalJoins, Math.Min(maxDepth - 1, relation.Relation.MaxDepth));
             }
         }
         /// <summary>
@@ -360,7 +361,7 @@ namespace CYLATRO.Database.Relations
                     ResumeHooks((IList)relation.Property.GetValue(item));
                 }
 
-                FillRelationsForFindLast(result, joins.ToString(), Math.Min(maxDepth - 1, relation.Relation.MaxDepth));
+                FillRelationsForFindLast(result, joins.ToString() + additionalJoins, Math.Min(maxDepth - 1, relation.Relation.MaxDepth));
             }
         }
 
