@@ -420,6 +420,22 @@ public class DatabaseJobTests
         Assert.All(new[] { db.Statements[3].Text, db.Statements[7].Text }, blatt => Assert.Matches(@"(?s)FROM\s+\[dbo\]\.\[tTestBlatt\].*JOIN \[dbo\]\.\[tTestBaum\] AS \[tTestBaum\] ON \[tTestBaum\]\.\[kTestBaum\] = \[tTestAst\]\.\[kTestBaum\]", blatt));
     }
 
+    [Fact]
+    public void Find_last_filters_only_the_parents_own_table_by_their_internal_ids()
+    {
+        var db = new FakeConnection
+        {
+            Respond = c => c.CommandText.Contains("FROM\n\t[dbo].[tTestBluete]") ? null
+                : FakeConnection.Rows(new[] { "kTestStamm", "kTestKrone", "Krone.kTestKrone" }, new object[] { 7, 4, 4 })
+        };
+
+        db.Select<TestStamm>().Where("tTestStamm.kTestStamm = @id", new { id = 7 }).FindLast();
+
+        var bluete = db.Statements[1].Text;
+        Assert.Contains("([tTestStamm].[InternalId] IN (7))", bluete);
+        Assert.DoesNotContain("[Krone].[InternalId]", bluete);
+    }
+
     [Theory]
     [InlineData("128 KB", 131072L)]
     [InlineData("3 GB", 3221225472L)]
@@ -484,6 +500,41 @@ public class DatabaseJobTests
 
         [Column("kTestZweig", TypeName = "int")]
         public int ZweigId { get; set; }
+    }
+
+    [Table("tTestStamm", Schema = "dbo")]
+    public class TestStamm
+    {
+        [Column("kTestStamm", TypeName = "int"), Key]
+        public int Id { get; set; }
+
+        public int InternalId => Id;
+
+        [Column("kTestKrone", TypeName = "int")]
+        public int KroneId { get; set; }
+
+        [Relation("Krone", "kTestKrone", "kTestKrone", false, 5)]
+        public TestKrone Krone { get; set; } = new TestKrone();
+    }
+
+    [Table("tTestKrone", Schema = "dbo")]
+    public class TestKrone
+    {
+        [Column("kTestKrone", TypeName = "int"), Key]
+        public int Id { get; set; }
+
+        [Relation("Blueten", "kTestKrone", "kTestKrone", false, 5)]
+        public IList<TestBluete> Blueten { get; set; } = new List<TestBluete>();
+    }
+
+    [Table("tTestBluete", Schema = "dbo")]
+    public class TestBluete
+    {
+        [Column("kTestBluete", TypeName = "int"), Key]
+        public int Id { get; set; }
+
+        [Column("kTestKrone", TypeName = "int")]
+        public int KroneId { get; set; }
     }
 
     [Table("tTestKind", Schema = "dbo")]

@@ -212,7 +212,7 @@ namespace CYLATRO.Database.Relations
             }
         }
         /// <summary>
-        /// Same as FillRelations, but each join level also restricts to the parents' InternalId
+        /// Same as FillRelations, but the parents' own table also restricts to their InternalId
         /// values when that property exists.
         /// </summary>
         private void FillRelationsForFindLast(IList items, string additionalJoins, int maxDepth)
@@ -277,9 +277,10 @@ namespace CYLATRO.Database.Relations
                     joins.Append("JOIN ");
                     joins.AppendLine(join);
 
+                    relationWhere.Clear();
                     //Hack: Not pretty but fast .. search for a property called "InternalId" on the parent items
                     var prop = items[0].GetType().GetProperty("InternalId");
-                    if (prop != null)
+                    if (prop != null && currentRelation.ParentRelation == null)
                     {
                         var ids = new List<int>();
                         foreach (var item in items)
@@ -289,17 +290,17 @@ namespace CYLATRO.Database.Relations
                             ids.Add((int)prop.GetValue(item));
                         }
 
-                        // Every join level filters on the same ids, taken from the current items,
-                        // but against that level's alias.
-                        relationWhere.Clear();
+                        // Only the last join level, the parents' own table, filters on their ids;
+                        // the aliases of nested relations below it are other tables.
                         relationWhere.AppendEscaped(relationParentTableAlias, "InternalId");
                         relationWhere.Append(" IN (");
                         relationWhere.Append(string.Join(",", ids));
                         relationWhere.Append(")");
                     }
 
-                    // When InternalId is absent the builder stays empty and the condition is
-                    // skipped; the ids are inline, and _parameters came with the first Where.
+                    // When InternalId is absent or the level is a nested relation's alias the builder
+                    // stays empty and the condition is skipped; the ids are inline, and _parameters
+                    // came with the first Where.
                     childData = childData.Where(relationWhere.ToString(), null);
 
                     parentTable = relationParentTableAlias;
