@@ -794,9 +794,9 @@ namespace CYLATRO.Database.Builder
                     switch (typeCode)
                     {
                         case TypeCode.Char:
-                            // Char uses NChar with length -1, the same value NVarChar uses for max
-                            // length.
-                            metaData = new Microsoft.SqlServer.Server.SqlMetaData(string.Empty, SqlDbType.NChar, -1);
+                            // Char uses NChar of length 1; -1 (max) is only allowed for the
+                            // variable-length types such as NVarChar below.
+                            metaData = new Microsoft.SqlServer.Server.SqlMetaData(string.Empty, SqlDbType.NChar, 1);
                             typeName = "linq.TYPE_nvchar";
                             break;
                         case TypeCode.String:
