@@ -126,20 +126,6 @@ public class DatabaseJobTests
     }
 
     [Fact]
-    public void Fluent_selection_sends_a_contained_char_list_as_a_table_valued_parameter()
-    {
-        var db = new FakeConnection();
-        var kennungen = new List<char> { 'A', 'B' };
-
-        db.Select<TestZeichen>().Where(x => kennungen.Contains(x.Kennung)).FindAll();
-
-        var select = db.Statements.Single();
-        Assert.Contains("IN (SELECT * FROM @tvp0)", select.Text);
-        var rows = Assert.IsAssignableFrom<IEnumerable<Microsoft.SqlServer.Server.SqlDataRecord>>(select["@tvp0"]);
-        Assert.Equal(new[] { "A", "B" }, rows.Select(r => r.GetString(0)));
-    }
-
-    [Fact]
     public void Identity_insert_writes_the_converted_columns_and_reads_the_new_ids_back()
     {
         var db = new FakeConnection { Respond = c => FakeConnection.Rows(new[] { "Id" }, Enumerable.Range(100, RowsIn(c.CommandText)).Select(i => new object[] { i }).ToArray()) };
@@ -448,6 +434,20 @@ public class DatabaseJobTests
         var bluete = db.Statements[1].Text;
         Assert.Contains("([tTestStamm].[InternalId] IN (7))", bluete);
         Assert.DoesNotContain("[Krone].[InternalId]", bluete);
+    }
+
+    [Fact]
+    public void Fluent_selection_sends_a_contained_char_list_as_a_table_valued_parameter()
+    {
+        var db = new FakeConnection();
+        var kennungen = new List<char> { 'A', 'B' };
+
+        db.Select<TestZeichen>().Where(x => kennungen.Contains(x.Kennung)).FindAll();
+
+        var select = db.Statements.Single();
+        Assert.Contains("IN (SELECT * FROM @tvp0)", select.Text);
+        var rows = Assert.IsAssignableFrom<IEnumerable<Microsoft.SqlServer.Server.SqlDataRecord>>(select["@tvp0"]);
+        Assert.Equal(new[] { "A", "B" }, rows.Select(r => r.GetString(0)));
     }
 
     [Theory]
