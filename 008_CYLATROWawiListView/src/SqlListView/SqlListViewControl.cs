@@ -185,15 +185,16 @@ public class SqlListViewControl : TableListViewControl
             {
                 AssignColumnLayoutToDatasource(_gridColumns, dataSource);
             }
-            // This assumes every TableListViewModelBase context supplies an ISqlDataSource.
-            var sqlDataSource = GetDataSource()!;
+            // A context whose data source is not an ISqlDataSource shows no loaded rows and no
+            // further page, as in OnApplyTemplate.
+            var sqlDataSource = GetDataSource();
             if (_itemsTextBlock is not null)
             {
-                _itemsTextBlock.Text = string.Format(ItemCountTextFormat ?? ListViewResources.SqlListView_Einträge_geladen, sqlDataSource.Count);
+                _itemsTextBlock.Text = string.Format(ItemCountTextFormat ?? ListViewResources.SqlListView_Einträge_geladen, sqlDataSource?.Count ?? 0);
             }
             if (_loadNextButton is not null)
             {
-                _loadNextButton.IsEnabled = sqlDataSource.HasNext;
+                _loadNextButton.IsEnabled = sqlDataSource?.HasNext ?? false;
             }
         }
     }
