@@ -54,16 +54,16 @@ internal sealed class GridControlSelectionBehavior : BehaviorWithDataContextBase
         if (e.RowObject == null || string.IsNullOrEmpty(e.FieldName))
             return;
 
-        // A field with no matching column is ignored, so GetColumnByFieldName below always finds
-        // one.
-        var columnExists = gridControl.Columns.Any(gc => gc.FieldName == e.FieldName);
-        if (!columnExists)
-            return;
-
-        // The request may come from a background thread; grid state and focus may only be touched
-        // on the UI thread.
+        // The request may come from a background thread; grid state, columns and focus may only be
+        // touched on the UI thread.
         ExecuteAction.OnUIThread(() =>
         {
+            // A field with no matching column is ignored, so GetColumnByFieldName below always finds
+            // one.
+            var columnExists = gridControl.Columns.Any(gc => gc.FieldName == e.FieldName);
+            if (!columnExists)
+                return;
+
             gridControl.CurrentItem = e.RowObject;
             gridControl.CurrentColumn = AssociatedObject.Columns.GetColumnByFieldName(e.FieldName);
             // The grid takes focus before ShowEditor so the editor opens in the focused cell.
