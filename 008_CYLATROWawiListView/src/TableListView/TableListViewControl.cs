@@ -1032,7 +1032,8 @@ namespace CYLATRO.Wawi.ListView.TableListView
         {
             GridControl.TotalSummary.BeginUpdate();
             // The footer shows a count of all rows, followed by the item display name as read when
-            // the summary is switched on.
+            // the summary is switched on. Loaded runs this again, so the earlier count is replaced.
+            GridControl.TotalSummary.Clear();
             GridControl.TotalSummary.Add(new GridSummaryItem
             {
                 SummaryType = SummaryItemType.Count,
