@@ -268,6 +268,7 @@ namespace CYLATRO.Wawi.ListView.TableListView
             ChangeAllowGrouping(AllowGrouping);
             ChangeSearchString(SearchString);
             ChangeDragDropManager(DragDropManager);
+            ChangeAllowDragDrop(DragDropManager != null);
             ChangeShowColumnHeaders(ShowColumnHeaders);
             if (DataRowTemplateSelector != null)
             {
