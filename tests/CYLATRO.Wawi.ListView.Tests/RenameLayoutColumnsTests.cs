@@ -53,6 +53,30 @@ public class RenameLayoutColumnsTests
     }
 
     [Fact]
+    public void A_column_renamed_to_the_name_of_a_later_stored_column_leaves_that_column_in_place_instead_of_throwing()
+    {
+        var stored = new GridLayout(new Dictionary<string, GridLayoutColumn>
+        {
+            ["Preis"] = Layouts.Column("Mein Preis", "Preis"),
+            ["VKPreis"] = Layouts.Column("Mein VK", "VK-Preis"),
+        }, string.Empty);
+        var fake = new FakeConnection
+        {
+            Respond = command => command.CommandText.Contains("SELECT")
+                ? FakeConnection.Rows(LayoutColumns, new object[] { 7, 5, "Artikel", ListViewLayoutSerializer.Serialize(stored) })
+                : new System.Data.DataTable()
+        };
+        var mapping = new ListViewLayoutColumnRenameMappingCollection(new ListViewLayoutKey("Artikel", "Artikel"),
+            new[] { new ListViewLayoutColumnRenameMapping("Preis", "VKPreis", "VK-Preis") });
+
+        new TableListViewLayoutService(new FakeLayoutGateway()).RenameListViewLayoutColumns(new DatabaseConnection(fake, false), mapping);
+
+        var update = fake.Executed.Single(e => e.Text.Contains("UPDATE"));
+        var written = JsonConvert.DeserializeObject<GridLayout>(update.Parameters.Select(p => p.Value).OfType<string>().Single(v => v.Contains("Columns")));
+        Assert.Equal("Mein VK", written.Columns["VKPreis"].Header);
+    }
+
+    [Fact]
     public void The_stored_layouts_are_read_in_batches_under_the_parameter_limit_and_nothing_is_written_without_a_rename()
     {
         var fake = new FakeConnection();

@@ -156,7 +156,8 @@ public sealed class TableListViewLayoutService
             }
             else
             {
-                newColumnCollection.Add(columnName, CreateClone(layoutColumn, layoutColumn.OriginalHeader));
+                // A stored column keeps its name, also when an earlier column was renamed to it.
+                newColumnCollection[columnName] = CreateClone(layoutColumn, layoutColumn.OriginalHeader);
             }
         }
 
