@@ -95,8 +95,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket
 
 
         /// <summary>
-        /// Returns false without saving anything when no outbox exists or a server check fails;
-        /// replies sent to earlier tickets in the loop stay sent even then.
+        /// Returns false without saving anything when no outbox exists. When a server check fails,
+        /// the replies already sent to earlier tickets are saved and false is returned.
         /// </summary>
         public async Task<bool> RespondToTicketsAndSaveToDatabaseAsync(RespondToMultipleTicketsItem item,
             List<TicketAggregate> tickets, bool raiseTicketsChangedMessage)
@@ -131,6 +131,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                 }
             }
 
+            var allServerChecksPassed = true;
             foreach (RespondToMultipleTicketsItem.TicketItem ticket in item.Tickets)
             {
                 (PostfachOptions postfachSettings, EmailAusgangskanalModel postfachModel) =
@@ -142,7 +143,10 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                     postfachModel.ServerAddress,
                     postfachModel.ServerPort);
                 if (!pingReply.Success)
-                    return false;
+                {
+                    allServerChecksPassed = false;
+                    break;
+                }
 
                 // The last flag stays false for every ticket; only the SSL setting comes from the
                 // channel.
@@ -162,7 +166,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket
 
                 if (!connectionTestSuccessful)
                 {
-                    return false;
+                    allServerChecksPassed = false;
+                    break;
                 }
 
 
@@ -241,8 +246,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket
                 }
             }
 
-            // Saving happens only after every mail is sent, so an exception while sending leaves
-            // all tickets unsaved.
+            // Saving happens only after the loop, so an exception while sending leaves all tickets
+            // unsaved.
             _ticketService.EditTickets(tickets, _userAccountService.CurrentUser.BenutzerKey);
 
             // Callers that refresh their views themselves can pass false to suppress the change
@@ -250,7 +255,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket
             if (raiseTicketsChangedMessage)
                 _publisher.Publish(new TicketMessagesChangedMessage(tickets.ToHashSet()));
 
-            return true;
+            return allServerChecksPassed;
         }
     }
 }

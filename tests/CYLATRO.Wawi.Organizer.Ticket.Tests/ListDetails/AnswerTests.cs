@@ -3,12 +3,14 @@ using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.Keys.Ticketsystem;
 using CYLATRO.Data.Contracts.TransferObjects.Organizer.Enumerations;
 using CYLATRO.Mailing;
+using CYLATRO.Wawi.Organizer.Ticket.ApplicationServices.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Contracts.Shared;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.AnhangWhitelist;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.ExternalCommunication.OutboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Filesystem;
+using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.InboundCommunication;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Postfaecher;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Status;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticket;
@@ -122,6 +124,35 @@ public sealed class AnswerTests : IDisposable
         Assert.Equal(2, (await ReceivedMailsAsync(token, 2)).Count);
         Assert.Equal([7, 8], _db.Commands("INSERT INTO Ticketsystem.tNachricht (kTicket, cBetreff, cInhalt").Select(c => (int)c["@kTicket"]));
         Assert.All(_db.Commands(AddMessageService.UpdateTicketSql), c => Assert.Equal(expectedStatus, c["@kStatus"] as int?));
+    }
+
+    [Fact]
+    public async Task Answer_to_several_tickets_whose_server_check_fails_for_a_later_ticket_stores_the_answer_already_sent()
+    {
+        var token = Guid.NewGuid().ToString("N");
+        var (_, ausgang) = Mailboxes(TestMailServer.Password);
+        ExternalCommunicationService.Store = new InMemoryMailboxStore { Ausgangskanaele = { ausgang } };
+        _db.Answer("t.nPrioritaet, t.dErstellt", ["kTicket", "cTicketNummer", "cBetreff", "kStatus", "kBearbeiter", "kKunde", "kLieferant", "nPrioritaet",
+            "dErstellt", "dGeaendert", "dPapierkorb"], [7, "T000007", "A", 2, 0, 0, 0, 0, DateTime.Today, DateTime.Today, null], [8, "T000008", "B", 2, 0, 0, 0, 0,
+            DateTime.Today, DateTime.Today, null]);
+        var ticketService = new TicketService();
+        var checks = 0;
+        var service = new RespondToMultipleTicketsService(new TestUserAccountService(), new MessageHub(), ticketService, new OutboundCommunicationService(),
+            new FakeMessageWindowService(), null, null, new ServerCheck(() => ++checks == 1));
+        var item = new RespondToMultipleTicketsItem([new(new TicketKey(7), To("eva@kunde.test")), new(new TicketKey(8), To("max@kunde.test"))],
+            "Lieferung " + token, "Alles ist unterwegs.", [], false);
+
+        Assert.False(await service.RespondToTicketsAndSaveToDatabaseAsync(item, ticketService.GetTickets([new TicketKey(7), new TicketKey(8)], _agent.Key).ToList(), false));
+
+        Assert.Single(await ReceivedMailsAsync(token, 1));
+        Assert.Equal([7], _db.Commands("INSERT INTO Ticketsystem.tNachricht (kTicket, cBetreff, cInhalt").Select(c => (int)c["@kTicket"]));
+    }
+
+    /// <summary>The server check of the reply to several tickets, answering as the function says.</summary>
+    private sealed class ServerCheck(Func<bool> reachable) : IInputChannelConnectionTester
+    {
+        public Task<MailServerConnectionResult> IsConnectionAvailableAsync(string channelName, string serverAdress, int portNumber) =>
+            Task.FromResult(new MailServerConnectionResult(reachable()));
     }
 
     private static ResponseChannel To(string address) => new(new AntwortkanalKey(), OutputChannelType.Email, address, Availability.None);
