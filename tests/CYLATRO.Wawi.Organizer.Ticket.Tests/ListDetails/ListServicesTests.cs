@@ -10,6 +10,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Ticketlist;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Workflow;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.FindCustomerOrLieferantControl;
+using CYLATRO.Wawi.Organizer.Ticket.Shared.SelectAnsprechpartner;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList.EntityFramework;
 using Xunit;
@@ -126,6 +127,16 @@ public sealed class ListServicesTests : IDisposable
         Assert.Null(contact.Customer);
         Assert.Equal(new LieferantKey(8), contact.Lieferant.LieferantKey);
         Assert.Contains("Teile GmbH", controller.ViewModel.CustomerName);
+    }
+
+    [Fact]
+    public void Contact_dialog_opens_without_documentation_link_when_its_text_is_none()
+    {
+        ModuleRegistrationTests.ConfigureModule();
+
+        var dialog = new SelectAnsprechpartnerDialogController(new SelectAnsprechpartnerController(new CustomerService()));
+
+        Assert.Null(dialog.HeaderInformation.DocumentationLink);
     }
 
     [Fact]

@@ -59,8 +59,8 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.AttachCustomerInformationToTicket
         {
             HeaderInformation.Title = CYLATRO_Wawi_Organizer_Ticket.KundeninfosAnpassenDialog_Titel;
             HeaderInformation.SubTitle = CYLATRO_Wawi_Organizer_Ticket.KundeninfosAnpassenDialog_Subtitel;
-            // new Uri throws if the resource text is not an absolute URI.
-            HeaderInformation.DocumentationLink = new Uri(CYLATRO_Wawi_Organizer_Ticket.KundeninfosAnpassenDialog_Dokulink);
+            // No link when the resource text is not an absolute URI.
+            HeaderInformation.DocumentationLink = Uri.TryCreate(CYLATRO_Wawi_Organizer_Ticket.KundeninfosAnpassenDialog_Dokulink, UriKind.Absolute, out var doku) ? doku : null;
         }
     }
 }

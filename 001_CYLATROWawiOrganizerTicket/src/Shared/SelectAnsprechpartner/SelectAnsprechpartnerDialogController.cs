@@ -87,7 +87,7 @@ public class SelectAnsprechpartnerDialogController : DialogController<SelectAnsp
     {
         base.HeaderInformation.Title = Resources.KundeninfosAnpassenDialog_Titel;
         base.HeaderInformation.SubTitle = Resources.KundeninfosAnpassenDialog_Subtitel;
-        base.HeaderInformation.DocumentationLink = new Uri(Resources.KundeninfosAnpassenDialog_Dokulink);
+        base.HeaderInformation.DocumentationLink = Uri.TryCreate(Resources.KundeninfosAnpassenDialog_Dokulink, UriKind.Absolute, out var doku) ? doku : null;
     }
 
     /// <summary>
