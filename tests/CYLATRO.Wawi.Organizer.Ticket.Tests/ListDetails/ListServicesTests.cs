@@ -140,6 +140,16 @@ public sealed class ListServicesTests : IDisposable
     }
 
     [Fact]
+    public void Contact_dialog_refuses_to_commit_while_no_row_is_selected()
+    {
+        ModuleRegistrationTests.ConfigureModule();
+        var dialog = new SelectAnsprechpartnerDialogController(new SelectAnsprechpartnerController(new CustomerService()));
+
+        Assert.False(dialog.ActivateCommand(dialog.DialogCommands[0]));
+        Assert.Null(dialog.ResultingKunde);
+    }
+
+    [Fact]
     public void Workflow_events_are_offered_by_key_and_name()
     {
         _rows = _ => Table(("kWorkflowEvent", 3), ("cName", "Rückruf planen"));

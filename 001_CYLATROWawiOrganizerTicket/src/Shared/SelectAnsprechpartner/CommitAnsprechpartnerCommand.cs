@@ -11,6 +11,11 @@ public class CommitAnsprechpartnerCommand : CommandBase
         _controller = controller;
     }
     /// <summary>
+    /// Enabled only while exactly one row of the active tab is selected.
+    /// </summary>
+    public override bool CanExecute(object parameter) => _controller.HasSingleSelection();
+
+    /// <summary>
     /// Commits the contact selection by setting the dialog result through the controller.
     /// </summary>
     public override void Execute(object parameter)

@@ -91,8 +91,19 @@ public class SelectAnsprechpartnerDialogController : DialogController<SelectAnsp
     }
 
     /// <summary>
+    /// True when the active tab's list has exactly one row selected; other tabs are left to
+    /// SetDialogResult, which rejects them.
+    /// </summary>
+    internal bool HasSingleSelection() => _contentController.ViewModel.CurrentlySelectedTabIndex switch
+    {
+        0 => _contentController.ViewModel.SelectKundeViewModel.KundenListViewModel.SelectedItems.Count == 1,
+        1 => _contentController.ViewModel.SelectLieferantViewModel.LieferantenListViewModel.SelectedItems.Count == 1,
+        _ => true,
+    };
+
+    /// <summary>
     /// Reads the result from the active tab's list selection. Single() throws unless exactly one
-    /// row is selected, so callers have to ensure a single selection first.
+    /// row is selected; the commit command is enabled only then (HasSingleSelection).
     /// </summary>
     internal void SetDialogResult()
     {
