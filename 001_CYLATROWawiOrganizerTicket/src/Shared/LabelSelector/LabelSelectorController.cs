@@ -63,10 +63,9 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.LabelSelector
 
         private void SetLabelCheckedState(LabelModel newLabel, bool? checkedState)
         {
-            // Rows are matched by DisplayText, not by key, so two labels with the same text
-            // resolve to the first one in sorted order. Find returns null when no row matches, and
-            // the next line then throws.
-            var viewModelToCheck = ViewModel.TicketLabelViewModels.Find(ticketLabelViewModel => ticketLabelViewModel.DisplayText == newLabel.DisplayText);
+            // Rows are matched by key, so labels with the same text under different parents stay
+            // apart. Find returns null when no row matches, and the next line then throws.
+            var viewModelToCheck = ViewModel.TicketLabelViewModels.Find(ticketLabelViewModel => ticketLabelViewModel.Key == newLabel.GetKey());
             viewModelToCheck.IsChecked = checkedState;
         }
 
@@ -78,7 +77,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.LabelSelector
             var checkedLabels = ViewModel.TicketLabelViewModels.Where(tl => tl.IsChecked != null && tl.IsChecked.Value);
             var uncheckedLabels = ViewModel.TicketLabelViewModels.Where(tl => tl.IsChecked ==null);
 
-            // Checked and mixed states are reapplied by DisplayText after the rebuild. Rows that
+            // Checked and mixed states are reapplied by key after the rebuild. Rows that
             // were unchecked stay at the new rows' default state.
             SetAvailableLabels(availableTicketLabels);
             SetLabelsCheckedState(checkedLabels,true);
@@ -199,7 +198,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.Shared.LabelSelector
         {
             CodeGuard.ArgumentNotNull(ticketLabels, nameof(ticketLabels));
 
-            // Every label passed in must already have a row with the same DisplayText.
+            // Every label passed in must already have a row with the same key.
             ticketLabels.ForEach(tl => SetLabelCheckedState(tl, checkedState));
         }
 
