@@ -181,7 +181,7 @@ public sealed class MailboxManagementTests : IDisposable
         model.Username = user;
         model.UserPassword = password;
         model.EmailAddress = $"{user}@localhost";
-        var dialogs = new FakeDialogWindowService(_ => new DialogCommandViewModel("Testen", new CommitSelectEmailAdressDialogCommand()));
+        var dialogs = new FakeDialogWindowService(c => ((SelectEmailAdressDialogController)c).ActivateCommand(((SelectEmailAdressDialogController)c).DialogCommands[0]) ? ((SelectEmailAdressDialogController)c).ConfirmedCommand : null);
         var edit = new PostfachEditViewController(_messages, new ObservableDataSource<EmailAusgangskanalModel>(), new TestUserAccountService(), dialogs, _hub, new SendEmailService());
         edit.InjectCommitCommandRefreshRequestAction(() => { });
         await edit.InitializeGruppenControllerAsync();

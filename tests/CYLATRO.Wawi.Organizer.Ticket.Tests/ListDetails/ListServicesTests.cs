@@ -11,6 +11,7 @@ using CYLATRO.Wawi.Organizer.Ticket.Core.Domain.Workflow;
 using CYLATRO.Wawi.Organizer.Ticket.Core.Repository;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.FindCustomerOrLieferantControl;
 using CYLATRO.Wawi.Organizer.Ticket.Shared.SelectAnsprechpartner;
+using CYLATRO.Wawi.Organizer.Ticket.Shared.SelectAnsprechpartner.SelectKunde;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList;
 using CYLATRO.Wawi.Organizer.Ticket.TicketList.EntityFramework;
 using Xunit;
@@ -147,6 +148,13 @@ public sealed class ListServicesTests : IDisposable
 
         Assert.False(dialog.ActivateCommand(dialog.DialogCommands[0]));
         Assert.Null(dialog.ResultingKunde);
+
+        var kunde = new KundeViewModel(new CustomerModel(new KundeKey(7), "Eva", "Berg", "eva@example.org", null, null, null, "K-7"));
+        ((Dialogs.FakeListView<KundeViewModel>)dialog.DialogContentController.ViewModel.SelectKundeViewModel.KundenListViewModel).Select(kunde);
+
+        Assert.True(dialog.ActivateCommand(dialog.DialogCommands[0]));
+        Assert.Same(kunde, dialog.ResultingKunde);
+        Assert.Same(dialog.DialogCommands[0], dialog.ConfirmedCommand);
     }
 
     [Fact]

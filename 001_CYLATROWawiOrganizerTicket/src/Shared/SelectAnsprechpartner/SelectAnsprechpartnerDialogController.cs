@@ -27,11 +27,11 @@ public class SelectAnsprechpartnerDialogController : DialogController<SelectAnsp
         _contentController = contentController;
         _contentController.Submit += OnSubmit;
         // The commit button uses CommitAnsprechpartnerCommand, which receives this dialog
-        // controller.
+        // controller, and closes the dialog as its result.
         _saveCommand = new DialogCommandViewModel(
             Resources.KundeLieferantNachschlagenDialog_Button_Uebernehmen,
             new CommitAnsprechpartnerCommand(this),
-            false);
+            false, true);
         // The commit command is added before the cancel command, which fixes their order in the
         // dialog's command list.
         base.DialogCommands.AddRange(new IDialogCommandViewModel[] { _saveCommand, DialogCommandViewModel.CancelCommand() });

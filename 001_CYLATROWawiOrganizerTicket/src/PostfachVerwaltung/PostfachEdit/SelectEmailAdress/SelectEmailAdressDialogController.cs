@@ -15,7 +15,7 @@ namespace CYLATRO.Wawi.Organizer.Ticket.PostfachVerwaltung.PostfachEdit.SelectEm
             HeaderInformation.SubTitle = Resources.Postfachverwaltung_AusgangspostfachTesten_Dialog_Header_Untertitel;
 
             DialogCommands.Add(new DialogCommandViewModel(Resources.Postfachverwaltung_AusgangspostfachTesten_Button_Testen,
-                new CommitSelectEmailAdressDialogCommand()));
+                new CommitSelectEmailAdressDialogCommand(), false, true));
             DialogCommands.Add(DialogCommandViewModel.CancelCommand());
         }
 
