@@ -28,11 +28,11 @@ namespace CYLATRO.Database.Commands.Entities
 
         #region methods
 
-        public int Execute(IDbConnection connection, IDbTransaction transaction = null)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
             // An empty list yields zero; if one command throws, later ones are not run and the sum
             // is lost.
-            return _commands.Sum(command => command.Execute(connection, transaction));
+            return _commands.Sum(command => command.Execute(connection, timeout, logging));
         }
 
         #endregion

@@ -25,11 +25,11 @@ namespace CYLATRO.Database.Commands.Entities
 
         #region methods
 
-        public int Execute(IDbConnection connection, IDbTransaction transaction = null)
+        public int Execute(IDatabaseConnection connection)
         {
             // The row counts are summed before the cache check so the check sees every delete
             // already applied.
-            var regular = _commands.Sum(command => command.Execute(connection, transaction));
+            var regular = _commands.Sum(command => command.Execute(connection));
             // Runs after every successful batch, even when zero rows were deleted; skipped if any
             // command throws.
             PersistNotificationManager.Instance.ForceCacheCheck();

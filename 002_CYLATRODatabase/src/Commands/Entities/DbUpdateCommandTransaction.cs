@@ -28,9 +28,9 @@ namespace CYLATRO.Database.Commands.Entities
 
         #region methods
 
-        public int Execute(IDbConnection connection, IDbTransaction transaction = null)
+        public int Execute(IDatabaseConnection connection, int timeout = Sql.DefaultTimeout, DbLoggingOptions logging = DbLoggingOptions.Default)
         {
-            return _commands.Sum(command => command.Execute(connection, transaction));
+            return _commands.Sum(command => command.Execute(connection, timeout, logging));
         }
 
         #endregion
